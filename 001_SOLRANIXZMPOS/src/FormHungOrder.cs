@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using SOLRANIX.ZM.Common;
+using SOLRANIX.ZM.PosBase;
+using SOLRANIX.ZM.Util;
+using SOLRANIX.ZM.Setting;
+using SOLRANIX.ZM.JXC;
+
+namespace SOLRANIX.ZM.POS
+{
+    public partial class FormHungOrder : FormChild
+    {
+        /// <summary>
+        /// Stays null unless a row with a non-null flow-number cell was chosen, so FlowNo can be
+        /// null after Cancel.
+        /// </summary>
+        private string mFlowNo;
+
+        public FormHungOrder()
+        {
+            InitializeComponent();
+        }
+
+        #region 控件事件
+        private void DgvSaleFlowKeyDown(object sender, KeyEventArgs e)
+        {
+            // Delete in the grid is forwarded to the delete button handler, so both paths behave
+            // the same.
+            if (e.KeyData == Keys.Delete)
+            {
+                btnDelete_Click(btnDelete, new EventArgs());
+            }
+        }
+
+        private void DgvSaleFlowDoubleClick(object sender, EventArgs e)
+        {
+            // A row without a flow number, or no current row, leaves the dialog open instead of
+            // returning OK.
+            if (dgvSaleFlow.CurrentRow != null && dgvSaleFlow.CurrentRow.Cells[dgvSaleFlow.ColSaleFlowNo.Name].Value != null)
+            {
+                mFlowNo = dgvSaleFlow.CurrentRow.Cells[dgvSaleFlow.ColSaleFlowNo.Name].Value.ToString();
+                this.DialogResult = DialogResult.OK;
+            }
+        }
+
+        protected override void btnOK_Click(object sender, EventArgs e)
+        {
+            if (dgvSaleFlow.CurrentRow != null && dgvSaleFlow.CurrentRow.Cells[dgvSaleFlow.ColSaleFlowNo.Name].Value != null)
+            {
+                mFlowNo = dgvSaleFlow.CurrentRow.Cells[dgvSaleFlow.ColSaleFlowNo.Name].Value.ToString();
+                this.DialogResult = DialogResult.OK;
+            }
+        }
+
+        private void DgvSaleFlowCellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (dgvSaleFlow.CurrentRow != null && dgvSaleFlow.CurrentRow.Cells[dgvSaleFlow.ColSaleFlowNo.Name].Value != null)
+            {
+                mFlowNo = dgvSaleFlow.CurrentRow.Cells[dgvSaleFlow.ColSaleFlowNo.Name].Value.ToString();
+
+                this.DialogResult = DialogResult.OK;
+            }
+        }
+        #endregion
+
+        #region 数据访问
+        /// <summary>
+        /// Header texts in fixed column order; callers that map values by position depend on this
+        /// order.
+        /// </summary>
+        public List<object> GetSaleFlowColums()
+        {
+            List<object> TempColumns = new List<object>(new object[] { 
+                    dgvSaleFlow.Columns[dgvSaleFlow.ColSaleFlowNo.Name].HeaderText, 
+                    dgvSaleFlow.Columns[dgvSaleFlow.ColSaleItemCount.Name].HeaderText,
+                    dgvSaleFlow.Columns[dgvSaleFlow.ColSaleAmt.Name].HeaderText,
+                    dgvSaleFlow.Columns[dgvSaleFlow.ColLastHungTime.Name].HeaderText,
+                    dgvSaleFlow.Columns[dgvSaleFlow.ColPOSNo.Name].HeaderText,
+                    dgvSaleFlow.Columns[dgvSaleFlow.ColSaleType.Name].HeaderText,
+                    dgvSaleFlow.Columns[dgvSaleFlow.Col.Name].HeaderText,
+                    dgvSaleFlow.Columns[dgvSaleFlow.ColPosSaleFlow.Name].HeaderText
+                });
+
+            return TempColumns;
+        }
+        public List<object> GetFlowNoColums()
+        {
+            // Always null at present.
+            return null;
+        }
+        #endregion
+
+        #region 属性
+        public string FlowNo
+        {
+            get
+            {
+                return mFlowNo;
+            }
+        }
+        #endregion
+
+        #region Windows 窗体设计器生成的代码
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                ReleaseResources();
+            }
+            base.Dispose(disposing);
+        }
+
+
+        private void ReleaseResources()
+        {
+        }
+        #endregion
+
+    }
+}

@@ -1,0 +1,235 @@
+using System;
+using System.ComponentModel;
+using System.Security.Authentication;
+using System.Threading;
+using System.Windows.Forms;
+
+using SOLRANIX.ZM.Data;
+using SOLRANIX.ZM.SysParam;
+using SOLRANIX.ZM.Util;
+using SOLRANIX.ZM.GarviLio;
+
+namespace SOLRANIX.ZM.POS
+{
+    public class FormLogin : Form
+    {
+        /// <summary>
+        /// Readonly with no shown assignment, so this stays null for every instance.
+        /// </summary>
+        public readonly string CLASS_NAME;
+
+        private ScreenType mScreenType;
+        private bool mOperFailure;
+        private int mOperType;
+        /// <summary>
+        /// Starts at 0, since neither constructor sets it.
+        /// </summary>
+        private int mFailCount;
+
+        private IContainer components;
+        private Label labelTitle;
+        private LHPanel panelMain;
+        private TextBox tBoxOper;
+        private TextBox tBoxPassword;
+        private Label labelOper;
+        private Label labelPassword;
+        private Label labelMessage;
+        private Button button1;
+        private Button button2;
+        private Button button3;
+        private Button button4;
+        private Button button5;
+        private Button button6;
+        private Button button7;
+        private Button button8;
+        private Button button9;
+        private Button button10;
+        private Button button11;
+        private Button button12;
+        private Button button13;
+        private Button button14;
+        private Button button15;
+        private Button button16;
+
+        public FormLogin()
+        {
+        }
+
+        public FormLogin(String operId)
+        {
+        }
+
+        /// <summary>
+        /// The numbers are given explicitly, so reordering or inserting members does not change
+        /// what Login and Lock convert to as int.
+        /// </summary>
+        public enum ScreenType
+        {
+            Login = 0,
+            Lock = 1,
+        }
+    }
+
+    /// <summary>
+    /// Holds the outcome of a refund call as plain strings; every field is null until something
+    /// fills it in.
+    /// </summary>
+    public class LhPayRefundResult
+    {
+        /// <summary>
+        /// These are static readonly rather than const, so other assemblies read the current value
+        /// at run time instead of a copy taken at build time. Compare strReturnCode against them
+        /// with string equality, not reference equality.
+        /// </summary>
+        public static readonly string RETURN_VALUE_SUCCESS = "000000";
+        public static readonly string RETURN_VALUE_FAILURE = "错误";
+
+        /// <summary>
+        /// 接口类型
+        /// </summary>
+        public string strPayType;
+        /// <summary>
+        /// 接口返回代码
+        /// </summary>
+        public string strReturnCode;
+        /// <summary>
+        /// 返回信息
+        /// </summary>
+        public string strMsg;
+        /// <summary>
+        /// 返回子信息，主要返回码为微信支付，需要显示具体信息
+        /// </summary>
+        public string strSubMsg;
+        /// <summary>
+        /// 实际扣积分
+        /// </summary>
+        public string strScoreNo;
+        /// <summary>
+        /// 实际扣抵用券 ,或者活动类型的现金券
+        /// </summary>
+        public string strScoreName;
+        /// <summary>
+        /// 商户退单号
+        /// </summary>
+        public string strOutRefundNo;
+        /// <summary>
+        /// 退款流水 
+        /// </summary>
+        public string strRefundId;
+    }
+    
+    /// <summary>
+    /// Holds the outcome of a payment query. The extra NEED_QUERY value means a result may be
+    /// neither success nor failure, so callers that only check for success or failure can miss that
+    /// case.
+    /// </summary>
+    public class LhPayQueryResult
+    {
+        public static readonly string RETURN_VALUE_SUCCESS = "000000";
+        public static readonly string RETURN_VALUE_FAILURE = "错误";
+        public static readonly string RETURN_VALUE_NEED_QUERY = "需要重新调取该方法查询";
+
+        /// <summary>
+        /// 接口类型
+        /// </summary>
+        public string strPayType;
+        /// <summary>
+        /// 支付接口返回代码
+        /// </summary>
+        public string strReturnCode;
+        /// <summary>
+        /// 返回信息
+        /// </summary>
+        public string strMsg;
+        /// <summary>
+        /// 实际扣积分
+        /// </summary>
+        public string strScoreNo;
+        /// <summary>
+        /// 实际扣抵用券 ,或者活动类型的现金券
+        /// </summary>
+        public string strScoreName;
+        /// <summary>
+        /// 返回子信息，主要返回码为微信支付，需要显示具体信息
+        /// </summary>
+        public string strSubMsg;
+    }
+    /// <summary>
+    /// Static fields are shared by every form in the process, so a change made by one screen is
+    /// seen by all the others.
+    /// </summary>
+    public static class DeviceCtrl
+    {
+        public static String mDrawInstruction;
+        public static String mDrawPort;
+        public static bool mIsWinPrtCashBox;
+        public static String mPrinterName;
+        public static String mPrinterPort;
+        /// <summary>
+        /// The print size falls back to 10 until settings overwrite it.
+        /// </summary>
+        public static int mPrintFontSize = 10;
+        public static PosPrinterInfo mPrintPortInfo;
+        /// <summary>
+        /// The cash drawer and customer display objects are created once, when the type is first
+        /// used. mPrinter is not created here and stays null until it is assigned.
+        /// </summary>
+        public static Device.CashBox mCashBox = new Device.CashBox();
+        public static Device.CustDisplay mCustDisplay = new Device.CustDisplay();
+        public static Device.PosPrint mPrinter;
+    }
+
+    /// <summary>
+    /// Holds the outcome of an online payment. All three return constants should be handled,
+    /// because NEED_QUERY sits between success and failure.
+    /// </summary>
+    public class LhPayResult
+    {
+        public static readonly string RETURN_VALUE_SUCCESS = "000000";
+        public static readonly string RETURN_VALUE_FAILURE = "错误";
+        public static readonly string RETURN_VALUE_NEED_QUERY = "需要重新调取该方法查询";
+
+        /// <summary>
+        /// 交易类型
+        /// "ALIPAY" "WEIXIN"
+        /// </summary>
+        public string strPayType;
+        /// <summary>
+        /// 接口返回代码
+        /// </summary>
+        public string strReturnCode;
+        /// <summary>
+        /// 返回信息
+        /// </summary>
+        public string strMsg;
+        /// <summary>
+        /// 原返回信息，用于组合显示
+        /// </summary>
+        public string strOriReturnCode;
+        /// <summary>
+        /// 返回子信息，主要返回码为微信支付，需要显示具体信息
+        /// </summary>
+        public string strSubMsg;
+        /// <summary>
+        /// 扣积分
+        /// </summary>
+        public string strScoreNo;
+        /// <summary>
+        /// 扣抵用券 ,或者活动类型的现金券
+        /// </summary>
+        public string strScoreName;
+        /// <summary>
+        /// 订单支付流水号
+        /// </summary>
+        public string strOutTradeNo;
+        /// <summary>
+        /// 平台交易号
+        /// </summary>
+        public string strTradeNo;
+        /// <summary>
+        /// 订单总金额
+        /// </summary>
+        public string strTotalAmount;
+        public string strAuthCode;
+    }
+}

@@ -1,0 +1,117 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using SOLRANIX.ZM.PosBase;
+using SOLRANIX.ZM.VIP;
+using SOLRANIX.ZM.Data;
+using SOLRANIX.ZM.Setting;
+using SOLRANIX.ZM.Util;
+
+namespace SOLRANIX.ZM.POS
+{
+    public partial class FormPayByVipScore : FormChild
+    {
+        /// <summary>
+        /// Rows are read by index in FormLoad: row 0 is the base rate and row 1 an optional second
+        /// currency.
+        /// </summary>
+        private DataTable DtCurrExch;          //币种汇率信息表
+        private VipFunc mVipFunc = new VipFunc();
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="aVipInfo">会员信息</param>
+        /// <param name="aNeedPay">应付金额</param>
+        /// <param name="aHadPaySavAmt">已支付现金金额</param>
+        public FormPayByVipScore(VipInfo aVipInfo, decimal aNeedPay, decimal aHadPaySavAmt)
+        {
+            InitializeComponent();
+        }
+
+        private void TxtScoreKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyData == Keys.Enter)
+            {
+                // Enter closes with OK.
+                this.DialogResult = DialogResult.OK;
+            }
+            // Focus moves to OK after every key, not only Enter.
+            this.ActiveControl = btnOK;
+        }
+
+        private void FormLoad(object sender, EventArgs e)
+        {
+            // With no rate rows the label keeps its designer text.
+            if (DtCurrExch != null && DtCurrExch.Rows.Count > 0)
+            {
+                if (DtCurrExch.Rows.Count <= 1)
+                {
+                    // With one row, only the first rate is shown, at ManagePara.NumPointLen
+                    // decimals; for example 2 decimals shows 0.5 as "0.50".
+                    this.labValueDesc.Text = " RMB=" +
+                        Convert.ToDecimal(DtCurrExch.Rows[0]["cExchRate"]).ToString("f" + ManagePara.NumPointLen) + "分";
+                }
+                else
+                {
+                    // With two or more rows, only the first two are shown; the second is labelled
+                    // with its cCurrencyName.
+                    this.labValueDesc.Text = " RMB=" +
+                        Convert.ToDecimal(DtCurrExch.Rows[0]["cExchRate"]).ToString("f" + ManagePara.NumPointLen) + "分 " +
+                        Convert.ToDecimal(DtCurrExch.Rows[1]["cExchRate"]).ToString("f" + ManagePara.NumPointLen) + DtCurrExch.Rows[1]["cCurrencyName"].ToString();
+                }
+            }
+        }
+
+        private void OkCallback(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.OK;
+        }
+
+        private Boolean CloseOk()
+        {
+            new Thread2().Start(this, new EventHandler(this.OkCallback));
+            return true;
+        }
+
+        private void RefreshValue()
+        {
+        }
+
+        private Boolean LoadCurrExch(DataTable table)
+        {
+            // A null or empty table returns false; any rows return true without reading them.
+            if (table == null || table.Rows.Count <= 0) return false;
+            
+            return true;
+        }
+        #region 属性
+        public decimal ReturnMoney     //最后要返回的折算金额
+        {
+            get
+            {
+                // Always 0 at present.
+                return 0M;
+            }
+        }
+        #endregion
+
+        #region Windows 窗体设计器生成的代码
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                ReleaseResources();
+            }
+            base.Dispose(disposing);
+        }
+
+
+        private void ReleaseResources()
+        {
+        }
+        #endregion
+
+    }
+}

@@ -1,0 +1,540 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+using SOLRANIX.ZM.Util;
+using SOLRANIX.ZM.Common;
+using SOLRANIX.ZM.Data;
+using SOLRANIX.ZM.SysParam;
+using SOLRANIX.ZM.Device;
+
+namespace SOLRANIX.ZM.POS
+{
+    /// <summary>
+    /// Sale-screen operations for the shared current bill SaleBillBLL.mCurSaleBillInfo; dispose it
+    /// so the bill, barcode and deposit helpers are released.
+    /// </summary>
+    public class SaleBLL : IDisposable
+    {
+        public static readonly string CLASS_NAME = "SaleBLL";
+        private FreshBarcodeUtil mFreshBarcodeUtil;
+        private DepositBLL mDepositBLL = null;
+        private FormMain mfrmMain;
+        private FormZZPos mfrmZZ;
+        private ItemBLL mItemBLL = null;
+        private CurSaleFlowBLL mCurSaleFlowBLL = null;
+        private MarketingBLL mMarketingBLL = null;
+        private VipBLL mVipBLL = null;
+        private SaleBillBLL mSaleBillBLL = null;
+        
+        private string mBarcode = "";       //当前行的条码
+        /// <summary>
+        /// 是否有现金
+        /// </summary>
+        public bool mHaveCash = false;  
+
+        /// <summary>
+        /// 调用构造器
+        /// </summary>
+        /// <param name="frmMain"></param>
+        public SaleBLL(FormMain frmMain)
+        {
+            mfrmMain = frmMain;
+            mfrmZZ = null;
+            // The item, sale-flow and marketing helpers all share the one static current bill, so
+            // a change made through any of them is seen by the others.
+            mItemBLL = new ItemBLL(SaleBillBLL.mCurSaleBillInfo);
+            mCurSaleFlowBLL = new CurSaleFlowBLL(SaleBillBLL.mCurSaleBillInfo);
+            mMarketingBLL = new MarketingBLL(SaleBillBLL.mCurSaleBillInfo); //促销类
+            mVipBLL = new VipBLL();
+            // When promotions are not checked locally, the marketing helper calls the web service
+            // every time; otherwise it reads local data.
+            if (GlobalInfo.sysPara.isCheckActivityInLocal == false)
+            {
+                mMarketingBLL.mInvokeNetEnum = MarketingBLL.InvokeNetEnum.EveryInvokWebService;
+            }
+            else
+            {
+                mMarketingBLL.mInvokeNetEnum = MarketingBLL.InvokeNetEnum.OpenLocalInfo;            
+            }
+
+            mSaleBillBLL = new SaleBillBLL();
+        }
+
+        /// <summary>
+        /// 条码秤，正正小票机使用
+        /// </summary>
+        public SaleBLL(FormZZPos frmZZ, int aType)
+        {
+            // Used for barcode scales and the ZZ receipt printer; mfrmMain stays null, so code
+            // must not rely on the main form in this mode.
+            mfrmZZ = frmZZ;
+            mfrmMain = null;
+            mItemBLL = new ItemBLL(SaleBillBLL.mCurSaleBillInfo);
+            mCurSaleFlowBLL = new CurSaleFlowBLL(SaleBillBLL.mCurSaleBillInfo);
+            mMarketingBLL = new MarketingBLL(SaleBillBLL.mCurSaleBillInfo); //促销类
+            mVipBLL = new VipBLL();
+            mSaleBillBLL = new SaleBillBLL();
+            if (GlobalInfo.sysPara.isCheckActivityInLocal == false)
+            {
+                mMarketingBLL.mInvokeNetEnum = MarketingBLL.InvokeNetEnum.EveryInvokWebService;
+            }
+            else
+            {
+                mMarketingBLL.mInvokeNetEnum = MarketingBLL.InvokeNetEnum.OpenLocalInfo;
+            }
+            // Only aType 1 creates the fresh-barcode helper; for any other value it stays null and
+            // Dispose skips it.
+            if (aType == 1)
+            {
+                mFreshBarcodeUtil = new FreshBarcodeUtil();
+            }
+            else 
+            {
+                mFreshBarcodeUtil = null;
+  
+            }
+        }
+
+        /// <summary>
+        /// Each helper is checked for null first because mFreshBarcodeUtil depends on aType and
+        /// mDepositBLL is never created in the constructors.
+        /// </summary>
+        public void Dispose()
+        {
+            if (mSaleBillBLL != null)
+            {
+                mSaleBillBLL.Dispose();
+            }
+
+            if (mFreshBarcodeUtil != null)
+            {
+                mFreshBarcodeUtil.Dispose();
+            }
+
+            if (mDepositBLL != null)
+            {
+                mDepositBLL.Dispose();
+            }
+           
+        }
+
+        /// <summary>
+        /// 是否有挂单
+        /// </summary>
+        /// <returns></returns>
+        public bool haveHangBill()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 活动判断、显示入口
+        /// </summary>
+        /// <returns></returns>
+        public bool DoMarketingBeforeTOT(List<SaleFlowInfo> aListSaleFlow)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 门店串货检查
+        /// </summary>
+        /// <returns></returns>
+        public bool DoCheckAccount()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 修改操作员密码
+        /// </summary>
+        /// <returns></returns>
+        public bool DoModifyOperPwd()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 序列号检查与导入
+        /// </summary>
+        /// <returns></returns>
+        public bool DoCheckSeirals()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 打印开关
+        /// </summary>
+        /// <returns></returns>
+        public bool DoSwitchTicketPrint()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 系统设置
+        /// </summary>
+        /// <returns></returns>
+        public bool DoSysSetting()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 从当前销售单里作废一个商品
+        /// </summary>
+        public void DoDelItemFromSaleList()
+        {
+        }
+
+        /// <summary>
+        /// 从当前销售单里作废一个商品
+        /// </summary>
+        /// <param name="aIndex">0开始的Index</param>
+        public void ZZ_DoDelItemFromSaleList(int aIndex)
+        {
+        }
+
+        /// <summary>
+        /// 查客户
+        /// </summary>
+        /// <returns></returns>
+        public bool DoQueryCust()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 返券
+        /// </summary>
+        /// <returns></returns>
+        public bool DoRebate()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 预付款退款功能
+        /// </summary>
+        /// <returns></returns>
+        public bool DoDepositRefund()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 输入营业员工号
+        /// </summary>
+        /// <returns></returns>
+        public bool DoInputSaler()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 预付款(收银台收款)
+        /// </summary>
+        /// <returns></returns>
+        public bool DoDepositReceive()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 非销售收款
+        /// </summary>
+        /// <returns></returns>
+        public bool DoNotSalesIncome()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 挂单
+        /// </summary>
+        /// <returns></returns>
+        public bool DoSuspendBill()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 外部礼品卡
+        /// </summary>
+        /// <returns></returns>
+        public bool DoGift()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 选择单无开始悬挂单收银
+        /// </summary>
+        /// <returns></returns>
+        public bool DoSuspendBillPay()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 换货
+        /// </summary>
+        /// <returns></returns>
+        public bool DoExchangeGood()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 设置当前商品数量
+        /// </summary>
+        /// <returns></returns>
+        public bool DoInputNum(bool aIsShowWindow)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 设置当前商品Index=aIndex的数量为aNum
+        /// </summary>
+        /// <param name="aIndex">该值从0开始与收银界面保持一致</param>
+        /// <param name="aNum">设置的值</param>
+        public bool ZZ_DoSetNum(int aIndex, decimal aNum)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 开钱箱
+        /// </summary>
+        /// <returns></returns>
+        public bool DoOpenCashBox()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 预定商品
+        /// </summary>
+        /// <returns></returns>
+        public bool DoBookingGoods()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// PLU快捷键
+        /// </summary>
+        /// <returns></returns>
+        public int FunKeyPLU(bool bCallFlag, bool bFromVipSwitch)
+        {
+            return 0;
+        }
+        /// <summary>
+        /// 正正PLU快捷键
+        /// </summary>
+        /// <returns></returns>
+        public int ZZ_FunKeyPLU(bool bCallFlag, bool bFromVipSwitch)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// 议价
+        /// </summary>
+        /// <returns></returns>
+        public bool DoBargain()
+        {
+            return true;
+        }
+
+
+        /// <summary>
+        /// 退货
+        /// </summary>
+        /// <returns></returns>
+        public bool DoRefund()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 结算
+        /// </summary>
+        /// <param name="aOnLoading">loading界面结算</param>
+        /// <returns></returns>
+        public void DoSettlement(bool aOnLoading)
+        {
+        }
+
+        /// <summary>
+        /// 正正pos结算
+        /// </summary>
+        public void ZZ_DoSettlement()
+        {
+        }
+        
+        /// <summary>
+        /// 结算--线上支付情况
+        /// </summary>
+        /// <param name="aListWxOrder"></param>
+        /// <returns></returns>
+        public void DoSettlementOnline(List<t_order_bill_weixin> aListWxOrder)
+        {
+
+        }
+
+        /// <summary>
+        /// 转入会员状态
+        /// </summary>
+        /// <returns></returns>
+        public bool DoSwitchVipState()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 称重
+        /// </summary>
+        /// <returns></returns>
+        public bool DoWeight()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 取单
+        /// </summary>
+        /// <returns></returns>
+        public bool DoGetOrder()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 转单
+        /// </summary>
+        /// <returns></returns>
+        public bool DoSaveSaleAsOrder()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 悬挂单
+        /// </summary>
+        /// <returns></returns>
+        private bool HangBill()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 根据字典表正则化当前条码
+        /// </summary>
+        /// <returns></returns>
+        private bool NormalizeBarcodeByDict()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 根据活动正则化当前条码
+        /// </summary>
+        /// <returns></returns>
+        private bool NormalizeBarcodeByMarketing()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 查询单
+        /// </summary>
+        /// <returns></returns>
+        public bool DoQureySaleBill()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 查询商品
+        /// </summary>
+        /// <returns></returns>
+        public bool DoQueryItem()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 本地库存
+        /// </summary>
+        /// <param name="aIsLocal">是否本地查询</param>
+        /// <returns></returns>
+        public bool DoQueryStock(bool aIsLocal)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 查询VIP
+        /// </summary>
+        /// <returns></returns>
+        public bool DoQueryVip()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 输入购物券
+        /// </summary>
+        /// <returns></returns>
+        private bool InputShoppingCoupon()
+        {
+           return true;
+        }
+
+        /// <summary>
+        /// 积分换购
+        /// </summary>
+        /// <returns></returns>
+        private bool PointsExchange()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 增减PLU的Qyt
+        /// </summary>
+        /// <param name="aSaleflow">待加量的销售流水行</param>
+        /// <param name="addQty">待加量</param>
+        /// <returns></returns>
+        public bool AddSaleQtyInPLU(List<SaleFlowInfo> aListSaleFlow, SaleFlowInfo aSaleflow, decimal addQty)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 减PLU的Qyt
+        /// </summary>
+        /// <param name="aSaleflow"></param>
+        /// <param name="aDecQty">在aSaleflow的基础上减少的数量</param>
+        /// <returns></returns>
+        public bool DecSaleQtyInPLU(List<SaleFlowInfo> aListSaleFlow, SaleFlowInfo aSaleflow, decimal aDecQty)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 减PLU的Qyt单行操作
+        /// </summary>
+        /// <param name="aDecQty"></param>
+        /// <param name="aSaleflow"></param>
+        /// <returns></returns>
+        private bool DecSaleQtyInRow(decimal aDecQty, SaleFlowInfo aSaleflow)
+        {
+            return true;
+        }
+    }
+}

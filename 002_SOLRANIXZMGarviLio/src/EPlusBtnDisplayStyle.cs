@@ -1,0 +1,11 @@
+namespace SOLRANIX.ZM.GarviLio
+{
+    /// <summary>
+    /// None is zero, so the add button has no display style by default.
+    /// </summary>
+    public enum EPlusBtnDisplayStyle {
+        None,
+        Item,
+        Func
+    }
+}

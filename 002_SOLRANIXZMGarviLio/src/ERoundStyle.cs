@@ -1,0 +1,14 @@
+namespace SOLRANIX.ZM.GarviLio
+{
+    /// <summary>
+    /// None is zero, so corners stay square unless a style is set.
+    /// </summary>
+    public enum ERoundStyle {
+        None,
+        All,
+        Left,
+        Right,
+        Top,
+        Bottom
+    }
+}

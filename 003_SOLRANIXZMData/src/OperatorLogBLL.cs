@@ -1,0 +1,20 @@
+using SOLRANIX.ZM.Common;
+using SOLRANIX.ZM.DAO;
+using SOLRANIX.ZM.Util;
+
+namespace SOLRANIX.ZM.Data
+{
+    public class OperatorLogBLL
+    {
+        public readonly string CLASS_NAME = "OperatorLogBLL";
+
+        /**
+         * 新增操作员登录日志记录
+         */
+        public int AddLog(OperatorLogInfo aModel)
+        {
+            // Returns 0 for every log record; nothing is stored.
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using SOLRANIX.ZM.Common;
+using SOLRANIX.ZM.DAO;
+
+namespace SOLRANIX.ZM.Data
+{
+    /// <summary>
+    /// AddOpenNumber has an empty body, so no open count is recorded for any cashier.
+    /// </summary>
+    public class PosCashBoxBLL
+    {
+        public readonly string CLASS_NAME = "PosCashBoxBLL";
+
+        /**
+         * 钱箱退出增加开钱箱次数
+         */
+        public void AddOpenNumber(string aCashierId)
+        {
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace MetadataSupport {
+	internal class TokenResolver {
+		/// <summary>
+		/// A token that names no type in OwnModule throws.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static RuntimeTypeHandle ResolveTypeHandle(int token) => OwnModule.GetRuntimeTypeHandleFromMetadataToken(token);
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static RuntimeFieldHandle ResolveFieldHandle(int token) => OwnModule.GetRuntimeFieldHandleFromMetadataToken(token);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public TokenResolver() {
+		}
+
+		/// <summary>
+		/// Tokens resolve only against the assembly's first module, so callers must pass tokens
+		/// from that module.
+		/// </summary>
+		internal static ModuleHandle OwnModule = typeof(TokenResolver).Assembly.GetModules()[0].ModuleHandle;
+	}
+}

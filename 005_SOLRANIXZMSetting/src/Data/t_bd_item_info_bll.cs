@@ -1,0 +1,13 @@
+namespace SOLRANIX.ZM.Setting.Data
+{
+    using SOLRANIX.ZM.Setting;
+
+    /// <summary>
+    /// Business layer for products, backed by one data-access instance.
+    /// </summary>
+    public class t_bd_item_info_bll
+    {
+        public static readonly string CLASS_NAME;
+        private t_bd_item_info_dal m_dal;
+    }
+}

@@ -1,0 +1,61 @@
+namespace SOLRANIX.ZM.DataSync
+{
+    /// <summary>
+    /// Describes one upload job and carries back its result.
+    /// </summary>
+    public class DataUploadParm
+    {
+        /// <summary>
+        /// Name shown in progress messages; the spelling is used as is across the program.
+        /// </summary>
+        private string dispalyName;
+        private DataSyncResultParam result;
+        private string sheetNo;
+        private string tableName;
+
+        /// <summary>
+        /// 过程执行时间，（单位秒）
+        /// </summary>
+        public long CostTime;
+
+        /// <summary>
+        /// 显示名称
+        /// </summary>
+        public string DispalyName {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get { return null; }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        /// <summary>
+        /// 结果
+        /// </summary>
+        public DataSyncResultParam Result {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get { return null; }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        /// <summary>
+        /// Sheet number the upload relates to.
+        /// </summary>
+        public string SheetNo {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get { return null; }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        /// <summary>
+        /// 表名
+        /// </summary>
+        public string TableName {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get { return null; }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set { }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using SOLRANIX.ZM.Data;
+
+namespace PromotionActions {
+    internal class MarketingActionStub {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public bool Action(List<SaleFlowInfo> aListSaleFlow, PlanMasterInfo aPlanMaster)
+        {
+            // Always returns true and reads neither argument, so every caller sees success
+            // whatever the sale lines or plan hold. NoInlining keeps this call as a distinct
+            // frame.
+            return true;
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using SOLRANIX.ZM.Data;
+using SOLRANIX.ZM.GarviLio;
+using System;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+namespace SOLRANIX.ZM.VIP
+{
+  public static class VipReadCard
+  {
+    /// <summary>
+    /// Returns the card number, or null with aError set when both dialogs are cancelled; with a
+    /// reader attached its result is returned unchanged, untrimmed.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static string ReadCardID(out string aError)
+    {
+      aError = (string) null;
+      if (VipConfig.CardReadWirter != null)
+      {
+        string lastCardId = VipConfig.CardReadWirter.GetLastCardId();
+        return lastCardId;
+      }
+      FmSwipeCard fmSwipeCard1 = new FmSwipeCard();
+      FmSwipeCard fmSwipeCard2 = fmSwipeCard1;
+      fmSwipeCard1.Description = "\u65E2\u652F\u6301\u901A\u5E38IC\u5361\u4E5F\u652F\u6301CPUIC\u5361.\r\n\u8BF7\u9009\u81EA\u52A8\u8BC6\u522B!";
+      // Cancelling the swipe dialog opens a second one in manual-entry mode instead of failing at
+      // once.
+      if (fmSwipeCard2.ShowDialog() != DialogResult.OK)
+      {
+        FmSwipeCard fmSwipeCard3 = new FmSwipeCard();
+        fmSwipeCard2 = fmSwipeCard3;
+        fmSwipeCard3.IsManual = true;
+        if (fmSwipeCard2.ShowDialog() != DialogResult.OK)
+        {
+          aError = "\u8BFB\u5361\u5DF2\u53D6\u6D88";
+          return (string) null;
+        }
+      }
+      // Trailing whitespace is dropped; leading whitespace is kept.
+      return fmSwipeCard2.CardTextBox.Text.TrimEnd();
+    }
+
+    /// <summary>
+    /// Always returns null, whatever cardId is.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static string ReplaceFix(string cardId)
+    {
+      return (string) null;
+    }
+  }
+}

@@ -1,0 +1,26 @@
+using SOLRANIX.ZM.Data;
+using SOLRANIX.ZM.GarviLio;
+using SOLRANIX.ZM.Util;
+using System.Runtime.CompilerServices;
+
+namespace SOLRANIX.ZM.VIP
+{
+  public class WxVipHelper
+  {
+    /// <summary>
+    /// Set once by the static constructor to an empty string, never null.
+    /// </summary>
+    public static readonly string CLASS_NAME;
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public WxVipHelper()
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static WxVipHelper()
+    {
+      WxVipHelper.CLASS_NAME = string.Empty;
+    }
+  }
+}

@@ -68,7 +68,7 @@ namespace BA_Update
         }
         #region 获得升级参数
 
-        private void GetUpdateParam()
+        internal void GetUpdateParam()
         {
             mDownLoadURL = GetParamFromString(mExeParam, "URL");
             mMD5 = GetParamFromString(mExeParam, "MD5");
@@ -86,7 +86,7 @@ namespace BA_Update
 
         /// <param name="aExeParam">A=APK*EXE_NAME=BA_App.exe*MD5=8421FD8D3FC5906F636A820C32B5DBDE*RELEASE_DATE=2014-01-01
         /// *TOTAL_BYTES=100*VERSION_NO=_V01_1400011844</param>
-        private String GetParamFromString(String aExeParam, String aParamName)
+        internal String GetParamFromString(String aExeParam, String aParamName)
         {
             if (String.IsNullOrEmpty(aExeParam) || String.IsNullOrEmpty(aParamName))
             {
@@ -191,6 +191,7 @@ namespace BA_Update
                 this.Invoke(callback, new Object[] { aResult });
                 return;
             }
+            isFinished = true;
             if (aResult == 1)
             {
                 UpdateSw();
@@ -237,9 +238,9 @@ namespace BA_Update
             else
             {
                 ShowLog("升级成功，即将启动应用程序");
-                mExeName = "\\" + mExeName;
+                mExeName = Path.Combine(Application.StartupPath, mExeName);
                 this.Close();
-                System.Diagnostics.Process.Start(Application.StartupPath + mExeName, null);
+                System.Diagnostics.Process.Start(mExeName, null);
             }
             return true;
         }
@@ -247,7 +248,7 @@ namespace BA_Update
         /// <summary>
         /// MD5值
         /// </summary>
-        Boolean CheckMD5()
+        internal Boolean CheckMD5()
         {
             String srcFileName = GetUpdateFile();
             String MD5Hash = getMD5Hash(srcFileName);
@@ -284,6 +285,7 @@ namespace BA_Update
             catch (Exception e)
             {
                 MessageBox.Show("解压文件出错", e.ToString());
+                return false;
             }
             return true;
         }

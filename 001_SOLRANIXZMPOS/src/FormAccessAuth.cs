@@ -12,13 +12,21 @@ namespace SOLRANIX.ZM.POS
     /// </summary>
     public partial class FormAccessAuth : FormChild
     {
-        #region 构造函数
         /// <summary>
-        /// posGrant is accepted but not stored.
+        /// 需要授权的权限
         /// </summary>
+        private OperAuth mPosGrant;
+
+        /// <summary>
+        /// 授权通过的操作员
+        /// </summary>
+        private OperatorInfo mRetOperator;
+
+        #region 构造函数
         public FormAccessAuth(OperAuth posGrant)
         {
             InitializeComponent();
+            mPosGrant = posGrant;
         }
 
         #endregion
@@ -46,9 +54,45 @@ namespace SOLRANIX.ZM.POS
         {
             if (e.KeyData == Keys.Enter)
             {
-                // Enter confirms with OK; this path does not check the password before closing.
-                new Thread2().Start(this, new EventHandler(this.ConfirmCallback));
+                // Enter confirms with OK once CheckOper accepts the operator and password.
+                if (this.CheckOper())
+                {
+                    new Thread2().Start(this, new EventHandler(this.ConfirmCallback));
+                }
             }
+        }
+
+        /// <summary>
+        /// 检查授权人员：须存在、密码正确且有所需权限
+        /// </summary>
+        private bool CheckOper()
+        {
+            string tOperId = txtOperId.Text.Trim();
+            if (tOperId == "")
+            {
+                txtOperId.Focus();
+                return false;
+            }
+            if (this.ActiveControl == txtOperId && txtPassword.Text == "")
+            {
+                txtPassword.Focus();
+                return false;
+            }
+            OperatorInfo tOper = AppInfo.GetOperator(tOperId);
+            if (tOper == null || (tOper.oper_pw ?? "") != txtPassword.Text)
+            {
+                labMessage.Text = "授权人员或密码错误";
+                txtPassword.Text = "";
+                txtPassword.Focus();
+                return false;
+            }
+            if (!PosUtil.CheckOperAuth(ref tOper, mPosGrant))
+            {
+                labMessage.Text = "[" + tOperId + "]没有此权限";
+                return false;
+            }
+            mRetOperator = tOper;
+            return true;
         }
 
         /// <summary>
@@ -66,8 +110,7 @@ namespace SOLRANIX.ZM.POS
         {
             get
             {
-                // Always null, so callers must not assume an operator after OK.
-                return null;
+                return mRetOperator;
             }
         }
         #endregion

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
 using SOLRANIX.ZM.PosBase;
 using SOLRANIX.ZM.SysParam;
@@ -19,6 +20,11 @@ namespace SOLRANIX.ZM.POS
     /// </summary>
     public partial class FormCashierInput : FormChild
     {
+        /// <summary>
+        /// 输入的营业员
+        /// </summary>
+        private SaleManInfo mSaleMan;
+
         public FormCashierInput()
         {
             InitializeComponent();
@@ -39,9 +45,36 @@ namespace SOLRANIX.ZM.POS
         {
             if (e.KeyData == Keys.Enter)
             {
-                // Enter in any wired text box confirms via a posted callback, not directly.
-                new Thread2().Start(this, new EventHandler(this.ConfirmCallback));
+                // Enter in any wired text box confirms via a posted callback, not directly,
+                // once CheckSaleMan finds the salesman.
+                if (this.CheckSaleMan())
+                {
+                    new Thread2().Start(this, new EventHandler(this.ConfirmCallback));
+                }
             }
+        }
+
+        /// <summary>
+        /// 按编号查营业员，没有时提示并留在窗体
+        /// </summary>
+        private bool CheckSaleMan()
+        {
+            string tSaleManId = txtSaleMan.Text.Trim();
+            if (tSaleManId == "")
+            {
+                labMessage.Text = "请输入营业员编号";
+                return false;
+            }
+            SaleManBLL tSaleManBLL = new SaleManBLL();
+            DataTable tDT = tSaleManBLL.GetDataTable(tSaleManId);
+            if (tDT == null || tDT.Rows.Count == 0)
+            {
+                labMessage.Text = "营业员[" + tSaleManId + "]不存在";
+                txtSaleMan.SelectAll();
+                return false;
+            }
+            mSaleMan = tSaleManBLL.GetModelFromDataTable(tDT, 0);
+            return true;
         }
         #endregion
 
@@ -61,8 +94,7 @@ namespace SOLRANIX.ZM.POS
         {
             get
             {
-                // Always null at present.
-                return null;
+                return mSaleMan;
             }
         }
         #endregion

@@ -15,23 +15,38 @@ namespace SOLRANIX.ZM.POS
         {
             if (e.KeyData == Keys.Enter)
             {
-                // Closes on Enter without calling CheckInput.
-                this.DialogResult = DialogResult.OK;
+                // Closes on Enter once CheckInput accepts the value.
+                if (CheckInput())
+                {
+                    this.DialogResult = DialogResult.OK;
+                }
             }
         }
 
+        /// <summary>
+        /// 新价格须是不小于 0 的数
+        /// </summary>
         private bool CheckInput()
         {
+            decimal tValue;
+            if (!decimal.TryParse(txtValue.Text.Trim(), out tValue) || tValue < 0)
+            {
+                labMessage.Text = "请输入正确的价格";
+                txtValue.SelectAll();
+                return false;
+            }
             return true;
         }
 
         #region 属性
+        /// <summary>
+        /// 0 改单价，1 改金额(行小计)
+        /// </summary>
         public int ChangePriceType
         {
             get
             {
-                // Fixed at 0, like ChangePriceValue.
-                return 0;
+                return rbType1.Checked ? 1 : 0;
             }
         }
 
@@ -39,7 +54,8 @@ namespace SOLRANIX.ZM.POS
         {
             get
             {
-                return 0M;
+                decimal tValue;
+                return decimal.TryParse(txtValue.Text.Trim(), out tValue) ? tValue : 0M;
             }
         }
         #endregion

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -21,14 +22,11 @@ namespace SOLRANIX.ZM.POS
     /// Every constructor body is empty, so each field below starts at its default: null for
     /// references, 0 for numbers and false for flags.
     /// </summary>
-    public class FormCheckOut : FormBase
+    public partial class FormCheckOut : FormBase
     {
         #region    FormBase Copi
 
-        /// <summary>
-        /// Readonly and never assigned in a shown constructor or initializer, so this stays null.
-        /// </summary>
-        public readonly string CLASS_NAME;
+        public readonly string CLASS_NAME = "FormCheckOut";
         /// <summary>
         /// A const is copied into any assembly that reads it at build time, so changing the text
         /// means rebuilding those callers too.
@@ -118,20 +116,258 @@ namespace SOLRANIX.ZM.POS
         private PictureBox pictureBox1;
         private PictureBox pictureBox2;
 
-        /// <summary>
-        /// All three overloads leave the form's state untouched, so callers must not expect the
-        /// passed main form, sale or coupon lists to be stored.
-        /// </summary>
+        private PayBLL mPayBLL;
+        private List<PayWayInfo> mListPayWay;
+
         public FormCheckOut()
         {
+            InitializeComponent();
         }
 
+        /// <summary>
+        /// 预付款、订单等特殊单据结算
+        /// </summary>
         public FormCheckOut(FormMain aFormMain, SaleSpeInfo aSSI)
+            : this(aFormMain, false, null, null, null)
         {
+            mSSI = aSSI;
         }
 
         public FormCheckOut(FormMain aFormMain, bool aOnLoading, List<VipCouponInfo> aListVipCoupon, List<VipSavOtherInfo> aListVipItemClsSave, List<t_order_bill_weixin> aListWxOrder)
         {
+            mFormMain = aFormMain;
+            mOnLoading = aOnLoading;
+            mListVipCoupon = aListVipCoupon;
+            mListVipItemClsSave = aListVipItemClsSave;
+            mListWxOrder = aListWxOrder;
+            mListPayFlow = new List<PayflowInfo>();
+            mPayWayBLL = new PayWayBLL();
+            mCurSaleFlowBLL = new CurSaleFlowBLL(SaleBillBLL.mCurSaleBillInfo);
+            mPayBLL = new PayBLL(aFormMain, this);
+            foreach (SaleFlowInfo lRow in SaleBillBLL.mCurSaleBillInfo.List_SaleFlow)
+            {
+                mTotalAmt += lRow.sale_money;
+            }
+            mListPayWay = mPayWayBLL.GetModelList() ?? new List<PayWayInfo>();
+            InitializeComponent();
+            InitPayWayButtons();
+            RefreshPay();
+        }
+
+        #endregion
+
+        #region 属性
+
+        /// <summary>
+        /// 付款流水
+        /// </summary>
+        public List<PayflowInfo> ListPayFlow
+        {
+            get { return mListPayFlow; }
+        }
+
+        /// <summary>
+        /// 未付金额
+        /// </summary>
+        public decimal UnPayAmt
+        {
+            get { return mTotalAmt - mDiscountAmt - mPayedAmt; }
+        }
+
+        /// <summary>
+        /// 保存后的流水号
+        /// </summary>
+        public string RetFlowNo { get; private set; }
+
+        #endregion
+
+        #region 付款
+
+        /// <summary>
+        /// 付款方式按钮：现金在前
+        /// </summary>
+        private void InitPayWayButtons()
+        {
+            LHButtonPlus[] lButtons = { lhButtonPlus17, lhButtonPlus18, lhButtonPlus19, lhButtonPlus20, lhButtonPlus21,
+                lhButtonPlus22, lhButtonPlus23, lhButtonPlus24, lhButtonPlus25, lhButtonPlus26, lhButtonPlus27 };
+            mListPayWay.Sort((a, b) => (b.pay_way == COIN_RMB).CompareTo(a.pay_way == COIN_RMB));
+            for (int i = 0; i < lButtons.Length; i++)
+            {
+                lButtons[i].Visible = i < mListPayWay.Count;
+                if (i < mListPayWay.Count)
+                {
+                    lButtons[i].MyText = mListPayWay[i].pay_name;
+                    lButtons[i].Tag = mListPayWay[i].pay_way;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 按付款方式付款，金额取输入框（空时为未付金额）
+        /// </summary>
+        private void PayWayButton_Click(object sender, EventArgs e)
+        {
+            string lPayWay = Convert.ToString(((Control)sender).Tag);
+            if (lPayWay == "")
+            {
+                return;
+            }
+            decimal lAmt;
+            if (textBox_Input.Text.Trim() == "")
+            {
+                lAmt = UnPayAmt;
+            }
+            else if (!decimal.TryParse(textBox_Input.Text.Trim(), out lAmt))
+            {
+                lhLabel5.Text = "金额输入错误";
+                return;
+            }
+            DoPay(lPayWay, lAmt);
+        }
+
+        /// <summary>
+        /// 其他付款方式
+        /// </summary>
+        private void OtherPayWay_Click(object sender, EventArgs e)
+        {
+            using (FormOtherPayWay lForm = new FormOtherPayWay())
+            {
+                if (lForm.ShowDialog(this) == DialogResult.OK && !string.IsNullOrEmpty(lForm.RetPayWay))
+                {
+                    PayWayButton_Click(new Control() { Tag = lForm.RetPayWay }, e);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 付款：现金可以找零，其他付款不能超过未付金额；付清后保存单据
+        /// </summary>
+        /// <returns>是否已付清并保存</returns>
+        public bool DoPay(string aPayWay, decimal aAmt)
+        {
+            if (aAmt <= 0 || UnPayAmt <= 0)
+            {
+                lhLabel5.Text = "付款金额必须大于0";
+                return false;
+            }
+            PayWayInfo lPayWay = mListPayWay.Find(p => p.pay_way == aPayWay) ?? mPayWayBLL.GetModelByPayWay(aPayWay);
+            if (lPayWay == null)
+            {
+                lhLabel5.Text = "付款方式[" + aPayWay + "]不存在";
+                return false;
+            }
+            decimal lChange = 0;
+            if (aAmt > UnPayAmt)
+            {
+                if (aPayWay != COIN_RMB)
+                {
+                    lhLabel5.Text = lPayWay.pay_name + "不能大于未付金额";
+                    return false;
+                }
+                lChange = aAmt - UnPayAmt;
+            }
+            PayflowInfo lPay = new PayflowInfo();
+            lPay.pay_way = lPayWay.pay_way;
+            lPay.pay_name = lPayWay.pay_name;
+            lPay.coin_no = COIN_RMB;
+            lPay.coin_rate = lPayWay.rate == 0 ? 1 : lPayWay.rate;
+            lPay.pay_amount = aAmt;
+            lPay.convert_amt = aAmt - lChange;
+            lPay.chg_amt = lChange;
+            mListPayFlow.Add(lPay);
+            mPayedAmt += aAmt - lChange;
+            textBox_Input.Text = "";
+            RefreshPay();
+            if (lChange > 0)
+            {
+                lhLabel4.Text = "找零: " + lChange.ToString("0.00");
+            }
+            if (UnPayAmt > 0)
+            {
+                return false;
+            }
+            return FinishPay();
+        }
+
+        /// <summary>
+        /// 付清：保存、打印、开钱箱
+        /// </summary>
+        private bool FinishPay()
+        {
+            bool lHaveCash = mListPayFlow.Exists(p => p.pay_way == COIN_RMB);
+            RetFlowNo = mPayBLL.FinishCheckout(mListPayFlow, lHaveCash,
+                mListWxOrder != null && mListWxOrder.Count > 0 ? mListWxOrder[0] : null);
+            if (RetFlowNo == null)
+            {
+                lhLabel5.Text = "保存单据失败";
+                return false;
+            }
+            decimal lChange = 0;
+            mListPayFlow.ForEach(p => lChange += p.chg_amt);
+            DeviceCtrl.mCustDisplay.Display(Device.CustDisplay.CHANGE, lChange);
+            this.DialogResult = DialogResult.OK;
+            return true;
+        }
+
+        /// <summary>
+        /// 刷新金额和付款明细
+        /// </summary>
+        private void RefreshPay()
+        {
+            lhLabel1.Text = "应收: " + (mTotalAmt - mDiscountAmt).ToString("0.00");
+            lhLabel2.Text = "已付: " + mPayedAmt.ToString("0.00");
+            lhLabel3.Text = "未付: " + UnPayAmt.ToString("0.00");
+            dataGridView_OrderSale.Rows.Clear();
+            foreach (PayflowInfo lPay in mListPayFlow)
+            {
+                dataGridView_OrderSale.Rows.Add(lPay.pay_name, lPay.pay_amount.ToString("0.00"), lPay.chg_amt.ToString("0.00"));
+            }
+            DeviceCtrl.mCustDisplay.Display(Device.CustDisplay.TOTAL, UnPayAmt);
+        }
+
+        /// <summary>
+        /// 小键盘
+        /// </summary>
+        private void KeyButton_Click(object sender, EventArgs e)
+        {
+            string lKey = ((LHButtonPlus)sender).MyText;
+            switch (lKey)
+            {
+                case "清除":
+                    textBox_Input.Text = "";
+                    break;
+                case "退格":
+                    if (textBox_Input.Text.Length > 0)
+                    {
+                        textBox_Input.Text = textBox_Input.Text.Substring(0, textBox_Input.Text.Length - 1);
+                    }
+                    break;
+                case "取消":
+                    this.DialogResult = DialogResult.Cancel;
+                    break;
+                case "现金":
+                    PayWayButton_Click(new Control() { Tag = COIN_RMB }, e);
+                    break;
+                default:
+                    textBox_Input.Text += lKey;
+                    break;
+            }
+            textBox_Input.Focus();
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.Escape)
+            {
+                this.DialogResult = DialogResult.Cancel;
+                return true;
+            }
+            if (keyData == Keys.Enter)
+            {
+                PayWayButton_Click(new Control() { Tag = COIN_RMB }, EventArgs.Empty);
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         #endregion

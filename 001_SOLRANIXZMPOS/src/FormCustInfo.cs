@@ -48,22 +48,30 @@ namespace SOLRANIX.ZM.POS
         }
 
         /// <summary>
-        /// Every command key is swallowed and routed to CloseAll, so no key reaches the base form's
-        /// handling here.
+        /// Esc is routed to CloseAll; other keys reach the base form's handling.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            this.CloseAll();
-            return true;
+            if (keyData == Keys.Escape)
+            {
+                this.CloseAll();
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         #region 属性
         public SaleSpeInfo RetSaleSpeInfo
         {
-            // Currently always null, so callers must handle a missing result even after OK.
+            // 录入的客户资料
             get
             {
-                return null;
+                SaleSpeInfo tInfo = new SaleSpeInfo();
+                tInfo.cust_name = txtCustName.Text.Trim();
+                tInfo.cust_man = txtCustMan.Text.Trim();
+                tInfo.cust_tel = txtCustTel.Text.Trim();
+                tInfo.cust_addr = txtCustAddr.Text.Trim();
+                return tInfo;
             }
         }
         #endregion

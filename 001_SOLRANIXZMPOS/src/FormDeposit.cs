@@ -18,14 +18,35 @@ namespace SOLRANIX.ZM.POS
     /// </summary>
     public partial class FormDeposit : FormChild
     {
+        /// <summary>
+        /// 订金单；新收订金时为空白单
+        /// </summary>
+        private SaleSpeInfo mSaleSpe;
+
+        /// <summary>
+        /// 打开已有的订金单(客户资料和订单金额只读，录入本次订金)
+        /// </summary>
         public FormDeposit(SaleSpeInfo Saleflow)
         {
             InitializeComponent();
+            mSaleSpe = Saleflow;
+            txtCustName.Text = Saleflow.cust_name;
+            txtCustTel.Text = Saleflow.cust_tel;
+            txtCustAddr.Text = Saleflow.cust_addr;
+            txtSaleAmt.Text = Saleflow.sale_amt.ToString("0.00");
+            txtPayAmt.Text = (Saleflow.pay_amt ?? 0M).ToString("0.00");
+            txtCustName.ReadOnly = txtCustTel.ReadOnly = txtCustAddr.ReadOnly = txtSaleAmt.ReadOnly = true;
+            this.ActiveControl = txtPayAmt;
         }
 
+        /// <summary>
+        /// 新收订金，state 为订金单状态
+        /// </summary>
         public FormDeposit(string state)
         {
             InitializeComponent();
+            mSaleSpe = new SaleSpeInfo();
+            mSaleSpe.pay_flag = state;
         }
 
         #region 退出
@@ -36,11 +57,25 @@ namespace SOLRANIX.ZM.POS
         }
 
         /// <summary>
-        /// The OK button closes with Cancel, not OK, via CancelCallback posted through Thread2.
+        /// 订金须大于 0 且不超过订单金额；通过后以 OK 关闭，否则提示并留在窗体
         /// </summary>
         protected override void btnOK_Click(object sender, EventArgs e)
         {
-            new Thread2().Start(this, new EventHandler(this.CancelCallback));
+            decimal tSaleAmt, tPayAmt;
+            decimal.TryParse(txtSaleAmt.Text.Trim(), out tSaleAmt);
+            if (!decimal.TryParse(txtPayAmt.Text.Trim(), out tPayAmt) || tPayAmt <= 0
+                || (tSaleAmt > 0 && tPayAmt > tSaleAmt))
+            {
+                labMessage.Text = "请输入正确的订金金额";
+                txtPayAmt.Focus();
+                return;
+            }
+            mSaleSpe.cust_name = txtCustName.Text.Trim();
+            mSaleSpe.cust_tel = txtCustTel.Text.Trim();
+            mSaleSpe.cust_addr = txtCustAddr.Text.Trim();
+            mSaleSpe.sale_amt = tSaleAmt;
+            mSaleSpe.pay_amt = tPayAmt;
+            this.DialogResult = DialogResult.OK;
         }
 
         private void CloseAllCallback(object sender, EventArgs e)
@@ -56,24 +91,27 @@ namespace SOLRANIX.ZM.POS
         }
 
         /// <summary>
-        /// All command keys are consumed and trigger CloseAll; returning true stops further key
-        /// processing.
+        /// Esc triggers CloseAll; returning true stops further key processing. Other keys reach
+        /// the base form.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {           
+            if (keyData == Keys.Escape)
+            {
                 this.CloseAll();
                 return true;
-            
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
         }
         #endregion
 
         #region 属性
         public SaleSpeInfo RetSSI
         {
-            // Always returns null, whatever the dialog result.
+            // 确定后的订金单，取消时为 null
             get
             {
-                return null;
+                return this.DialogResult == DialogResult.OK ? mSaleSpe : null;
             }
         }
         #endregion

@@ -6,6 +6,7 @@ using SOLRANIX.ZM.JXC;
 using SOLRANIX.ZM.Util;
 using SOLRANIX.ZM.Setting;
 using SOLRANIX.ZM.GarviLio;
+using SOLRANIX.ZM.SysParam;
 
 namespace SOLRANIX.ZM.POS
 {
@@ -13,13 +14,13 @@ namespace SOLRANIX.ZM.POS
     {
         #region 属性
         /// <summary>
-        /// Always null at present, so a caller must not rely on it after OK.
+        /// 输入的订金单号
         /// </summary>
         public string RetSheetNo
         {
             get
             {
-                return null;
+                return txtSheetNo.GetText();
             }
         }
         #endregion
@@ -30,11 +31,15 @@ namespace SOLRANIX.ZM.POS
         }
 
         /// <summary>
-        /// Always true, so the error branch in SheetNoKeyDown is never reached as written.
+        /// 订金单号不能为空，且须是本店存在的订金单
         /// </summary>
         public bool CheckSheetNo()
         {
-            return true;
+            if (string.IsNullOrEmpty(this.RetSheetNo))
+            {
+                return false;
+            }
+            return new DepositBLL().GetSaleSpeModel(this.RetSheetNo, GlobalInfo.DefaultBranch.BranchNo, "") != null;
         }
 
         private void SheetNoKeyDown(object sender, KeyEventArgs e)
@@ -49,10 +54,9 @@ namespace SOLRANIX.ZM.POS
                 }
                 else
                 {
-                    // On a rejected number the dialog stays open and the label is shown with empty
-                    // text.
+                    // On a rejected number the dialog stays open and the label says why.
                     returnLabel.Visible = true;
-                    returnLabel.Text = "";
+                    returnLabel.Text = "订金单[" + this.RetSheetNo + "]不存在";
                 }
             }
         }

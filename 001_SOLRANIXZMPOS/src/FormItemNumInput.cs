@@ -29,13 +29,14 @@ namespace SOLRANIX.ZM.POS
 
         #region 属性
         /// <summary>
-        /// Always 0 at present, so a caller reading it after OK gets zero quantity.
+        /// 输入的数量；不是数字时为 0
         /// </summary>
         public decimal ItemNum
         {
             get
             {
-                return 0.0M;
+                decimal tNum;
+                return decimal.TryParse(txtNum.Text.Trim(), out tNum) ? tNum : 0.0M;
             }
         }
         #endregion

@@ -11,18 +11,15 @@ using SOLRANIX.ZM.GarviLio;
 
 namespace SOLRANIX.ZM.POS
 {
-    public class FormLogin : Form
+    public partial class FormLogin : Form
     {
-        /// <summary>
-        /// Readonly with no shown assignment, so this stays null for every instance.
-        /// </summary>
         public readonly string CLASS_NAME;
 
         private ScreenType mScreenType;
         private bool mOperFailure;
         private int mOperType;
         /// <summary>
-        /// Starts at 0, since neither constructor sets it.
+        /// 登录失败次数
         /// </summary>
         private int mFailCount;
 
@@ -53,10 +50,140 @@ namespace SOLRANIX.ZM.POS
 
         public FormLogin()
         {
+            CLASS_NAME = "FormLogin";
+            mScreenType = ScreenType.Login;
+            InitializeComponent();
         }
 
-        public FormLogin(String operId)
+        /// <summary>
+        /// 锁屏：只接受该收银员的密码
+        /// </summary>
+        public FormLogin(String operId) : this()
         {
+            mScreenType = ScreenType.Lock;
+            labelTitle.Text = "收银机已锁定";
+            tBoxOper.Text = operId;
+            tBoxOper.ReadOnly = true;
+            this.ActiveControl = tBoxPassword;
+        }
+
+        /// <summary>
+        /// 登录失败次数
+        /// </summary>
+        public int FailCount
+        {
+            get { return mFailCount; }
+        }
+
+        /// <summary>
+        /// 检查收银员和密码，成功时记录当前收银员
+        /// </summary>
+        /// <returns>是否成功</returns>
+        public bool CheckLogin(string aOperId, string aPassword)
+        {
+            aOperId = aOperId.Trim();
+            if (aOperId == "")
+            {
+                labelMessage.Text = "请输入收银员编号";
+                tBoxOper.Focus();
+                return false;
+            }
+            OperatorInfo lOper = AppInfo.GetOperator(aOperId);
+            if (lOper == null || (mScreenType == ScreenType.Lock && aOperId != AppInfo.strOperId))
+            {
+                mFailCount++;
+                labelMessage.Text = "收银员[" + aOperId + "]不存在(" + mFailCount + ")";
+                LhLog.Info(LogType.System, CLASS_NAME, "login failure: " + aOperId);
+                return false;
+            }
+            if ((lOper.oper_pw ?? "") != aPassword)
+            {
+                mFailCount++;
+                labelMessage.Text = "密码错误(" + mFailCount + ")";
+                tBoxPassword.Text = "";
+                tBoxPassword.Focus();
+                LhLog.Info(LogType.System, CLASS_NAME, "password failure: " + aOperId);
+                return false;
+            }
+            AppInfo.strOperId = aOperId;
+            LhLog.Info(LogType.System, CLASS_NAME, "login: " + aOperId);
+            return true;
+        }
+
+        /// <summary>
+        /// 确认
+        /// </summary>
+        private void DoOK()
+        {
+            if (this.ActiveControl == tBoxOper && tBoxPassword.Text == "")
+            {
+                tBoxPassword.Focus();
+                return;
+            }
+            if (CheckLogin(tBoxOper.Text, tBoxPassword.Text))
+            {
+                this.DialogResult = DialogResult.OK;
+                this.Close();
+            }
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.Enter)
+            {
+                DoOK();
+                return true;
+            }
+            if (keyData == Keys.Escape)
+            {
+                this.DialogResult = DialogResult.Cancel;
+                this.Close();
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>
+        /// 小键盘：输入到当前输入框
+        /// </summary>
+        private void KeyButton_Click(object sender, EventArgs e)
+        {
+            TextBox lBox = tBoxOper.ReadOnly || tBoxPassword.Focused || mLastBox == tBoxPassword ? tBoxPassword : tBoxOper;
+            string lKey = ((Button)sender).Text;
+            switch (lKey)
+            {
+                case "确定":
+                    DoOK();
+                    return;
+                case "取消":
+                    this.DialogResult = DialogResult.Cancel;
+                    this.Close();
+                    return;
+                case "清除":
+                    lBox.Text = "";
+                    break;
+                case "退格":
+                    if (lBox.Text.Length > 0)
+                    {
+                        lBox.Text = lBox.Text.Substring(0, lBox.Text.Length - 1);
+                    }
+                    break;
+                default:
+                    lBox.Text += lKey;
+                    break;
+            }
+            lBox.Focus();
+            lBox.SelectionStart = lBox.Text.Length;
+        }
+
+        /// <summary>
+        /// 最后获得焦点的输入框
+        /// </summary>
+        private TextBox mLastBox;
+
+        private void TextBox_Enter(object sender, EventArgs e)
+        {
+            mLastBox = (TextBox)sender;
         }
 
         /// <summary>

@@ -22,39 +22,55 @@ namespace SOLRANIX.ZM.POS
         #endregion
 
         /// <summary>
-        /// saleAmt is accepted but not stored.
+        /// 订单金额
         /// </summary>
+        private decimal mSaleAmt;
+
         public FormOrderInput(decimal saleAmt)
         {
             InitializeComponent();
+            mSaleAmt = saleAmt;
+            txtOrderAmt.Text = saleAmt.ToString("0.00");
+            txtOutDate.Text = DateTime.Today.ToString("yyyy-MM-dd");
         }
 
-
+        /// <summary>
+        /// Esc：取消订单录入
+        /// </summary>
         private bool HandleKey()
         {
+            this.DialogResult = DialogResult.Cancel;
             return true;
         }
 
         /// <summary>
-        /// Every command key goes to HandleKey and is reported handled, so keys never reach the
-        /// base form.
+        /// Esc goes to HandleKey and is reported handled; other keys reach the base form.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
+            if (keyData == Keys.Escape)
             {
-                this.HandleKey();
-                return true;
+                return this.HandleKey();
             }
+            return base.ProcessCmdKey(ref msg, keyData);
         }
         #region 属性
         /// <summary>
-        /// Always null; check before use after OK.
+        /// 录入的订单客户、送货和订金资料
         /// </summary>
         public OrderSaleFlowInfo OSFI
         {
             get
             {
-                return null;
+                OrderSaleFlowInfo tInfo = new OrderSaleFlowInfo();
+                DateTime tOutDate;
+                tInfo.cust_name = txtCustName.Text.Trim();
+                tInfo.cust_tel = txtCustTel.Text.Trim();
+                tInfo.cust_addr = txtCustAddr.Text.Trim();
+                tInfo.out_date = DateTime.TryParse(txtOutDate.Text.Trim(), out tOutDate) ? tOutDate : DateTime.Today;
+                tInfo.order_amt = mSaleAmt;
+                tInfo.memo = txtMemo.Text.Trim();
+                return tInfo;
             }
         }
         #endregion

@@ -26,8 +26,9 @@ namespace SOLRANIX.ZM.POS
         {
             get
             {
-                // Always 0 at present, even after OK.
-                return 0.0M;
+                // 不是数字时为 0
+                decimal tPrice;
+                return decimal.TryParse(txtPrice.Text.Trim(), out tPrice) ? tPrice : 0.0M;
             }
         }
         #endregion

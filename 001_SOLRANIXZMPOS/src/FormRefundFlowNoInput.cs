@@ -7,6 +7,7 @@ using SOLRANIX.ZM.JXC;
 using SOLRANIX.ZM.Setting;
 using SOLRANIX.ZM.GarviLio;
 using SOLRANIX.ZM.Device;
+using SOLRANIX.ZM.SysParam;
 
 namespace SOLRANIX.ZM.POS
 {
@@ -33,9 +34,22 @@ namespace SOLRANIX.ZM.POS
             }
         }
 
+        /// <summary>
+        /// 流水号不能为空，且须是本店的销售流水
+        /// </summary>
         public bool CheckFlowNo()
         {
-            // Always true as shown.
+            if (string.IsNullOrEmpty(this.FlowNo))
+            {
+                labMessage.Text = "请输入原流水号";
+                return false;
+            }
+            if (DBManage.LocalDal.SaleFlow_GetCountOfFlowNo(GlobalInfo.DefaultBranch.BranchNo, this.FlowNo) <= 0)
+            {
+                labMessage.Text = "流水号[" + this.FlowNo + "]不存在";
+                txtFlowNo.SelectAll();
+                return false;
+            }
             return true;
         }
 
@@ -44,8 +58,7 @@ namespace SOLRANIX.ZM.POS
         {
             get
             {
-                // Always null at present, even after OK.
-                return null;
+                return txtFlowNo.GetText();
             }
         }
         #endregion

@@ -5,7 +5,7 @@ namespace SOLRANIX.ZM.POS
     /// <summary>
     /// 鲜食组合条码解析类
     /// </summary>
-    public class FreshBarcodeUtil
+    public class FreshBarcodeUtil : System.IDisposable
     {
         /// <summary>
         /// Instance field, unlike the static class name fields in the other helpers.
@@ -19,8 +19,20 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         private string ReReadEan13Barcode(string aBarCode)
         {
-            // Always returns null here, for any barcode passed in.
-            return null;
+            string lCode = aBarCode.Substring(0, 12);
+            int lSum = 0;
+            for (int i = 0; i < 12; i++)
+            {
+                lSum += (lCode[i] - '0') * (i % 2 == 0 ? 1 : 3);
+            }
+            return lCode + ((10 - lSum % 10) % 10).ToString();
+        }
+
+        /// <summary>
+        /// 释放
+        /// </summary>
+        public void Dispose()
+        {
         }
 
         /// <summary>
@@ -38,7 +50,34 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         public bool CheckFreshBarCode(string aInputText, string aPluFreshNo, bool aEan13Check, bool aIsWgtFormat, int aWeightLen, decimal aAmtPrecision , ref string aItemNo, ref decimal aItemQty, ref decimal aItemAmt)
         {
-            // Always returns true and leaves the item number, quantity and amount unchanged.
+            //格式：前缀 + 商品编码 + 重量/金额(aWeightLen位) + 校验位（重量格式没有校验位）
+            int lCheckLen = aIsWgtFormat ? 0 : 1;
+            int lItemLen = aInputText.Length - aPluFreshNo.Length - aWeightLen - lCheckLen;
+            if (!aInputText.StartsWith(aPluFreshNo) || lItemLen <= 0)
+            {
+                return false;
+            }
+            foreach (char c in aInputText)
+            {
+                if (!char.IsDigit(c))
+                {
+                    return false;
+                }
+            }
+            if (aEan13Check && !aIsWgtFormat && aInputText.Length == 13 && ReReadEan13Barcode(aInputText) != aInputText)
+            {
+                return false;
+            }
+            aItemNo = aInputText.Substring(aPluFreshNo.Length, lItemLen);
+            decimal lValue = decimal.Parse(aInputText.Substring(aPluFreshNo.Length + lItemLen, aWeightLen));
+            if (aIsWgtFormat)
+            {
+                aItemQty = lValue / 1000;
+            }
+            else
+            {
+                aItemAmt = lValue * aAmtPrecision;
+            }
             return true;
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 using SOLRANIX.ZM.Common;
@@ -6,6 +7,7 @@ using SOLRANIX.ZM.Data;
 using SOLRANIX.ZM.Util;
 using SOLRANIX.ZM.SysParam;
 using SOLRANIX.ZM.Device;
+using SOLRANIX.ZM.DataSync;
 
 
 namespace SOLRANIX.ZM.POS
@@ -140,7 +142,47 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         public bool PrintPayTicket(bool bNeedOpenCashBox, t_order_bill_weixin aWxOrder)
         {
-            return true;
+            if (bNeedOpenCashBox)
+            {
+                DeviceCtrl.mCashBox.OpenCashBox(DeviceCtrl.mDrawPort, DeviceCtrl.mDrawInstruction);
+            }
+            //打印开关关闭时不打印
+            if (!mPrintTicket || DeviceCtrl.mPrinter == null || mListPayFlow == null)
+            {
+                return true;
+            }
+            PosPrint lPrinter = DeviceCtrl.mPrinter;
+            List<PrintString> lList = new List<PrintString>();
+            lList.Add(new PrintString(AppInfo.AppName, System.Drawing.ContentAlignment.MiddleCenter));
+            lList.Add(new PrintString("门店:" + PosInit.mBranchNo + " 机号:" + PosInit.mPosId + " 收银员:" + AppInfo.strOperId));
+            lList.Add(new PrintString("流水号:" + mLastFlowNo));
+            lList.Add(new PrintString("时间:" + mLastBillDate.ToString("yyyy-MM-dd HH:mm:ss")));
+            if (aWxOrder != null)
+            {
+                lList.Add(new PrintString("微信订单:" + aWxOrder.sheet_no));
+            }
+            lPrinter.PrintDivLine(lList);
+            decimal lTotal = 0;
+            foreach (SaleFlowInfo lRow in mListSaleFlow)
+            {
+                lList.Add(new PrintString(lRow.item_name));
+                lPrinter.GetStringFormat("  " + lRow.item_no + " " + lRow.sale_qnty.ToString("0.###") + " x " + lRow.sale_price.ToString("0.00"),
+                    lRow.sale_money.ToString("0.00"), lList);
+                lTotal += lRow.sale_money;
+            }
+            lPrinter.PrintDivLine(lList);
+            lPrinter.GetStringFormat("合计:", lTotal.ToString("0.00"), lList);
+            decimal lChange = 0;
+            foreach (PayflowInfo lPay in mListPayFlow)
+            {
+                lPrinter.GetStringFormat(lPay.pay_name + ":", lPay.pay_amount.ToString("0.00"), lList);
+                lChange += lPay.chg_amt;
+            }
+            lPrinter.GetStringFormat("找零:", lChange.ToString("0.00"), lList);
+            lList = PosUtil.AddListPrt(lList, new List<PrintString> { new PrintString("谢谢惠顾", System.Drawing.ContentAlignment.MiddleCenter) });
+            bool lResult = lPrinter.PrintOut(DeviceCtrl.mPrinterPort, lList);
+            SolraNixLog.WritePrintInfo(lList);
+            return lResult;
         }
 
         /// <summary>
@@ -151,15 +193,97 @@ namespace SOLRANIX.ZM.POS
             return true;
         }
 
-        private DateTime GetBillDate(bool aFlag) => default;
+        private DateTime GetBillDate(bool aFlag) => DateTime.Now;
 
         /// <summary>
-        /// 保存销售单入口
+        /// 小票打印开关（DoSwitchTicketPrint）
+        /// </summary>
+        public static bool mPrintTicket = true;
+
+        /// <summary>
+        /// 最后保存的单据（打印小票用）
+        /// </summary>
+        private string mLastFlowNo;
+        private DateTime mLastBillDate;
+        private List<SaleFlowInfo> mListSaleFlow;
+        private List<PayflowInfo> mListPayFlow;
+
+        /// <summary>
+        /// 保存销售单入口：销售流水、付款流水、收银员付款流水、操作日志，流水号加一
+        /// </summary>
+        /// <param name="aListPayFlow">付款流水</param>
+        /// <returns>流水号，失败时为null</returns>
+        public string SaveData(List<PayflowInfo> aListPayFlow)
+        {
+            List<SaleFlowInfo> lListSale = SaleBillBLL.mCurSaleBillInfo.List_SaleFlow;
+            string lFlowNo = PosUtil.GetFlowNo();
+            DateTime lBillDate = GetBillDate(true);
+            decimal lSaleAmt = 0;
+            int i = 0;
+            foreach (SaleFlowInfo lRow in lListSale)
+            {
+                lRow.flow_no = lFlowNo;
+                lRow.flow_id = ++i;
+                lRow.branch_no = PosInit.mBranchNo;
+                lRow.posid = PosInit.mPosId;
+                lRow.oper_id = AppInfo.strOperId;
+                lRow.oper_date = lBillDate;
+                if (string.IsNullOrEmpty(lRow.sell_way))
+                {
+                    lRow.sell_way = ((char)PosSaleWay.Sale).ToString();
+                }
+                lSaleAmt += lRow.sale_money;
+            }
+            i = 0;
+            foreach (PayflowInfo lPay in aListPayFlow)
+            {
+                lPay.flow_no = lFlowNo;
+                lPay.flow_id = ++i;
+                lPay.branch_no = PosInit.mBranchNo;
+                lPay.counter_no = PosInit.mPosId;
+                lPay.oper_id = AppInfo.strOperId;
+                lPay.oper_date = lBillDate;
+                lPay.sale_amount = lSaleAmt;
+                lPay.vip_no = SaleBillBLL.mCurSaleBillInfo.Vip_Code;
+                if (string.IsNullOrEmpty(lPay.sell_way))
+                {
+                    lPay.sell_way = ((char)PosSaleWay.Sale).ToString();
+                }
+            }
+            if (!new SaleBillBLL().SaveSaleBill(false, false, lListSale, aListPayFlow, null))
+            {
+                LhLog.Error(LogType.CheckoutLog, CLASS_NAME, "SaveSaleBill failed: " + lFlowNo);
+                return null;
+            }
+            new PayFlowBLL().SaveCashierPayFlow(aListPayFlow);
+            OperatorLogInfo lLog = new OperatorLogInfo();
+            lLog.oper_type = "结算";
+            lLog.cashier_no = AppInfo.strOperId;
+            lLog.cash_no = PosInit.mPosId;
+            lLog.sheet_no = lFlowNo;
+            lLog.money = lSaleAmt;
+            lLog.oper_date = lBillDate;
+            new OperatorLogBLL().AddLog(lLog);
+            LhLog.Info(LogType.CheckoutLog, CLASS_NAME, "saved " + lFlowNo + " amount " + lSaleAmt);
+
+            mLastFlowNo = lFlowNo;
+            mLastBillDate = lBillDate;
+            mListSaleFlow = new List<SaleFlowInfo>(lListSale);
+            mListPayFlow = aListPayFlow;
+            PosUtil.SetFlowNo();
+            new CurSaleFlowBLL(SaleBillBLL.mCurSaleBillInfo).DeleteCurSaleFrow();
+            SaleBillBLL.mCurSaleBillInfo.List_SaleFlow = new List<SaleFlowInfo>();
+            SaleBillBLL.mCurSaleBillInfo.Vip_Code = "";
+            return lFlowNo;
+        }
+
+        /// <summary>
+        /// 保存销售单入口（结算窗体的付款）
         /// </summary>
         /// <returns></returns>
         public string SaveData()
         {
-            return null;
+            return SaveData(mfrmZZPay.ListPayFlow);
         }
 
         /// <summary>
@@ -167,7 +291,27 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         private bool UpdateData(bool aConnectServer)
         {
-            return true;
+            if (!aConnectServer)
+            {
+                return false;
+            }
+            return DataSyncManage.UploadAll();
+        }
+
+        /// <summary>
+        /// 结算完成：保存、打印小票、开钱箱、上传
+        /// </summary>
+        /// <returns>流水号，失败时为null</returns>
+        public string FinishCheckout(List<PayflowInfo> aListPayFlow, bool aHaveCash, t_order_bill_weixin aWxOrder)
+        {
+            string lFlowNo = SaveData(aListPayFlow);
+            if (lFlowNo == null)
+            {
+                return null;
+            }
+            PrintPayTicket(aHaveCash, aWxOrder);
+            UpdateData(DBManage.IsConnectServer);
+            return lFlowNo;
         }
 
         /// <summary>

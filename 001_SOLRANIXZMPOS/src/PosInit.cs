@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
 using SOLRANIX.ZM.Common;
 using SOLRANIX.ZM.Data;
@@ -13,6 +14,33 @@ namespace SOLRANIX.ZM.POS
     public class PosInit
     {
         public static string CLASS_NAME = "PosInit";
+
+        /// <summary>
+        /// 收银机配置文件（相对于运行目录）
+        /// </summary>
+        public static readonly string CONFIG_FILE = "./Config/pos.ini";
+
+        /// <summary>
+        /// 配置文件的收银机节
+        /// </summary>
+        public const string SECTION_POS = "POS";
+
+        /// <summary>
+        /// 商品库、销售库文件
+        /// </summary>
+        public static string mItemDbPath = "./Data/item.db";
+        public static string mSaleDbPath = "./Data/sale.db";
+
+        /// <summary>
+        /// 收银机号、门店编号
+        /// </summary>
+        public static string mPosId = "";
+        public static string mBranchNo = "";
+
+        /// <summary>
+        /// 键盘映射（键名 → 功能）
+        /// </summary>
+        public static Dictionary<string, FunctionInfo> mDicPosKeyFun = new Dictionary<string, FunctionInfo>();
         /// <summary>
         /// 系统初始化
         /// FormStart加载后调用该方法
@@ -34,6 +62,24 @@ namespace SOLRANIX.ZM.POS
                 // Stops before the operator lookup, because that lookup needs an initialised
                 // terminal.
                 return false;    
+            }
+
+            //配置、本地目录、本地数据库、系统参数、收银机信息
+            if (!InitIniFileConfig() || !InitLocalDirectory() || !InitPosConfig(aFromMainForm)
+                || !InitSysParam() || !InitPosInfo() || !InitVipParam())
+            {
+                return false;
+            }
+
+            //外设连接失败不影响启动
+            InitBarcodeScan();
+            InitScales();
+            InitPriceTag();
+            InitWgtBarScan();
+            InitOther();
+            if (!InitPosKeyFun())
+            {
+                return false;
             }
 
             //获得收银员信息
@@ -100,8 +146,7 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         public static string GetPosConfig(string aKey, string aDefaultValue)
         {
-           // Always returns null here, so callers get no fallback to the default value.
-           return null;
+           return GetPosConfig(SECTION_POS, aKey, aDefaultValue);
         }
 
         /// <summary>
@@ -113,20 +158,20 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         public static string GetPosConfig(string aSection, string aObjVarId, string aDefalutValue)
         {
-            return null;
+            return ReadIniValue(aSection, aObjVarId, aDefalutValue);
         }
 
         private static string ReadIniValue(string aSection, string aKey, string aDefaultValue)
         {
-            return null;
+            return LHIniFile.GetLocalSysParam(aSection, aKey, aDefaultValue, CONFIG_FILE);
         }
 
         /// <summary>
-        /// Always returns 0 here.
+        /// 写配置文件，成功返回1
         /// </summary>
         private static long WriteIniValue(string aSection, string aKey, string aValue)
         {
-            return 0L;
+            return LHIniFile.SetLocalSysParam(aSection, aKey, aValue, CONFIG_FILE);
         }
 
         /// <summary>
@@ -198,6 +243,17 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         private static bool InitIniFileConfig()
         {
+            mPosId = GetPosConfig("PosId", "");
+            mBranchNo = GetPosConfig("BranchNo", "");
+            mItemDbPath = GetPosConfig("ItemDb", mItemDbPath);
+            mSaleDbPath = GetPosConfig("SaleDb", mSaleDbPath);
+            ConfigUtil._CONN = GetPosConfig("SERVER", "Conn", "");
+            DeviceCtrl.mPrinterName = GetPosConfig("DEVICE", "PrinterName", "");
+            DeviceCtrl.mPrinterPort = GetPosConfig("DEVICE", "PrinterPort", "");
+            DeviceCtrl.mDrawPort = GetPosConfig("DEVICE", "DrawPort", "");
+            DeviceCtrl.mDrawInstruction = GetPosConfig("DEVICE", "DrawInstruction", "27,112,0,60,255");
+            DeviceCtrl.mPrintFontSize = int.Parse(GetPosConfig("DEVICE", "PrintFontSize", DeviceCtrl.mPrintFontSize.ToString()));
+            LhLog.Info(LogType.System, CLASS_NAME, "config: item db " + mItemDbPath + ", sale db " + mSaleDbPath);
             return true;
         }
 
@@ -206,7 +262,23 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         private static bool InitLocalDirectory()
         {
-            return true;
+            try
+            {
+                foreach (string tPath in new string[] { mItemDbPath, mSaleDbPath, DeviceCtrl.mPrinterPort, DeviceCtrl.mDrawPort })
+                {
+                    if (!string.IsNullOrEmpty(tPath) && tPath.Contains("/"))
+                    {
+                        System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(tPath)));
+                    }
+                }
+                System.IO.Directory.CreateDirectory("./Log");
+                return true;
+            }
+            catch (System.Exception ex)
+            {
+                LhLog.Error(LogType.System, CLASS_NAME, "InitLocalDirectory", ex);
+                return false;
+            }
         }
 
         /// <summary>
@@ -223,6 +295,9 @@ namespace SOLRANIX.ZM.POS
         /// <param name="aShowForm"></param>
         private static bool InitPosConfig(bool aShowForm)
         {
+            //打开本地数据库，没有时建库建表
+            DBManage.InitLocalDal(mItemDbPath, mSaleDbPath);
+            new SqliteCreateBLL().CreateDB();
             return true;
         }
     }

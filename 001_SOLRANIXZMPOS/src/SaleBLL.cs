@@ -28,6 +28,8 @@ namespace SOLRANIX.ZM.POS
         private SaleBillBLL mSaleBillBLL = null;
         
         private string mBarcode = "";       //当前行的条码
+        private decimal mFreshQty = 0;      //鲜食条码里的重量/数量
+        private decimal mFreshAmt = 0;      //鲜食条码里的金额
         /// <summary>
         /// 是否有现金
         /// </summary>
@@ -187,6 +189,36 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         public void DoDelItemFromSaleList()
         {
+            List<SaleFlowInfo> lList = SaleBillBLL.mCurSaleBillInfo.List_SaleFlow;
+            int lIndex = mfrmMain.CurRowIndex;
+            if (lIndex < 0 || lIndex >= lList.Count)
+            {
+                mfrmMain.ShowMessage("请选择要删除的商品");
+                return;
+            }
+            OperatorInfo lOper = AppInfo.GetOperator(AppInfo.strOperId);
+            if (!PosUtil.CheckOperAuth(ref lOper, OperAuth.SingleDelete))
+            {
+                return;
+            }
+            DecSaleQtyInPLU(lList, lList[lIndex], lList[lIndex].sale_qnty);
+            SaveCurSale();
+            mfrmMain.RefreshSaleList();
+        }
+
+        /// <summary>
+        /// 保存当前销售（断电恢复用），单据为空时删除
+        /// </summary>
+        private void SaveCurSale()
+        {
+            if (SaleBillBLL.mCurSaleBillInfo.List_SaleFlow.Count == 0)
+            {
+                mCurSaleFlowBLL.DeleteCurSaleFrow();
+            }
+            else
+            {
+                mCurSaleFlowBLL.SaveCurSaleRow(SaleBillBLL.mCurSaleBillInfo.List_SaleFlow);
+            }
         }
 
         /// <summary>
@@ -293,6 +325,53 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         public bool DoInputNum(bool aIsShowWindow)
         {
+            List<SaleFlowInfo> lList = SaleBillBLL.mCurSaleBillInfo.List_SaleFlow;
+            int lIndex = mfrmMain.CurRowIndex;
+            if (lIndex < 0 || lIndex >= lList.Count)
+            {
+                mfrmMain.ShowMessage("请先输入商品");
+                return false;
+            }
+            decimal lNum;
+            if (aIsShowWindow)
+            {
+                using (FormItemNumInput lForm = new FormItemNumInput())
+                {
+                    if (lForm.ShowDialog(mfrmMain) != DialogResult.OK)
+                    {
+                        return false;
+                    }
+                    lNum = lForm.ItemNum;
+                }
+            }
+            else if (!decimal.TryParse(mfrmMain.InputText.Trim(), out lNum))
+            {
+                mfrmMain.ShowMessage("数量输入错误");
+                return false;
+            }
+            if (lNum <= 0)
+            {
+                mfrmMain.ShowMessage("数量必须大于0");
+                return false;
+            }
+            SaleFlowInfo lRow = lList[lIndex];
+            //减少数量需要权限
+            if (lNum < lRow.sale_qnty)
+            {
+                OperatorInfo lOper = AppInfo.GetOperator(AppInfo.strOperId);
+                if (!PosUtil.CheckOperAuth(ref lOper, OperAuth.ReduceQty))
+                {
+                    return false;
+                }
+                DecSaleQtyInPLU(lList, lRow, lRow.sale_qnty - lNum);
+            }
+            else
+            {
+                AddSaleQtyInPLU(lList, lRow, lNum - lRow.sale_qnty);
+            }
+            SaveCurSale();
+            mfrmMain.InputText = "";
+            mfrmMain.RefreshSaleList();
             return true;
         }
 
@@ -312,6 +391,17 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         public bool DoOpenCashBox()
         {
+            OperatorInfo lOper = AppInfo.GetOperator(AppInfo.strOperId);
+            if (!PosUtil.CheckOperAuth(ref lOper, OperAuth.OpenDraw))
+            {
+                return false;
+            }
+            if (!DeviceCtrl.mCashBox.OpenCashBox(DeviceCtrl.mDrawPort, DeviceCtrl.mDrawInstruction))
+            {
+                ShowMessage("开钱箱失败");
+                return false;
+            }
+            new PosCashBoxBLL().AddOpenNumber(lOper.oper_id);
             return true;
         }
 
@@ -330,7 +420,122 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         public int FunKeyPLU(bool bCallFlag, bool bFromVipSwitch)
         {
-            return 0;
+            string lCode = mfrmMain.InputText.Trim();
+            if (lCode == "")
+            {
+                mfrmMain.ShowMessage("请输入商品编码或条码");
+                return 0;
+            }
+            int lRet = AddItemByCode(lCode);
+            if (lRet > 0)
+            {
+                mfrmMain.InputText = "";
+                mfrmMain.RefreshSaleList();
+            }
+            return lRet;
+        }
+
+        /// <summary>
+        /// 按商品编码、条码、货号或鲜食条码加入一行商品
+        /// </summary>
+        /// <returns>1:加入成功 -1:商品不存在</returns>
+        private int AddItemByCode(string aCode)
+        {
+            mBarcode = aCode;
+            mFreshQty = 0;
+            mFreshAmt = 0;
+            NormalizeBarcodeByDict();
+            NormalizeBarcodeByMarketing();
+
+            string lItemNo = mItemBLL.GetItemNoByBarCode(mBarcode);
+            if (string.IsNullOrEmpty(lItemNo))
+            {
+                lItemNo = mItemBLL.GetItemNoByItemSubNo(mBarcode);
+            }
+            if (string.IsNullOrEmpty(lItemNo))
+            {
+                lItemNo = mItemBLL.GetItemNoByItemRem(mBarcode);
+            }
+            if (string.IsNullOrEmpty(lItemNo))
+            {
+                lItemNo = mBarcode;
+            }
+            decimal lQty = mFreshQty > 0 ? mFreshQty : 1;
+            SaleFlowInfo lSaleFlow = mItemBLL.GetSaleFlowInfo(GlobalInfo.DefaultBranch.BranchNo, lItemNo, lQty, true);
+            if (lSaleFlow == null)
+            {
+                ShowMessage("商品[" + aCode + "]不存在");
+                LhLog.Info(LogType.BllLog, CLASS_NAME, "item not found: " + aCode);
+                return -1;
+            }
+            lSaleFlow.OriInputItemNo = aCode;
+            lSaleFlow.sale_man = SaleBillBLL.mCurSaleBillInfo.Sale_Man;
+
+            //鲜食条码：金额由条码给出
+            if (mFreshAmt > 0)
+            {
+                if (mFreshQty <= 0)
+                {
+                    lSaleFlow.sale_qnty = lSaleFlow.sale_price > 0 ? Math.Round(mFreshAmt / lSaleFlow.sale_price, 3) : 1;
+                    if (lSaleFlow.sale_price <= 0)
+                    {
+                        lSaleFlow.sale_price = mFreshAmt;
+                    }
+                }
+                lSaleFlow.sale_money = mFreshAmt;
+            }
+            //变价商品输入价格
+            else if (lSaleFlow.sale_price <= 0 && mfrmMain != null)
+            {
+                using (FormPriceInput lForm = new FormPriceInput())
+                {
+                    if (lForm.ShowDialog(mfrmMain) != DialogResult.OK || lForm.Price <= 0)
+                    {
+                        return 0;
+                    }
+                    lSaleFlow.sale_price = lForm.Price;
+                    lSaleFlow.source_price = lForm.Price;
+                }
+            }
+            if (mFreshAmt <= 0)
+            {
+                lSaleFlow.sale_money = Math.Round(lSaleFlow.sale_qnty * lSaleFlow.sale_price, 2);
+            }
+            AddSaleQtyInPLU(SaleBillBLL.mCurSaleBillInfo.List_SaleFlow, lSaleFlow, 0);
+            mCurSaleFlowBLL.SaveCurSaleRow(SaleBillBLL.mCurSaleBillInfo.List_SaleFlow);
+            return 1;
+        }
+
+        /// <summary>
+        /// 显示提示信息
+        /// </summary>
+        private void ShowMessage(string aMessage)
+        {
+            if (mfrmMain != null)
+            {
+                mfrmMain.ShowMessage(aMessage);
+            }
+            else if (mfrmZZ != null)
+            {
+                MessageBox.Show(mfrmZZ, aMessage, AppInfo.AppName);
+            }
+        }
+
+        /// <summary>
+        /// 取系统参数，没有时为默认值
+        /// </summary>
+        private static string GetSysParam(string aName, string aDefault)
+        {
+            SystemParamInfo lInfo = SystemParam.Instance.GetSystemParams("ParamName", aName);
+            return lInfo == null || string.IsNullOrEmpty(lInfo.ParamValue) ? aDefault : lInfo.ParamValue;
+        }
+
+        /// <summary>
+        /// 重新计算行金额
+        /// </summary>
+        private static void ReCalcRow(SaleFlowInfo aSaleflow)
+        {
+            aSaleflow.sale_money = Math.Round(aSaleflow.sale_qnty * aSaleflow.sale_price, 2);
         }
         /// <summary>
         /// 正正PLU快捷键
@@ -367,6 +572,21 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         public void DoSettlement(bool aOnLoading)
         {
+            List<SaleFlowInfo> lList = SaleBillBLL.mCurSaleBillInfo.List_SaleFlow;
+            if (lList.Count == 0)
+            {
+                mfrmMain.ShowMessage("没有商品，不能结算");
+                return;
+            }
+            DoMarketingBeforeTOT(lList);
+            using (FormCheckOut lForm = new FormCheckOut(mfrmMain, aOnLoading, null, null, null))
+            {
+                if (lForm.ShowDialog(mfrmMain) == DialogResult.OK)
+                {
+                    mfrmMain.ShowMessage("结算完成，流水号 " + lForm.RetFlowNo);
+                }
+            }
+            mfrmMain.RefreshSaleList();
         }
 
         /// <summary>
@@ -437,6 +657,28 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         private bool NormalizeBarcodeByDict()
         {
+            //鲜食（电子秤）条码：前缀、重量/金额长度取自系统参数
+            if (mFreshBarcodeUtil == null)
+            {
+                mFreshBarcodeUtil = new FreshBarcodeUtil();
+            }
+            string lPrefix = GetSysParam("PluFreshNo", "2");
+            if (lPrefix == "" || !mBarcode.StartsWith(lPrefix))
+            {
+                return false;
+            }
+            string lItemNo = "";
+            decimal lQty = 0;
+            decimal lAmt = 0;
+            if (!mFreshBarcodeUtil.CheckFreshBarCode(mBarcode, lPrefix, GetSysParam("PluFreshEan13Check", "1") == "1",
+                GetSysParam("PluFreshIsWeight", "0") == "1", int.Parse(GetSysParam("PluFreshWeightLen", "5")),
+                decimal.Parse(GetSysParam("PluFreshAmtPrecision", "0.01")), ref lItemNo, ref lQty, ref lAmt))
+            {
+                return false;
+            }
+            mBarcode = lItemNo;
+            mFreshQty = lQty;
+            mFreshAmt = lAmt;
             return true;
         }
 
@@ -512,6 +754,16 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         public bool AddSaleQtyInPLU(List<SaleFlowInfo> aListSaleFlow, SaleFlowInfo aSaleflow, decimal addQty)
         {
+            if (!aListSaleFlow.Contains(aSaleflow))
+            {
+                aListSaleFlow.Add(aSaleflow);
+                aSaleflow.flow_id = aListSaleFlow.Count;
+            }
+            if (addQty != 0)
+            {
+                aSaleflow.sale_qnty += addQty;
+                ReCalcRow(aSaleflow);
+            }
             return true;
         }
 
@@ -523,6 +775,19 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         public bool DecSaleQtyInPLU(List<SaleFlowInfo> aListSaleFlow, SaleFlowInfo aSaleflow, decimal aDecQty)
         {
+            if (!DecSaleQtyInRow(aDecQty, aSaleflow))
+            {
+                return false;
+            }
+            //数量减到0时删除该行，行号重排
+            if (aSaleflow.sale_qnty == 0)
+            {
+                aListSaleFlow.Remove(aSaleflow);
+                for (int i = 0; i < aListSaleFlow.Count; i++)
+                {
+                    aListSaleFlow[i].flow_id = i + 1;
+                }
+            }
             return true;
         }
 
@@ -534,6 +799,12 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         private bool DecSaleQtyInRow(decimal aDecQty, SaleFlowInfo aSaleflow)
         {
+            if (aDecQty > aSaleflow.sale_qnty)
+            {
+                return false;
+            }
+            aSaleflow.sale_qnty -= aDecQty;
+            ReCalcRow(aSaleflow);
             return true;
         }
     }

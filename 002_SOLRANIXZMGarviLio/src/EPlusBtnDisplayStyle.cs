@@ -6,6 +6,10 @@ namespace SOLRANIX.ZM.GarviLio
     public enum EPlusBtnDisplayStyle {
         None,
         Item,
-        Func
+        Func,
+        LeftTopDirection,
+        RightTopDirection,
+        LeftAll,
+        RightAll
     }
 }

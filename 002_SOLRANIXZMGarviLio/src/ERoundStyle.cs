@@ -9,6 +9,16 @@ namespace SOLRANIX.ZM.GarviLio
         Left,
         Right,
         Top,
-        Bottom
+        Bottom,
+        TopLeft,
+        TopRight,
+        BottomLeft,
+        BottomRight,
+        Horizontal,
+        Vertical,
+        TopCenter,
+        BottomCenter,
+        TopHalf,
+        BottomHalf
     }
 }

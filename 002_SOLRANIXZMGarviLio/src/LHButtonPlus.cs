@@ -36,9 +36,8 @@ namespace SOLRANIX.ZM.GarviLio
 
         public LHButtonPlus()
         {
-            // The flag argument is false, so these styles are cleared on this control rather than
-            // set.
-            this.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, false);
+            // Set before BackColor: a transparent back colour needs SupportsTransparentBackColor.
+            this.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
             this.PressBgColor = SystemColors.ActiveBorder;
             this.DisableBgColor = SystemColors.ActiveBorder;
             this.BaseColor = Color.FromArgb(210, 210, 215);
@@ -778,6 +777,12 @@ namespace SOLRANIX.ZM.GarviLio
                 }
             }
         }
+
+        /// <summary>
+        /// 图片的对齐方式(PictureBox 本身没有此属性)
+        /// </summary>
+        [DefaultValue(typeof(ContentAlignment), "MiddleRight")]
+        public ContentAlignment ImageAlign { get; set; }
 
         [DefaultValue(1)]
         public int Radius

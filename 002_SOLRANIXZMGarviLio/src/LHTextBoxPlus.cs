@@ -32,7 +32,7 @@ namespace SOLRANIX.ZM.GarviLio
                 // The paste is applied first so the whole resulting text can be checked; if it
                 // fails, the entire box is cleared, not only the pasted part.
                 base.WndProc(ref m);
-                if (!Util.IsValidStr(this.Text))
+                if (!Module.IsValidStr(this.Text))
                 {
                     this.Text = "";
                 }

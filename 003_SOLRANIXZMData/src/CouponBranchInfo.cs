@@ -9,6 +9,16 @@ namespace SOLRANIX.ZM.Data
     [Serializable]
     public class CouponBranchInfo : ICloneable
     {
+        /// <summary>
+        /// 字段名：促销方案编号
+        /// </summary>
+        public const string FIELD_PLAN_NO = "plan_no";
+
+        /// <summary>
+        /// 字段名：分店编码
+        /// </summary>
+        public const string FIELD_BRANCH_NO = "branch_no";
+
         private string plan_No;//方案编码
         private string branch_No;//分店编码
         /// <summary>

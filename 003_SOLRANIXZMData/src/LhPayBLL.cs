@@ -29,23 +29,12 @@ namespace SOLRANIX.ZM.Data
         public LhPayInfo GetModelFromDataRow(DataRow aDR)
         {
             // All fields are copied as text with no parsing, so NULLs become empty strings. Every
-            // named column, including key and sign_key, must exist or the indexer throws.
+            // named column must exist or the indexer throws.
             LhPayInfo model = new LhPayInfo();
-            model.BranchNo = aDR["branch_no"].ToString();
-            model.BranchName = aDR["branch_name"].ToString();
-            model.SignKey = aDR["sign_key"].ToString();
-            model.Charset = aDR["charset"].ToString();
-            model.Redirect = aDR["redirect"].ToString();
-            model.InputCharset = aDR["input_charset"].ToString();
-            model.NotifyUrl = aDR["notify_url"].ToString();
-            model.Key = aDR["key"].ToString();
-            model.Maintail = aDR["maintail"].ToString();
-            model.Paygate = aDR["paygate"].ToString();
-            model.Paymethod = aDR["paymethod"].ToString();
-            model.ReturnUrl = aDR["return_url"].ToString();
-            model.ShowUrl = aDR["show_url"].ToString();
-            model.Type = aDR["type"].ToString();
-            model.Version = aDR["version"].ToString();
+            model.branch_no = aDR["branch_no"].ToString();
+            model.shop_no = aDR["shop_no"].ToString();
+            model.shop_key = aDR["shop_key"].ToString();
+            model.memo = aDR["memo"].ToString();
 
             return model;
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using SOLRANIX.ZM.DAO;
@@ -9,6 +10,40 @@ namespace SOLRANIX.ZM.Data
     public class MarketingBLL
     {
         public readonly string CLASS_NAME = "MarketingBLL";
+
+        /// <summary>
+        /// 促销方案取数方式
+        /// </summary>
+        public enum InvokeNetEnum
+        {
+            /// <summary>
+            /// 每次调用Web服务(无Web服务, 每次读本地方案)
+            /// </summary>
+            EveryInvokWebService,
+            /// <summary>
+            /// 读本地方案
+            /// </summary>
+            OpenLocalInfo
+        }
+
+        /// <summary>
+        /// 取数方式, 两种都读本地商品库中的方案
+        /// </summary>
+        public InvokeNetEnum mInvokeNetEnum = InvokeNetEnum.OpenLocalInfo;
+
+        /// <summary>
+        /// 当前销售单
+        /// </summary>
+        private SaleBillInfo mCurSaleBillInfo;
+
+        /// <summary>
+        /// 调用构造器
+        /// </summary>
+        /// <param name="aCurSaleBillInfo">当前销售单</param>
+        public MarketingBLL(SaleBillInfo aCurSaleBillInfo)
+        {
+            mCurSaleBillInfo = aCurSaleBillInfo;
+        }
 
         /**
          * cntTakeAmt
@@ -33,8 +68,34 @@ namespace SOLRANIX.ZM.Data
          */
         public List<PlanMasterInfo> GetPlanMasterListFromDataTable(DataTable aDT)
         {
-            // Null rather than an empty list.
-            return null;
+            List<PlanMasterInfo> rListPlan = new List<PlanMasterInfo>();
+            if (aDT == null)
+            {
+                return rListPlan;
+            }
+            foreach (DataRow tDR in aDT.Rows)
+            {
+                PlanMasterInfo tPlan = new PlanMasterInfo();
+                tPlan.plan_no = tDR["plan_no"].ToString();
+                tPlan.row_id = Convert.ToInt32(tDR["row_id"]);
+                tPlan.plan_name = tDR["plan_name"].ToString();
+                tPlan.rule_no = tDR["rule_no"].ToString().Trim().ToUpper();
+                tPlan.rule_flag = tDR["rule_flag"].ToString();
+                tPlan.rule_condition = tDR["rule_condition"].ToString();
+                tPlan.rule_result = tDR["rule_result"].ToString();
+                tPlan.rule_describe = tDR["rule_describe"].ToString();
+                tPlan.plu_flag = tDR["plu_flag"].ToString();
+                tPlan.range_flag = tDR["range_flag"].ToString();
+                tPlan.vip_type = tDR["vip_type"].ToString();
+                tPlan.branch_no = tDR["branch_no"].ToString();
+                DateTime tConfirmDate;
+                if (DateTime.TryParse(tDR["confirm_date"].ToString(), out tConfirmDate))
+                {
+                    tPlan.confirm_date = tConfirmDate;
+                }
+                rListPlan.Add(tPlan);
+            }
+            return rListPlan;
         }
 
         /**
@@ -42,8 +103,7 @@ namespace SOLRANIX.ZM.Data
          */
         public DataTable GetPlanDetailAllDataTable(string aPlanNo)
         {
-            // Null for any plan number.
-            return null;
+            return DBManage.LocalDal.Plan_GetDetailDataTable(aPlanNo);
         }
 
         /**
@@ -54,8 +114,18 @@ namespace SOLRANIX.ZM.Data
          */
         public List<string> GetPlanNoListOfPG(string aBranchNo, string aVipType, List<string> aListItem)
         {
-            // Null whatever the branch, VIP type or item list, even an empty list.
-            return null;
+            List<string> rListPlanNo = new List<string>();
+            foreach (string tItemNo in aListItem)
+            {
+                foreach (DataRow tDR in DBManage.LocalDal.Plan_GetPlanDataTableOfPG(aBranchNo, aVipType, tItemNo).Rows)
+                {
+                    if (!rListPlanNo.Contains(tDR["plan_no"].ToString()))
+                    {
+                        rListPlanNo.Add(tDR["plan_no"].ToString());
+                    }
+                }
+            }
+            return rListPlanNo;
         }
 
         /**
@@ -65,8 +135,8 @@ namespace SOLRANIX.ZM.Data
                                                       string aPluFlag, string aClsNo,
                                                       string aBrandNo, string aItemNo)
         {
-            // None of the filters are applied; the result is null.
-            return null;
+            // 无Web服务: 两种取数方式都读本地商品库
+            return GetPlanMasterListFromDataTable(DBManage.LocalDal.Plan_GetPlanMasterDataTable(aBranchNo, aVipType, aPluFlag, aClsNo, aBrandNo, aItemNo));
         }
 
         /**
@@ -76,9 +146,7 @@ namespace SOLRANIX.ZM.Data
                                                        List<string> aListCls, List<string> aListBrand,
                                                        List<string> aListItem)
         {
-            // Null for any combination of class, brand and item lists, null or empty ones
-            // included.
-            return null;
+            return GetPlanMasterListFromDataTable(DBManage.LocalDal.Plan_GetPlanMasterTOTDataTable(aBranchNo, aVipType, aPluFlag, aListCls, aListBrand, aListItem));
         }
 
         /**
@@ -86,8 +154,7 @@ namespace SOLRANIX.ZM.Data
          */
         public DataTable GetSendBarcodeQty(string aPlanNo, int aRowId)
         {
-            // Null for any plan and row id, so no sent quantity can be read.
-            return null;
+            return DBManage.LocalDal.Plan_GetSendBarcodeQtyDataTable(aPlanNo, aRowId);
         }
     }
 }

@@ -1,8 +1,7 @@
 using System;
 using System.Data;
-using SOLRANIX.ZM.Model;
 using SOLRANIX.ZM.Util;
-using SOLRANIX.ZM.Dao;
+using SOLRANIX.ZM.DAO;
 
 namespace SOLRANIX.ZM.Data
 {

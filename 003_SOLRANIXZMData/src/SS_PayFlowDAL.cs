@@ -2,8 +2,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using SOLRANIX.ZM.Util;
-using SOLRANIX.ZM.Dao;
-using SOLRANIX.ZM.Model;
+using SOLRANIX.ZM.DAO;
 
 namespace SOLRANIX.ZM.Data
 {

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using SOLRANIX.ZM.Util;
-using SOLRANIX.ZM.Dao;
-using SOLRANIX.ZM.Model;
+using SOLRANIX.ZM.DAO;
 
 namespace SOLRANIX.ZM.Data
 {

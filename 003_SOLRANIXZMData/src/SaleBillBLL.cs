@@ -19,6 +19,11 @@ namespace SOLRANIX.ZM.Data
 
         public readonly string CLASS_NAME;
 
+        /// <summary>
+        /// 当前销售单（销售界面与结算共用）
+        /// </summary>
+        public static SaleBillInfo mCurSaleBillInfo = new SaleBillInfo();
+
         #endregion
 
         #region 获取充值流水账号信息

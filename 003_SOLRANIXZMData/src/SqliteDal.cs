@@ -17,7 +17,7 @@ namespace SOLRANIX.ZM.Data
     /// sales database. Each paging method below picks its helper, so the same call always reaches
     /// the same database file.
     /// </summary>
-    public class SqliteDal
+    public partial class SqliteDal
     {
         /// <summary>
         /// 辅助访问对象-平时数据库
@@ -160,26 +160,33 @@ namespace SOLRANIX.ZM.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreatePlanMasterTable()
         {
+            // 促销方案主表: plu_flag='1' 全场商品, 否则按t_plan_detail; begin_date/end_date 为 yyyy-MM-dd
+            this.itemHelper.ExecuteNonQuery("create table if not exists t_plan_master (plan_no varchar(20) not null, row_id integer not null default 0, plan_name varchar(60), rule_no varchar(10), rule_flag varchar(1), rule_condition varchar(500), rule_result varchar(500), rule_describe varchar(200), plu_flag varchar(1) default '1', range_flag varchar(1), vip_type varchar(10), branch_no varchar(10), begin_date varchar(20), end_date varchar(20), confirm_date datetime, primary key (plan_no, row_id))");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreatePlanDetailTable()
         {
+            // 促销方案明细: plu_type 'I'商品/'C'分类/'B'品牌, group_no 组合组号
+            this.itemHelper.ExecuteNonQuery("create table if not exists t_plan_detail (plan_no varchar(20) not null, row_id integer not null default 0, plu_type varchar(1) not null default 'I', plu_no varchar(40) not null, group_no integer default 0, sale_qnty numeric(16,4) default 0, sale_price numeric(16,4) default 0)");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreatePlanBranchTable()
         {
+            this.itemHelper.ExecuteNonQuery("create table if not exists t_plan_branch (plan_no varchar(20) not null, branch_no varchar(10) not null, primary key (plan_no, branch_no))");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreatePlanSendBarcodeTable()
         {
+            this.itemHelper.ExecuteNonQuery("create table if not exists t_plan_send_barcode (plan_no varchar(20) not null, row_id integer not null default 0, barcode varchar(40) not null, item_no varchar(40), send_qnty numeric(16,4) default 0)");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreatePlanSendBarcodeQtyTable()
         {
+            this.itemHelper.ExecuteNonQuery("create table if not exists t_plan_send_barcode_qty (plan_no varchar(20) not null, row_id integer not null default 0, barcode varchar(40) not null, send_qnty numeric(16,4) default 0)");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -995,46 +1002,110 @@ namespace SOLRANIX.ZM.Data
         }
 
         
+        /// <summary>
+        /// 会员类型条件: 方案未指定会员类型时所有顾客参加, 指定时只有该类型会员参加
+        /// </summary>
         public string Plan_GetVipTypeSql(string aVipType)
         {
-            return null;
+            if (String.IsNullOrEmpty(aVipType))
+            {
+                return " and ifnull(m.vip_type, '') = ''";
+            }
+            return " and (ifnull(m.vip_type, '') = '' or m.vip_type = @vip_type)";
         }
 
         
         public DataTable Plan_GetPlanMasterDataTable(string aBranchNo, string aVipType, string aPluFlag, string aClsNo, string aBrandNo, string aItemNo)
         {
-            return null;
+            return Plan_GetPlanMasterTOTDataTable(aBranchNo, aVipType, aPluFlag, new List<string> { aClsNo }, new List<string> { aBrandNo }, new List<string> { aItemNo });
         }
 
         
         public DataTable Plan_GetPlanMasterTOTDataTable(string aBranchNo, string aVipType, string aPluFlag,
             List<string> aListCls, List<string> aListBrand, List<string> aListItem)
         {
-            return null;
+            string tSql = Plan_GetPlanSelectSqlOfALL(aBranchNo, aVipType, aPluFlag)
+                + " union " + Plan_GetPlanSelectSqlOfBRAND(aBranchNo, aVipType, aPluFlag, null, aListBrand)
+                + " union " + Plan_GetPlanSqlOfCLS(aBranchNo, aVipType, aPluFlag, null, aListCls)
+                + " union " + Plan_GetPlanSqlOfITEM(aBranchNo, aVipType, aPluFlag, null, aListItem)
+                + " order by 1, 2";
+
+            List<SQLiteParameter> tListParam = new List<SQLiteParameter>();
+            tListParam.Add(new SQLiteParameter("@branch_no", aBranchNo));
+            tListParam.Add(new SQLiteParameter("@vip_type", aVipType));
+            tListParam.Add(new SQLiteParameter("@plu_flag", aPluFlag));
+            tListParam.Add(new SQLiteParameter("@today", DateTime.Now.ToString("yyyy-MM-dd")));
+            Plan_AddListParam(tListParam, "brand", null, aListBrand);
+            Plan_AddListParam(tListParam, "cls", null, aListCls);
+            Plan_AddListParam(tListParam, "item", null, aListItem);
+
+            return this.itemHelper.GetDataTable(tSql, tListParam.ToArray());
         }
 
-        
+        /// <summary>
+        /// 全场商品方案(plu_flag=aPluFlag), 在门店、日期、会员类型内
+        /// </summary>
         public string Plan_GetPlanSelectSqlOfALL(string aBranchNo, string aVipType, string aPluFlag)
         {
-            return null;
+            return Plan_GetPlanSelectSql(aVipType) + " and m.plu_flag = @plu_flag";
         }
 
         
         public string Plan_GetPlanSelectSqlOfBRAND(string aBranchNo, string aVipType, string aPluFlag, string aBrandNo, List<string> aListBrand)
         {
-            return null;
+            return Plan_GetPlanSelectSql(aVipType) + " and m.plu_flag <> @plu_flag" + Plan_GetDetailExistsSql("B", "brand", aListBrand, false);
         }
 
         
         public string Plan_GetPlanSqlOfCLS(string aBranchNo, string aVipType, string aPluFlag, String aClsNo, List<string> aListCls)
         {
-            return null;
+            return Plan_GetPlanSelectSql(aVipType) + " and m.plu_flag <> @plu_flag" + Plan_GetDetailExistsSql("C", "cls", aListCls, true);
         }
 
         
         public string Plan_GetPlanSqlOfITEM(string aBranchNo, string aVipType, string aPluFlag, string aItemNo, List<string> aListItem)
         {
-            return null;
+            return Plan_GetPlanSelectSql(aVipType) + " and m.plu_flag <> @plu_flag" + Plan_GetDetailExistsSql("I", "item", aListItem, false);
+        }
+
+        /// <summary>
+        /// 方案主表查询: 本门店(主表门店或t_plan_branch)、日期内、会员类型
+        /// </summary>
+        private string Plan_GetPlanSelectSql(string aVipType)
+        {
+            return "select m.plan_no, m.row_id, m.plan_name, m.rule_no, m.rule_flag, m.rule_condition, m.rule_result, m.rule_describe,"
+                + " m.plu_flag, m.range_flag, m.vip_type, m.branch_no, m.confirm_date from t_plan_master m"
+                + " where (m.branch_no = @branch_no or exists (select 1 from t_plan_branch b where b.plan_no = m.plan_no and b.branch_no = @branch_no))"
+                + " and substr(m.begin_date, 1, 10) <= @today and substr(m.end_date, 1, 10) >= @today"
+                + Plan_GetVipTypeSql(aVipType);
+        }
+
+        /// <summary>
+        /// 明细范围条件, 参数名@aParamName0..n; 分类按前缀(大分类含小分类)
+        /// </summary>
+        private string Plan_GetDetailExistsSql(string aPluType, string aParamName, List<string> aList, bool aIsLike)
+        {
+            int tCount = aList != null ? aList.Count : 1;
+            if (tCount == 0)
+            {
+                return " and 0 = 1";
+            }
+            List<string> tListMatch = new List<string>();
+            for (int i = 0; i < tCount; i++)
+            {
+                tListMatch.Add(aIsLike ? "@" + aParamName + i + " like d.plu_no || '%'" : "d.plu_no = @" + aParamName + i);
+            }
+            return " and exists (select 1 from t_plan_detail d where d.plan_no = m.plan_no and d.row_id = m.row_id and d.plu_type = '"
+                + aPluType + "' and (" + String.Join(" or ", tListMatch) + "))";
+        }
+
+        private void Plan_AddListParam(List<SQLiteParameter> aListParam, string aParamName, string aNo, List<string> aList)
+        {
+            List<string> tList = aList ?? new List<string> { aNo };
+            for (int i = 0; i < tList.Count; i++)
+            {
+                aListParam.Add(new SQLiteParameter("@" + aParamName + i, tList[i] ?? ""));
+            }
         }
 
         
@@ -1052,25 +1123,30 @@ namespace SOLRANIX.ZM.Data
         
         public DataTable Plan_GetDetailDataTable(string aPlaneNo)
         {
-            return null;
+            string tSql = "select plan_no, row_id, plu_type, plu_no, group_no, sale_qnty, sale_price from t_plan_detail where plan_no = @plan_no order by row_id, group_no";
+            return this.itemHelper.GetDataTable(tSql, new SQLiteParameter("@plan_no", aPlaneNo));
         }
 
         
         public DataTable Plan_GetPlanDataTableOfPG(string aBranchNo, string aVipType, string aItemNo)
         {
-            return null;
+            string tSql = "select distinct plan_no from (" + Plan_GetPlanSqlOfITEM(aBranchNo, aVipType, "1", aItemNo, null) + ")";
+            return this.itemHelper.GetDataTable(tSql, new SQLiteParameter("@branch_no", aBranchNo), new SQLiteParameter("@vip_type", aVipType),
+                new SQLiteParameter("@plu_flag", "1"), new SQLiteParameter("@today", DateTime.Now.ToString("yyyy-MM-dd")), new SQLiteParameter("@item0", aItemNo));
         }
 
         
         public DataTable Plan_GetSendBarcodeDataTable(string aPlanNo, int aRowId)
         {
-            return null;
+            string tSql = "select plan_no, row_id, barcode, item_no, send_qnty from t_plan_send_barcode where plan_no = @plan_no and row_id = @row_id";
+            return this.itemHelper.GetDataTable(tSql, new SQLiteParameter("@plan_no", aPlanNo), new SQLiteParameter("@row_id", aRowId));
         }
 
         
         public DataTable Plan_GetSendBarcodeQtyDataTable(string aPlanNo, int aRowId)
         {
-            return null;
+            string tSql = "select plan_no, row_id, barcode, send_qnty from t_plan_send_barcode_qty where plan_no = @plan_no and row_id = @row_id";
+            return this.itemHelper.GetDataTable(tSql, new SQLiteParameter("@plan_no", aPlanNo), new SQLiteParameter("@row_id", aRowId));
         }
     }
 }

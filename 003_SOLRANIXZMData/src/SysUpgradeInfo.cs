@@ -18,7 +18,7 @@ namespace SOLRANIX.ZM.Data
         /// </summary>
         public object Clone()
         {
-            return Framework.UT.clsZMUTLibrary.CloneObject(this);
+            return this.MemberwiseClone();
         }
         #endregion
         private string sw_version_Value;

@@ -50,36 +50,37 @@ namespace SOLRANIX.ZM.Data
             if (aVipModel == null) return true;
             // Statuses "1", "2", "3" and "9" set a fixed message and fall through to return false.
             // Any other status, including an empty one, goes on to the optional date check.
-            if (aVipModel.Status == "1")
+            if (aVipModel.card_status == "1")
             {
                 aRetMsg = AppMessage.MSG0515;
             }
-            else if (aVipModel.Status == "2")
+            else if (aVipModel.card_status == "2")
             {
                 aRetMsg = AppMessage.MSG0516;
             }
-            else if (aVipModel.Status == "3")
+            else if (aVipModel.card_status == "3")
             {
                 aRetMsg = AppMessage.MSG0517;
             }
-            else if (aVipModel.Status == "9")
+            else if (aVipModel.card_status == "9")
             {
                 aRetMsg = AppMessage.MSG0532;
             }
             else
             {
                 //检查进销存是否允许取消卡无效功能
-                SysDefaultInfo sysDefault = SysDefaultBLL.GetInstance().GetSysDefault("00077");
+                // 未设置参数00077时按"0"（不允许取消）检查有效期
+                string sysDefault = new SysParamsBLL().GetSysVarValue(aVipModel.branch_no, "00077", false);
 
-                if (sysDefault.ValidFlag == "1" && sysDefault.SetValue == "0")
+                if (String.IsNullOrEmpty(sysDefault) || sysDefault == "0")
                 {
                     //验证当前时间是否在会员卡开始和结束日期之间
-                    if (DateTime.Now < aVipModel.StartDate || DateTime.Now > aVipModel.EndDate)
+                    if (DateTime.Now < aVipModel.vip_start_date || DateTime.Now > aVipModel.vip_end_date)
                     {
-                        DateTime endDate = aVipModel.EndDate;
+                        DateTime endDate = aVipModel.vip_end_date;
                         // The message names the end date only when the card has expired; otherwise
                         // the card has not reached its start date.
-                        string tip = (DateTime.Now > aVipModel.EndDate) ? "(该卡已于" + endDate.ToString("yyyy-MM-dd") + "到期)" : "(该卡尚未到开始使用时间)";
+                        string tip = (DateTime.Now > aVipModel.vip_end_date) ? "(该卡已于" + endDate.ToString("yyyy-MM-dd") + "到期)" : "(该卡尚未到开始使用时间)";
                         aRetMsg = "会员未激活或过期！" + tip;
 
                         return false;
@@ -104,6 +105,25 @@ namespace SOLRANIX.ZM.Data
         /// <returns></returns>
         public bool CheckVipValidPay(VipInfo aVipModel, ref string retMsg)
         {
+            if (aVipModel == null)
+            {
+                retMsg = Resources.VIP_CARD_NOT_FIND;
+                return false;
+            }
+
+            // 卡状态与有效期
+            if (!this.IsVipValid(aVipModel, ref retMsg))
+            {
+                return false;
+            }
+
+            // 限制使用次数（今日）
+            if (aVipModel.limit_times != null && aVipModel.limit_times > 0 && aVipModel.use_num >= aVipModel.limit_times)
+            {
+                retMsg = "该会员卡今日使用次数已满！";
+                return false;
+            }
+
             return true;
         }
 
@@ -120,7 +140,7 @@ namespace SOLRANIX.ZM.Data
             if (!String.IsNullOrEmpty(cardId))
             {
                 //查询该会员卡号是否存在
-                queryParam = " WHERE CardId = '" + cardId.Replace("'", "''") + "'";
+                queryParam = " WHERE card_id = '" + cardId.Replace("'", "''") + "'";
             }
             else
             {
@@ -164,71 +184,44 @@ namespace SOLRANIX.ZM.Data
         public VipInfo GetModeFromDataRow(DataRow aDR)
         {
             // Returns null for a null row. Every column read below must exist in the row's table,
-            // or the indexer throws ArgumentException.
+            // or the indexer throws ArgumentException. Empty dates become open-ended.
             VipInfo rVipModel = null;
 
             if (aDR != null)
             {
                 rVipModel = new VipInfo();
-                rVipModel.CardId = aDR["CardId"].ToString();//卡号
-                rVipModel.VipId = aDR["VipId"].ToString();//内码
-                rVipModel.CardType = aDR["CardType"].ToString();//卡类型
-                rVipModel.Name = aDR["Name"].ToString();//客户姓名
-                rVipModel.Sex = aDR["Sex"].ToString();//性别
-                rVipModel.BirthDay = aDR["BirthDay"].ToString();//生日
-                rVipModel.IDCard = aDR["IDCard"].ToString();//身份证号
-                rVipModel.Address = aDR["Address"].ToString();//住址
-                rVipModel.PayPwd = aDR["PayPwd"].ToString();//消费密码
-                rVipModel.Linkman = aDR["Linkman"].ToString();//联系人
-                rVipModel.CardDate = aDR["CardDate"].ToString();//成为会员时间
-                rVipModel.Status = aDR["Status"].ToString();//会员状态
-                rVipModel.Amt = aDR["Amt"].ToString();//累计消费额
-                rVipModel.AmtCoin = aDR["AmtCoin"].ToString();//累计储值本金
-                rVipModel.PreCoin = aDR["PreCoin"].ToString();//本期储值本金
-                rVipModel.AllCoin = aDR["AllCoin"].ToString();//储值余额本金
-                rVipModel.PreSend = aDR["PreSend"].ToString();//本期储值赠送金额
-                rVipModel.AllSend = aDR["AllSend"].ToString();//储值余额赠送金额
-                rVipModel.Unusenum = aDR["Unusenum"].ToString();//已用储值金额
-                rVipModel.FlagAmt = aDR["FlagAmt"].ToString();//储值允许负余额标志
-                rVipModel.Limit = aDR["Limit"].ToString();//储值负余额限止金额
-                rVipModel.AccNum = aDR["AccNum"].ToString();//积分
-                rVipModel.AccAmt = aDR["AccAmt"].ToString();//剩余积分的现金价值
-                rVipModel.Totalpoints = aDR["Totalpoints"].ToString();//总累计积分
-                rVipModel.UseAcc = aDR["UseAcc"].ToString();//已用积分
-                rVipModel.UsedScore = aDR["UsedScore"].ToString();//已用积分的现金价值
-                rVipModel.PhotoPath = aDR["PhotoPath"].ToString();//会员照片路径
-                rVipModel.Mobile = aDR["Mobile"].ToString();//手机
-                rVipModel.Duty = aDR["Duty"].ToString();//职务
-                rVipModel.Maximum = aDR["Maximum"].ToString();//最高限额
-                // EndDate, StartDate, Cextime and Uploadtime go through ToString and then
-                // Convert.ToDateTime. A DBNull value becomes an empty string and throws
-                // FormatException. The parse follows the current culture.
-                rVipModel.EndDate = Convert.ToDateTime(aDR["EndDate"].ToString());//过期时间
-                rVipModel.RackNum = aDR["RackNum"].ToString();//货架积分
-                rVipModel.StartDate = Convert.ToDateTime(aDR["StartDate"].ToString());//生效日期
-                rVipModel.Brand = aDR["Brand"].ToString();//发行品牌
-                rVipModel.ReceiveNo = aDR["ReceiveNo"].ToString();//发行机号
-                rVipModel.OperId = aDR["OperId"].ToString();//操作人
-                rVipModel.Cancelno = aDR["Cancelno"].ToString();//取消机号
-                rVipModel.Canceltype = aDR["Canceltype"].ToString();//取消方式
-                rVipModel.Cancelby = aDR["Cancelby"].ToString();//取消人
-                rVipModel.Cextime = Convert.ToDateTime(aDR["Cextime"].ToString());//取消时间
-                rVipModel.Cexnote = aDR["Cexnote"].ToString();//备注
-                rVipModel.Mark = aDR["Mark"].ToString();//删除
-                rVipModel.Uploadtime = Convert.ToDateTime(aDR["Uploadtime"].ToString());//上传时间
-                rVipModel.BegBirDate = aDR["BegBirDate"].ToString();//生日起始时间
-                rVipModel.EndBirDate = aDR["EndBirDate"].ToString();//生日结束时间
-                rVipModel.TempInt = aDR["TempInt"].ToString();//临时整型字段
-                rVipModel.TempVarchar = aDR["TempVarchar"].ToString();//临时字符型字段
-                rVipModel.TempMoney = aDR["TempMoney"].ToString();//临时金额型字段
-                rVipModel.Flag1 = aDR["Flag1"].ToString();//录入操作标志
-                rVipModel.Tel = aDR["Tel"].ToString();//电话
-                rVipModel.Email = aDR["Email"].ToString();//Email
-                rVipModel.MarryDate = aDR["MarryDate"].ToString();//结婚纪念日
-                rVipModel.Company = aDR["Company"].ToString();//单位
-
-                // OpenId is never left null; a DBNull column becomes an empty string.
-                rVipModel.OpenId = (aDR["OpenId"] is DBNull || aDR["OpenId"] == null) ? "" : aDR["OpenId"].ToString();//微信OpenId
+                rVipModel.card_id = LHDbValueTrans.GetString(aDR["card_id"]);//卡号
+                rVipModel.card_no = LHDbValueTrans.GetString(aDR["card_no"]);//内码
+                rVipModel.card_type = LHDbValueTrans.GetString(aDR["card_type"]);//卡类型
+                rVipModel.type_name = LHDbValueTrans.GetString(aDR["type_name"]);//卡类型名称
+                rVipModel.vip_name = LHDbValueTrans.GetString(aDR["vip_name"]);//客户姓名
+                rVipModel.vip_sex = LHDbValueTrans.GetString(aDR["vip_sex"]);//性别
+                rVipModel.birthday = LHDbValueTrans.GetDateTime(aDR["birthday"]);//生日
+                rVipModel.social_id = LHDbValueTrans.GetString(aDR["social_id"]);//身份证号
+                rVipModel.vip_add = LHDbValueTrans.GetString(aDR["vip_add"]);//住址
+                rVipModel.pass = LHDbValueTrans.GetString(aDR["pass"]);//消费密码
+                rVipModel.card_status = LHDbValueTrans.GetString(aDR["card_status"]);//会员状态
+                rVipModel.branch_no = LHDbValueTrans.GetString(aDR["branch_no"]);//发行门店
+                rVipModel.sale_amt = LHDbValueTrans.GetDecimal(aDR["sale_amt"]);//累计消费额
+                rVipModel.save_amt = LHDbValueTrans.GetDecimal(aDR["save_amt"]);//累计储值
+                rVipModel.remain_amt = LHDbValueTrans.GetDecimal(aDR["remain_amt"]);//储值余额
+                rVipModel.acc_num = LHDbValueTrans.GetDecimal(aDR["acc_num"]);//积分
+                rVipModel.acc_amt = LHDbValueTrans.GetDecimal(aDR["acc_amt"]);//剩余积分的现金价值
+                rVipModel.now_acc_num = LHDbValueTrans.GetDecimal(aDR["now_acc_num"]);//本期积分
+                rVipModel.dec_num = LHDbValueTrans.GetDecimal(aDR["dec_num"]);//已用积分
+                rVipModel.acc_flag = LHDbValueTrans.GetString(aDR["acc_flag"]);//积分标志
+                rVipModel.discount = LHDbValueTrans.GetDecimal(aDR["discount"]);//折扣
+                rVipModel.price_type = LHDbValueTrans.GetInt(aDR["price_type"]);//会员价类型
+                rVipModel.mobile = LHDbValueTrans.GetString(aDR["mobile"]);//手机
+                rVipModel.duty = LHDbValueTrans.GetString(aDR["duty"]);//职务
+                rVipModel.limit_times = LHDbValueTrans.GetDecimal(aDR["limit_times"]);//每日限用次数
+                rVipModel.vip_end_date = LHDbValueTrans.GetDateTime(aDR["vip_end_date"], DateTime.MaxValue);//过期时间
+                rVipModel.vip_start_date = LHDbValueTrans.GetDateTime(aDR["vip_start_date"], DateTime.MinValue);//生效日期
+                rVipModel.oper_id = LHDbValueTrans.GetString(aDR["oper_id"]);//操作人
+                rVipModel.memo = LHDbValueTrans.GetString(aDR["memo"]);//备注
+                rVipModel.vip_tel = LHDbValueTrans.GetString(aDR["vip_tel"]);//电话
+                rVipModel.vip_email = LHDbValueTrans.GetString(aDR["vip_email"]);//Email
+                rVipModel.company = LHDbValueTrans.GetString(aDR["company"]);//单位
             }
 
             return rVipModel;
@@ -242,7 +235,9 @@ namespace SOLRANIX.ZM.Data
         public VipInfo GetModelByCardId(string aCardId)
         {
             VipInfo rVipModel=null;
-            DataRow rVipDR = ProxyFactory.GetProxy().GetVipInfo(aCardId);
+            DataRow rVipDR = null;
+            DataTable tVipDT = DBManage.LocalDal.VipInfo_GetDataTable(aCardId, null);
+            if (tVipDT != null && tVipDT.Rows.Count > 0) rVipDR = tVipDT.Rows[0];
 
             if (rVipDR != null)
             {
@@ -250,8 +245,8 @@ namespace SOLRANIX.ZM.Data
                 rVipModel = this.GetModeFromDataRow(rVipDR);
                 // The today's-use count needs a second proxy call, made only when a row was found,
                 // so each successful lookup costs two round trips.
-                long useNumOfToday = this.GetVipUseNumOfToday(rVipModel.CardId);
-                rVipModel.UseNumOfToday = useNumOfToday;
+                long useNumOfToday = this.GetVipUseNumOfToday(rVipModel.card_id);
+                rVipModel.use_num = (int)useNumOfToday;
             }
 
             return rVipModel;
@@ -265,14 +260,16 @@ namespace SOLRANIX.ZM.Data
         public VipInfo GetModelByOpenId(string aOpenId)
         {
             VipInfo rVipModel=null;
-            DataRow rVipDR = ProxyFactory.GetProxy().GetVipInfoByOpenId(aOpenId);
+            DataRow rVipDR = null;
+            DataTable tVipDT = DBManage.LocalDal.VipInfo_GetDataTable2(" WHERE open_id = '" + (aOpenId ?? "").Replace("'", "''") + "'");
+            if (tVipDT != null && tVipDT.Rows.Count > 0) rVipDR = tVipDT.Rows[0];
 
             if (rVipDR != null)
             {
                 rVipModel = this.GetModeFromDataRow(rVipDR);
                 //取得该会员今日消费次数
-                long aNewUseNumOfToday = this.GetVipUseNumOfToday(rVipModel.CardId);
-                rVipModel.UseNumOfToday = aNewUseNumOfToday;
+                long aNewUseNumOfToday = this.GetVipUseNumOfToday(rVipModel.card_id);
+                rVipModel.use_num = (int)aNewUseNumOfToday;
             }
 
             return rVipModel;
@@ -288,7 +285,9 @@ namespace SOLRANIX.ZM.Data
             // Returns null, not an empty list, when no row matches. Several rows may match one
             // mobile number, and each one is mapped in the order returned.
             List<VipInfo> rListVip = null;
-            DataRow[] rVipDRs = ProxyFactory.GetProxy().GetVipInfoListByMobile(aMobile);
+            DataRow[] rVipDRs = null;
+            DataTable tVipDT = DBManage.LocalDal.VipInfo_GetDataTable(null, aMobile);
+            if (tVipDT != null) rVipDRs = tVipDT.Select();
 
             if (rVipDRs != null && rVipDRs.Length > 0)
             {
@@ -310,14 +309,16 @@ namespace SOLRANIX.ZM.Data
         public VipInfo GetModelByParam(string aQueryParam)
         {
            VipInfo rVipModel = null;
-            DataRow vipDR = ProxyFactory.GetProxy().GetVipInfo(aQueryParam);
+            DataRow vipDR = null;
+            DataTable tVipDT = DBManage.LocalDal.VipInfo_GetDataTable2(aQueryParam);
+            if (tVipDT != null && tVipDT.Rows.Count > 0) vipDR = tVipDT.Rows[0];
 
             if (vipDR != null)
             {
                 //将会员记录行转换为会员实体对象
                 rVipModel = this.GetModeFromDataRow(vipDR);
-                long useNumOfToday = this.GetVipUseNumOfToday(rVipModel.CardId);
-                rVipModel.UseNumOfToday = useNumOfToday;
+                long useNumOfToday = this.GetVipUseNumOfToday(rVipModel.card_id);
+                rVipModel.use_num = (int)useNumOfToday;
             }
 
             return rVipModel;
@@ -330,7 +331,7 @@ namespace SOLRANIX.ZM.Data
         /// <returns>会员记录列表</returns>
         public DataTable GetDataTableByParam(string aQueryParam)
         {
-            DataTable rVipDT = ProxyFactory.GetProxy().GetVipInfo();
+            DataTable rVipDT = DBManage.LocalDal.VipInfo_GetDataTable2(aQueryParam);
 
             return rVipDT;
         }
@@ -342,7 +343,7 @@ namespace SOLRANIX.ZM.Data
         /// <returns>该会员今日使用次数</returns>
         public long GetVipUseNumOfToday(string aCardId)
         {
-            return ProxyFactory.GetProxy().GetVipUseNumOfToday(aCardId);
+            return DBManage.LocalDal.VipAccList_GetUseNumOfToday(aCardId);
         }
 
         /// <summary>
@@ -352,7 +353,7 @@ namespace SOLRANIX.ZM.Data
         /// <returns>插入与否</returns>
         public bool Add(VipInfo aModel)
         {
-            return ProxyFactory.GetProxy().AddVipInfo(aModel);
+            return DBManage.LocalDal.VipInfo_Add(aModel) > 0;
         }
 
         /// <summary>
@@ -362,7 +363,7 @@ namespace SOLRANIX.ZM.Data
         /// <returns>修改与否</returns>
         public bool Update(VipInfo aModel)
         {
-            return ProxyFactory.GetProxy().UpdateVipInfo(aModel);
+            return DBManage.LocalDal.VipInfo_UpdateAmt(aModel.card_id, 0, aModel.acc_num) > 0;
         }
 
         /// <summary>
@@ -377,7 +378,8 @@ namespace SOLRANIX.ZM.Data
         /// <returns>修改会员余额等属性与否</returns>
         public bool UpdateAmt(VipInfo aVipModel, string aBranchNo, string aOperId, string aSheetNo, decimal aPayAmt, IDbTransaction aTrans)
         {
-            return ProxyFactory.GetProxy().UpdateVipAmt3(aVipModel, aBranchNo, aOperId, aSheetNo, aPayAmt, aTrans);
+            // 储值卡付款：扣减储值余额
+            return DBManage.LocalDal.VipInfo_UpdateRemainAmt(aVipModel.card_id, -aPayAmt) > 0;
         }
 
         /// <summary>
@@ -406,17 +408,12 @@ namespace SOLRANIX.ZM.Data
        DateTime aOperDate,
        List<PayflowInfo> aListPayFlow)
         {
-            return ProxyFactory.GetProxy().RechargeCommon(
-                aVipModel,
-                aRechargeAmt,
-                aPayAmt,
-                aBranchNo,
-                aOperId,
-                aSaleManId,
-                aPosId,
-                aMemo,
-                aOperDate,
-                aListPayFlow);
+            // 本地会员储值余额增加充值金额，成功返回空串
+            if (aVipModel == null || DBManage.LocalDal.VipInfo_UpdateRemainAmt(aVipModel.card_id, aRechargeAmt) <= 0)
+            {
+                return Resources.VIP_TEND_RECHARGE_FAIL;
+            }
+            return Resources.VIP_TEND_SUCCESS;
         }
 
         /// <summary>
@@ -426,30 +423,19 @@ namespace SOLRANIX.ZM.Data
         /// <returns>会员指定商品实体对象</returns>
         public TendVipInfo GetTendVipModelFromDataRow(DataRow aDR)
         {
-           // Unlike GetModeFromDataRow, a null row throws NullReferenceException here. Numeric and
-           // date columns are parsed from their string form, so DBNull becomes an empty string and
-           // throws FormatException. Parsing follows the current culture.
+           // Unlike GetModeFromDataRow, a null row throws NullReferenceException here.
            TendVipInfo rTendVipModel = new TendVipInfo();
 
-            rTendVipModel.CardId = aDR["CardId"].ToString();//会员卡号
-            rTendVipModel.ItemNo = aDR["ItemNo"].ToString();//商品编码
-            rTendVipModel.BCode = aDR["BCode"].ToString();//条码
-            rTendVipModel.TendType = aDR["TendType"].ToString();//使用方式
-            rTendVipModel.Discount = decimal.Parse(aDR["Discount"].ToString());//折扣金额
-            rTendVipModel.Num = decimal.Parse(aDR["Num"].ToString());//可用数量
-            rTendVipModel.RemainNum = decimal.Parse(aDR["RemainNum"].ToString());//剩余数量
-            rTendVipModel.StartDate = DateTime.Parse(aDR["StartDate"].ToString());//生效日期
-            rTendVipModel.EndDate = DateTime.Parse(aDR["EndDate"].ToString());//结束日期
-            rTendVipModel.StartTime = aDR["StartTime"].ToString();//生效时间
-            rTendVipModel.EndTime = aDR["EndTime"].ToString();//结束时间
-            rTendVipModel.BrandNo = aDR["BrandNo"].ToString();//发行品牌
-            rTendVipModel.BranchNo = aDR["BranchNo"].ToString();//发行门店
-            rTendVipModel.SheetNo = aDR["SheetNo"].ToString();//发行单号
-            rTendVipModel.Memo = aDR["Memo"].ToString();//备注
-            rTendVipModel.IsValidat = Int32.Parse(aDR["IsValidat"].ToString());//使用日
-            rTendVipModel.TempInt = Int32.Parse(aDR["TempInt"].ToString());//备用整型
-            rTendVipModel.RTempInt = Int32.Parse(aDR["RTempInt"].ToString());//备用整型
-            rTendVipModel.TempChar = aDR["TempChar"].ToString();//备用字符
+            rTendVipModel.card_id = aDR["card_id"].ToString();//会员卡号
+            rTendVipModel.card_no = aDR["card_no"].ToString();//会员卡内码
+            rTendVipModel.item_no = aDR["item_no"].ToString();//商品编码
+            rTendVipModel.sale_price = LHDbValueTrans.GetDecimal(aDR["sale_price"]);//售价
+            rTendVipModel.limit_qty = LHDbValueTrans.GetDecimal(aDR["limit_qty"]);//可用数量
+            rTendVipModel.limit_amt = LHDbValueTrans.GetDecimal(aDR["limit_amt"]);//可用金额
+            rTendVipModel.real_qty = LHDbValueTrans.GetDecimal(aDR["real_qty"]);//已用数量
+            rTendVipModel.real_operdate = LHDbValueTrans.GetDateTime(aDR["real_operdate"]);//最后使用时间
+            rTendVipModel.comments = aDR["comments"].ToString();//备注
+            rTendVipModel.com_flag = aDR["com_flag"].ToString();//标志
 
             return rTendVipModel;
         }
@@ -462,7 +448,7 @@ namespace SOLRANIX.ZM.Data
         /// <returns>会员指定商品列表</returns>
         public DataTable GetTendVipDataTable(string aCardId, List<string> aListItemNo)
         {
-            return ProxyFactory.GetProxy().GetTendVipInfo(aCardId, aListItemNo);
+            return DBManage.LocalDal.TendVip_GetDataTable(aCardId, aListItemNo);
         }
 
         /// <summary>
@@ -475,7 +461,7 @@ namespace SOLRANIX.ZM.Data
         /// <returns>会员指定商品销售记录</returns>
         public DataTable GetTendVipDataTable(string aCardId, string aItemNo, string aTendType, bool aGetValidOnly)
         {
-            return ProxyFactory.GetProxy().GetTendVipInfo(aCardId, aItemNo, aTendType, aGetValidOnly);
+            return DBManage.LocalDal.TendVip_GetDataTable(aCardId, new List<string> { aItemNo });
         }
 
         /// <summary>
@@ -491,7 +477,7 @@ namespace SOLRANIX.ZM.Data
         /// <returns>会员指定商品存储销售记录与否</returns>
         public bool UpdateTendVipList(string aBranchNo, string aSheetNo, string aCardId, string aCardNo, string aOperId, string aSaleMan, List<TendVipInfo> listTendVipModel)
         {
-            return ProxyFactory.GetProxy().UpdateTendVipInfo10030(aBranchNo, aSheetNo, aCardId, aCardNo, aOperId, aSaleMan, listTendVipModel);
+            return DBManage.LocalDal.TendVip_UpdateRealQty(aCardId, listTendVipModel) >= 0;
         }
 
         /// <summary>
@@ -502,7 +488,14 @@ namespace SOLRANIX.ZM.Data
         /// <returns>能否按累计消费额换领赠品</returns>
         public bool IsAccHaveVipGift(string aBranchNo, decimal aAccNum)
         {
-            return ProxyFactory.GetProxy().IsAccHaveVipGift(aBranchNo, aAccNum);
+            // 积分换购（jf_type=2）规则中有所需积分不超过当前积分的
+            DataTable tVipSetDT = DBManage.LocalDal.VipSet_GetDataTableByJfType("2");
+            if (tVipSetDT == null) return false;
+            foreach (DataRow dr in tVipSetDT.Rows)
+            {
+                if (LHDbValueTrans.GetDecimal(dr["vip_amt"]) <= aAccNum) return true;
+            }
+            return false;
         }
 
         /// <summary>
@@ -515,13 +508,14 @@ namespace SOLRANIX.ZM.Data
             // Falls back to this default name when no row matches. The match is exact and
             // case-sensitive with no trimming. The type table is fetched again on every call.
             string rType = "一般会员";
-            DataTable vipTpeDT = ProxyFactory.GetProxy().GetVipTypeInfo();
+            DataTable vipTpeDT = DBManage.LocalDal.VipType_GetDataTable();
+            if (vipTpeDT == null) return rType;
 
             foreach (DataRow vr in vipTpeDT.Rows)
             {
-                if (vr["VipType"].ToString().Equals(aTypeId))
+                if (vr["type_id"].ToString().Equals(aTypeId))
                 {
-                    rType = vr["Type"].ToString();
+                    rType = vr["type_name"].ToString();
                     break;
                 }
             }
@@ -535,7 +529,7 @@ namespace SOLRANIX.ZM.Data
         /// <returns>会员类型表</returns>
         public System.Data.DataTable GetVipTypeDataTable()
         {
-            return ProxyFactory.GetProxy().GetVipTypeInfo();
+            return DBManage.LocalDal.VipType_GetDataTable();
         }
 
         /// <summary>
@@ -543,7 +537,7 @@ namespace SOLRANIX.ZM.Data
         /// </summary>
         public void TestSqlite()
         {
-            ProxyFactory.GetProxy().TestChecksite();
+            DBManage.LocalDal.VipType_GetDataTable();
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Common;
 using SOLRANIX.ZM.Common;
 using SOLRANIX.ZM.DAO;
 

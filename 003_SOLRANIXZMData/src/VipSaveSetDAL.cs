@@ -1,7 +1,6 @@
 using System.Data;
 using SOLRANIX.ZM.Util;
-using SOLRANIX.ZM.Dao;
-using SOLRANIX.ZM.Model;
+using SOLRANIX.ZM.DAO;
 
 namespace SOLRANIX.ZM.Data
 {

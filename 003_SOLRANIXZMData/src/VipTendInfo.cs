@@ -19,7 +19,7 @@ namespace SOLRANIX.ZM.Data
 		public object Clone()
 		{
             // Returns object, so callers cast the result back to VipTendInfo.
-            return Framework.UT.clsZMUTLibrary.CloneObject(this);
+            return this.MemberwiseClone();
 		}
 
 		#endregion

@@ -20,7 +20,7 @@ namespace SOLRANIX.ZM.Data
         /// </summary>
         public object Clone()
         {
-            return Framework.UT.clsZMUTLibrary.CloneObject(this);
+            return this.MemberwiseClone();
         }
         #endregion
         private string Type_id_Value;

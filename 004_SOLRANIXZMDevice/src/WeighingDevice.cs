@@ -178,15 +178,14 @@ namespace SOLRANIX.ZM.Device
             string loggingMessage = ""; //跟踪日志內容
             string rst = ErrorCode.SUCCESS;
 
-            // Only the DJ-OS2X model is started through this wrapper; the other models leave the
-            // device untouched here and still return SUCCESS.
-            if (this.mDeviceType.Equals(this.DEVICE_DJ_OS2X) &&
-                (null != this.mIWeighingDeviceObj))
+            // Every created model is started here and the driver's error message comes back; with
+            // no device this returns SUCCESS.
+            if (null != this.mIWeighingDeviceObj)
             {
-                this.mIWeighingDeviceObj.Start();
+                rst = this.mIWeighingDeviceObj.Start();
                 mWeight = 0.00M;
 
-                loggingMessage = CLASS_NAME + " " + this.DEVICE_DJ_OS2X + " (mIWeighingDeviceObj.Start())";
+                loggingMessage = CLASS_NAME + " " + this.mDeviceType + " (mIWeighingDeviceObj.Start())";
                 Logging.Info(loggingMessage);
             }
 
@@ -287,8 +286,7 @@ namespace SOLRANIX.ZM.Device
 
             // mDeviceType must already be set by the overload that creates the device; until then
             // this branch is skipped and the lookups only confirm that the records exist.
-            if (this.mDeviceType.Equals(this.DEVICE_DJ_OS2X) &&
-                (null != this.mIWeighingDeviceObj))
+            if (null != this.mIWeighingDeviceObj)
             {
                 // The notify target is handed over before SetParam so that the device already
                 // holds it when Start runs.
@@ -296,7 +294,7 @@ namespace SOLRANIX.ZM.Device
 
                 //7.設置稱重設備參數
                 rst = this.mIWeighingDeviceObj.SetParam(
-                    SystemParam.Instance.GetSystemParams("ParamName", "WeighingDevice").ParamValue,
+                    SystemParam.Instance.GetSystemParams("ParamName", "WeighingDevice", "ParamName", "SerialPort").ParamValue,
                     int.Parse(SystemParam.Instance.GetSystemParams("ParamName", "WeighingDevice", "ParamName", "Speed").ParamValue),
                     int.Parse(SystemParam.Instance.GetSystemParams("ParamName", "WeighingDevice", "ParamName", "DataBits").ParamValue),
                     SystemParam.Instance.GetSystemParams("ParamName", "WeighingDevice", "ParamName", "StopByte").ParamValue,
@@ -350,7 +348,14 @@ namespace SOLRANIX.ZM.Device
                 rIWeighingDevice = rWeighingDeviceDHPSX;
             }
 
-            // Always returns SUCCESS, including for an unknown model string.
+            //2.設置事件通知對象及稱重設備參數
+            if (null != rIWeighingDevice)
+            {
+                rIWeighingDevice.SetEventNotify(this.mEventNofity);
+                rst = rIWeighingDevice.SetParam(aPortName, aBaudRate, aDataBits, aStopByte, aCheckType);
+            }
+
+            // An unknown model string creates no device and returns SUCCESS.
             return rst;
         }
 

@@ -163,6 +163,15 @@ namespace SOLRANIX.ZM.Device
                 mSignal = true;
                 sw = true;
 
+                //Mono 的 SerialPort 不触发 DataReceived, 由后台线程检查接收数据
+                if (null != Type.GetType("Mono.Runtime"))
+                {
+                    System.Threading.Thread tThread = new System.Threading.Thread(MonoReadLoop);
+                    tThread.IsBackground = true;
+                    tThread.Name = "zmWeighingDHPSX";
+                    tThread.Start();
+                }
+
                 if (!mSerialPort.IsOpen)
                 {
                     mWeight = 0.00M;
@@ -268,14 +277,15 @@ namespace SOLRANIX.ZM.Device
                     string strTest = mSerialPort.ReadExisting();
 
                     // A frame is taken as a number followed by a 4-character suffix, for example
-                    // "1.234kg\r\n" yields 1.234.
+                    // "1.234kg\r\n" yields 1.234; a chunk ending in the 3-character "RS=" is
+                    // followed by the weight in the next read.
                     if (TryParseWeight(strTest, out getWeigth))
                     {
                         mWeight = ((getWeigth >= 0.00M)? getWeigth : 0.00M);
                         mEventNofity(1, mWeight);
                         sw = true;
                     }
-                    else if ((strTest.Length >= 4) && strTest.Substring(strTest.Length - 4).Equals("RS="))
+                    else if ((strTest.Length >= 3) && strTest.Substring(strTest.Length - 3).Equals("RS="))
                     {
                         string str2 = mSerialPort.ReadExisting();
                         if (TryParseWeight(str2, out getWeigth))
@@ -296,6 +306,28 @@ namespace SOLRANIX.ZM.Device
                         Logging.Info(loggingMessage);
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// 數據接收(Mono): 串口有數據時調用 port_DataReceived
+        /// </summary>
+        private void MonoReadLoop()
+        {
+            while (mSignal)
+            {
+                try
+                {
+                    if ((null != mSerialPort) && mSerialPort.IsOpen && (mSerialPort.BytesToRead > 0))
+                    {
+                        port_DataReceived(mSerialPort, null);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Logging.Error(CLASS_NAME + " MonoReadLoop " + ex.Message);
+                }
+                System.Threading.Thread.Sleep(50);
             }
         }
 

@@ -162,6 +162,9 @@ namespace SOLRANIX.ZM.Device
                 // their shown weight.
                 mEventNofity(OSType.NONE, weight);
 
+                //登記重量回調
+                IniOnShowWeight(this.mTOnShowWeight);
+
                 if (openport(this.COM, this.int_boundrate))
                 {
                     mEventNofity(OSType.NONE, weight);

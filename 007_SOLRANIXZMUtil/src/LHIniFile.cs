@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 
@@ -43,7 +46,29 @@ namespace SOLRANIX.ZM.Util
                                               string aFilePath)
         {
             // The INI value is returned as a string. Callers convert it themselves.
-            string tmpResult = null;
+            string tmpResult = aDefaultValue;
+            if (!File.Exists(aFilePath))
+            {
+                return tmpResult;
+            }
+            string tSection = "";
+            foreach (string tLine in File.ReadAllLines(aFilePath, Encoding.UTF8))
+            {
+                string t = tLine.Trim();
+                if (t.StartsWith("[") && t.EndsWith("]"))
+                {
+                    tSection = t.Substring(1, t.Length - 2).Trim();
+                }
+                else if (string.Equals(tSection, aSection, StringComparison.OrdinalIgnoreCase) && t.Contains("=") && !t.StartsWith(";"))
+                {
+                    int tPos = t.IndexOf('=');
+                    if (string.Equals(t.Substring(0, tPos).Trim(), aKey, StringComparison.OrdinalIgnoreCase))
+                    {
+                        tmpResult = t.Substring(tPos + 1).Trim();
+                        break;
+                    }
+                }
+            }
             return tmpResult;
         }
 
@@ -62,6 +87,48 @@ namespace SOLRANIX.ZM.Util
         {
             // The documented result is 1 on success and 0 on failure. The variable starts at 0.
             long tmpResult = 0;
+            try
+            {
+                List<string> tLines = File.Exists(aFilePath) ? new List<string>(File.ReadAllLines(aFilePath, Encoding.UTF8)) : new List<string>();
+                string tSection = "";
+                int tSectionEnd = -1;
+                for (int i = 0; i < tLines.Count; i++)
+                {
+                    string t = tLines[i].Trim();
+                    if (t.StartsWith("[") && t.EndsWith("]"))
+                    {
+                        tSection = t.Substring(1, t.Length - 2).Trim();
+                    }
+                    else if (string.Equals(tSection, aSection, StringComparison.OrdinalIgnoreCase) && t.Contains("=")
+                        && string.Equals(t.Substring(0, t.IndexOf('=')).Trim(), aKey, StringComparison.OrdinalIgnoreCase))
+                    {
+                        tLines[i] = aKey + "=" + aValue;
+                        tSectionEnd = -2;
+                        break;
+                    }
+                    if (string.Equals(tSection, aSection, StringComparison.OrdinalIgnoreCase) && t.Length > 0)
+                    {
+                        tSectionEnd = i;
+                    }
+                }
+                if (tSectionEnd == -1)
+                {
+                    tLines.Add("[" + aSection + "]");
+                    tLines.Add(aKey + "=" + aValue);
+                }
+                else if (tSectionEnd >= 0)
+                {
+                    tLines.Insert(tSectionEnd + 1, aKey + "=" + aValue);
+                }
+                string tDir = Path.GetDirectoryName(Path.GetFullPath(aFilePath));
+                Directory.CreateDirectory(tDir);
+                File.WriteAllLines(aFilePath, tLines.ToArray(), Encoding.UTF8);
+                tmpResult = 1;
+            }
+            catch (Exception ex)
+            {
+                LhLog.Error(LogType.CommonLog, "LHIniFile", "SetLocalSysParam", ex);
+            }
             return tmpResult;
         }
     }

@@ -13,12 +13,57 @@ namespace SOLRANIX.ZM.Util
     {
         private ILog mLog;
 
+        /// <summary>
+        /// 日志目录（程序目录下的 log）
+        /// </summary>
+        public static readonly string LOG_DIR = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log");
+
+        /// <summary>
+        /// 每个日志类别一个按日期滚动的文件：log/类别.log
+        /// </summary>
         public Log4Oper(LogType aLogType)
         {
+            mLog = LogManager.GetLogger(typeof(Log4Oper).Assembly, aLogType.ToString());
+            log4net.Repository.Hierarchy.Logger tLogger = (log4net.Repository.Hierarchy.Logger)mLog.Logger;
+            if (tLogger.Appenders.Count == 0)
+            {
+                log4net.Layout.PatternLayout tLayout = new log4net.Layout.PatternLayout("%date [%thread] %-5level %message%newline%exception");
+                tLayout.ActivateOptions();
+
+                log4net.Appender.RollingFileAppender tAppender = new log4net.Appender.RollingFileAppender();
+                tAppender.File = System.IO.Path.Combine(LOG_DIR, aLogType.ToString() + ".log");
+                tAppender.AppendToFile = true;
+                tAppender.RollingStyle = log4net.Appender.RollingFileAppender.RollingMode.Date;
+                tAppender.DatePattern = "yyyyMMdd";
+                tAppender.Encoding = System.Text.Encoding.UTF8;
+                tAppender.LockingModel = new log4net.Appender.FileAppender.MinimalLock();
+                tAppender.Layout = tLayout;
+                tAppender.ActivateOptions();
+
+                tLogger.AddAppender(tAppender);
+                tLogger.Level = Level.All;
+                tLogger.Additivity = false;
+                tLogger.Repository.Configured = true;
+            }
         }
 
         public void WriteLog(LogLevel logLevel, String message, Exception ex)
         {
+            switch (logLevel)
+            {
+                case LogLevel.Error:
+                    mLog.Error(message, ex);
+                    break;
+                case LogLevel.Warning:
+                    mLog.Warn(message, ex);
+                    break;
+                case LogLevel.Info:
+                    mLog.Info(message, ex);
+                    break;
+                default:
+                    mLog.Debug(message, ex);
+                    break;
+            }
         }
     }
 }

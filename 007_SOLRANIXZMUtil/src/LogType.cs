@@ -30,6 +30,11 @@ namespace SOLRANIX.ZM.Util
         /// <summary>
         /// 持久化日志
         /// </summary>
-        PersistenceLog=4
+        PersistenceLog=4,
+
+        /// <summary>
+        /// 系统日志（启动、初始化）
+        /// </summary>
+        System = 5
     }
 }

@@ -18,7 +18,7 @@ namespace SOLRANIX.ZM.VIP
       aError = (string) null;
       if (VipConfig.CardReadWirter != null)
       {
-        string lastCardId = VipConfig.CardReadWirter.GetLastCardId();
+        string lastCardId = VipConfig.CardReadWirter.GetCardId(out aError);
         return lastCardId;
       }
       FmSwipeCard fmSwipeCard1 = new FmSwipeCard();

@@ -82,17 +82,43 @@ namespace PosStartup {
         }
 
         private static Form GetOwnerForm() {
-            return null;
+            return System.Windows.Forms.Application.OpenForms[System.Windows.Forms.Application.OpenForms.Count - 1];
         }
 
         private static void OnApplicationExit(object sender, EventArgs e) {
+            LhLog.Info(LogType.System, "SOLRANIX", "exit application!");
+            if (mMutex != null) {
+                mMutex.Close();
+                mMutex = null;
+            }
         }
 
 
         private static void OnThreadException(object sender, System.Threading.ThreadExceptionEventArgs e) {
+            ShowError(e.Exception);
         }
 
         private static void OnUnhandledException(object sender, System.UnhandledExceptionEventArgs e) {
+            ShowError(e.ExceptionObject as Exception);
+        }
+
+        /// <summary>
+        /// 记录未处理的异常并显示错误窗体
+        /// </summary>
+        private static void ShowError(Exception aEx) {
+            if (aEx == null) {
+                return;
+            }
+            LhLog.Error(LogType.System, "SOLRANIX", "未处理的异常", aEx);
+            string lClass = aEx.TargetSite != null ? aEx.TargetSite.ReflectedType.Name : "";
+            string lMethod = aEx.TargetSite != null ? aEx.TargetSite.Name : "";
+            SOLRANIX.ZM.Setting.FormError lFormError = new SOLRANIX.ZM.Setting.FormError(aEx.Message, lClass, lMethod, aEx.StackTrace);
+            if (System.Windows.Forms.Application.OpenForms.Count > 0) {
+                lFormError.ShowDialog(GetOwnerForm());
+            }
+            else {
+                lFormError.ShowDialog();
+            }
         }
     }
 }

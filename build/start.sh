@@ -1,0 +1,14 @@
+#!/bin/bash
+# The README's start command: builds the POS, starts the HQ stand-in (stubs/hqserver) and starts the
+# POS in ./run (its Config/pos.ini, local DBs, logs and device port files live there).
+set -e
+cd "$(dirname "$0")/.."
+dotnet build SOLRANIX.ZM.sln -nologo -v:q
+mkdir -p run/Config
+[ -f run/Config/pos.ini ] || cp 001_SOLRANIXZMPOS/Config/pos.ini run/Config/pos.ini
+if ! (exec 3<>/dev/tcp/127.0.0.1/14330) 2>/dev/null; then
+    python3 stubs/hqserver/hqserver.py --port 14330 --db run/hq.db --seed stubs/hqserver/seed.sql > run/hqserver.log 2>&1 &
+    sleep 1
+fi
+cd run
+MONO_IOMAP=all exec mono ../bin/Debug/net48/SOLRANIX.ZM.POS.exe

@@ -78,7 +78,8 @@ namespace SOLRANIX.ZM.POS
             this.ClientSize = new System.Drawing.Size(350, 170);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnOK);
-FormGetDepositSheetNo1            this.Controls.Add(this.txtSheetNo);
+            this.Controls.Add(this.returnLabel);
+            this.Controls.Add(this.txtSheetNo);
             this.Controls.Add(this.labSheetNo);
             this.Controls.Add(this.labTitle);
             this.Name = "FormGetDepositSheetNo";

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using SOLRANIX.ZM.Common;
+using SOLRANIX.ZM.DAO;
+using SOLRANIX.ZM.Data;
 using SOLRANIX.ZM.PosBase;
 using SOLRANIX.ZM.Util;
 using SOLRANIX.ZM.Setting;
@@ -20,9 +22,28 @@ namespace SOLRANIX.ZM.POS
         public FormHungOrder()
         {
             InitializeComponent();
+            this.LoadHungBill();
         }
 
         #region 控件事件
+        /// <summary>
+        /// 删除选中的挂单(挂单头和挂单商品)
+        /// </summary>
+        private void btnDelete_Click(object sender, EventArgs e)
+        {
+            if (dgvSaleFlow.CurrentRow == null || dgvSaleFlow.CurrentRow.Cells[dgvSaleFlow.ColSaleFlowNo.Name].Value == null)
+            {
+                return;
+            }
+            string tFlowNo = dgvSaleFlow.CurrentRow.Cells[dgvSaleFlow.ColSaleFlowNo.Name].Value.ToString();
+            if (MessageBox.Show("删除挂单[" + tFlowNo + "]？", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            {
+                return;
+            }
+            DBManage.LocalDal.HungBill_Delele(tFlowNo);
+            this.LoadHungBill();
+        }
+
         private void DgvSaleFlowKeyDown(object sender, KeyEventArgs e)
         {
             // Delete in the grid is forwarded to the delete button handler, so both paths behave
@@ -65,6 +86,14 @@ namespace SOLRANIX.ZM.POS
         #endregion
 
         #region 数据访问
+        /// <summary>
+        /// 读出全部挂单
+        /// </summary>
+        private void LoadHungBill()
+        {
+            dgvSaleFlow.DataSource = CDBHelper.Find("select * from hungbill order by flow_no", new DataParameter[0]);
+        }
+
         /// <summary>
         /// Header texts in fixed column order; callers that map values by position depend on this
         /// order.

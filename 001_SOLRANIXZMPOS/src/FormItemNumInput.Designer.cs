@@ -71,7 +71,7 @@ namespace SOLRANIX.ZM.POS
             this.ClientSize = new System.Drawing.Size(350, 170);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnOK);
-FormItemNumInput1            this.Controls.Add(this.txtNum);
+            this.Controls.Add(this.txtNum);
             this.Controls.Add(this.labNum);
             this.Controls.Add(this.labTitle);
             this.Name = "FormItemNumInput";

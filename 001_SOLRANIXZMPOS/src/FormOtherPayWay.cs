@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using SOLRANIX.ZM.Data;
 using System.Windows.Forms;
 using SOLRANIX.ZM.PosBase;
 
@@ -9,21 +11,32 @@ namespace SOLRANIX.ZM.POS
         public FormOtherPayWay()
         {
             InitializeComponent();
+            // 其他付款方式，显示名称，值为付款方式编码
+            List<PayWayInfo> tListPayWay = new PayWayBLL().GetModelListOther();
+            lstPayWay.DisplayMember = "pay_name";
+            lstPayWay.ValueMember = "pay_way";
+            lstPayWay.DataSource = tListPayWay ?? new List<PayWayInfo>();
         }
 
         protected override void btnOK_Click(object sender, EventArgs e)
         {
-            this.DialogResult = DialogResult.OK;
+            this.ConfirmPayWay();
         }
 
         private void PayWayDoubleClick(object sender, EventArgs e)
         {
-            this.DialogResult = DialogResult.OK;
+            this.ConfirmPayWay();
         }
 
+        /// <summary>
+        /// 选中了付款方式才以 OK 关闭
+        /// </summary>
         private void ConfirmPayWay()
         {
-            this.DialogResult = DialogResult.OK;
+            if (lstPayWay.SelectedItem != null)
+            {
+                this.DialogResult = DialogResult.OK;
+            }
         }
 
         #region 属性
@@ -31,8 +44,9 @@ namespace SOLRANIX.ZM.POS
         {
             get
             {
-                // Always null at present.
-                return null;
+                // 选中的付款方式编码，没有选中时为 null
+                PayWayInfo tPayWay = lstPayWay.SelectedItem as PayWayInfo;
+                return tPayWay == null ? null : tPayWay.pay_way;
             }
         }
         #endregion

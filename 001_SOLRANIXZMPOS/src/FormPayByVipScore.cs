@@ -17,6 +17,14 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         private DataTable DtCurrExch;          //币种汇率信息表
         private VipFunc mVipFunc = new VipFunc();
+        private VipInfo mVipInfo;              //会员信息
+        private decimal mNeedPay;              //应付金额
+        private decimal mReturnMoney;          //积分折算的金额
+
+        /// <summary>
+        /// 没有汇率表时 1 RMB 折合的积分(与 labValueDesc 的设计文字一致)
+        /// </summary>
+        private const decimal DEFAULT_EXCH_RATE = 100M;
 
         /// <summary>
         /// 构造函数
@@ -27,17 +35,26 @@ namespace SOLRANIX.ZM.POS
         public FormPayByVipScore(VipInfo aVipInfo, decimal aNeedPay, decimal aHadPaySavAmt)
         {
             InitializeComponent();
+            mVipInfo = aVipInfo;
+            mNeedPay = aNeedPay - aHadPaySavAmt;
+            labVipInfo.Text = aVipInfo.card_id + "  " + aVipInfo.vip_name;
+            labScore.Text = "可用积分：" + aVipInfo.now_acc_num.ToString("0.##");
+            labNeedPay.Text = "应付金额：" + mNeedPay.ToString("0.00");
         }
 
         private void TxtScoreKeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyData == Keys.Enter)
+            this.RefreshValue();
+            if (e.KeyData == Keys.Enter && mReturnMoney > 0)
             {
-                // Enter closes with OK.
+                // Enter closes with OK once the score converts to some money.
                 this.DialogResult = DialogResult.OK;
             }
-            // Focus moves to OK after every key, not only Enter.
-            this.ActiveControl = btnOK;
+            else if (e.KeyData == Keys.Enter)
+            {
+                // Enter with nothing to convert moves focus to OK.
+                this.ActiveControl = btnOK;
+            }
         }
 
         private void FormLoad(object sender, EventArgs e)
@@ -74,8 +91,26 @@ namespace SOLRANIX.ZM.POS
             return true;
         }
 
+        /// <summary>
+        /// 按汇率(1 RMB 折合的积分)把输入的积分折成金额，不超过可用积分和应付金额
+        /// </summary>
         private void RefreshValue()
         {
+            decimal tScore, tRate = DEFAULT_EXCH_RATE;
+            if (DtCurrExch != null && DtCurrExch.Rows.Count > 0)
+            {
+                tRate = Convert.ToDecimal(DtCurrExch.Rows[0]["cExchRate"]);
+            }
+            if (!decimal.TryParse(txtScore.Text.Trim(), out tScore) || tScore <= 0 || tRate <= 0)
+            {
+                mReturnMoney = 0M;
+            }
+            else
+            {
+                tScore = Math.Min(tScore, mVipInfo.now_acc_num);
+                mReturnMoney = Math.Min(Math.Round(tScore / tRate, 2), mNeedPay);
+            }
+            labMoney.Text = "折算金额：" + mReturnMoney.ToString("0.00");
         }
 
         private Boolean LoadCurrExch(DataTable table)
@@ -83,6 +118,7 @@ namespace SOLRANIX.ZM.POS
             // A null or empty table returns false; any rows return true without reading them.
             if (table == null || table.Rows.Count <= 0) return false;
             
+            DtCurrExch = table;
             return true;
         }
         #region 属性
@@ -90,8 +126,7 @@ namespace SOLRANIX.ZM.POS
         {
             get
             {
-                // Always 0 at present.
-                return 0M;
+                return mReturnMoney;
             }
         }
         #endregion

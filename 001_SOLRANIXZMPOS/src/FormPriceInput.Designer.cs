@@ -71,7 +71,7 @@ namespace SOLRANIX.ZM.POS
             this.ClientSize = new System.Drawing.Size(350, 170);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnOK);
-FormPriceInput1            this.Controls.Add(this.txtPrice);
+            this.Controls.Add(this.txtPrice);
             this.Controls.Add(this.labPrice);
             this.Controls.Add(this.labTitle);
             this.Name = "FormPriceInput";

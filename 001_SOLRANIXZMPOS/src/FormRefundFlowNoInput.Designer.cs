@@ -77,7 +77,8 @@ namespace SOLRANIX.ZM.POS
             this.ClientSize = new System.Drawing.Size(350, 170);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnOK);
-FormRefundFlowNoInput1            this.Controls.Add(this.txtFlowNo);
+            this.Controls.Add(this.labMessage);
+            this.Controls.Add(this.txtFlowNo);
             this.Controls.Add(this.labFlowNo);
             this.Controls.Add(this.labTitle);
             this.Name = "FormRefundFlowNoInput";

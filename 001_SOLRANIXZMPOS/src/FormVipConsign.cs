@@ -11,9 +11,19 @@ namespace SOLRANIX.ZM.POS
 {
 	public partial class FormVipConsign : SOLRANIX.ZM.PosBase.FormChild
 	{
+		/// <summary>
+		/// 寄存单明细(STOCK_ID 商品、UNIT_ID 单位)
+		/// </summary>
+		private DataTable mDataDetailTable;
+
 		public FormVipConsign(string aFlowNo)
 		{
 			InitializeComponent();
+			this.Text = "会员寄存 " + aFlowNo;
+			mDataDetailTable = new DataTable();
+			mDataDetailTable.Columns.Add("STOCK_ID", typeof(string));
+			mDataDetailTable.Columns.Add("UNIT_ID", typeof(string));
+			dgySale.DataSource = mDataDetailTable;
 		}
 
 		private void lvPrompt_SelectedIndexChanged(Object aSender, EventArgs aEvent)

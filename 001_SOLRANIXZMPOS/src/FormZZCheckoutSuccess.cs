@@ -66,14 +66,27 @@ namespace SOLRANIX.ZM.POS
 
         private void FormCheckOutSuccess_Load(object sender, System.EventArgs e)
         {
+            PaintMsg();
+            this.timer.Enabled = true;
         }
 
         private void btnCancel_Click(object sender, System.EventArgs e)
         {
+            this.timer.Enabled = false;
+            this.DialogResult = DialogResult.OK;
+            this.Close();
         }
 
         private void timer_Tick(object sender, EventArgs e)
         {
+            //倒计时结束自动关闭
+            mAutoCloseTimeCount--;
+            if (mAutoCloseTimeCount <= 0)
+            {
+                btnCancel_Click(sender, e);
+                return;
+            }
+            btnCancel.Text = "确定(" + mAutoCloseTimeCount + ")";
         }
 
 		/// <summary>
@@ -81,6 +94,10 @@ namespace SOLRANIX.ZM.POS
 		/// </summary>
 		private void PaintMsg()
 		{
+            lblTotal.Text = mTotalNum.ToString("0.00");
+            lblCardName.Text = mPayAmt.ToString("0.00");
+            lblCardName.Visible = true;
+            btnCancel.Text = "确定(" + mAutoCloseTimeCount + ")";
 		}
 		#endregion
 

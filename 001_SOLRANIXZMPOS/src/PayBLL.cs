@@ -190,7 +190,9 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         public bool PrintPayTicket_ZZ()
         {
-            return true;
+            //有现金付款时开钱箱
+            bool lHaveCash = mfrmZZCheckout.ListPayFlow.Exists(p => p.pay_way == FormCheckOut.COIN_RMB);
+            return PrintPayTicket(lHaveCash, null);
         }
 
         private DateTime GetBillDate(bool aFlag) => DateTime.Now;
@@ -320,7 +322,12 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         public string ZZ_SaveData()
         {
-            return null;
+            string lFlowNo = SaveData(mfrmZZCheckout.ListPayFlow);
+            if (lFlowNo != null)
+            {
+                ZZ_UpdateData();
+            }
+            return lFlowNo;
         }
 
         /// <summary>
@@ -328,7 +335,7 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         private bool ZZ_UpdateData()
         {
-            return true;
+            return UpdateData(DBManage.IsConnectServer);
         }
 
     }

@@ -7,6 +7,7 @@ using SOLRANIX.ZM.Common;
 using SOLRANIX.ZM.Data;
 using SOLRANIX.ZM.SysParam;
 using SOLRANIX.ZM.Device;
+using SOLRANIX.ZM.Marketing;
 
 namespace SOLRANIX.ZM.POS
 {
@@ -136,7 +137,59 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         public bool DoMarketingBeforeTOT(List<SaleFlowInfo> aListSaleFlow)
         {
+            string lVipType = GetCurVipType();
+            bool lIsSource = MarketingConfig.pos_cx_ma_source;
+            bool lIsSpec = MarketingConfig.pos_cx_ma_sepcitem;
+            //结账促销重算
+            foreach (SaleFlowInfo lSaleFlow in aListSaleFlow)
+            {
+                if (lSaleFlow.TotPlan != null)
+                {
+                    MarketingManage.PMERollBack(null, null, null, null, lSaleFlow);
+                }
+            }
+            MarketingStatInfo lAllStat = MarketingManage.GetAllStatInfo(aListSaleFlow, lIsSource, lIsSpec);
+            List<MarketingStatInfo> lClsStat = MarketingManage.GetClsStatInfoList(aListSaleFlow, lIsSource, lIsSpec);
+            List<MarketingStatInfo> lBrandStat = MarketingManage.GetBrandStatInfoList(aListSaleFlow, lIsSource, lIsSpec);
+            List<MarketingStatInfo> lItemStat = MarketingManage.GetItemStatInfoList(aListSaleFlow, lIsSource, lIsSpec);
+            foreach (PlanMasterInfo lPlan in mMarketingBLL.GetPlanMasterList2(GlobalInfo.DefaultBranch.BranchNo, lVipType, "1",
+                MarketingManage.GetStatNoList(lClsStat), MarketingManage.GetStatNoList(lBrandStat), MarketingManage.GetStatNoList(lItemStat)))
+            {
+                MarketingManage.ActionCheckout(aListSaleFlow, lAllStat, lClsStat, lBrandStat, null, lPlan);
+            }
             return true;
+        }
+
+        /// <summary>
+        /// 按当前行所在的促销方案重算单品促销
+        /// </summary>
+        private void DoMarketingItemAdd(List<SaleFlowInfo> aListSaleFlow, SaleFlowInfo aSaleflow)
+        {
+            string lVipType = GetCurVipType();
+            bool lIsSource = MarketingConfig.pos_cx_ma_source;
+            bool lIsSpec = MarketingConfig.pos_cx_ma_sepcitem;
+            MarketingStatInfo lAllStat = MarketingManage.GetAllStatInfo(aListSaleFlow, lIsSource, lIsSpec);
+            List<MarketingStatInfo> lClsStat = MarketingManage.GetClsStatInfoList(aListSaleFlow, lIsSource, lIsSpec);
+            List<MarketingStatInfo> lBrandStat = MarketingManage.GetBrandStatInfoList(aListSaleFlow, lIsSource, lIsSpec);
+            MarketingStatInfo lItemStat = MarketingManage.GetItemStatInfo(aListSaleFlow, aSaleflow.item_no, lIsSource, lIsSpec);
+            foreach (PlanMasterInfo lPlan in mMarketingBLL.GetPlanMasterList(GlobalInfo.DefaultBranch.BranchNo, lVipType, "1", aSaleflow.item_clsno, aSaleflow.item_brand, aSaleflow.item_no))
+            {
+                MarketingManage.ActionItemAdd(aListSaleFlow, lAllStat, lClsStat, lBrandStat, lItemStat, aSaleflow, lPlan);
+            }
+        }
+
+        /// <summary>
+        /// 当前会员的类别，非会员为""
+        /// </summary>
+        private string GetCurVipType()
+        {
+            string lVipCode = SaleBillBLL.mCurSaleBillInfo.Vip_Code;
+            if (string.IsNullOrEmpty(lVipCode) || lVipCode == "000000")
+            {
+                return "";
+            }
+            VipInfo lVip = mVipBLL.GetModelByCardId(lVipCode);
+            return lVip == null ? "" : lVip.card_type;
         }
 
         /// <summary>
@@ -227,6 +280,20 @@ namespace SOLRANIX.ZM.POS
         /// <param name="aIndex">0开始的Index</param>
         public void ZZ_DoDelItemFromSaleList(int aIndex)
         {
+            List<SaleFlowInfo> lList = SaleBillBLL.mCurSaleBillInfo.List_SaleFlow;
+            if (aIndex < 0 || aIndex >= lList.Count)
+            {
+                ShowMessage("请选择要删除的商品");
+                return;
+            }
+            OperatorInfo lOper = AppInfo.GetOperator(AppInfo.strOperId);
+            if (!PosUtil.CheckOperAuth(ref lOper, OperAuth.SingleDelete))
+            {
+                return;
+            }
+            DecSaleQtyInPLU(lList, lList[aIndex], lList[aIndex].sale_qnty);
+            SaveCurSale();
+            mfrmZZ.RefreshSaleList();
         }
 
         /// <summary>
@@ -382,6 +449,28 @@ namespace SOLRANIX.ZM.POS
         /// <param name="aNum">设置的值</param>
         public bool ZZ_DoSetNum(int aIndex, decimal aNum)
         {
+            List<SaleFlowInfo> lList = SaleBillBLL.mCurSaleBillInfo.List_SaleFlow;
+            if (aIndex < 0 || aIndex >= lList.Count || aNum <= 0)
+            {
+                return false;
+            }
+            SaleFlowInfo lRow = lList[aIndex];
+            //减少数量需要权限
+            if (aNum < lRow.sale_qnty)
+            {
+                OperatorInfo lOper = AppInfo.GetOperator(AppInfo.strOperId);
+                if (!PosUtil.CheckOperAuth(ref lOper, OperAuth.ReduceQty))
+                {
+                    return false;
+                }
+                DecSaleQtyInPLU(lList, lRow, lRow.sale_qnty - aNum);
+            }
+            else
+            {
+                AddSaleQtyInPLU(lList, lRow, aNum - lRow.sale_qnty);
+            }
+            SaveCurSale();
+            mfrmZZ.RefreshSaleList();
             return true;
         }
 
@@ -543,7 +632,19 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         public int ZZ_FunKeyPLU(bool bCallFlag, bool bFromVipSwitch)
         {
-            return 0;
+            string lCode = mfrmZZ.InputText.Trim();
+            if (lCode == "")
+            {
+                return 0;
+            }
+            //商品编码、条码或鲜食条码(aType == 1)
+            int lRet = AddItemByCode(lCode);
+            mfrmZZ.InputText = "";
+            if (lRet > 0)
+            {
+                mfrmZZ.RefreshSaleList();
+            }
+            return lRet;
         }
 
         /// <summary>
@@ -594,6 +695,18 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         public void ZZ_DoSettlement()
         {
+            List<SaleFlowInfo> lList = SaleBillBLL.mCurSaleBillInfo.List_SaleFlow;
+            if (lList.Count == 0)
+            {
+                ShowMessage("请先输入商品");
+                return;
+            }
+            DoMarketingBeforeTOT(lList);
+            using (FormZZCheckout lForm = new FormZZCheckout(mfrmZZ))
+            {
+                lForm.ShowDialog(mfrmZZ);
+            }
+            mfrmZZ.RefreshSaleList();
         }
         
         /// <summary>
@@ -764,6 +877,7 @@ namespace SOLRANIX.ZM.POS
                 aSaleflow.sale_qnty += addQty;
                 ReCalcRow(aSaleflow);
             }
+            DoMarketingItemAdd(aListSaleFlow, aSaleflow);
             return true;
         }
 
@@ -788,6 +902,7 @@ namespace SOLRANIX.ZM.POS
                     aListSaleFlow[i].flow_id = i + 1;
                 }
             }
+            DoMarketingItemAdd(aListSaleFlow, aSaleflow);
             return true;
         }
 
@@ -805,6 +920,7 @@ namespace SOLRANIX.ZM.POS
             }
             aSaleflow.sale_qnty -= aDecQty;
             ReCalcRow(aSaleflow);
+            MarketingManage.ActionItemDecrease(SaleBillBLL.mCurSaleBillInfo.List_SaleFlow, null, null, null, null, aSaleflow);
             return true;
         }
     }

@@ -238,7 +238,7 @@ namespace SOLRANIX.ZM.GarviLio {
             this._isNewColumn = true;
             this._priceGrant = EDGVClumnPriceType.None;
             this._columnType = EDGVColumnType.Normal;
-            this._ctlType = EDGVColumnCtrlType.ComboBox;
+            this._ctlType = EDGVColumnCtrlType.CombBox;
             // The table is stored by reference, so later changes to it show through this setting.
             this._dtData = aDT;
 

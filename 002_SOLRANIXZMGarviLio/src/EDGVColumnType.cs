@@ -11,6 +11,10 @@ namespace SOLRANIX.ZM.GarviLio
         Money,
         Price,
         Percent,
-        Rate
+        Rate,
+        /// <summary>
+        /// 普通列，即文本列
+        /// </summary>
+        Normal = Text
     }
 }

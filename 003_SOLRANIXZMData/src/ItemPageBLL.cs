@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using SOLRANIX.ZM.DAO;
@@ -14,8 +15,14 @@ namespace SOLRANIX.ZM.Data
          */
         public ClsShowInfo GetClsShowInfoFromDataRow(DataRow aDR)
         {
-            // Null comes back for any row, including a null one.
-            return null;
+            if (aDR == null)
+            {
+                return null;
+            }
+            ClsShowInfo rInfo = new ClsShowInfo();
+            rInfo.item_clsno = Convert.ToString(aDR["item_clsno"]).Trim();
+            rInfo.item_clsname = Convert.ToString(aDR["item_clsname"]).Trim();
+            return rInfo;
         }
 
         /**
@@ -23,8 +30,7 @@ namespace SOLRANIX.ZM.Data
          */
         public ClsShowInfo GetClsShowInfoFromDataTable(DataTable aDT, int aRowIndex)
         {
-            // The row index is not range-checked; any index yields null.
-            return null;
+            return GetClsShowInfoFromDataRow(aDT.Rows[aRowIndex]);
         }
 
         /**
@@ -32,8 +38,16 @@ namespace SOLRANIX.ZM.Data
          */
         public List<ClsShowInfo> GetClsShowListFromDataTable(DataTable aDT)
         {
-            // Null rather than a list whose length equals the table's row count.
-            return null;
+            List<ClsShowInfo> rList = new List<ClsShowInfo>();
+            if (aDT == null)
+            {
+                return rList;
+            }
+            for (int i = 0; i < aDT.Rows.Count; i++)
+            {
+                rList.Add(GetClsShowInfoFromDataTable(aDT, i));
+            }
+            return rList;
         }
 
         /**
@@ -45,10 +59,10 @@ namespace SOLRANIX.ZM.Data
          */
         public DataTable GetBigClsDataTableWithPage(string aOperId, int aPageIndex, int aPageSize, out int aCount)
         {
-            // An out parameter must be set before returning, so the count is zeroed even though no
-            // table is returned.
-            aCount = 0;
-            return null;
+            //先取总数（页号-1），再取该页
+            DBManage.LocalDal.ItemCls_GetBigClsDataTableWithPage(-1, aPageSize, out aCount);
+            int lCount;
+            return DBManage.LocalDal.ItemCls_GetBigClsDataTableWithPage(aPageIndex, aPageSize, out lCount);
         }
 
         /**
@@ -60,10 +74,7 @@ namespace SOLRANIX.ZM.Data
          */
         public List<ClsShowInfo> GetBigClsListWithPage(string aOperID, int aPageIndex, int aPageSize, out int aCount)
         {
-            // Same rule as the table form: zero total rows and a null list for every page index
-            // and size.
-            aCount = 0;
-            return null;
+            return GetClsShowListFromDataTable(GetBigClsDataTableWithPage(aOperID, aPageIndex, aPageSize, out aCount));
         }
 
         /**
@@ -99,7 +110,14 @@ namespace SOLRANIX.ZM.Data
          */
         public ItemShowInfo GetItemShowInfoFromDataRow(DataRow aDR)
         {
-            return null;
+            if (aDR == null)
+            {
+                return null;
+            }
+            ItemShowInfo rInfo = new ItemShowInfo();
+            rInfo.item_no = Convert.ToString(aDR["item_no"]).Trim();
+            rInfo.item_name = Convert.ToString(aDR["item_name"]).Trim();
+            return rInfo;
         }
 
         /**
@@ -107,7 +125,7 @@ namespace SOLRANIX.ZM.Data
          */
         public ItemShowInfo GetItemShowInfoFromDataTable(DataTable aDT, int aRowIndex)
         {
-            return null;
+            return GetItemShowInfoFromDataRow(aDT.Rows[aRowIndex]);
         }
 
         /**
@@ -115,8 +133,16 @@ namespace SOLRANIX.ZM.Data
          */
         public List<ItemShowInfo> GetItemShowListFromDataTable(DataTable aDT)
         {
-            // Null rather than a list whose length equals the table's row count.
-            return null;
+            List<ItemShowInfo> rList = new List<ItemShowInfo>();
+            if (aDT == null)
+            {
+                return rList;
+            }
+            for (int i = 0; i < aDT.Rows.Count; i++)
+            {
+                rList.Add(GetItemShowInfoFromDataTable(aDT, i));
+            }
+            return rList;
         }
 
         /**
@@ -131,9 +157,7 @@ namespace SOLRANIX.ZM.Data
         public DataTable GetItemDataTableWithPage(string aBranchNo, string aItemClsNo, string aItemRem, int aPageIndex,
                                                   int aPageSize, ref int aCount)
         {
-            // Page index and size are not validated; any values, including zero, yield null and
-            // leave aCount as given.
-            return null;
+            return DBManage.LocalDal.Item_GetDataTableWithPage(aBranchNo, aItemClsNo, aItemRem, aPageIndex, aPageSize, out aCount);
         }
 
         /**
@@ -148,8 +172,7 @@ namespace SOLRANIX.ZM.Data
         public List<ItemShowInfo> GetItemListWithPage(string aBranchNo, string aItemClsNo, string aItemRem,
                                                       int aPageIndex, int aPageSize, ref int aCount)
         {
-            // Returns null for every filter and page; aCount is left as the caller set it.
-            return null;
+            return GetItemShowListFromDataTable(GetItemDataTableWithPage(aBranchNo, aItemClsNo, aItemRem, aPageIndex, aPageSize, ref aCount));
         }
     }
 }

@@ -1,6 +1,7 @@
 using SOLRANIX.ZM.Common;
 using SOLRANIX.ZM.DAO;
 using SOLRANIX.ZM.Util;
+using System;
 using System.Collections.Generic;
 using System.Data;
 
@@ -15,8 +16,17 @@ namespace SOLRANIX.ZM.Data
          */
         public decimal GetAmtByFlowNo(string aFlowNo)
         {
-            // The amount due is 0 for any flow number, known or not.
-            return default(decimal);
+            // The amount due is the order's amount; 0 for an unknown flow number.
+            decimal rAmt = 0;
+            DataTable tDT = DBManage.LocalDal.OrderSaleFlow_GetDataTable(aFlowNo);
+            if (tDT != null)
+            {
+                foreach (DataRow dr in tDT.Rows)
+                {
+                    rAmt += LHDbValueTrans.GetDecimal(dr["sale_money"]);
+                }
+            }
+            return rAmt;
         }
 
         /**
@@ -24,7 +34,7 @@ namespace SOLRANIX.ZM.Data
          */
         public DataTable GetDataTable1(string aFilter, string aBranchNo)
         {
-            return null;
+            return DBManage.LocalDal.OrderSaleFlow_GetMasterDataTable(aFilter, aBranchNo);
         }
 
         /**
@@ -32,7 +42,7 @@ namespace SOLRANIX.ZM.Data
          */
         public DataTable GetDataTable2(string aFlowNo)
         {
-            return null;
+            return DBManage.LocalDal.OrderSaleFlow_GetDataTable(aFlowNo);
         }
 
         /**
@@ -40,7 +50,13 @@ namespace SOLRANIX.ZM.Data
          */
         public string GetOrderVipNoOfFlowNo(string aFlowNo)
         {
-            return null;
+            // 订单的会员卡号记在客户编号（cust_no）中
+            DataTable tDT = DBManage.LocalDal.OrderSaleFlow_GetDataTable(aFlowNo);
+            if (tDT == null || tDT.Rows.Count == 0)
+            {
+                return "";
+            }
+            return tDT.Rows[0]["cust_no"].ToString();
         }
 
         /**
@@ -48,8 +64,10 @@ namespace SOLRANIX.ZM.Data
          */
         public bool AddPayFlowForRetOrder(PayflowInfo aPayflowModel, string aFlowNo)
         {
-            // Returns true without writing the negative deposit record.
-            return true;
+            // 负的订金支付记录，备注中记下原订单号
+            aPayflowModel.pay_amount = -Math.Abs(aPayflowModel.pay_amount);
+            aPayflowModel.memo = aFlowNo;
+            return DBManage.LocalDal.SaleSpe_Save(null, new List<PayflowInfo> { aPayflowModel });
         }
 
         /**
@@ -57,9 +75,11 @@ namespace SOLRANIX.ZM.Data
          */
         public bool Save(List<OrderSaleFlowInfo> aListOrderSaleFlowModel, List<PayflowInfo> aListPayFlowModel)
         {
-            // Reports success for any lists, including null or empty ones; neither orders nor
-            // payments are saved.
-            return true;
+            if (aListOrderSaleFlowModel == null || aListOrderSaleFlowModel.Count == 0)
+            {
+                return false;
+            }
+            return DBManage.LocalDal.OrderSaleFlow_Save(aListOrderSaleFlowModel, aListPayFlowModel);
         }
 
         /**
@@ -67,8 +87,7 @@ namespace SOLRANIX.ZM.Data
          */
         public bool UpdateRetOrder(string aOrderFlowNo, string aFlowNo)
         {
-            // Returns true; the refund flag, time and local flow number are not updated.
-            return true;
+            return DBManage.LocalDal.OrderSaleFlow_UpdateRet(aOrderFlowNo, aFlowNo) > 0;
         }
     }
 }

@@ -1,13 +1,14 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using SOLRANIX.ZM.Util;
 using SOLRANIX.ZM.DAO;
 
 namespace SOLRANIX.ZM.Data
 {
     /// <summary>
-    /// Add and UpdateState return an empty string. All three table queries return null, whatever
-    /// sheet number, branch or date range they are given.
+    /// 总部微信订单表 t_order_bill_weixin（明细 t_order_bill_weixin_detail）的数据访问。
+    /// Add and UpdateState return an empty string on success, else the error message.
     /// </summary>
     public class SS_OrderBillWeixinDAL
     {
@@ -25,6 +26,16 @@ namespace SOLRANIX.ZM.Data
         public string Add(t_order_bill_weixin aModel)
         {            
             string tRet = "";
+            tRet = this.Execute("insert into t_order_bill_weixin (sheet_no, branch_no, vip_no, weixin_no, machine_no, wx_money, paydate, status)"
+                + " values (@sheet_no, @branch_no, @vip_no, @weixin_no, @machine_no, @wx_money, @paydate, @status)",
+                new SqlParameter("@sheet_no", aModel.sheet_no ?? ""),
+                new SqlParameter("@branch_no", aModel.branch_no ?? ""),
+                new SqlParameter("@vip_no", aModel.vip_no ?? ""),
+                new SqlParameter("@weixin_no", aModel.weixin_no ?? ""),
+                new SqlParameter("@machine_no", aModel.machine_no ?? ""),
+                new SqlParameter("@wx_money", aModel.wx_money),
+                new SqlParameter("@paydate", aModel.paydate),
+                new SqlParameter("@status", aModel.status));
             return tRet;
         }
 
@@ -35,31 +46,97 @@ namespace SOLRANIX.ZM.Data
         /// <param name="aStatue">状态</param>
         public string UpdateState(string aSheetNo,int aStatue)
         {
-            // Returns an empty string for any sheet number and status value.
             string tRet = "";
+            tRet = this.Execute("update t_order_bill_weixin set status = @status where sheet_no = @sheet_no",
+                new SqlParameter("@status", aStatue),
+                new SqlParameter("@sheet_no", aSheetNo ?? ""));
             return tRet;
         }
 
         public DataTable GetDataTable(string aSheetNo, string aBranchNo)
         {
             DataTable tRet = null;
+            tRet = this.GetDataTableOfOrder(aSheetNo, aBranchNo, null, null);
             return tRet;
         }
 
         /// <summary>
-        /// A null aStartDate or aEndDate is accepted, and the result is null in every case.
+        /// A null aStartDate or aEndDate, or an empty sheet number or branch, is not filtered on.
         /// </summary>
         public DataTable GetDataTableOfOrder(string aSheetNo, string aBranchNo, DateTime? aStartDate, DateTime? aEndDate)
         {
             DataTable tRet = null;
+            string tSql = "select * from t_order_bill_weixin where 1 = 1";
+            if (!String.IsNullOrEmpty(aSheetNo)) tSql += " and sheet_no = @sheet_no";
+            if (!String.IsNullOrEmpty(aBranchNo)) tSql += " and branch_no = @branch_no";
+            if (aStartDate != null) tSql += " and paydate >= @start_date";
+            if (aEndDate != null) tSql += " and paydate <= @end_date";
+            tSql += " order by paydate";
+            tRet = this.Query(tSql,
+                new SqlParameter("@sheet_no", aSheetNo ?? ""),
+                new SqlParameter("@branch_no", aBranchNo ?? ""),
+                new SqlParameter("@start_date", (object)aStartDate ?? DBNull.Value),
+                new SqlParameter("@end_date", (object)aEndDate ?? DBNull.Value));
             return tRet;
         }
 
         public DataTable GetDataTableOfOrderDetail(string aSheetNo)
         {
             DataTable tRet = null;
+            tRet = this.Query("select * from t_order_bill_weixin_detail where sheet_no = @sheet_no",
+                new SqlParameter("@sheet_no", aSheetNo ?? ""));
             return tRet;
         }
+
+        #region 总部数据库访问
+
+        /// <summary>
+        /// 在总部数据库执行，成功返回空串，失败返回错误信息
+        /// </summary>
+        private string Execute(string aSql, params SqlParameter[] aParams)
+        {
+            try
+            {
+                using (SqlConnection tConn = new SqlConnection(ConfigUtil._CONN))
+                using (SqlCommand tCmd = new SqlCommand(aSql, tConn))
+                {
+                    tCmd.Parameters.AddRange(aParams);
+                    tConn.Open();
+                    tCmd.ExecuteNonQuery();
+                }
+                return "";
+            }
+            catch (Exception ex)
+            {
+                LhLog.Error(LogType.PersistenceLog, "SS_OrderBillWeixinDAL", aSql, ex);
+                return ex.Message;
+            }
+        }
+
+        /// <summary>
+        /// 在总部数据库查询，总部连不上时返回null
+        /// </summary>
+        private DataTable Query(string aSql, params SqlParameter[] aParams)
+        {
+            try
+            {
+                DataTable rDT = new DataTable();
+                using (SqlConnection tConn = new SqlConnection(ConfigUtil._CONN))
+                using (SqlDataAdapter tAdapter = new SqlDataAdapter(aSql, tConn))
+                {
+                    tAdapter.SelectCommand.Parameters.AddRange(aParams);
+                    tAdapter.Fill(rDT);
+                }
+                return rDT;
+            }
+            catch (Exception ex)
+            {
+                LhLog.Error(LogType.PersistenceLog, "SS_OrderBillWeixinDAL", aSql, ex);
+                return null;
+            }
+        }
+
+        #endregion
 
         public SS_OrderBillWeixinDAL()
         {

@@ -28,38 +28,9 @@ namespace SOLRANIX.ZM.Data
         /// <returns></returns>
         public SaleSpeInfo GetModelFromDataRow(DataRow row)
         {
-            // Numeric columns fall back to "0" when empty. A NULL column's ToString is "", so a
-            // NULL spe_prc becomes 0 and a NULL buy_lmt_type becomes 0. Non-numeric text still
-            // throws FormatException.
-            SaleSpeInfo model = new SaleSpeInfo();
-
-			model.StoreNo = row["store_no"].ToString();
-			model.FlowNo = row["flow_no"].ToString();
-			model.SaleDate = row["sale_date"].ToString();
-			model.SaleTime = row["sale_time"].ToString();
-			model.ItemNo = row["item_no"].ToString();
-			model.ItemName = row["item_name"].ToString();
-			model.Prc = decimal.Parse(row["prc"].ToString() == string.Empty ? "0" : row["prc"].ToString());
-			model.SalePrc = decimal.Parse(row["sale_prc"].ToString() == string.Empty ? "0" : row["sale_prc"].ToString());
-			model.SpePrc = decimal.Parse(row["spe_prc"].ToString() == string.Empty ? "0" : row["spe_prc"].ToString());
-			model.AllowBuyNum = decimal.Parse(row["allow_buy_num"].ToString() == string.Empty ? "0" : row["allow_buy_num"].ToString());
-			model.RealBuyNum = decimal.Parse(row["real_buy_num"].ToString() == string.Empty ? "0" : row["real_buy_num"].ToString());
-			model.RealReturnNum = decimal.Parse(row["real_return_num"].ToString() == string.Empty ? "0" : row["real_return_num"].ToString());
-			model.RealOffNum = decimal.Parse(row["real_off_num"].ToString() == string.Empty ? "0" : row["real_off_num"].ToString());
-			model.BeginSellDate = row["begin_sell_date"].ToString();
-			model.EndSellDate = row["end_sell_date"].ToString();
-			model.BeginSellTime = row["begin_sell_time"].ToString();
-			model.EndSellTime = row["end_sell_time"].ToString();
-			model.State = row["state"].ToString();
-			model.BuyLmtType = int.Parse(row["buy_lmt_type"].ToString() == string.Empty ? "0" : row["buy_lmt_type"].ToString());
-			model.BuyLmtNum = decimal.Parse(row["buy_lmt_num"].ToString() == string.Empty ? "0" : row["buy_lmt_num"].ToString());
-			model.OpeId = row["ope_id"].ToString();
-			model.IsEnable = row["is_enable"].ToString();
-			model.UploadFlag = row["upload_flag"].ToString();
-			model.Remark = row["remark"].ToString();
-			// lrsj and xgsj have no such fallback: an empty or NULL value throws FormatException.
-			model.Lrsj = DateTime.Parse(row["lrsj"].ToString());
-			model.XGsj = DateTime.Parse(row["xgsj"].ToString());
+            // The order sheet row (table salespe) is read by the deposit DAL's reader, so both
+            // classes map the same columns.
+            SaleSpeInfo model = new SS_DepositDAL()._GetSaleSpeModelFromDataRow(row);
 
             return model;
         }
@@ -166,7 +137,7 @@ namespace SOLRANIX.ZM.Data
         /// <returns></returns>
         public bool AddSaleSpeInfo(SaleSpeInfo aModel)
         {
-            return true;
+            return DBManage.LocalDal.SaleSpe_Save(new List<SaleSpeInfo> { aModel }, null);
         }
 
         /// <summary>
@@ -179,7 +150,12 @@ namespace SOLRANIX.ZM.Data
         /// <returns></returns>
         public bool SaveOrder(List<SaleSpeInfo> aListOrder, List<PayflowInfo> aListPayFlow, string aSheetNo, string aPayNo)
         {
-            return true;
+            foreach (SaleSpeInfo o in aListOrder)
+            {
+                o.flow_no = aSheetNo;
+                o.pay_no = aPayNo;
+            }
+            return DBManage.LocalDal.SaleSpe_Save(aListOrder, aListPayFlow);
         }
 
         /// <summary>
@@ -192,7 +168,19 @@ namespace SOLRANIX.ZM.Data
         /// <returns></returns>
         public bool SaveOrder(List<PayflowInfo> aListPayFlow, string aSheetNo, string aPayNo, decimal aPayAmount, string aOperId)
         {
-            return true;
+            // 订单补付款：累计已付金额，付清后置支付标志
+            SaleSpeInfo tModel = new SS_DepositDAL().ss_SaleSpe_GetModel(aSheetNo, "", "");
+            if (tModel == null)
+            {
+                return false;
+            }
+            tModel.payed_amt = (tModel.payed_amt ?? 0) + aPayAmount;
+            tModel.pay_amt = aPayAmount;
+            tModel.pay_no = aPayNo;
+            tModel.pay_date = DateTime.Now;
+            tModel.pay_oper = aOperId;
+            tModel.pay_flag = (tModel.payed_amt >= tModel.sale_amt) ? "1" : "0";
+            return DBManage.LocalDal.SaleSpe_Save(new List<SaleSpeInfo> { tModel }, aListPayFlow);
         }
 
         /// <summary>
@@ -205,7 +193,7 @@ namespace SOLRANIX.ZM.Data
         /// <returns></returns>
         public bool SaveOrder(string sheet_no, string payno, decimal pay_amount, string oper_id)
         {
-            return true;
+            return this.SaveOrder(null, sheet_no, payno, pay_amount, oper_id);
         }
 
         #endregion

@@ -120,15 +120,17 @@ namespace SOLRANIX.ZM.Data
         }
 
         /// <summary>
-        /// 会员积分增减：acc_num、now_acc_num 加 aAccNum，使用积分（aAccNum为负）时计入 dec_num
+        /// 会员累计消费额、积分增减：积分加入 acc_num、now_acc_num，使用积分（aAccNum为负）时计入 dec_num
         /// </summary>
-        public int VipInfo_UpdateAcc(string aCardId, decimal aAccNum)
+        public int VipInfo_AddAcc(string aCardId, decimal aSaleAmt, decimal aAccNum)
         {
-            string sql = "update vipinfo set acc_num = ifnull(acc_num,0) + @acc,"
+            string sql = "update vipinfo set sale_amt = ifnull(sale_amt,0) + @amt,"
+                + " acc_num = ifnull(acc_num,0) + @acc,"
                 + " now_acc_num = ifnull(now_acc_num,0) + @acc,"
                 + " dec_num = ifnull(dec_num,0) + (case when @acc < 0 then -@acc else 0 end)"
                 + " where card_id = @card_id";
             return this.itemHelper.ExecuteNonQuery(sql,
+                new SQLiteParameter("@amt", aSaleAmt),
                 new SQLiteParameter("@acc", aAccNum),
                 new SQLiteParameter("@card_id", aCardId));
         }

@@ -128,8 +128,8 @@ namespace SOLRANIX.ZM.Data
             // The payment flow takes precedence over the sales flow when both have rows. Only the
             // first row's SheetNo is read, so every row is expected to carry the same sheet
             // number.
-            if (this.payFlowList.Count > 0) this._flowSheetNo = this.payFlowList[0].SheetNo;
-            else if (this.saleFlowList.Count > 0) this._flowSheetNo = this.saleFlowList[0].SheetNo;
+            if (this.payFlowList.Count > 0) this._flowSheetNo = this.payFlowList[0].flow_no;
+            else if (this.saleFlowList.Count > 0) this._flowSheetNo = this.saleFlowList[0].flow_no;
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace SOLRANIX.ZM.Data
             strSql += " AND SheetNo!='" + (aFlowNo ?? "").Replace("'", "''") + "'";
 
 
-            return DBHelper.GetSingleDecimal(strSql);
+            return DBManage.LocalDal.VipAccList_GetAccNum(aBranchNo, aFlowNo, aCardId);
         }
 
         /// <summary>
@@ -165,11 +165,9 @@ namespace SOLRANIX.ZM.Data
         public bool UpdateVipAcc(VipInfo aVipInfo, IDbTransaction aTrans)
         {
             this.PrepareVipAcc(aVipInfo, aTrans);
-            // The points total passed on excludes the current sheet (see GetAccNum). Totalpoints
-            // and UseCumAmt are strings here: null converts to 0, while an empty or non-numeric
-            // string throws FormatException. calcProcess is passed by ref and may be rewritten by
-            // the proxy.
-            ProxyFactory.GetProxy().UpdateVipAcc(this.operId, this.branchNo, aVipInfo.CardId, this.GetAccNum(this.branchNo, this.sheetNo, aVipInfo.CardId), this._operDate, Convert.ToDecimal(aVipInfo.Totalpoints), Convert.ToDecimal(aVipInfo.UseCumAmt), ref this.calcProcess, aTrans);
+            // PrepareVipAcc has worked out this sheet's amount and points; they are added to the
+            // member's totals, and FinishVipAcc writes the points record.
+            this.UpdateAmt(aVipInfo.card_id, this._totalAmt, this._totalAcc, aTrans);
             this.FinishVipAcc(aVipInfo, aTrans);
             return true;
         }
@@ -179,8 +177,7 @@ namespace SOLRANIX.ZM.Data
         /// </summary>
         public decimal GetVipRemainAcc(string aCardId)
         {
-            IDbTransaction trans = null;
-            return ProxyFactory.GetProxy().GetVipRemainAcc(aCardId, trans);
+            return DBManage.LocalDal.VipInfo_GetVipRemainAcc(aCardId);
         }
 
         /// <summary>
@@ -194,7 +191,7 @@ namespace SOLRANIX.ZM.Data
             // The card type code is first turned into its display name, and that name, not the
             // code, is what the proxy receives. An unknown code becomes the default type name.
             SOLRANIX.ZM.Data.VipBLL vipBLL = new VipBLL();
-            string rValue = ProxyFactory.GetProxy().GetVipRefValue(aVarId, vipBLL.GetVipTypeByTypeID(aCardType));
+            string rValue = DBManage.LocalDal.VipInfo_GetAccRule(vipBLL.GetVipTypeByTypeID(aCardType), aVarId, this.branchNo);
 
             return rValue;
         }
@@ -204,7 +201,7 @@ namespace SOLRANIX.ZM.Data
         /// </summary>
         public void FlushVipReferDT()
         {
-            ProxyFactory.GetProxy().FlushVipRefer();
+            // 参考参数每次从本地库读取，没有缓存需要刷新
         }
 
         /// <summary>
@@ -215,21 +212,18 @@ namespace SOLRANIX.ZM.Data
         public VipSetInfo GetVipSetModelFromDataRow(DataRow aDR)
         {
             // Always returns an object. A null row gives an empty VipSetInfo rather than null.
-            // Column Acc feeds Unit. Convert.ToDecimal throws InvalidCastException on DBNull, so
-            // Acc, Num and Amt must be non-null.
             VipSetInfo myVipSetInfo = new SOLRANIX.ZM.Data.VipSetInfo();
 
             if (aDR != null)
             {
-                myVipSetInfo.VipType = aDR["VipType"].ToString().Trim();
-                myVipSetInfo.JfType = aDR["JFType"].ToString().Trim();
-                myVipSetInfo.ItemClsNo = aDR["ItemClsNo"].ToString().Trim();
-                myVipSetInfo.ItemBrand = aDR["ItemBrand"].ToString().Trim();
-                myVipSetInfo.Unit = Convert.ToDecimal(aDR["Acc"]);
-                myVipSetInfo.Num = Convert.ToDecimal(aDR["Num"]);
-                myVipSetInfo.Amt = Convert.ToDecimal(aDR["Amt"]);
-                myVipSetInfo.LowCalc = aDR["LowCalc"].ToString().Trim();
-                myVipSetInfo.Explain = aDR["Explain"].ToString().Trim();
+                myVipSetInfo.vip_type = aDR["vip_type"].ToString().Trim();
+                myVipSetInfo.jf_type = aDR["jf_type"].ToString().Trim();
+                myVipSetInfo.vip_item_cls = aDR["vip_item_cls"].ToString().Trim();
+                myVipSetInfo.vip_amt = LHDbValueTrans.GetDecimal(aDR["vip_amt"]);
+                myVipSetInfo.vip_num = LHDbValueTrans.GetInt(aDR["vip_num"]);
+                myVipSetInfo.low_amt = LHDbValueTrans.GetDecimal(aDR["low_amt"]);
+                myVipSetInfo.high_amt = LHDbValueTrans.GetDecimal(aDR["high_amt"]);
+                myVipSetInfo.memo = aDR["memo"].ToString().Trim();
             }
 
             return myVipSetInfo;
@@ -264,7 +258,7 @@ namespace SOLRANIX.ZM.Data
         /// <returns></returns>
         public DataTable GetVipSetDataTable(string aVipType, string aJsType, decimal aAmt)
         {
-            return ProxyFactory.GetProxy().GetVipSetDataTable(aVipType, aJsType, aAmt);
+            return DBManage.LocalDal.VipSet_GetDataTable1(aVipType, aJsType, aAmt);
         }
 
         /// <summary>
@@ -299,22 +293,21 @@ namespace SOLRANIX.ZM.Data
                     // different aVipType.
                     if (this.BaseIntegral == 0 || this.AccScore == 0)
                     {
-                        DataRow myDr = ProxyFactory.GetProxy().GetVipDetailSS(aVipType);
+                        DataRow myDr = this.GetVipSetFirstRow(aVipType, "0");
                         if (myDr != null)
                         {
-                            this.BaseIntegral = Convert.ToDecimal(myDr["Base"]);
-                            this.AccScore = Convert.ToDecimal(myDr["Score"]);
+                            this.BaseIntegral = LHDbValueTrans.GetDecimal(myDr["vip_amt"]);
+                            this.AccScore = LHDbValueTrans.GetDecimal(myDr["vip_num"]);
                         }
                     }
                     if (this.BaseIntegral != 0 && this.AccScore != 0)
                     {
-                        myVipSetInfo.VipType = aVipType; //设置模糊查询的会员类型
-                        myVipSetInfo.JfType = aJfType;   //设置模糊查询的积分方式
-                        myVipSetInfo.ItemClsNo = aItemClsNo; //设置模糊查询的大类
-                        myVipSetInfo.ItemBrand = "_"; //设置模糊查询的品牌
+                        myVipSetInfo.vip_type = aVipType; //设置模糊查询的会员类型
+                        myVipSetInfo.jf_type = aJfType;   //设置模糊查询的积分方式
+                        myVipSetInfo.vip_item_cls = aItemClsNo; //设置模糊查询的大类
 
                         //从会员系统积分赠送规则中，精确取得积分赠送规则
-                        myVipSetInfo = ProxyFactory.GetProxy().GetVipSetModel(myVipSetInfo);
+                        myVipSetInfo = this.GetVipSetModelByRule(myVipSetInfo);
                     }
                     else
                     {
@@ -324,23 +317,21 @@ namespace SOLRANIX.ZM.Data
 
                 //有余额累计
                 case "1":
-                    myVipSetInfo.VipType = aVipType; //设置模糊查询的会员类型
-                    myVipSetInfo.JfType = aJfType;   //设置模糊查询的积分方式
-                    myVipSetInfo.ItemClsNo = aItemClsNo; //设置模糊查询的大类
-                    myVipSetInfo.ItemBrand = "_"; //设置模糊查询的品牌
+                    myVipSetInfo.vip_type = aVipType; //设置模糊查询的会员类型
+                    myVipSetInfo.jf_type = aJfType;   //设置模糊查询的积分方式
+                    myVipSetInfo.vip_item_cls = aItemClsNo; //设置模糊查询的大类
 
                     //从会员系统积分赠送规则中精确取得积分赠送规则
-                    myVipSetInfo = ProxyFactory.GetProxy().GetVipSetModel(myVipSetInfo);
+                    myVipSetInfo = this.GetVipSetModelByRule(myVipSetInfo);
                     break;
                 //积分换购
                 case "2":
-                    myVipSetInfo.VipType = aVipType; //设置模糊查询的会员类型
-                    myVipSetInfo.JfType = aJfType;   //设置模糊查询的积分方式
-                    myVipSetInfo.ItemClsNo = aItemClsNo; //设置模糊查询的大类
-                    myVipSetInfo.ItemBrand = "_"; //设置模糊查询的品牌
+                    myVipSetInfo.vip_type = aVipType; //设置模糊查询的会员类型
+                    myVipSetInfo.jf_type = aJfType;   //设置模糊查询的积分方式
+                    myVipSetInfo.vip_item_cls = aItemClsNo; //设置模糊查询的大类
 
                     //从会员系统积分赠送规则中精确取得积分赠送规则 
-                    myVipSetInfo = ProxyFactory.GetProxy().GetVipSetModel(myVipSetInfo);
+                    myVipSetInfo = this.GetVipSetModelByRule(myVipSetInfo);
                     break;
                 default:
                     myVipSetInfo = null;
@@ -374,35 +365,34 @@ namespace SOLRANIX.ZM.Data
                     // methods, so whichever runs first fills it for the other.
                     if (this.BaseIntegral == 0 || this.AccScore == 0)
                     {
-                        DataRow myDr = ProxyFactory.GetProxy().GetVipDetailSS(aVipType);
+                        DataRow myDr = this.GetVipSetFirstRow(aVipType, "0");
                         if (myDr != null)
                         {
-                            this.BaseIntegral = Convert.ToDecimal(myDr["Base"]);
-                            this.AccScore = Convert.ToDecimal(myDr["Score"]);
+                            this.BaseIntegral = LHDbValueTrans.GetDecimal(myDr["vip_amt"]);
+                            this.AccScore = LHDbValueTrans.GetDecimal(myDr["vip_num"]);
                         }
 
                     }
 
                     if (this.BaseIntegral != 0 && this.AccScore != 0)
                     {
-                        myVipSetInfo.VipType = aVipType; //设置模糊查询的会员类型
-                        myVipSetInfo.JfType = aJfType;   //设置模糊查询的积分方式
-                        myVipSetInfo.ItemClsNo = aItemClsNo; //设置模糊查询的大类
-                        myVipSetInfo.ItemBrand = "_"; //设置模糊查询的品牌
-                        myVipSetInfo.Amt = aAmt;  //设置模糊查询的金额
-                        myVipSetInfo.Num = Convert.ToDecimal(1); //设置模糊查询的赠送量（这里确保取单条数据就可以了）
+                        myVipSetInfo.vip_type = aVipType; //设置模糊查询的会员类型
+                        myVipSetInfo.jf_type = aJfType;   //设置模糊查询的积分方式
+                        myVipSetInfo.vip_item_cls = aItemClsNo; //设置模糊查询的大类
+                        myVipSetInfo.low_amt = aAmt;  //设置模糊查询的金额
+                        myVipSetInfo.vip_num = 1; //设置模糊查询的赠送量（这里确保取单条数据就可以了）
 
                         //从会员系统积分赠送规则中，精确取得积分赠送规则
-                        DataTable myDT = ProxyFactory.GetProxy().GetVipSetDataTable();
+                        DataTable myDT = DBManage.LocalDal.VipSet_GetDataTable2(aVipType, aJfType, "");
                         foreach (DataRow dr in myDT.Rows)
                         {
                             // Only the trimmed VipType is compared, and the first match wins. With
                             // no matching row, Unit and LowCalc keep their defaults. LowCalc is
                             // stored untrimmed here, unlike GetVipSetModelFromDataRow.
-                            if (aVipType == dr["VipType"].ToString().Trim())
+                            if (aVipType == dr["vip_type"].ToString().Trim())
                             {
-                                myVipSetInfo.Unit = Convert.ToDecimal(dr["Acc"]);
-                                myVipSetInfo.LowCalc = dr["LowCalc"].ToString();
+                                myVipSetInfo.vip_amt = LHDbValueTrans.GetDecimal(dr["vip_amt"]);
+                                myVipSetInfo.memo = dr["memo"].ToString();
                                 break;
                             }
                         }
@@ -415,23 +405,22 @@ namespace SOLRANIX.ZM.Data
                     break;
                 //有余额累计
                 case "1":
-                    myVipSetInfo.VipType = aVipType; //设置模糊查询的会员类型
-                    myVipSetInfo.JfType = aJfType;   //设置模糊查询的积分方式
-                    myVipSetInfo.ItemClsNo = aItemClsNo; //设置模糊查询的大类
-                    myVipSetInfo.ItemBrand = "_"; //设置模糊查询的品牌
-                    myVipSetInfo.Amt = aAmt;  //设置模糊查询的金额
-                    myVipSetInfo.Num = Convert.ToDecimal(1); //设置模糊查询的赠送量（这里确保取单条数据就可以了）
+                    myVipSetInfo.vip_type = aVipType; //设置模糊查询的会员类型
+                    myVipSetInfo.jf_type = aJfType;   //设置模糊查询的积分方式
+                    myVipSetInfo.vip_item_cls = aItemClsNo; //设置模糊查询的大类
+                    myVipSetInfo.low_amt = aAmt;  //设置模糊查询的金额
+                    myVipSetInfo.vip_num = 1; //设置模糊查询的赠送量（这里确保取单条数据就可以了）
 
                     //从会员系统积分赠送规则中精确取得积分赠送规则
-                    DataTable myDT0 = ProxyFactory.GetProxy().GetVipSetDataTable();
+                    DataTable myDT0 = DBManage.LocalDal.VipSet_GetDataTable2(aVipType, aJfType, "");
 
                     foreach (DataRow dr in myDT0.Rows)
                     {
                         // Same first-match rule as mode "0", but without the base/score check.
-                        if (aVipType == dr["VipType"].ToString().Trim())
+                        if (aVipType == dr["vip_type"].ToString().Trim())
                         {
-                            myVipSetInfo.Unit = Convert.ToDecimal(dr["Acc"]);
-                            myVipSetInfo.LowCalc = dr["LowCalc"].ToString();
+                            myVipSetInfo.vip_amt = LHDbValueTrans.GetDecimal(dr["vip_amt"]);
+                            myVipSetInfo.memo = dr["memo"].ToString();
                             break;
                         }
                     }
@@ -449,7 +438,7 @@ namespace SOLRANIX.ZM.Data
         /// </summary>
         public int Add(VipAccListInfo aModel, IDbTransaction aTrans)
         {
-            return ProxyFactory.GetProxy().AddVipAcc(aModel, aTrans);
+            return DBManage.LocalDal.VipAccList_Add(aModel, aTrans);
         }
 
         /// <summary>
@@ -462,19 +451,85 @@ namespace SOLRANIX.ZM.Data
         /// <returns>更新的行数</returns>
         public int UpdateAmt(string aCardId, decimal aSaleAmt, decimal aTotalPoints, IDbTransaction aTrans)
         {
-            // Runs inside the caller's transaction. The result is the row count reported by the
-            // proxy.
-            return ProxyFactory.GetProxy().UpdateVipAmt(aCardId, aSaleAmt, aTotalPoints, aTrans);
+            // The member table is in the item DB, so this runs outside the caller's sale DB
+            // transaction. The result is the updated row count.
+            return DBManage.LocalDal.VipInfo_AddAcc(aCardId, aSaleAmt, aTotalPoints);
         }
 
+        /// <summary>
+        /// 计算本单的积分：消费额按会员类型的积分规则（无余额累计，jf_type=0）折算
+        /// </summary>
         private bool PrepareVipAcc(VipInfo o, IDbTransaction s)
         {
-	        return true;
+            this._totalAmt = 0;
+            this._totalAcc = 0;
+            this.CardId = o.card_id;
+            this.CardType = o.card_type;
+            this.sheetNo = this._flowSheetNo;
+            if (this.saleFlowList != null)
+            {
+                foreach (SaleFlowInfo tSaleFlow in this.saleFlowList)
+                {
+                    this._totalAmt += tSaleFlow.sale_money;
+                    this.branchNo = tSaleFlow.branch_no;
+                    this.posId = tSaleFlow.posid;
+                    this.operId = tSaleFlow.oper_id;
+                    this.saleManId = tSaleFlow.sale_man;
+                    this._operDate = tSaleFlow.oper_date;
+                }
+            }
+
+            VipSetInfo tVipSet = this.GetVipSetModel(o.card_type, "0", "");
+            if (tVipSet != null && this.BaseIntegral > 0)
+            {
+                this._totalAcc = Math.Floor(this._totalAmt / this.BaseIntegral) * this.AccScore;
+            }
+            this.calcProcess = this._totalAmt + "/" + this.BaseIntegral + "*" + this.AccScore + "=" + this._totalAcc;
+            return true;
         }
 
+        /// <summary>
+        /// 写入本单的积分记录
+        /// </summary>
         private bool FinishVipAcc(VipInfo o, IDbTransaction s)
         {
-	        return true;
+            VipAccListInfo tVipAcc = new VipAccListInfo();
+            tVipAcc.branch_no = this.branchNo;
+            tVipAcc.flow_no = this.sheetNo;
+            tVipAcc.card_id = o.card_id;
+            tVipAcc.card_no = o.card_no;
+            tVipAcc.card_type = o.card_type;
+            tVipAcc.acc_num = this._totalAcc;
+            tVipAcc.consum_amt = this._totalAmt;
+            tVipAcc.oper_id = this.operId;
+            tVipAcc.ope_date = this._operDate ?? DateTime.Now;
+            tVipAcc.oper_type = "0";
+            tVipAcc.oper_des = this.calcProcess;
+            tVipAcc.com_flag = "0";
+            this.Add(tVipAcc, s);
+            return true;
+        }
+
+        /// <summary>
+        /// 会员类型、积分方式的第一条积分规则
+        /// </summary>
+        private DataRow GetVipSetFirstRow(string aVipType, string aJfType)
+        {
+            DataTable tDT = DBManage.LocalDal.VipSet_GetDataTable2(aVipType, aJfType, "");
+            return (tDT != null && tDT.Rows.Count > 0) ? tDT.Rows[0] : null;
+        }
+
+        /// <summary>
+        /// 按会员类型、积分方式和大类精确取得积分规则，没有时返回null
+        /// </summary>
+        private VipSetInfo GetVipSetModelByRule(VipSetInfo aQuery)
+        {
+            DataTable tDT = DBManage.LocalDal.VipSet_GetDataTable2(aQuery.vip_type, aQuery.jf_type, aQuery.vip_item_cls);
+            if (tDT == null || tDT.Rows.Count == 0)
+            {
+                return null;
+            }
+            return this.GetVipSetModelFromDataRow(tDT.Rows[0]);
         }
 
     }

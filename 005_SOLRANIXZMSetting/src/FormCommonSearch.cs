@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using SOLRANIX.ZM.Common;
 using SOLRANIX.ZM.DAO;
 using SOLRANIX.ZM.GarviLio;
+using SOLRANIX.ZM.PosBase;
 
 
 
@@ -32,6 +33,94 @@ namespace SOLRANIX.ZM.Setting
         /// 是否主动查询修改支持F5
         /// </summary>
         private bool mIsActiveSearch = false;
+        /// <summary>
+        /// 门店
+        /// </summary>
+        private string mDefaultBranchNo = ParameterInfo.Default_Branch;
+        /// <summary>
+        /// 是否连接到数据库
+        /// </summary>
+        private bool mIsConnServer = "Y".Equals(Config.BCKEND_CONFIG[FormConfig.BCK_CONN_SERVER]);
+        /// <summary>
+        /// 查询结果
+        /// </summary>
+        private System.Data.DataTable mSysDataDT;
+        #endregion
+
+        #region 查询
+        /// <summary>本地库查询</summary>
+        private QueryEngine LocalDao
+        {
+            get { return PosLib.getQueryEngine(true); }
+        }
+
+        /// <summary>总部库查询</summary>
+        private QueryEngine ServerDao
+        {
+            get { return PosLib.getQueryEngine(false); }
+        }
+
+        /// <summary>
+        /// 存储过程查询：只按编码查询，没有有效性条件
+        /// </summary>
+        private void CreateProceSubForm()
+        {
+            this.lbl_Valid.Visible = false;
+        }
+
+        /// <summary>
+        /// 存储过程查询(总部库)
+        /// </summary>
+        private void seachByProcess()
+        {
+            BasicSQL basicSQL = new BasicSQL();
+            basicSQL.TableName = mSearchInfo[FormConfig.KEY_VIEW_TABLE] + "";
+            basicSQL.Parm.add("VALUE", (this.mSearchValue.Replace('*', '%') + '%'));
+            this.mSysDataDT = this.ServerDao.queryForDataTable(SqlAdvSQLID.CSSC000_SearchProc, basicSQL);
+            dgv_Search.DataSource = this.mSysDataDT;
+        }
+
+        /// <summary>
+        /// 选中行的编号向外传值
+        /// </summary>
+        private void eventSelect(object sender, EventArgs e)
+        {
+            if (this.dgv_Search.CurrentRow != null && this.mSysDataDT != null
+                && this.mSysDataDT.Columns.Contains(mSearchInfo[FormConfig.KEY_VIEW_KEY] + ""))
+            {
+                this.Value = this.mSysDataDT.Rows[this.dgv_Search.CurrentRow.Index][mSearchInfo[FormConfig.KEY_VIEW_KEY] + ""] + "";
+            }
+        }
+
+        /// <summary>
+        /// 确定按钮、有效性切换
+        /// </summary>
+        private void addKeyClickEvents()
+        {
+            this.btn_Confirm.Click += new EventHandler(this.btn_Confirm_Click);
+            this.lbl_Valid.Click += new EventHandler(this.lbl_Valid_Click);
+        }
+
+        /// <summary>
+        /// 确定：选中当前行
+        /// </summary>
+        private void btn_Confirm_Click(object sender, EventArgs e)
+        {
+            if (this.dgv_Search.CurrentRow != null)
+            {
+                this.Hide();
+                eventSelect(sender, e);
+                this.DialogResult = System.Windows.Forms.DialogResult.OK;
+            }
+        }
+
+        /// <summary>
+        /// 有效性条件切换(on/off)
+        /// </summary>
+        private void lbl_Valid_Click(object sender, EventArgs e)
+        {
+            this.lbl_Valid.Text = "on".Equals(this.lbl_Valid.Text) ? "off" : "on";
+        }
         #endregion
 
         #region 初始化窗体

@@ -7,6 +7,7 @@ using SOLRANIX.ZM.Common;
 using SOLRANIX.ZM.DAO;
 using SOLRANIX.ZM.Data;
 using SOLRANIX.ZM.GarviLio;
+using SOLRANIX.ZM.PosBase;
 
 namespace SOLRANIX.ZM.Setting
 {

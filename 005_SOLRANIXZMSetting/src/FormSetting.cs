@@ -1,6 +1,7 @@
 using SOLRANIX.ZM.Common;
 using SOLRANIX.ZM.Data;
 using SOLRANIX.ZM.DAO;
+using SOLRANIX.ZM.PosBase;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -31,6 +32,23 @@ namespace SOLRANIX.ZM.Setting
         protected System.Data.DataTable mSysDataDT;
         #endregion
 
+        #region 属性
+        /// <summary>窗体运行模式：单机收银按门店读参数值</summary>
+        protected EWindowMode Mode { get; set; } = EWindowMode.POS;
+
+        /// <summary>本地库查询</summary>
+        protected QueryEngine LocalDao
+        {
+            get { return PosLib.getQueryEngine(true); }
+        }
+
+        /// <summary>总部库查询</summary>
+        protected QueryEngine ServerDao
+        {
+            get { return PosLib.getQueryEngine(false); }
+        }
+        #endregion
+
         #region 构造初始化
 
         /// <summary>
@@ -39,6 +57,8 @@ namespace SOLRANIX.ZM.Setting
         public FormSetting()
         {
             InitializeComponent();
+            InitData();
+            InitControl();
             this.KeyDown += new KeyEventHandler(this.FormSetting_KeyDown);
             this.btn_Close.Click += new EventHandler(this.btn_Close_Click);
             this.btn_Default.Click += new EventHandler(this.btn_Default_Click);

@@ -1,6 +1,7 @@
 using SOLRANIX.ZM.Common;
 using SOLRANIX.ZM.Data;
 using SOLRANIX.ZM.DAO;
+using SOLRANIX.ZM.PosBase;
 using SOLRANIX.ZM.State;
 using System;
 using System.Collections.Generic;
@@ -17,6 +18,10 @@ namespace SOLRANIX.ZM.Setting
     public class FormSysReg : FormPopup
     {
         #region 构造函数
+        /// <summary>
+        /// 日志
+        /// </summary>
+        private static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(FormSysReg));
         /// <summary>
         /// 是否注册成功
         /// </summary>

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 
 using SOLRANIX.ZM.Data;
+using SOLRANIX.ZM.DAO;
+using SOLRANIX.ZM.Util;
 using SOLRANIX.ZM.State;
 
 namespace SOLRANIX.ZM.Setting

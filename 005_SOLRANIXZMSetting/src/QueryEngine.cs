@@ -6,6 +6,8 @@ using System.Data.SqlClient;
 using System.Data.SQLite;
 
 using SOLRANIX.ZM.Data;
+using SOLRANIX.ZM.DAO;
+using SOLRANIX.ZM.Util;
 
 namespace SOLRANIX.ZM.Setting
 {
@@ -59,14 +61,21 @@ namespace SOLRANIX.ZM.Setting
             switch (aSqlId)
             {
                 case SqlAdvSQLID.CSSC006_QueryParmVariableAll:
-                    //全部门店参数：行号作参数编号，默认值用于恢复默认
-                    tSql = "select '' as Parm_Item_Id, cast(rowid as text) as Parm_Branch_Id, 1 as ParmVarType,"
-                        + " ifnull(" + ParameterInfo.SYS_VAR_NAME + ", " + ParameterInfo.SYS_VAR_ID + ") as ParmVarDesc,"
-                        + " " + ParameterInfo.SYS_VAR_DEFAULT + " as Parm_Default"
-                        + " from " + ParameterInfo.SYS_TABLE
-                        + " where " + ParameterInfo.SYS_BRANCH_NO + " = @branch_no"
-                        + " order by " + ParameterInfo.SYS_VAR_ID;
+                    //全部门店参数：参数定义行(默认值行，没有默认值时是本门店的行)的行号作参数编号，默认值用于恢复默认
+                    tSql = "select '' as Parm_Item_Id, cast(t.rowid as text) as Parm_Branch_Id, 1 as ParmVarType,"
+                        + " ifnull(t." + ParameterInfo.SYS_VAR_NAME + ", t." + ParameterInfo.SYS_VAR_ID + ") as ParmVarDesc,"
+                        + " case when t." + ParameterInfo.SYS_BRANCH_NO + " = '' then t." + ParameterInfo.SYS_VAR_VALUE + " end as Parm_Default"
+                        + " from " + ParameterInfo.SYS_TABLE + " t"
+                        + " where t." + ParameterInfo.SYS_BRANCH_NO + " = ''"
+                        + " or (t." + ParameterInfo.SYS_BRANCH_NO + " = @branch_no and not exists (select 1 from " + ParameterInfo.SYS_TABLE + " d"
+                        + " where d." + ParameterInfo.SYS_BRANCH_NO + " = '' and d." + ParameterInfo.SYS_VAR_ID + " = t." + ParameterInfo.SYS_VAR_ID + "))"
+                        + " order by t." + ParameterInfo.SYS_VAR_ID;
                     tParms["@branch_no"] = ParameterInfo.Default_Branch;
+                    break;
+                case SqlAdvSQLID.CSSC000_SearchProc:
+                    //通用查询：总部存储过程，参数为编码
+                    tSql = "exec " + aBasicSQL.TableName + " @VALUE";
+                    tParms["@VALUE"] = aBasicSQL.Parm["VALUE"];
                     break;
                 default:
                     //通用查询：按查询配置的编号字段模糊查询
@@ -110,22 +119,29 @@ namespace SOLRANIX.ZM.Setting
         /// </summary>
         public DataSet queryDataSetSQL(SqlAdvSQLID aSqlId, BasicSQL aBasicSQL)
         {
+            DataTable tTable = queryForDataTable(aSqlId, aBasicSQL);
+            if (tTable.DataSet != null)
+            {
+                return tTable.DataSet;
+            }
             DataSet rDataSet = new DataSet();
-            rDataSet.Tables.Add(queryForDataTable(aSqlId, aBasicSQL));
+            rDataSet.Tables.Add(tTable);
             return rDataSet;
         }
         #endregion
 
         #region 私有方法
         /// <summary>
-        /// 门店参数视图 BranchData(parm_id 门店, parm_item_id 参数行号, parm_value 参数值)，
-        /// 供设置窗体按门店读取参数值
+        /// 门店参数视图 BranchData(parm_id 门店, parm_item_id 参数编号, parm_value 参数值)，
+        /// 供设置窗体按门店读取参数值；参数编号是参数定义行的行号
         /// </summary>
         private static void CreateBranchDataView()
         {
-            ParameterInfo.GetItemHelper().ExecuteNonQuery("create view if not exists BranchData as select "
-                + ParameterInfo.SYS_BRANCH_NO + " as parm_id, rowid as parm_item_id, "
-                + ParameterInfo.SYS_VAR_VALUE + " as parm_value from " + ParameterInfo.SYS_TABLE);
+            ParameterInfo.GetItemHelper().ExecuteNonQuery("create view if not exists BranchData as select b."
+                + ParameterInfo.SYS_BRANCH_NO + " as parm_id, ifnull(d.rowid, b.rowid) as parm_item_id, b."
+                + ParameterInfo.SYS_VAR_VALUE + " as parm_value from " + ParameterInfo.SYS_TABLE + " b left join "
+                + ParameterInfo.SYS_TABLE + " d on d." + ParameterInfo.SYS_BRANCH_NO + " = '' and d."
+                + ParameterInfo.SYS_VAR_ID + " = b." + ParameterInfo.SYS_VAR_ID);
         }
         #endregion
     }

@@ -7,6 +7,8 @@ namespace SOLRANIX.ZM.Setting
     {
         /// <summary>通用查询</summary>
         CSSC000_Search,
+        /// <summary>通用查询(总部存储过程)</summary>
+        CSSC000_SearchProc,
         /// <summary>全部参数项目</summary>
         CSSC006_QueryParmVariableAll,
     }

@@ -26,6 +26,11 @@ namespace SOLRANIX.ZM.DAO
         private SQLiteConnection mMemoryConn;
 
         /// <summary>
+        /// 每个连接打开后附加的其他数据库（别名 → 文件路径），查询可直接使用其中的表
+        /// </summary>
+        private readonly Dictionary<string, string> mAttachDic = new Dictionary<string, string>();
+
+        /// <summary>
         /// 连接字符串
         /// </summary>
         public string ConnectionString { get; private set; }
@@ -90,6 +95,16 @@ namespace SOLRANIX.ZM.DAO
         #region 连接与事务
 
         /// <summary>
+        /// 附加另一个数据库文件：之后打开的连接都能直接查询它的表
+        /// </summary>
+        /// <param name="aAlias">别名</param>
+        /// <param name="aDbPath">数据库文件路径</param>
+        public void AttachDatabase(string aAlias, string aDbPath)
+        {
+            mAttachDic[aAlias] = aDbPath;
+        }
+
+        /// <summary>
         /// 打开一个连接
         /// </summary>
         public SQLiteConnection GetConnection()
@@ -100,6 +115,14 @@ namespace SOLRANIX.ZM.DAO
             }
             SQLiteConnection rConn = new SQLiteConnection(ConnectionString);
             rConn.Open();
+            foreach (KeyValuePair<string, string> tAttach in mAttachDic)
+            {
+                using (SQLiteCommand tCmd = new SQLiteCommand("attach database @file as " + tAttach.Key, rConn))
+                {
+                    tCmd.Parameters.Add(new SQLiteParameter("@file", tAttach.Value));
+                    tCmd.ExecuteNonQuery();
+                }
+            }
             return rConn;
         }
 
@@ -115,31 +138,58 @@ namespace SOLRANIX.ZM.DAO
         }
 
         /// <summary>
-        /// 开始事务：连接在提交/回滚后由 EndTransaction 关闭
+        /// 开始事务：提交/回滚时关闭事务的连接
         /// </summary>
         public IDbTransaction BeginTransaction()
         {
-            return GetConnection().BeginTransaction();
+            return new HelperTransaction(this, GetConnection().BeginTransaction());
         }
 
         /// <summary>
-        /// 提交事务并关闭连接
+        /// 事务对应的 SQLite 事务
         /// </summary>
-        public void CommitTransaction(IDbTransaction aTrans)
+        private static SQLiteTransaction GetTransaction(IDbTransaction aTrans)
         {
-            SQLiteConnection tConn = ((SQLiteTransaction)aTrans).Connection;
-            aTrans.Commit();
-            CloseConnection(tConn);
+            HelperTransaction tTrans = aTrans as HelperTransaction;
+            return tTrans != null ? tTrans.Inner : (SQLiteTransaction)aTrans;
         }
 
         /// <summary>
-        /// 回滚事务并关闭连接
+        /// SqliteHelper 的事务：结束时关闭连接（内存数据库的连接保持打开）
         /// </summary>
-        public void RollbackTransaction(IDbTransaction aTrans)
+        private sealed class HelperTransaction : IDbTransaction
         {
-            SQLiteConnection tConn = ((SQLiteTransaction)aTrans).Connection;
-            aTrans.Rollback();
-            CloseConnection(tConn);
+            private readonly SqliteHelper mHelper;
+            private readonly SQLiteConnection mConn;
+            internal readonly SQLiteTransaction Inner;
+
+            internal HelperTransaction(SqliteHelper aHelper, SQLiteTransaction aInner)
+            {
+                mHelper = aHelper;
+                Inner = aInner;
+                mConn = aInner.Connection;
+            }
+
+            public IDbConnection Connection => mConn;
+            public IsolationLevel IsolationLevel => Inner.IsolationLevel;
+
+            public void Commit()
+            {
+                Inner.Commit();
+                mHelper.CloseConnection(mConn);
+            }
+
+            public void Rollback()
+            {
+                Inner.Rollback();
+                mHelper.CloseConnection(mConn);
+            }
+
+            public void Dispose()
+            {
+                Inner.Dispose();
+                mHelper.CloseConnection(mConn);
+            }
         }
 
         /// <summary>
@@ -156,7 +206,7 @@ namespace SOLRANIX.ZM.DAO
             SQLiteCommand rCmd = new SQLiteCommand(tSql, aConn);
             if (aTrans != null)
             {
-                rCmd.Transaction = (SQLiteTransaction)aTrans;
+                rCmd.Transaction = GetTransaction(aTrans);
             }
             if (aParams != null)
             {
@@ -173,7 +223,7 @@ namespace SOLRANIX.ZM.DAO
         /// </summary>
         private T Run<T>(IDbTransaction aTrans, CommandType aCmdType, string aSql, SQLiteParameter[] aParams, Func<SQLiteCommand, T> aFunc)
         {
-            SQLiteConnection tConn = aTrans != null ? ((SQLiteTransaction)aTrans).Connection : GetConnection();
+            SQLiteConnection tConn = aTrans != null ? GetTransaction(aTrans).Connection : GetConnection();
             try
             {
                 using (SQLiteCommand tCmd = CreateCommand(tConn, aTrans, aCmdType, aSql, aParams))
@@ -244,12 +294,12 @@ namespace SOLRANIX.ZM.DAO
                 {
                     rCount += ExecuteNonQuery(tTrans, aListSql[i], aListParams == null ? null : aListParams[i]);
                 }
-                CommitTransaction(tTrans);
+                tTrans.Commit();
                 return rCount;
             }
             catch
             {
-                RollbackTransaction(tTrans);
+                tTrans.Rollback();
                 throw;
             }
         }

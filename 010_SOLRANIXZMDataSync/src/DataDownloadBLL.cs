@@ -1,5 +1,11 @@
+using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+using System.Data.SqlClient;
 using SOLRANIX.ZM.DAO;
+using SOLRANIX.ZM.Data;
+using SOLRANIX.ZM.Util;
 
 namespace SOLRANIX.ZM.DataSync {
 	
@@ -16,61 +22,239 @@ namespace SOLRANIX.ZM.DataSync {
 		/// Helper over the local SQLite database; the constructor takes its connection string.
 		/// </summary>
 		private SqliteHelper sqliteHelper;
+
+		/// <summary>
+		/// 断点表所在的本地销售库
+		/// </summary>
+		private SqliteHelper breakHelper;
+
+		/// <summary>
+		/// 本次下载所用的断点表
+		/// </summary>
+		private string breakpointTable;
 		
-		public DataDownloadBLL(string strLocalConn) {}
+		public DataDownloadBLL(string strLocalConn) {
+			CLASS_NAME = "DataDownloadBLL";
+			sqliteHelper = new SqliteHelper(strLocalConn, SqliteDataBaseType.File);
+			breakHelper = new SqliteHelper(DBManage.GetLocalSaleHelperStr(), SqliteDataBaseType.File);
+		}
 		
 		//检查下载数据的增量数量
 		public bool CheckIncUpdate(DataDownloadParm aTransParm, out long aChangeRowCount){
 			// The out count is set to zero before returning, so a caller always reads a defined
 			// value.
 			aChangeRowCount = 0L;
-			return true;
+			try {
+				DataSyncResultParam tResult = Initial(aTransParm);
+				string tSql = "select count(*) from " + aTransParm.TableName;
+				List<SqlParameter> tParams = new List<SqlParameter>();
+				if (IsIncDownload(aTransParm)) {
+					tSql += CreateIncSql(aTransParm.BreakColName);
+					tParams.Add(new SqlParameter("@break_value", tResult.LocalBreakFlowNo));
+				}
+				aChangeRowCount = Convert.ToInt64(DBManage.ServerDal.GetObjValue(tSql, tParams.ToArray()));
+				return true;
+			}
+			catch (Exception ex) {
+				LhLog.Error(LogType.CommonLog, CLASS_NAME, "CheckIncUpdate " + aTransParm.TableName, ex);
+				return false;
+			}
 		}
 
 		//初始化
-        private DataSyncResultParam Initial(DataDownloadParm o) {return null;}
+        private DataSyncResultParam Initial(DataDownloadParm o) {
+			DataSyncResultParam rResult = new DataSyncResultParam();
+			rResult.LocalBreakFlowNo = -1L;
+			if (!string.IsNullOrEmpty(o.BreakColName)) {
+				breakpointTable = o.TableBreakpointName;
+				object tLocal = breakHelper.GetObjValue("select break_point from " + o.TableBreakpointName
+					+ " where table_name = @table_name", new SQLiteParameter("@table_name", o.TableName));
+				if (tLocal != null && tLocal != DBNull.Value) {
+					rResult.LocalBreakFlowNo = Convert.ToInt64(tLocal);
+				}
+				string tMaxSql = o.SelectMaxBreakSql ?? ("select max(" + o.BreakColName + ") from " + o.TableName);
+				rResult.LastBreakFlowNo = Convert.ToInt64(GetMaxBreakValue(tMaxSql));
+			}
+			o.Result = rResult;
+			return rResult;
+		}
+
+		/// <summary>
+		/// 本次是否按断点增量下载
+		/// </summary>
+		private bool IsIncDownload(DataDownloadParm o) {
+			return !string.IsNullOrEmpty(o.BreakColName) && !o.IsAllDownload && !o.ForceAllDownload
+				&& o.Result != null && o.Result.LocalBreakFlowNo >= 0;
+		}
 		
 		//生成带增量的SQL
-        private string CreateIncSql(string o) {return null;}
+        private string CreateIncSql(string o) {return " where " + o + " > @break_value";}
 		
         /// <summary>
         /// Entry point for downloading one table described by the parameter object; the result
         /// reports rows and change points.
         /// </summary>
-        public DataSyncResultParam DownLoadData(DataDownloadParm aTransParm) {return null;}
+        public DataSyncResultParam DownLoadData(DataDownloadParm aTransParm) {
+			DataSyncResultParam rResult = aTransParm.Result ?? Initial(aTransParm);
+			string tSql = GetDownLoadSql(aTransParm);
+			rResult.RetData = IsIncDownload(aTransParm)
+				? DBManage.ServerDal.GetDataTable(tSql, new SqlParameter("@break_value", rResult.LocalBreakFlowNo))
+				: DBManage.ServerDal.GetDataTable(tSql);
+			rResult.RowCount = rResult.RetData.Rows.Count;
+			return rResult;
+		}
 		
-        private string GenerateInsertValueString(string o, List<string> t) {return null;}
+        private string GenerateInsertValueString(string o, List<string> t) {
+			return "insert or replace into " + o + " (" + GetInsertString(t) + ") values (@" + string.Join(", @", t) + ")";
+		}
 		
 		//full down data
-        private DataSyncResultParam LocalFullDownLoadData(DataDownloadParm o) {return null;}
+        private DataSyncResultParam LocalFullDownLoadData(DataDownloadParm o) {
+			DataSyncResultParam rResult = DownLoadData(o);
+			CreateSqliteOfModel(o);
+			List<string> tSqls = new List<string> { "delete from " + o.TableName };
+			List<SQLiteParameter[]> tParams = new List<SQLiteParameter[]> { null };
+			AddInsertRows(o, rResult.RetData, tSqls, tParams);
+			sqliteHelper.ExecuteSqlTran(tSqls, tParams);
+			if (!string.IsNullOrEmpty(o.BreakColName)) {
+				UpLoadBreakpoint(o.TableName, o.BreakColName, rResult.LastBreakFlowNo);
+			}
+			return rResult;
+		}
+
+		/// <summary>
+		/// 把下载的行加到插入语句列表（只取本地表也有的字段）
+		/// </summary>
+		private void AddInsertRows(DataDownloadParm o, DataTable aData, List<string> aSqls, List<SQLiteParameter[]> aParams) {
+			List<string> tLocalCols = new List<string>();
+			List<string> tKeys = new List<string>();
+			foreach (DataRow tRow in sqliteHelper.GetDataTable("pragma table_info(" + o.TableName + ")").Rows) {
+				tLocalCols.Add(tRow["name"].ToString().ToLower());
+				if (Convert.ToInt32(tRow["pk"]) > 0) {
+					tKeys.Add(tRow["name"].ToString());
+				}
+			}
+			if (o.ListKeyName != null && o.ListKeyName.Count > 0) {
+				tKeys = o.ListKeyName;
+			}
+			List<string> tCols = new List<string>();
+			foreach (DataColumn tCol in aData.Columns) {
+				if (tLocalCols.Contains(tCol.ColumnName.ToLower())) {
+					tCols.Add(tCol.ColumnName);
+				}
+			}
+			if (tCols.Count == 0) {
+				return;
+			}
+			string tInsertSql = GenerateInsertValueString(o.TableName, tCols);
+			foreach (DataRow tRow in aData.Rows) {
+				if (IsIncDownload(o) && tKeys.Count > 0) {
+					List<SQLiteParameter> tKeyParams = new List<SQLiteParameter>();
+					List<string> tWhere = new List<string>();
+					foreach (string tKey in tKeys) {
+						tWhere.Add(tKey + " = @" + tKey);
+						tKeyParams.Add(new SQLiteParameter("@" + tKey, tRow[tKey]));
+					}
+					aSqls.Add("delete from " + o.TableName + " where " + string.Join(" and ", tWhere));
+					aParams.Add(tKeyParams.ToArray());
+				}
+				SQLiteParameter[] tRowParams = new SQLiteParameter[tCols.Count];
+				for (int i = 0; i < tCols.Count; i++) {
+					tRowParams[i] = new SQLiteParameter("@" + tCols[i], tRow[tCols[i]]);
+				}
+				aSqls.Add(tInsertSql);
+				aParams.Add(tRowParams);
+			}
+		}
+
+		/// <summary>
+		/// 断点更新SQL
+		/// </summary>
+		private string GetBreakpointSql(string aBreakpointTable) {
+			return "insert or replace into " + aBreakpointTable + " (table_name, break_point, oper_date) values (@table_name, @break_point, @oper_date)";
+		}
+
+		private SQLiteParameter[] GetBreakpointParams(string aTableName, long aBreakValue) {
+			return new SQLiteParameter[] {
+				new SQLiteParameter("@table_name", aTableName),
+				new SQLiteParameter("@break_point", aBreakValue.ToString()),
+				new SQLiteParameter("@oper_date", DateTime.Now)
+			};
+		}
 		
 		//获取下载数据的SQL
-        private string GetDownLoadSql(DataDownloadParm o) {return null;}
+        private string GetDownLoadSql(DataDownloadParm o) {
+			if (IsIncDownload(o)) {
+				return o.SelectIncSql ?? ("select " + (o.ColNames ?? "*") + " from " + o.TableName + CreateIncSql(o.BreakColName));
+			}
+			return o.SelectAllSql ?? ("select " + (o.ColNames ?? "*") + " from " + o.TableName);
+		}
 		
 		//生成数据插入的SQL
-        private string GetInsertString(List<string> o) {return null;}
+        private string GetInsertString(List<string> o) {return string.Join(", ", o);}
 		
         /// <summary>
         /// Reads the highest change point value for the given table or query.
         /// </summary>
-        private string GetMaxBreakValue(string o) {return null;}
+        private string GetMaxBreakValue(string o) {
+			object tValue = DBManage.ServerDal.GetObjValue(o);
+			return tValue == null || tValue == DBNull.Value ? "0" : tValue.ToString();
+		}
 		
 		//生成Model
-        private string CreateSqliteOfModel(DataDownloadParm o) {return null;}
+        private string CreateSqliteOfModel(DataDownloadParm o) {
+			List<string> tCols = new List<string>();
+			foreach (DataColumn tCol in o.Result.RetData.Columns) {
+				Type tType = tCol.DataType;
+				string tSqliteType = tType == typeof(int) || tType == typeof(long) || tType == typeof(short) || tType == typeof(bool) ? "integer"
+					: tType == typeof(decimal) || tType == typeof(double) || tType == typeof(float) ? "numeric"
+					: tType == typeof(DateTime) ? "datetime" : "varchar";
+				tCols.Add(tCol.ColumnName + " " + tSqliteType);
+			}
+			string rSql = "create table if not exists " + o.TableName + " (" + string.Join(", ", tCols) + ")";
+			sqliteHelper.ExecuteNonQuery(rSql);
+			return rSql;
+		}
 		
         /// <summary>
         /// Downloads only rows past the stored change point instead of reloading the whole table.
         /// </summary>
-        private DataSyncResultParam LocalIncDownLoadData(DataDownloadParm o) {return null;}
+        private DataSyncResultParam LocalIncDownLoadData(DataDownloadParm o) {
+			DataSyncResultParam rResult = DownLoadData(o);
+			List<string> tSqls = new List<string>();
+			List<SQLiteParameter[]> tParams = new List<SQLiteParameter[]>();
+			AddInsertRows(o, rResult.RetData, tSqls, tParams);
+			sqliteHelper.ExecuteSqlTran(tSqls, tParams);
+			UpLoadBreakpoint(o.TableName, o.BreakColName, rResult.LastBreakFlowNo);
+			return rResult;
+		}
 		
-        private DataSyncResultParam LocalSwitchDownLoadData(DataDownloadParm o) {return null;}
+        private DataSyncResultParam LocalSwitchDownLoadData(DataDownloadParm o) {
+			DataSyncResultParam rResult = Initial(o);
+			if (!IsIncDownload(o)) {
+				return LocalFullDownLoadData(o);
+			}
+			if (rResult.LastBreakFlowNo > rResult.LocalBreakFlowNo) {
+				return LocalIncDownLoadData(o);
+			}
+			rResult.RowCount = 0;
+			return rResult;
+		}
 		
 		//更新断点
-        private bool UpLoadBreakpoint(string o, string t, long u) {return true;}
+        private bool UpLoadBreakpoint(string o, string t, long u) {
+			LhLog.Info(LogType.CommonLog, CLASS_NAME, "breakpoint " + o + "." + t + " = " + u);
+			return breakHelper.ExecuteNonQuery(GetBreakpointSql(breakpointTable), GetBreakpointParams(o, u)) > 0;
+		}
 		
 		//更新数据到本地数据库中
 		//第一次为全更新或增量更新
 		//第二次至接下来的为增量更新
-		public DataSyncResultParam UpdateSqlite(DataDownloadParm aTransParm) {return null;}
+		public DataSyncResultParam UpdateSqlite(DataDownloadParm aTransParm) {
+			DataSyncResultParam rResult = LocalSwitchDownLoadData(aTransParm);
+			rResult.IsLastTime = true;
+			aTransParm.Result = rResult;
+			return rResult;
+		}
 	}
 }

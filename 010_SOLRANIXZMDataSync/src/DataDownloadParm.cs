@@ -79,9 +79,9 @@ namespace SOLRANIX.ZM.DataSync {
 		public string BreakColName {
             // Accessors are kept out of inlining so each call stays a real method call.
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return breakColName; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { }
+			set { breakColName = value; }
 		}
 
 		/// <summary>
@@ -89,9 +89,9 @@ namespace SOLRANIX.ZM.DataSync {
 		/// </summary>
 		public string ColNames {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return colNames; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { }
+			set { colNames = value; }
 		}
 		
         /// <summary>
@@ -99,9 +99,9 @@ namespace SOLRANIX.ZM.DataSync {
         /// </summary>
         public string DispalyName {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return dispalyName; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { }
+			set { dispalyName = value; }
 		}
 
 		/// <summary>
@@ -112,9 +112,9 @@ namespace SOLRANIX.ZM.DataSync {
 		/// </summary>
 		public bool IsAllDownload {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			get { return true; }
+			get { return isAllDownload; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { }
+			set { isAllDownload = value; }
 		}
 		
 		/// <summary>
@@ -125,9 +125,9 @@ namespace SOLRANIX.ZM.DataSync {
 		/// </summary>
 		public bool ForceAllDownload {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			get { return true; }
+			get { return forceAllDownload; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { }
+			set { forceAllDownload = value; }
 		}
 
 		/// <summary>
@@ -138,9 +138,9 @@ namespace SOLRANIX.ZM.DataSync {
 		/// </summary>
 		public bool IsNotCtrDownload {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			get { return true; }
+			get { return isNotCtrDownload; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { }
+			set { isNotCtrDownload = value; }
 		}
 	
 		/// <summary>
@@ -148,9 +148,9 @@ namespace SOLRANIX.ZM.DataSync {
 		/// </summary>
 		public List<string> ListKeyName {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return listKeyName; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { }
+			set { listKeyName = value; }
 		}
 
 		/// <summary>
@@ -158,9 +158,9 @@ namespace SOLRANIX.ZM.DataSync {
 		/// </summary>
 		public string PosId {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return posId; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { }
+			set { posId = value; }
 		}
 
 		/// <summary>
@@ -168,9 +168,9 @@ namespace SOLRANIX.ZM.DataSync {
 		/// </summary>
 		public DataSyncResultParam Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return result; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { }
+			set { result = value; }
 		}
 	
 		/// <summary>
@@ -178,9 +178,9 @@ namespace SOLRANIX.ZM.DataSync {
 		/// </summary>
 		public string SelectAllSql {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return selectAllSql; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { }
+			set { selectAllSql = value; }
 		}
 	
 		/// <summary>
@@ -188,9 +188,9 @@ namespace SOLRANIX.ZM.DataSync {
 		/// </summary>
 		public string SelectIncSql {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return selectIncSql; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { }
+			set { selectIncSql = value; }
 		}
 	
 		/// <summary>
@@ -198,9 +198,9 @@ namespace SOLRANIX.ZM.DataSync {
 		/// </summary>
 		public string SelectMaxBreakSql {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return selectMaxBreakSql; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { }
+			set { selectMaxBreakSql = value; }
 		}
 
 		/// <summary>
@@ -208,9 +208,9 @@ namespace SOLRANIX.ZM.DataSync {
 		/// </summary>
 		public string TableBreakpointName {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return tableBreakpointName; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { }
+			set { tableBreakpointName = value; }
 		}
 	
 		/// <summary>
@@ -218,9 +218,9 @@ namespace SOLRANIX.ZM.DataSync {
 		/// </summary>
 		public string TableName {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return tableName; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { }
+			set { tableName = value; }
 		}
 	}
 }

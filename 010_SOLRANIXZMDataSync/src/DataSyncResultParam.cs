@@ -45,9 +45,9 @@ namespace SOLRANIX.ZM.DataSync {
         /// </summary>
         public int CurIndex {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return curIndex; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { curIndex = value; }
         }
 
         /// <summary>
@@ -55,9 +55,9 @@ namespace SOLRANIX.ZM.DataSync {
         /// </summary>
         public int EverCount {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return everCount; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { everCount = value; }
         }
 
         /// <summary>
@@ -65,9 +65,9 @@ namespace SOLRANIX.ZM.DataSync {
         /// </summary>
         public bool IsLastTime {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return isLastTime; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { isLastTime = value; }
         }
 
         /// <summary>
@@ -75,9 +75,9 @@ namespace SOLRANIX.ZM.DataSync {
         /// </summary>
         public long LastBreakFlowNo {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0L; }
+            get { return lastBreakFlowNo; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { lastBreakFlowNo = value; }
         }
 
         /// <summary>
@@ -85,9 +85,9 @@ namespace SOLRANIX.ZM.DataSync {
         /// </summary>
         public long LocalBreakFlowNo {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0L; }
+            get { return localBreakFlowNo; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { localBreakFlowNo = value; }
         }
 	
         /// <summary>
@@ -95,9 +95,9 @@ namespace SOLRANIX.ZM.DataSync {
         /// </summary>
         public DataTable RetData {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return retData; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { retData = value; }
         }
 
         /// <summary>
@@ -105,9 +105,9 @@ namespace SOLRANIX.ZM.DataSync {
         /// </summary>
         public int RowCount {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return rowCount; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { rowCount = value; }
         }
     }
 }

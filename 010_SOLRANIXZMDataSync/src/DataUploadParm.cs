@@ -23,9 +23,9 @@ namespace SOLRANIX.ZM.DataSync
         /// </summary>
         public string DispalyName {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return dispalyName; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { dispalyName = value; }
         }
 
         /// <summary>
@@ -33,9 +33,9 @@ namespace SOLRANIX.ZM.DataSync
         /// </summary>
         public DataSyncResultParam Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return result; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { result = value; }
         }
 
         /// <summary>
@@ -43,9 +43,9 @@ namespace SOLRANIX.ZM.DataSync
         /// </summary>
         public string SheetNo {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return sheetNo; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { sheetNo = value; }
         }
 
         /// <summary>
@@ -53,9 +53,9 @@ namespace SOLRANIX.ZM.DataSync
         /// </summary>
         public string TableName {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return tableName; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { tableName = value; }
         }
     }
 }

@@ -78,6 +78,45 @@ public partial class FormDataSync : FormChild {
 
     private DataSyncModel syncModel;
 
+    /// <summary>
+    /// 商品库访问（断点续传的事务、合并脚本）
+    /// </summary>
+    private SqliteHelper ItemDbAccess;
+
+    /// <summary>
+    /// 本地库事务
+    /// </summary>
+    private System.Data.IDbTransaction localTrx;
+
+    /// <summary>
+    /// 下载商品库的BLL
+    /// </summary>
+    private DataDownloadBLL downloadBLL;
+
+    /// <summary>
+    /// 同步线程结束（或窗体关闭）时为 true
+    /// </summary>
+    private volatile bool isExit = true;
+
+    /// <summary>
+    /// 网络同步进行中时为 true，进度更新不改动步骤
+    /// </summary>
+    private bool isNet;
+
+    private int typeRvcId;
+
+    private int typePayId;
+
+    /// <summary>
+    /// 有表同步出错
+    /// </summary>
+    private bool finErrFlg;
+
+    /// <summary>
+    /// 出错信息
+    /// </summary>
+    private string errMsg = "";
+
     public FormDataSync() {
         InitializeComponent();
     }
@@ -91,6 +130,7 @@ public partial class FormDataSync : FormChild {
         uploadParamList = aUploadParamList;
         downloadParamList = aDownloadParamList;
         syncModel = aSyncModel ?? new DataSyncModel();
+        ItemDbAccess = new SqliteHelper(itemDBConn, SqliteDataBaseType.File);
     }
 
     /// <summary>
@@ -213,11 +253,11 @@ public partial class FormDataSync : FormChild {
     /// entry is left as is.
     /// </summary>
     private void RunMergeScript(DataDownloadParm ddp) {
-        if (ddp.IsDownload) {
-            string name = ddp.Name;
+        if (ddp.IsAllDownload) {
+            string name = ddp.DispalyName;
             if (name == "General Migration") {
-                string iGeneralMigrationMerge = Properties.Resources.IGeneralMigrationMerge;
-                ItemDbAccess.ExecuteQuery("CHK2", "P", "SYSTEM", iGeneralMigrationMerge, 1);
+                ItemDbAccess.LoadSql("IGeneralMigrationMerge");
+                ItemDbAccess.GetDataSet(CommandType.StoredProcedure, "IGeneralMigrationMerge");
             }
         }
     }
@@ -232,21 +272,14 @@ public partial class FormDataSync : FormChild {
             localTrx?.Rollback();
         }
         catch (Exception ex) {
-            KDBG.Log(ex);
+            LhLog.Error(LogType.CommonLog, "FormDataSync", ex.Message, ex);
         }
 
         localTrx = null;
         // With aStart false the method just ends the current transaction and leaves localTrx null.
         if (aStart) {
-            localTrx = new ZMDBTransaction();
-            localTrx.BeginGlobalTransaction(itemDBConn);
-            ItemDbAccess.InitSession();
-            // The session time is stamped inside the new transaction, so a later rollback undoes
-            // it too.
-            if (syncModel.IsNotOriginalTable(aDlParam.Param.TableName)) {
-                Log("DB SessionDateTime Updated, SessionCondition Key=" + aDlParam.Param.TableName);
-                ItemDbAccess.UpdateDBSessionTime(aDlParam.Param.TableName);
-            }
+            localTrx = ItemDbAccess.BeginTransaction();
+            Log("DB transaction started, Key=" + aDlParam.TableName);
         }
     }
 
@@ -258,18 +291,13 @@ public partial class FormDataSync : FormChild {
             localTrx?.Rollback();
         }
         catch (Exception ex) {
-            KDBG.Log(ex);
+            LhLog.Error(LogType.CommonLog, "FormDataSync", ex.Message, ex);
         }
 
         localTrx = null;
         if (aStart) {
-            localTrx = new ZMDBTransaction();
-            localTrx.BeginGlobalTransaction(itemDBConn);
-            ItemDbAccess.InitSession();
-            if (syncModel.IsNotOriginalTable(aUlParam.Param.TableName)) {
-                Log("DB SessionDateTime Updated, SessionCondition Key=" + aUlParam.Param.TableName);
-                ItemDbAccess.UpdateDBSessionTime(aUlParam.Param.TableName);
-            }
+            localTrx = ItemDbAccess.BeginTransaction();
+            Log("DB transaction started, Key=" + aUlParam.TableName);
         }
     }
 
@@ -282,7 +310,7 @@ public partial class FormDataSync : FormChild {
         // Runs on the UI thread; Invoke throws if the form handle no longer exists.
         Invoke(new MethodInvoker(delegate {
             if (finErrFlg) {
-                syncStatus.Text = syncModel.GetString(1013624) + ": " + syncModel.GetString(177) + "...";
+                syncStatus.Text = LocalizationLoader.Instance.GetString("1013624", "同步") + ": " + LocalizationLoader.Instance.GetString("177", "失败") + "...";
                 endTime.Text = DateTime.Now.ToString();
                 progressBar1.Value = 0;
                 progressBar1.Maximum = 100;
@@ -291,7 +319,7 @@ public partial class FormDataSync : FormChild {
             }
             else {
                 ResetInnerLabel(aText);
-                syncStatus.Text = syncModel.GetString(1013624) + ": " + syncModel.GetString(1012378) + "...";
+                syncStatus.Text = LocalizationLoader.Instance.GetString("1013624", "同步") + ": " + LocalizationLoader.Instance.GetString("1012378", "完成") + "...";
                 MessageBox.Show(LocalizationLoader.Instance.GetString("1010616", "Download successfull"), LocalizationLoader.Instance.GetString("1010629", "Message"));
                 progressBar1.Value = 0;
                 progressBar1.Maximum = 100;
@@ -304,7 +332,7 @@ public partial class FormDataSync : FormChild {
         aText = DateTime.Now + ": " + aText + "\r\n";
         Invoke(new MethodInvoker(delegate {
             if (finErrFlg) {
-                syncStatus.Text = syncModel.GetString(1013624) + ": " + syncModel.GetString(177) + "...";
+                syncStatus.Text = LocalizationLoader.Instance.GetString("1013624", "同步") + ": " + LocalizationLoader.Instance.GetString("177", "失败") + "...";
                 endTime.Text = DateTime.Now.ToString();
                 progressBar1.Value = 0;
                 progressBar1.Maximum = 100;
@@ -312,8 +340,8 @@ public partial class FormDataSync : FormChild {
                 listBox1.BackColor = Color.Pink;
             }
             else {
-                ResetInnerLabel("[" + syncModel.GetString(1013678) + "] " + aText);
-                syncStatus.Text = syncModel.GetString(1013624) + ": " + syncModel.GetString(1012378) + "...";
+                ResetInnerLabel("[" + LocalizationLoader.Instance.GetString("1013678", "上传") + "] " + aText);
+                syncStatus.Text = LocalizationLoader.Instance.GetString("1013624", "同步") + ": " + LocalizationLoader.Instance.GetString("1012378", "完成") + "...";
                 MessageBox.Show(LocalizationLoader.Instance.GetString("1010617", "Upload successfull"), LocalizationLoader.Instance.GetString("1010629", "Message"));
                 progressBar1.Value = 0;
                 progressBar1.Maximum = 100;
@@ -328,8 +356,7 @@ public partial class FormDataSync : FormChild {
     /// </summary>
     public void DataSync(object isAll) {
         Thread.Sleep(3000);
-        ItemDbAccess.Dispose();
-        ItemDbAccess.LoadDbConfig(itemDBConn);
+        ItemDbAccess = new SqliteHelper(itemDBConn, SqliteDataBaseType.File);
         Status.Text = "";
         if (syncModel.SyncNow) {
             // Polls once per second; without the Visible check this loop would never end for a
@@ -359,12 +386,12 @@ public partial class FormDataSync : FormChild {
                 // Step 13 is the sales-history end state; the last upload time is stored only when
                 // records changed.
                 case 13:
-                    obj.SalesHistoryUploadButtonEnabled = true;
+                    button1.Enabled = true;
                     if (!updatedCount.Equals(0)) {
                         ShowUploadResult(LocalizationLoader.Instance.GetString("1012457", "Records were updated on the database!"));
                         // "hh" is a 12-hour clock with no AM/PM marker, so 1 PM and 1 AM give the
                         // same text.
-                        obj.SalesHistoryLastUploadDateTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+                        Log("Last upload: " + DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
                         break;
                     }
 
@@ -372,10 +399,10 @@ public partial class FormDataSync : FormChild {
                     break;
                 // Step 33 is the payroll-history end state, handled the same way as sales.
                 case 33:
-                    obj.PayrollHistoryUploadButtonEnabled = true;
+                    button1.Enabled = true;
                     if (!updatedCount.Equals(0)) {
                         ShowUploadResult(LocalizationLoader.Instance.GetString("1012457", "Records were updated on the database!"));
-                        obj.PayrollHistoryLastUploadDateTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+                        Log("Last upload: " + DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
                         break;
                     }
 

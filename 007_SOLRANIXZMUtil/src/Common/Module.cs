@@ -30,6 +30,14 @@ namespace SOLRANIX.ZM.Util.Common
         }
 
         /// <summary>
+        /// 父容器的底色：比给定颜色暗一成
+        /// </summary>
+        public static Color ParentColor(this Color aColor)
+        {
+            return Color.FromArgb(aColor.A, aColor.R * 9 / 10, aColor.G * 9 / 10, aColor.B * 9 / 10);
+        }
+
+        /// <summary>
         /// 是否不含特殊字符(只允许汉字、字母、数字、空格、下划线、减号和小数点)
         /// </summary>
         public static bool IsValidStr(string aStr)

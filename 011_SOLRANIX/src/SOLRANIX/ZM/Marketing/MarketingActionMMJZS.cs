@@ -12,9 +12,23 @@ namespace SOLRANIX.ZM.Marketing
     /// </summary>
     public class MarketingActionMMJZS
     {
+        /// <summary>
+        /// 指定商品满条件(如 SUM(ALL.AMT)>=100)时减MONEY元, 分摊到这些商品
+        /// </summary>
         public bool Action(List<SaleFlowInfo> aListSaleFlow, PlanMasterInfo aPlanMaster)
         {
-            // Always returns true. The sale lines and plan are not inspected or modified.
+            if (aPlanMaster.plu_flag == "1")
+            {
+                return false;
+            }
+            List<SaleFlowInfo> tListPlanSaleFlow = MarketingManage.GetPlanSaleFlowList(aListSaleFlow, aPlanMaster);
+            MarketingStatInfo tAllStatInfo = MarketingManage.GetAllStatInfo(tListPlanSaleFlow, MarketingConfig.pos_cx_ma_source, true);
+            if (tListPlanSaleFlow.Count == 0
+                || !MarketingManage.NeedPromote(tAllStatInfo, null, null, null, null, MarketingManage.GetRuleValue(aPlanMaster), aPlanMaster.DicParm))
+            {
+                return false;
+            }
+            MarketingManage.ShareMoney(aPlanMaster, tListPlanSaleFlow, MarketingManage.GetParmValue(aPlanMaster, "MONEY"));
             return true;
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using SOLRANIX.ZM.Data;
 
@@ -17,7 +18,34 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         public bool ActionItemAdd(List<SaleFlowInfo> aListSaleFlow, SaleFlowInfo aCurSaleFlowInfo, PlanMasterInfo aPlanMaster)
         {
-            // Always returns true. The current line and the plan are not read.
+            // 规则结果为 件数=折扣百分比, 如 "2=95;3=90": 满2件95折, 满3件9折
+            List<SaleFlowInfo> tListPlanSaleFlow = MarketingManage.GetPlanSaleFlowList(aListSaleFlow, aPlanMaster);
+            MarketingStatInfo tAllStatInfo = MarketingManage.GetAllStatInfo(tListPlanSaleFlow, MarketingConfig.pos_cx_ma_source, true);
+            string tRuleCondition = MarketingManage.GetRuleValue(aPlanMaster);
+            if (tListPlanSaleFlow.Count == 0
+                || !MarketingManage.NeedPromote(tAllStatInfo, null, null, null, aCurSaleFlowInfo, tRuleCondition, aPlanMaster.DicParm))
+            {
+                return false;
+            }
+            decimal tQty = 0;
+            decimal tRate = 0;
+            foreach (KeyValuePair<string, string> tParm in aPlanMaster.DicParm)
+            {
+                decimal tParmQty;
+                if (decimal.TryParse(tParm.Key, out tParmQty) && tParmQty <= tAllStatInfo.mTotalQty && tParmQty > tQty)
+                {
+                    tQty = tParmQty;
+                    decimal.TryParse(tParm.Value, out tRate);
+                }
+            }
+            if (tQty == 0)
+            {
+                return false;
+            }
+            foreach (SaleFlowInfo tSaleFlow in tListPlanSaleFlow)
+            {
+                MarketingManage.UpdateSaleflow(aPlanMaster, tSaleFlow, Math.Round(tSaleFlow.sale_price * tRate / 100, 2));
+            }
             return true;
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using SOLRANIX.ZM.Data;
@@ -17,8 +18,52 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         public bool ExecResult(List<SaleFlowInfo> aListSaleFlow, DataTable aDtDetail)
         {
-            // Always returns true. The DataTable is not read, so an empty or null table gives the
-            // same result.
+            // 每组(group_no)任选一个买满sale_qnty的商品, 各组都齐时这些商品每套按组内sale_price卖
+            List<MarketingStatInfo> tListStat = GetStatList(aListSaleFlow);
+            List<PromotionPgInfo> tListCom = getComItemList(aDtDetail);
+            decimal tSetQty = decimal.MaxValue;
+            foreach (PromotionPgInfo tCom in tListCom)
+            {
+                foreach (ItemPgInfo tItem in tCom.listitem)
+                {
+                    MarketingStatInfo tStatInfo = tListStat.Find(t => t.mStatNo == tItem.item_no);
+                    if (tStatInfo != null && tItem.sale_qnty > 0 && tStatInfo.mTotalQty >= tItem.sale_qnty)
+                    {
+                        tCom.is_valid = true;
+                        tCom.listitem = new List<ItemPgInfo> { tItem };
+                        tSetQty = Math.Min(tSetQty, Math.Floor(tStatInfo.mTotalQty / tItem.sale_qnty));
+                        break;
+                    }
+                }
+                if (!tCom.is_valid)
+                {
+                    return false;
+                }
+            }
+            if (tListCom.Count == 0)
+            {
+                return false;
+            }
+
+            DataRow tRow = aDtDetail.Rows[0];
+            PlanMasterInfo tPlanMaster = MarketingManage.mListPlanMaster.Find(p => p.plan_no == tRow["plan_no"].ToString() && p.row_id == Convert.ToInt32(tRow["row_id"]));
+            foreach (PromotionPgInfo tCom in tListCom)
+            {
+                ItemPgInfo tItem = tCom.listitem[0];
+                decimal tUnits = tSetQty * tItem.sale_qnty;
+                foreach (SaleFlowInfo tSaleFlow in aListSaleFlow)
+                {
+                    if (tUnits <= 0 || tItem.sale_price >= tSaleFlow.sale_price
+                        || (tSaleFlow.item_no != tItem.item_no && !(tSaleFlow.item_clsno ?? "").StartsWith(tItem.item_no)))
+                    {
+                        continue;
+                    }
+                    decimal tQty = Math.Min(tUnits, tSaleFlow.sale_qnty);
+                    tUnits -= tQty;
+                    decimal tMoney = (tSaleFlow.sale_price - tItem.sale_price) * tQty;
+                    MarketingManage.UpdateSaleflow(tPlanMaster, tSaleFlow, Math.Round((tSaleFlow.sale_price * tSaleFlow.sale_qnty - tMoney) / tSaleFlow.sale_qnty, 4));
+                }
+            }
             return true;
         }
 
@@ -29,9 +74,9 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         private List<MarketingStatInfo> GetStatList(List<SaleFlowInfo> aListSaleFlow)
         {
-            // Returns null, never an empty list. Callers that iterate the result must check for
-            // null first.
-            return null;
+            List<MarketingStatInfo> rListStat = MarketingManage.GetItemStatInfoList(aListSaleFlow, MarketingConfig.pos_cx_ma_source, true);
+            rListStat.AddRange(MarketingManage.GetClsStatInfoList(aListSaleFlow, MarketingConfig.pos_cx_ma_source, true));
+            return rListStat;
         }
 
         /// <summary>
@@ -41,9 +86,19 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         private List<PromotionPgInfo> getComItemList(DataTable aDtDetail)
         {
-            // Returns null regardless of the table contents. Callers must not assume a list comes
-            // back.
-            return null;
+            List<PromotionPgInfo> rListCom = new List<PromotionPgInfo>();
+            foreach (DataRow tDR in aDtDetail.Rows)
+            {
+                int tGroupNo = Convert.ToInt32(tDR["group_no"]);
+                PromotionPgInfo tCom = GetgComItemByGNo(rListCom, tGroupNo);
+                if (tCom == null)
+                {
+                    tCom = new PromotionPgInfo { group_no = tGroupNo, listitem = new List<ItemPgInfo>() };
+                    rListCom.Add(tCom);
+                }
+                tCom.listitem.Add(new ItemPgInfo { row_id = tGroupNo, item_no = tDR["plu_no"].ToString(), sale_qnty = Convert.ToDecimal(tDR["sale_qnty"]), sale_price = Convert.ToDecimal(tDR["sale_price"]) });
+            }
+            return rListCom;
         }
 
         /// <summary>
@@ -54,9 +109,7 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         private PromotionPgInfo GetgComItemByGNo(List<PromotionPgInfo> aListCom, int aGroupNo)
         {
-            // Returns null for every group number. That is the same value a failed lookup would
-            // give, so callers cannot tell the two apart.
-            return null;
+            return aListCom.Find(t => t.group_no == aGroupNo);
         }
 
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using SOLRANIX.ZM.Data;
 
 namespace SOLRANIX.ZM.Marketing
@@ -13,11 +14,26 @@ namespace SOLRANIX.ZM.Marketing
     public class MarketingActionZJZK
     {
         /// <summary>
-        /// Always returns true. None of the three arguments are read, including the current sale
-        /// line.
+        /// 指定商品满条件(如 SUM(ALL.QTY)>=3)时这些商品按RATE(百分比)打折
         /// </summary>
         public bool Action(List<SaleFlowInfo> aListSaleFlow, SaleFlowInfo aCurSaleFlow, PlanMasterInfo aPlanMaster)
         {
+            if (!getCollectionSale(aPlanMaster))
+            {
+                return false;
+            }
+            List<SaleFlowInfo> tListPlanSaleFlow = MarketingManage.GetPlanSaleFlowList(aListSaleFlow, aPlanMaster);
+            MarketingStatInfo tAllStatInfo = MarketingManage.GetAllStatInfo(tListPlanSaleFlow, MarketingConfig.pos_cx_ma_source, true);
+            if (tListPlanSaleFlow.Count == 0
+                || !MarketingManage.NeedPromote(tAllStatInfo, null, null, null, aCurSaleFlow, MarketingManage.GetRuleValue(aPlanMaster), aPlanMaster.DicParm))
+            {
+                return false;
+            }
+            decimal tRate = MarketingManage.GetParmValue(aPlanMaster, "RATE");
+            foreach (SaleFlowInfo tSaleFlow in tListPlanSaleFlow)
+            {
+                MarketingManage.UpdateSaleflow(aPlanMaster, tSaleFlow, Math.Round(tSaleFlow.sale_price * tRate / 100, 2));
+            }
             return true;
         }
 
@@ -28,9 +44,13 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         private bool getCollectionSale(PlanMasterInfo aModelPlanMaster)
         {
-            // Always returns true for any plan, null included, since the argument is never
-            // touched.
-            return true;
+            // 只能是商品
+            if (aModelPlanMaster.plu_flag == "1")
+            {
+                return false;
+            }
+            DataRow[] tArrayDetail = MarketingManage.GetPlanDetail(aModelPlanMaster);
+            return tArrayDetail.Length > 0 && Array.TrueForAll(tArrayDetail, d => d["plu_type"].ToString() == "I");
         }
 
     }

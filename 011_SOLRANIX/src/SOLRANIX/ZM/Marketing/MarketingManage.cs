@@ -1,8 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Data;
 using SOLRANIX.ZM.GarviLio;
 using SOLRANIX.ZM.Data;
-using SOLRANIX.ZM.Data.Api;
-using SOLRANIX.ZM.Data.Util;
+using SOLRANIX.ZM.Util;
 
 namespace SOLRANIX.ZM.Marketing
 {
@@ -11,6 +12,8 @@ namespace SOLRANIX.ZM.Marketing
     /// </summary>
     public static class MarketingManage
     {
+        public const string CLASS_NAME = "MarketingManage";
+
         /// <summary>
         /// Static and shared by every caller. It stays null until assigned, so readers must check
         /// before use.
@@ -25,7 +28,15 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         public static bool AddPlanMaster(List<PlanMasterExtend> aListMaster, PlanMasterInfo aPlanMasterModel)
         {
-            // Always returns true. Neither aListMaster nor aPlanMasterModel is read or modified.
+            PlanMasterExtend tPlanExtend = new PlanMasterExtend();
+            tPlanExtend.PlanModel = aPlanMasterModel;
+            tPlanExtend.mMarketingNo = aPlanMasterModel.plan_no;
+            if (GetPMEIndex(aListMaster, tPlanExtend) >= 0)
+            {
+                return false;
+            }
+            aListMaster.Add(tPlanExtend);
+            aListMaster.Sort(GetPMECompare);
             return true;
         }
 
@@ -37,8 +48,12 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         public static List<string> GetStatNoList(List<MarketingStatInfo> aListGroupModel)
         {
-            // Returns null, not an empty list, for any input.
-            return null;
+            List<string> rListStatNo = new List<string>();
+            foreach (MarketingStatInfo tStatInfo in aListGroupModel)
+            {
+                rListStatNo.Add(tStatInfo.mStatNo);
+            }
+            return rListStatNo;
         }
 
         /// <summary>
@@ -48,9 +63,23 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         public static ComputeParam GenComputeParam(string aParamString)
         {
-            // Returns null for every string, empty or null included, so callers must check the
-            // result before reading its fields.
-            return null;
+            // "ALL.AMT"/"CLS.QTY"/"BIGCLS.AMT"/"BRAND.QTY"/"ITEM.AMT" 为统计, 其它为值(数字或方案参数名)
+            ComputeParam rParam = new ComputeParam();
+            string tParam = (aParamString ?? "").Trim().ToUpper();
+            int tDot = tParam.IndexOf('.');
+            string tKind = tDot > 0 ? tParam.Substring(tDot + 1) : "";
+            if (tKind != "AMT" && tKind != "QTY")
+            {
+                rParam.mCodeNo = "VALUE";
+                rParam.mSourceStr = tParam;
+                return rParam;
+            }
+            rParam.mCodeNo = "SUM";
+            rParam.mSourceStr = tParam.Substring(0, tDot);
+            rParam.mTypeNo = rParam.mSourceStr == "BIGCLS" ? "0" : "1";
+            rParam.mIsAmt = tKind == "AMT";
+            rParam.mIsQty = tKind == "QTY";
+            return rParam;
         }
 
 
@@ -68,9 +97,44 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         public static bool ActionItemAdd(List<SaleFlowInfo> aListSaleFlow, MarketingStatInfo aAllStatInfo, List<MarketingStatInfo> aListClsStatInfo, List<MarketingStatInfo> aListBrandStatInfo, MarketingStatInfo aItemStatInfo, SaleFlowInfo aCurSaleFlow, PlanMasterInfo aPlanMaster)
         {
-            // Always returns true. The stats and the current line keep the values the caller
-            // passed in.
-            return true;
+            // 商品变动后结账促销作废, 结账前(ActionCheckout)重新计算
+            foreach (SaleFlowInfo tSaleFlow in aListSaleFlow)
+            {
+                if (tSaleFlow.TotPlan != null && tSaleFlow.TotPlan.Count > 0)
+                {
+                    PMERollBack(aAllStatInfo, aListClsStatInfo, aListBrandStatInfo, aItemStatInfo, tSaleFlow);
+                }
+            }
+            if (mListPlanMaster == null)
+            {
+                mListPlanMaster = new List<PlanMasterInfo>();
+            }
+            if (!mListPlanMaster.Exists(p => p.plan_no == aPlanMaster.plan_no && p.row_id == aPlanMaster.row_id))
+            {
+                mListPlanMaster.Add(aPlanMaster);
+            }
+
+            switch (aPlanMaster.rule_no)
+            {
+                case "SDTJ":
+                    return new MarketingActionSDTJ().ActionItemAdd(aListSaleFlow, aCurSaleFlow, aPlanMaster);
+                case "MMXJ":
+                    return new MarketingActionMMXJ().ActionItemAdd(aListSaleFlow, aCurSaleFlow, aPlanMaster);
+                case "ZJZK":
+                    return new MarketingActionZJZK().Action(aListSaleFlow, aCurSaleFlow, aPlanMaster);
+                case "ZJTJ":
+                    return new MarketingActionZJTJ().ActionItemAdd(aListSaleFlow, aAllStatInfo, aListClsStatInfo, aListBrandStatInfo, aItemStatInfo, aCurSaleFlow, aPlanMaster);
+                case "OSTJ":
+                    return new MarkertingActionOSTJ().ActionItemAdd(aListSaleFlow, aAllStatInfo, aListClsStatInfo, aListBrandStatInfo, aItemStatInfo, aCurSaleFlow, aPlanMaster);
+                case "TJZH":
+                    // 组合只在参加的商品中挑选
+                    List<SaleFlowInfo> tListPlanSaleFlow = GetPlanSaleFlowList(aListSaleFlow, aPlanMaster);
+                    DataTable tDtDetail = new MarketingBLL(SaleBillBLL.mCurSaleBillInfo).GetPlanDetailAllDataTable(aPlanMaster.plan_no);
+                    tDtDetail.DefaultView.RowFilter = "row_id = " + aPlanMaster.row_id;
+                    return new MarketingActionTJZH().ExecResult(tListPlanSaleFlow, tDtDetail.DefaultView.ToTable());
+                default:
+                    return true;
+            }
         }
 
 
@@ -85,9 +149,20 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         public static bool ActionItemDecrease(List<SaleFlowInfo> listSaleFlow, MarketingStatInfo allModel, List<MarketingStatInfo> listCls, List<MarketingStatInfo> listBrand, MarketingStatInfo itemModel, SaleFlowInfo curSale)
         {
-            // Always returns true. Note that the parameter names differ from those in the XML doc
-            // above. The stats are not adjusted.
-            return true;
+            // 退掉的行所在的方案先撤消, 之后由ActionItemAdd按剩余数量重算
+            if (curSale.CurPlan != null)
+            {
+                switch (curSale.CurPlan.PlanModel.rule_no)
+                {
+                    case "ZJTJ":
+                        new MarketingActionZJTJ().ActionItemDecrease(listSaleFlow, allModel, listCls, listBrand, itemModel, curSale);
+                        break;
+                    case "OSTJ":
+                        new MarkertingActionOSTJ().ActionItemDecrease(listSaleFlow, allModel, listCls, listBrand, itemModel, curSale);
+                        break;
+                }
+            }
+            return PMERollBack(allModel, listCls, listBrand, itemModel, curSale);
         }
 
         /// <summary>
@@ -102,8 +177,17 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         public static bool ActionCheckout(List<SaleFlowInfo> listSaleFlow, MarketingStatInfo allModel, List<MarketingStatInfo> listCls, List<MarketingStatInfo> listBrand, MarketingStatInfo listItem, PlanMasterInfo planModel)
         {
-            // Always returns true. No discount is written back to the sale lines.
-            return true;
+            switch (planModel.rule_no)
+            {
+                case "MMJS":
+                    return new MarketingActionMMJS().Action(listSaleFlow, allModel, listCls, listBrand, listItem, planModel);
+                case "MMJZS":
+                    return new MarketingActionMMJZS().Action(listSaleFlow, planModel);
+                case "MMZK":
+                    return new MarketingActionMMZK().Action(listSaleFlow, planModel);
+                default:
+                    return true;
+            }
         }
 
 
@@ -115,9 +199,11 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         private static MarketingStatInfo GetMarketingStatInfo(List<MarketingStatInfo> aListStat, string aGroupNo)
         {
-            // Returns null for every group number, which matches the documented "none found"
-            // result.
-            return null;
+            if (aListStat == null)
+            {
+                return null;
+            }
+            return aListStat.Find(t => t.mStatNo == aGroupNo);
         }
 
         /// <summary>
@@ -128,8 +214,8 @@ namespace SOLRANIX.ZM.Marketing
         /// <param name="aIsConSpec">是否统计特例商品</param>
         public static MarketingStatInfo GetAllStatInfo(List<SaleFlowInfo> aListSaleFlow, bool aIsSourceMoney, bool aIsConSpec)
         {
-            // Returns null whatever the money/quantity flag and the special-item flag are set to.
-            return null;
+            List<MarketingStatInfo> tListStat = GetStatInfoList(aListSaleFlow, aIsSourceMoney, aIsConSpec, t => new string[] { "ALL" });
+            return tListStat.Count > 0 ? tListStat[0] : new MarketingStatInfo { mStatNo = "ALL" };
         }
 
         /// <summary>
@@ -141,9 +227,7 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns>List,注意为 1=必须参加,2=可以参加,取0时表示没有商品为表参加</returns>
         public static List<MarketingStatInfo> GetBrandStatInfoList(List<SaleFlowInfo> aListSaleFlow, bool aIsSourceMoney, bool aIsConSpec)
         {
-            // Returns null rather than a list. The 1/2/0 meaning in the doc comment never applies
-            // because no entries come back.
-            return null;
+            return GetStatInfoList(aListSaleFlow, aIsSourceMoney, aIsConSpec, t => new string[] { t.item_brand ?? "" });
         }
 
         /// <summary>
@@ -155,8 +239,8 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns>List,注意为 1=必须参加,2=可以参加,取0时表示没有商品为表参加</returns>
         public static List<MarketingStatInfo> GetClsStatInfoList(List<SaleFlowInfo> aListSaleFlow, bool aIsSourceMoney, bool aIsConSpec)
         {
-            // Returns null for any input, so callers must check it before use.
-            return null;
+            // 分类和其大分类(前两位)都统计
+            return GetStatInfoList(aListSaleFlow, aIsSourceMoney, aIsConSpec, t => GetClsNoArray(t.item_clsno));
         }
 
         /// <summary>
@@ -168,8 +252,7 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns>List,注意为 1=必须参加,2=可以参加,取0时表示没有商品为表参加</returns>
         public static List<MarketingStatInfo> GetItemStatInfoList(List<SaleFlowInfo> aListSaleFlow, bool aIsSourceMoney, bool aIsConSpec)
         {
-            // Returns null, not an empty list.
-            return null;
+            return GetStatInfoList(aListSaleFlow, aIsSourceMoney, aIsConSpec, t => new string[] { t.item_no ?? "" });
         }
 
         /// <summary>
@@ -182,8 +265,8 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns>List,注意为 1=必须参加,2=可以参加,取0时表示没有商品为表参加</returns>
         public static MarketingStatInfo GetItemStatInfo(List<SaleFlowInfo> aListSaleFlow, string aItemNo, bool aIsSourceMoney, bool aIsConSpec)
         {
-            // Returns null for every item number, including one present in the list.
-            return null;
+            MarketingStatInfo rStatInfo = GetMarketingStatInfo(GetItemStatInfoList(aListSaleFlow, aIsSourceMoney, aIsConSpec), aItemNo);
+            return rStatInfo ?? new MarketingStatInfo { mStatNo = aItemNo };
         }
 
         /// <summary>
@@ -193,9 +276,20 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         public static string GetRuleValue(PlanMasterInfo aPlanMaster)
         {
-            // Returns null, not an empty string. String operations on the result need a null
-            // check.
-            return null;
+            if (aPlanMaster.DicParm == null)
+            {
+                // 方案参数来自规则结果: "MONEY=10;RATE=90"
+                aPlanMaster.DicParm = new Dictionary<string, string>();
+                foreach (string tItem in GetArrayFromString(aPlanMaster.rule_result))
+                {
+                    string[] tPair = tItem.Split('=');
+                    if (tPair.Length == 2)
+                    {
+                        aPlanMaster.DicParm[tPair[0].Trim().ToUpper()] = tPair[1].Trim();
+                    }
+                }
+            }
+            return (aPlanMaster.rule_condition ?? "").Trim().ToUpper();
         }
 
         /// <summary>
@@ -205,8 +299,12 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         public static List<ComputeModel> GetComputeModelList(string aRuleCondition)
         {
-            // Returns null for any condition string, empty included.
-            return null;
+            List<ComputeModel> rListModel = new List<ComputeModel>();
+            foreach (string tParam in GetArrayFromString(aRuleCondition))
+            {
+                rListModel.Add(GetComputeModel(tParam));
+            }
+            return rListModel;
         }
 
         /// <summary>
@@ -216,8 +314,28 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         public static ComputeModel GetComputeModel(string aParam)
         {
-            // Returns null for any parameter string.
-            return null;
+            // 形如 SUM(ALL.AMT)>=100, AVG(ITEM.AMT)<10, SUM(CLS.QTY)>=[QTY]
+            ComputeModel rModel = new ComputeModel();
+            string tParam = aParam.Trim().ToUpper();
+            foreach (string tSymbol in new string[] { ">=", "<=", "<>", ">", "<", "=" })
+            {
+                int tPos = tParam.IndexOf(tSymbol);
+                if (tPos > 0)
+                {
+                    rModel.mCompareSymbol = tSymbol;
+                    string tLeft = tParam.Substring(0, tPos).Trim();
+                    int tBracket = tLeft.IndexOf('(');
+                    rModel.mComputeName = tBracket > 0 ? tLeft.Substring(0, tBracket).Trim() : "VALUE";
+                    rModel.mParm1 = GenComputeParam(tBracket > 0 ? tLeft.Substring(tBracket + 1).TrimEnd(')') : tLeft);
+                    if (rModel.mParm1.mCodeNo != "VALUE")
+                    {
+                        rModel.mParm1.mCodeNo = rModel.mComputeName;
+                    }
+                    rModel.mParm2 = GenComputeParam(tParam.Substring(tPos + tSymbol.Length).Trim('[', ']', ' '));
+                    break;
+                }
+            }
+            return rModel;
         }
 
         /// <summary>
@@ -232,8 +350,46 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         public static decimal GetStatResult(ComputeParam aModelParm, Dictionary<string, string> aDicPram, MarketingStatInfo aAllGroupInfo, List<MarketingStatInfo> aListClsGroupInfo, List<MarketingStatInfo> aListBrandGroupInfo, MarketingStatInfo aItemGroupInfo, SaleFlowInfo aSaleFlow)
         {
-            // Always returns 0m. Comparisons against the result see zero money and zero quantity.
-            return default(decimal);
+            decimal rValue;
+            if (aModelParm.mCodeNo == "VALUE")
+            {
+                string tValue;
+                if (aDicPram == null || !aDicPram.TryGetValue(aModelParm.mSourceStr, out tValue))
+                {
+                    tValue = aModelParm.mSourceStr;
+                }
+                decimal.TryParse(tValue, out rValue);
+                return rValue;
+            }
+
+            MarketingStatInfo tStatInfo = null;
+            switch (aModelParm.mSourceStr)
+            {
+                case "ALL":
+                    tStatInfo = aAllGroupInfo;
+                    break;
+                case "CLS":
+                case "BIGCLS":
+                    string[] tArrayCls = GetClsNoArray(aSaleFlow == null ? "" : aSaleFlow.item_clsno);
+                    tStatInfo = GetMarketingStatInfo(aListClsGroupInfo, aModelParm.mTypeNo == "0" ? tArrayCls[tArrayCls.Length - 1] : tArrayCls[0]);
+                    break;
+                case "BRAND":
+                    tStatInfo = GetMarketingStatInfo(aListBrandGroupInfo, aSaleFlow == null ? "" : aSaleFlow.item_brand);
+                    break;
+                case "ITEM":
+                    tStatInfo = aItemGroupInfo;
+                    break;
+            }
+            if (tStatInfo == null)
+            {
+                return 0;
+            }
+            rValue = aModelParm.mIsAmt ? tStatInfo.mTotalMoney : tStatInfo.mTotalQty;
+            if (aModelParm.mCodeNo == "AVG")
+            {
+                rValue = MathCompute("/", tStatInfo.mTotalMoney, tStatInfo.mTotalQty);
+            }
+            return rValue;
         }
 
         /// <summary>
@@ -245,9 +401,19 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         public static decimal MathCompute(string Operator, decimal parmA, decimal parmB)
         {
-            // Always returns 0m whatever the operator. An unknown operator or a zero divisor gives
-            // that same zero.
-            return default(decimal);
+            switch (Operator)
+            {
+                case "+":
+                    return parmA + parmB;
+                case "-":
+                    return parmA - parmB;
+                case "*":
+                    return parmA * parmB;
+                case "/":
+                    return parmB == 0 ? 0 : parmA / parmB;
+                default:
+                    return 0;
+            }
         }
 
         /// <summary>
@@ -263,8 +429,30 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         public static bool NeedPromote(MarketingStatInfo aAllStatInfo, List<MarketingStatInfo> aListClsStatInfo, List<MarketingStatInfo> aListBrandStatInfo, MarketingStatInfo aItemStatInfo, SaleFlowInfo aSaleFlow, string aRuleCondition, Dictionary<string, string> aDicPram)
         {
-            // Always returns true, so every sale line counts as qualifying regardless of the rule
-            // string or parameters.
+            // 条件之间为"并且", 无条件时参加
+            foreach (ComputeModel tModel in GetComputeModelList(aRuleCondition))
+            {
+                if (tModel.mParm1 == null)
+                {
+                    continue;
+                }
+                decimal tValue1 = GetStatResult(tModel.mParm1, aDicPram, aAllStatInfo, aListClsStatInfo, aListBrandStatInfo, aItemStatInfo, aSaleFlow);
+                decimal tValue2 = GetStatResult(tModel.mParm2, aDicPram, aAllStatInfo, aListClsStatInfo, aListBrandStatInfo, aItemStatInfo, aSaleFlow);
+                bool tIsOk;
+                switch (tModel.mCompareSymbol)
+                {
+                    case ">=": tIsOk = tValue1 >= tValue2; break;
+                    case "<=": tIsOk = tValue1 <= tValue2; break;
+                    case "<>": tIsOk = tValue1 != tValue2; break;
+                    case ">": tIsOk = tValue1 > tValue2; break;
+                    case "<": tIsOk = tValue1 < tValue2; break;
+                    default: tIsOk = tValue1 == tValue2; break;
+                }
+                if (!tIsOk)
+                {
+                    return false;
+                }
+            }
             return true;
         }
 
@@ -276,9 +464,7 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         public static int GetPMEIndex(List<PlanMasterExtend> aListMaster, PlanMasterExtend aPlanModel)
         {
-            // Always returns 0, the index of the first entry. An empty list or a missing plan
-            // yields that same 0.
-            return 0;
+            return aListMaster.FindIndex(t => GetPMECompare(t, aPlanModel) == 0);
         }
 
         /// <summary>
@@ -289,9 +475,8 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         private static int GetPMECompare(PlanMasterExtend aModelA, PlanMasterExtend aModelB)
         {
-            // Always returns 0, so any two entries compare as equal. A sort using this comparer
-            // gives no ordering.
-            return 0;
+            int rResult = string.Compare(aModelA.PlanModel.plan_no, aModelB.PlanModel.plan_no, StringComparison.Ordinal);
+            return rResult != 0 ? rResult : aModelA.PlanModel.row_id.CompareTo(aModelB.PlanModel.row_id);
         }
 
         /// <summary>
@@ -301,7 +486,17 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         public static bool PMERollBack(MarketingStatInfo aAllStatInfo, List<MarketingStatInfo> aListClsStatInfo, List<MarketingStatInfo> aListBrandStatInfo, MarketingStatInfo aItemStatInfo, SaleFlowInfo aCurSaleFlow)
         {
-            // Always returns true. The stats and the current line are not rolled back.
+            // 恢复促销前单价(price); 统计按促销前金额, 不用改
+            if (string.IsNullOrEmpty(aCurSaleFlow.plan_no))
+            {
+                return true;
+            }
+            aCurSaleFlow.sale_price = GetBasePrice(aCurSaleFlow);
+            aCurSaleFlow.sale_money = Math.Round(aCurSaleFlow.price * aCurSaleFlow.sale_qnty, 2);
+            aCurSaleFlow.pref_amt = 0;
+            aCurSaleFlow.plan_no = "";
+            aCurSaleFlow.CurPlan = null;
+            aCurSaleFlow.TotPlan = null;
             return true;
         }
 
@@ -313,6 +508,12 @@ namespace SOLRANIX.ZM.Marketing
         /// <param name="aPromotionPrice"></param>
         public static void UpdateSaleflow(PlanMasterInfo aPlanMaster, SaleFlowInfo aSaleFlow, decimal aPromotionPrice)
         {
+            decimal tBasePrice = GetBasePrice(aSaleFlow);
+            aSaleFlow.plan_no = aPlanMaster.plan_no;
+            aSaleFlow.CurPlan = new PlanMasterExtend { PlanModel = aPlanMaster, mMarketingNo = aPlanMaster.plan_no, mMarketingPrice = aPromotionPrice };
+            aSaleFlow.sale_price = aPromotionPrice;
+            aSaleFlow.sale_money = Math.Round(aPromotionPrice * aSaleFlow.sale_qnty, 2);
+            aSaleFlow.pref_amt = Math.Round(tBasePrice * aSaleFlow.sale_qnty, 2) - aSaleFlow.sale_money;
         }
 
         /// <summary>
@@ -323,6 +524,17 @@ namespace SOLRANIX.ZM.Marketing
         /// <param name="aPromotionMoney"></param>
         public static void UpdateSaleflowCheckout(PlanMasterInfo aPlanMaster, SaleFlowInfo aSaleFlow, decimal aPromotionMoney)
         {
+            decimal tBaseMoney = Math.Round(GetBasePrice(aSaleFlow) * aSaleFlow.sale_qnty, 2);
+            aSaleFlow.plan_no = aPlanMaster.plan_no;
+            aSaleFlow.pref_amt = aPromotionMoney;
+            aSaleFlow.sale_money = tBaseMoney - aPromotionMoney;
+            aSaleFlow.sale_price = aSaleFlow.sale_qnty == 0 ? aSaleFlow.price : Math.Round(aSaleFlow.sale_money / aSaleFlow.sale_qnty, 4);
+            aSaleFlow.CurPlan = new PlanMasterExtend { PlanModel = aPlanMaster, mMarketingNo = aPlanMaster.plan_no, mMarketingPrice = aSaleFlow.sale_price };
+            if (aSaleFlow.TotPlan == null)
+            {
+                aSaleFlow.TotPlan = new List<PlanMasterExtend>();
+            }
+            AddPlanMaster(aSaleFlow.TotPlan, aPlanMaster);
         }
 
         /// <summary>
@@ -332,8 +544,162 @@ namespace SOLRANIX.ZM.Marketing
         /// <returns></returns>
         public static string[] GetArrayFromString(string aString)
         {
-            // Returns null, not an empty array, for any input string.
-            return null;
+            return (aString ?? "").Split(new char[] { ';', ',', '&' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        /// <summary>
+        /// 取方案参数(规则结果中的数值), 没有时为0
+        /// </summary>
+        /// <param name="aPlanMaster"></param>
+        /// <param name="aKey"></param>
+        /// <returns></returns>
+        public static decimal GetParmValue(PlanMasterInfo aPlanMaster, string aKey)
+        {
+            string tValue;
+            decimal rValue = 0;
+            GetRuleValue(aPlanMaster);
+            if (aPlanMaster.DicParm.TryGetValue(aKey, out tValue))
+            {
+                decimal.TryParse(tValue, out rValue);
+            }
+            return rValue;
+        }
+
+        /// <summary>
+        /// 取方案本行的明细(参加范围/组合商品)
+        /// </summary>
+        /// <param name="aPlanMaster"></param>
+        /// <returns></returns>
+        public static DataRow[] GetPlanDetail(PlanMasterInfo aPlanMaster)
+        {
+            DataTable tDT = new MarketingBLL(SaleBillBLL.mCurSaleBillInfo).GetPlanDetailAllDataTable(aPlanMaster.plan_no);
+            return tDT.Select("row_id = " + aPlanMaster.row_id);
+        }
+
+        /// <summary>
+        /// 参加方案的销售行: 先撤消本方案原有结果, 再取未参加其它方案、在方案范围内的行
+        /// </summary>
+        /// <param name="aListSaleFlow"></param>
+        /// <param name="aPlanMaster"></param>
+        /// <returns></returns>
+        public static List<SaleFlowInfo> GetPlanSaleFlowList(List<SaleFlowInfo> aListSaleFlow, PlanMasterInfo aPlanMaster)
+        {
+            List<SaleFlowInfo> rListSaleFlow = new List<SaleFlowInfo>();
+            DataRow[] tArrayDetail = aPlanMaster.plu_flag == "1" ? null : GetPlanDetail(aPlanMaster);
+            PlanMasterExtend tPlanExtend = new PlanMasterExtend { PlanModel = aPlanMaster };
+            foreach (SaleFlowInfo tSaleFlow in aListSaleFlow)
+            {
+                // 恢复/取回的单只有plan_no, 没有CurPlan
+                if (tSaleFlow.plan_no == aPlanMaster.plan_no && (tSaleFlow.CurPlan == null || GetPMECompare(tSaleFlow.CurPlan, tPlanExtend) == 0))
+                {
+                    PMERollBack(null, null, null, null, tSaleFlow);
+                }
+                if (tSaleFlow.sale_qnty <= 0 || tSaleFlow.change_price == "1" || !string.IsNullOrEmpty(tSaleFlow.plan_no)
+                    || (!MarketingConfig.pos_cx_ma_sepcitem && tSaleFlow.spec_flag == "1"))
+                {
+                    continue;
+                }
+                if (tArrayDetail == null || Array.Exists(tArrayDetail, d => IsDetailOfSaleFlow(d, tSaleFlow)))
+                {
+                    rListSaleFlow.Add(tSaleFlow);
+                }
+            }
+            return rListSaleFlow;
+        }
+
+        /// <summary>
+        /// 明细行是否包含该销售行: I-商品, C-分类(含下级), B-品牌
+        /// </summary>
+        public static bool IsDetailOfSaleFlow(DataRow aDetail, SaleFlowInfo aSaleFlow)
+        {
+            string tPluNo = aDetail["plu_no"].ToString();
+            switch (aDetail["plu_type"].ToString())
+            {
+                case "C":
+                    return (aSaleFlow.item_clsno ?? "").StartsWith(tPluNo);
+                case "B":
+                    return aSaleFlow.item_brand == tPluNo;
+                default:
+                    return aSaleFlow.item_no == tPluNo;
+            }
+        }
+
+        /// <summary>
+        /// 把促销金额按金额比例分摊到参加的行
+        /// </summary>
+        public static void ShareMoney(PlanMasterInfo aPlanMaster, List<SaleFlowInfo> aListSaleFlow, decimal aPromotionMoney)
+        {
+            decimal tTotalMoney = 0;
+            foreach (SaleFlowInfo tSaleFlow in aListSaleFlow)
+            {
+                tTotalMoney += Math.Round(GetBasePrice(tSaleFlow) * tSaleFlow.sale_qnty, 2);
+            }
+            aPromotionMoney = Math.Min(aPromotionMoney, tTotalMoney);
+            decimal tLeftMoney = aPromotionMoney;
+            for (int i = 0; i < aListSaleFlow.Count; i++)
+            {
+                decimal tMoney = tLeftMoney;
+                if (i < aListSaleFlow.Count - 1)
+                {
+                    tMoney = Math.Round(aPromotionMoney * Math.Round(GetBasePrice(aListSaleFlow[i]) * aListSaleFlow[i].sale_qnty, 2) / tTotalMoney, 2);
+                }
+                tLeftMoney -= tMoney;
+                UpdateSaleflowCheckout(aPlanMaster, aListSaleFlow[i], tMoney);
+            }
+        }
+
+        /// <summary>
+        /// 促销前单价: 未参加促销的行即为当前售价
+        /// </summary>
+        private static decimal GetBasePrice(SaleFlowInfo aSaleFlow)
+        {
+            if (string.IsNullOrEmpty(aSaleFlow.plan_no))
+            {
+                aSaleFlow.price = aSaleFlow.sale_price;
+            }
+            else if (aSaleFlow.price == 0 && aSaleFlow.sale_qnty != 0)
+            {
+                // 恢复/取回的单没有保存促销前单价
+                aSaleFlow.price = Math.Round((aSaleFlow.sale_money + aSaleFlow.pref_amt) / aSaleFlow.sale_qnty, 4);
+            }
+            return aSaleFlow.price;
+        }
+
+        /// <summary>
+        /// 分类编号与其大分类(前两位)
+        /// </summary>
+        private static string[] GetClsNoArray(string aClsNo)
+        {
+            aClsNo = aClsNo ?? "";
+            return aClsNo.Length > 2 ? new string[] { aClsNo, aClsNo.Substring(0, 2) } : new string[] { aClsNo };
+        }
+
+        /// <summary>
+        /// 按分组统计金额与数量(金额按促销前单价或原价)
+        /// </summary>
+        private static List<MarketingStatInfo> GetStatInfoList(List<SaleFlowInfo> aListSaleFlow, bool aIsSourceMoney, bool aIsConSpec, Func<SaleFlowInfo, string[]> aGetStatNo)
+        {
+            List<MarketingStatInfo> rListStat = new List<MarketingStatInfo>();
+            foreach (SaleFlowInfo tSaleFlow in aListSaleFlow)
+            {
+                if (!aIsConSpec && tSaleFlow.spec_flag == "1")
+                {
+                    continue;
+                }
+                decimal tMoney = (aIsSourceMoney ? tSaleFlow.source_price : GetBasePrice(tSaleFlow)) * tSaleFlow.sale_qnty;
+                foreach (string tStatNo in aGetStatNo(tSaleFlow))
+                {
+                    MarketingStatInfo tStatInfo = GetMarketingStatInfo(rListStat, tStatNo);
+                    if (tStatInfo == null)
+                    {
+                        tStatInfo = new MarketingStatInfo { mStatNo = tStatNo };
+                        rListStat.Add(tStatInfo);
+                    }
+                    tStatInfo.mTotalMoney += tMoney;
+                    tStatInfo.mTotalQty += tSaleFlow.sale_qnty;
+                }
+            }
+            return rListStat;
         }
     }
 }

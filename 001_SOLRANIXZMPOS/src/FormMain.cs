@@ -183,7 +183,7 @@ namespace SOLRANIX.ZM.POS
             if (PosInit.mDicPosKeyFun.TryGetValue(lKey, out lFunc))
             {
                 ShowMessage("");
-                DoFunction(lFunc.func_id);
+                DoFunction(lFunc.FuncId);
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);

@@ -124,7 +124,7 @@ namespace SOLRANIX.ZM.POS
                 flpCls.Controls.Add(lButton);
             }
             btnClsPrev.Enabled = mClsPageIndex > 0;
-            btnClsNext.Enabled = (mClsPageIndex + 1) * CLS_PAGE_SIZE < mClsCount;
+            btnClsNext.Enabled = lList.Count == CLS_PAGE_SIZE && (mClsPageIndex + 1) * CLS_PAGE_SIZE < mClsCount;
             if (mCurClsNo == "" && lList.Count > 0)
             {
                 mCurClsNo = lList[0].item_clsno;

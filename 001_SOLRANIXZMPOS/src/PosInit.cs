@@ -179,6 +179,8 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         private static bool InitSysParam()
         {
+            Dictionary<string, string> lDic = new SysParamsBLL().GetSysParamsDic(mBranchNo);
+            SystemParam.Instance.SetSystemParams(lDic ?? new Dictionary<string, string>());
             return true;
         }
 
@@ -187,6 +189,8 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         private static bool InitPosInfo()
         {
+            GlobalInfo.DefaultBranch.BranchNo = mBranchNo;
+            GlobalInfo.CashInfo.OperID = AppInfo.strOperId;
             return true;
         }
 
@@ -235,6 +239,16 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         private static bool InitPosKeyFun()
         {
+            mDicPosKeyFun.Clear();
+            Dictionary<string, FunctionInfo> lDic = new FunctionBLL().GetFunctionDic(mBranchNo, FunctionBLL.TYPE_MAIN);
+            foreach (FunctionInfo lFunc in lDic.Values)
+            {
+                if (!string.IsNullOrEmpty(lFunc.PosKey))
+                {
+                    mDicPosKeyFun[lFunc.PosKey] = lFunc;
+                }
+            }
+            LhLog.Info(LogType.System, CLASS_NAME, "key map: " + mDicPosKeyFun.Count + " keys");
             return true;
         }
 
@@ -253,6 +267,8 @@ namespace SOLRANIX.ZM.POS
             DeviceCtrl.mDrawPort = GetPosConfig("DEVICE", "DrawPort", "");
             DeviceCtrl.mDrawInstruction = GetPosConfig("DEVICE", "DrawInstruction", "27,112,0,60,255");
             DeviceCtrl.mPrintFontSize = int.Parse(GetPosConfig("DEVICE", "PrintFontSize", DeviceCtrl.mPrintFontSize.ToString()));
+            DeviceCtrl.mPrinter = new PosPrint();
+            DeviceCtrl.mCustDisplay.Init(GetPosConfig("DEVICE", "DisplayPort", ""));
             LhLog.Info(LogType.System, CLASS_NAME, "config: item db " + mItemDbPath + ", sale db " + mSaleDbPath);
             return true;
         }

@@ -234,6 +234,15 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         public bool DoSysSetting()
         {
+            OperatorInfo lOper = AppInfo.GetOperator(AppInfo.strOperId);
+            if (!PosUtil.CheckOperAuth(ref lOper, OperAuth.SysSetting))
+            {
+                return false;
+            }
+            using (SOLRANIX.ZM.Setting.FormSetting lForm = new SOLRANIX.ZM.Setting.FormSetting())
+            {
+                lForm.ShowDialog(mfrmMain);
+            }
             return true;
         }
 
@@ -639,9 +648,9 @@ namespace SOLRANIX.ZM.POS
             }
             //商品编码、条码或鲜食条码(aType == 1)
             int lRet = AddItemByCode(lCode);
-            mfrmZZ.InputText = "";
             if (lRet > 0)
             {
+                mfrmZZ.InputText = "";
                 mfrmZZ.RefreshSaleList();
             }
             return lRet;

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Data.Common;
 using SOLRANIX.ZM.Common;
 using SOLRANIX.ZM.Util;
+using SOLRANIX.ZM.SysParam;
 
 namespace SOLRANIX.ZM.Data
 {

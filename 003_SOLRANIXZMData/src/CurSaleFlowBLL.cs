@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Data.Common;
 using SOLRANIX.ZM.Common;
 using SOLRANIX.ZM.Util;
+using SOLRANIX.ZM.SysParam;
 using System.Threading;
 
 namespace SOLRANIX.ZM.Data

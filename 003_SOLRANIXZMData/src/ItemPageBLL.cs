@@ -157,7 +157,10 @@ namespace SOLRANIX.ZM.Data
         public DataTable GetItemDataTableWithPage(string aBranchNo, string aItemClsNo, string aItemRem, int aPageIndex,
                                                   int aPageSize, ref int aCount)
         {
-            return DBManage.LocalDal.Item_GetDataTableWithPage(aBranchNo, aItemClsNo, aItemRem, aPageIndex, aPageSize, out aCount);
+            //先取总数（页号-1），再取该页
+            DBManage.LocalDal.Item_GetDataTableWithPage(aBranchNo, aItemClsNo, aItemRem, -1, aPageSize, out aCount);
+            int lCount;
+            return DBManage.LocalDal.Item_GetDataTableWithPage(aBranchNo, aItemClsNo, aItemRem, aPageIndex, aPageSize, out lCount);
         }
 
         /**

@@ -5,6 +5,7 @@ using System.Data;
 using SOLRANIX.ZM.Util;
 using SOLRANIX.ZM.Common;
 using SOLRANIX.ZM.DAO;
+using SOLRANIX.ZM.SysParam;
 
 namespace SOLRANIX.ZM.Data
 {
@@ -41,23 +42,17 @@ namespace SOLRANIX.ZM.Data
             // 0.
             PayflowInfo model = new PayflowInfo();
 
-            model.FlowNo = aDR["flow_no"].ToString();
-            model.PayType = aDR["pay_type"].ToString();
-            model.AccountId = aDR["account_id"].ToString();
-            model.Amount = decimal.Parse(aDR["amount"].ToString());
-            model.PosId = aDR["pos_id"].ToString();
-            model.SaleDate = aDR["sale_date"].ToString();
-            model.SaleTime = aDR["sale_time"].ToString();
-            model.OperId = aDR["oper_id"].ToString();
-            model.Times = aDR["times"].ToString();
-            model.VipNo =aDR["vip_no"].ToString();
-            model.State = aDR["state"].ToString();
-            model.Remark = aDR["remark"].ToString();
-            model.PayType2 = aDR["pay_type2"].ToString();
-            model.Param1 = aDR["param1"].ToString();
-            model.Param2 = aDR["param2"].ToString();
-            model.ReceiveAmount = decimal.Parse(aDR["receive_amount"].ToString());
-            model.PayTradeNo = aDR["pay_trade_no"].ToString();
+            model.flow_no = aDR["flow_no"].ToString();
+            model.pay_way = aDR["pay_way"].ToString();
+            model.card_no = aDR["card_no"].ToString();
+            model.pay_amount = decimal.Parse(aDR["pay_amount"].ToString());
+            model.counter_no = aDR["pos_id"].ToString();
+            model.oper_date = DateTime.Parse(aDR["oper_date"].ToString());
+            model.oper_id = aDR["oper_id"].ToString();
+            model.vip_no = aDR["vip_no"].ToString();
+            model.memo = aDR["memo"].ToString();
+            model.coin_no = aDR["coin_no"].ToString();
+            model.convert_amt = decimal.Parse(aDR["convert_amt"].ToString());
 
             return model;
         }
@@ -279,40 +274,24 @@ namespace SOLRANIX.ZM.Data
             // throws FormatException.
             SaleFlowInfo model = new SaleFlowInfo();
 
-			model.FlowNo = aDR["flow_no"].ToString();
-            model.ItemNum = decimal.Parse(aDR["item_num"].ToString());
-			model.ItemNo = aDR["item_no"].ToString();
-			model.BarcodeId = aDR["barcode_id"].ToString();
-			model.Unit = aDR["unit"].ToString();
-			model.VipNo = aDR["vip_no"].ToString();
-			model.Prc = decimal.Parse(aDR["prc"].ToString());
-			model.OriginalPrc = decimal.Parse(aDR["original_prc"].ToString());
-			model.DiscntRate = decimal.Parse(aDR["discnt_rate"].ToString());
-			model.DiscntPrc = decimal.Parse(aDR["discnt_prc"].ToString());
-			model.VipDiscnt = decimal.Parse(aDR["vip_discnt"].ToString());
-			model.IsVipDiscnt = aDR["is_vip_discnt"].ToString();
-			model.SaleDate = aDR["sale_date"].ToString();
-			model.SaleTime = aDR["sale_time"].ToString();
-			model.OperId = aDR["oper_id"].ToString();
-			model.Times = aDR["times"].ToString();
-			model.PosId = aDR["pos_id"].ToString();
-			model.State = aDR["state"].ToString();
-			model.RecipeNo = aDR["recipe_no"].ToString();
-			model.SaleMan = aDR["sale_man"].ToString();
-			model.BatchNo = aDR["batch_no"].ToString();
-			model.OriginalBarcode = aDR["original_barcode"].ToString();
-			model.PromItemCount = decimal.Parse(aDR["prom_item_count"].ToString());
-			model.IsCustomerSalePrice = aDR["is_customer_sale_price"].ToString();
-			model.IsVipPrice = aDR["is_vip_price"].ToString();
-			model.VipPriceType = int.Parse(aDR["vip_price_type"].ToString());
-			model.IsInputLngPrice = aDR["is_input_lng_price"].ToString();
-			model.InputLngPriceResult = int.Parse(aDR["input_lng_price_result"].ToString());
-			model.OrderType = int.Parse(aDR["order_type"].ToString());
-			model.Remark = aDR["remark"].ToString();
-			model.UploadFlag = aDR["upload_flag"].ToString();
-			model.Lrsj = DateTime.Parse(aDR["lrsj"].ToString());
-			model.Xgsj = DateTime.Parse(aDR["xgsj"].ToString());
-			model.SheetNo = aDR["sheet_no"].ToString();
+			model.flow_no = aDR["flow_no"].ToString();
+            model.sale_qnty = decimal.Parse(aDR["sale_qnty"].ToString());
+			model.item_no = aDR["item_no"].ToString();
+			model.item_subno = aDR["item_subno"].ToString();
+			model.unit_no = aDR["unit_no"].ToString();
+			model.card_id = aDR["card_id"].ToString();
+			model.sale_price = decimal.Parse(aDR["sale_price"].ToString());
+			model.source_price = decimal.Parse(aDR["source_price"].ToString());
+			model.sale_rate = decimal.Parse(aDR["sale_rate"].ToString());
+			model.pref_amt = decimal.Parse(aDR["pref_amt"].ToString());
+			model.vip_price = decimal.Parse(aDR["vip_price"].ToString());
+			model.oper_date = DateTime.Parse(aDR["oper_date"].ToString());
+			model.oper_id = aDR["oper_id"].ToString();
+			model.posid = aDR["posid"].ToString();
+			model.sell_way = aDR["sell_way"].ToString();
+			model.sale_man = aDR["sale_man"].ToString();
+			model.item_name = aDR["item_name"].ToString();
+			model.branch_no = aDR["branch_no"].ToString();
 
             return model;
         }
@@ -601,7 +580,35 @@ namespace SOLRANIX.ZM.Data
         /// <returns></returns>
         public bool SaveSaleBill(bool aFromDataSync, bool aIsServer, List<SaleFlowInfo> aListSaleflow, List<PayflowInfo> aListPayflow, IDbTransaction aTrans)
         {
-            return true;
+            // 销售流水和支付流水在一个事务中写入本地交易库；没有传入事务时自己开启并提交
+            IDbTransaction tTrans = aTrans ?? DBManage.LocalDal.BeginDynamicTrans();
+            try
+            {
+                DBManage.LocalDal.SaleFlow_Save(aListSaleflow, tTrans);
+                DBManage.LocalDal.PayFlow_Save(aListPayflow, tTrans);
+                if (aTrans == null)
+                {
+                    tTrans.Commit();
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                if (aTrans == null)
+                {
+                    tTrans.Rollback();
+                }
+                GlobalInfo.LocalErrMsg = ex.Message;
+                LhLog.Error(LogType.BllLog, "SaleBillBLL", "SaveSaleBill", ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 释放
+        /// </summary>
+        public void Dispose()
+        {
         }
 
         #endregion

@@ -32,18 +32,11 @@ namespace SOLRANIX.ZM.Data
             // item_count stays text. Every column below must exist in the row.
             HungBillInfo model = new HungBillInfo();
            
-			model.FlowNo = aDR["flow_no"].ToString();
-			model.TotalAmount = decimal.Parse(aDR["total_amount"].ToString());
-			model.ItemCount= aDR["item_count"].ToString();
-			model.VipNo = aDR["vip_no"].ToString();
-			model.VipName = aDR["vip_name"].ToString();
-			model.OperId = aDR["oper_id"].ToString();
-			model.OperName = aDR["oper_name"].ToString();
-			model.SyncFlag = aDR["sync_flag"].ToString();
-			model.SaleManId = aDR["sale_man_id"].ToString();
+			model.flow_no = aDR["flow_no"].ToString();
+			model.vip_cardid = aDR["vip_cardid"].ToString();
+			model.sale_man = aDR["sale_man"].ToString();
 			// The salesperson name is read from the remark column, so it must be stored there for
 			// this mapping to return it.
-			model.SaleManName = aDR["remark"].ToString();
 
             return model;
         }
@@ -230,7 +223,7 @@ namespace SOLRANIX.ZM.Data
         /// <returns></returns>
         public bool Add(List<SaleFlowInfo> aListSaleFlow, HungBillInfo aHungBillModel)
         {
-            return true;
+            return DBManage.LocalDal.HungBill_Add(aListSaleFlow, aHungBillModel) > 0;
         }
 
         #endregion

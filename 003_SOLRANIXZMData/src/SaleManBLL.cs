@@ -30,8 +30,8 @@ namespace SOLRANIX.ZM.Data
             // DefaultValue.DEFAULT_SALEMAN. It is built in memory, not read from the saleman
             // table, so no row with that id needs to exist.
             SaleManInfo model = new SaleManInfo();
-            model.SaleManId = "9999";
-            model.SaleManName = DefaultValue.DEFAULT_SALEMAN;
+            model.sale_id = "9999";
+            model.sale_name = DefaultValue.DEFAULT_SALEMAN;
 
             return model;
         }
@@ -48,9 +48,9 @@ namespace SOLRANIX.ZM.Data
         public SaleManInfo GetModelFromDataRow(DataRow aDR)
         {
             SaleManInfo model = new SaleManInfo();
-            model.SaleManId = aDR["sale_man_id"].ToString();
-            model.SaleManName = aDR["sale_man_name"].ToString();
-            model.BranchNo = aDR["branch_no"].ToString();
+            model.sale_id = aDR["sale_man_id"].ToString();
+            model.sale_name = aDR["sale_man_name"].ToString();
+            model.branch_no = aDR["branch_no"].ToString();
 
             return model;
         }

@@ -131,6 +131,15 @@ namespace SOLRANIX.ZM.Data
             this.itemHelper.ExecuteNonQuery("create table if not exists t_branch_price (branch_no varchar(100) not null, item_no varchar(100) not null, price numeric(16,4), sale_price numeric(16,4), min_price numeric(16,4), vip_price numeric(16,4), vip_price2 numeric(16,4), vip_price3 numeric(16,4), vip_price4 numeric(16,4), vip_price5 numeric(16,4), primary key (branch_no, item_no))");
         }
 
+        /// <summary>
+        /// 机构（BranchBLL 读取）
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void CreateBranchTable()
+        {
+            this.itemHelper.ExecuteNonQuery("create table if not exists t_branch (account varchar(100), address varchar(100), area numeric(16,4), branch_email varchar(100), branch_fax varchar(100), branch_man varchar(100), branch_name varchar(100), branch_no varchar(100), branch_tel varchar(100), com_date_down datetime, com_date_up datetime, com_grant varchar(100), com_init varchar(100), com_oper_down varchar(100), com_oper_up varchar(100), dc_no varchar(100), dec_rate numeric(16,4), display_flag varchar(100), indep_bal varchar(100), init_date datetime, pi_limited numeric(16,4), price_option varchar(100), price_ratio numeric(16,4), property varchar(100), trade_type varchar(100), zip varchar(100), primary key (branch_no))");
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateFunctionTable()
         {
@@ -168,19 +177,19 @@ namespace SOLRANIX.ZM.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateVipInfoTable()
         {
-            this.itemHelper.ExecuteNonQuery("create table if not exists t_vip_info (acc_amt numeric(16,4), acc_flag varchar(100), acc_num numeric(16,4), annex_property1 varchar(100), annex_property10 varchar(100), annex_property2 varchar(100), annex_property3 varchar(100), annex_property4 varchar(100), annex_property5 varchar(100), annex_property6 varchar(100), annex_property7 varchar(100), annex_property8 varchar(100), annex_property9 varchar(100), birthday datetime, blood_type varchar(100), branch_no varchar(100), bth_flag varchar(100), card_id varchar(100), card_no varchar(100), card_status varchar(100), card_type varchar(100), characteristics varchar(100), com_flag varchar(100), company varchar(100), consum_amt numeric(16,4), consum_count integer, dec_num numeric(16,4), degree varchar(100), discount numeric(16,4), duty varchar(100), father_card varchar(100), favor varchar(100), height numeric(16,4), homeplace varchar(100), ic_type varchar(100), item_amt numeric(16,4), item_flag varchar(100), last_remain_amt numeric(16,4), limit_times numeric(16,4), live_place varchar(100), marriage varchar(100), memo varchar(100), mobile varchar(100), modify_date datetime, nation varchar(100), now_acc_num numeric(16,4), oper_date datetime, oper_date_gi datetime, oper_date_make datetime, oper_id varchar(100), oper_id_gi varchar(100), oper_id_make varchar(100), pass varchar(100), photo varchar(100), picture_type varchar(100), price_type integer, pur_hobbies varchar(100), reg_place varchar(100), remain_amt numeric(16,4), residual_amt varchar(100), salary_level varchar(100), sale_amt numeric(16,4), sale_way varchar(100), sav_end_date datetime, sav_start_date datetime, save_amt numeric(16,4), saving_flag varchar(100), social_id varchar(100), source_card_id varchar(100), type_name varchar(100), update_acc numeric(16,4), update_amt numeric(16,4), use_num integer, vip_add varchar(100), vip_add1 varchar(100), vip_add2 varchar(100), vip_credentials varchar(100), vip_email varchar(100), vip_end_date datetime, vip_intent varchar(100), vip_name varchar(100), vip_rem varchar(100), vip_sex varchar(100), vip_spec_date1 datetime, vip_spec_date2 datetime, vip_spec_date3 datetime, vip_start_date datetime, vip_tax numeric(16,4), vip_tel varchar(100), vip_trade varchar(100), vip_work varchar(100), vip_zip varchar(100), weight numeric(16,4), primary key (card_id))");
+            this.itemHelper.ExecuteNonQuery("create table if not exists vipinfo (acc_amt numeric(16,4), acc_flag varchar(100), acc_num numeric(16,4), annex_property1 varchar(100), annex_property10 varchar(100), annex_property2 varchar(100), annex_property3 varchar(100), annex_property4 varchar(100), annex_property5 varchar(100), annex_property6 varchar(100), annex_property7 varchar(100), annex_property8 varchar(100), annex_property9 varchar(100), birthday datetime, blood_type varchar(100), branch_no varchar(100), bth_flag varchar(100), card_id varchar(100), card_no varchar(100), card_status varchar(100), card_type varchar(100), characteristics varchar(100), com_flag varchar(100), company varchar(100), consum_amt numeric(16,4), consum_count integer, dec_num numeric(16,4), degree varchar(100), discount numeric(16,4), duty varchar(100), father_card varchar(100), favor varchar(100), height numeric(16,4), homeplace varchar(100), ic_type varchar(100), item_amt numeric(16,4), item_flag varchar(100), last_remain_amt numeric(16,4), limit_times numeric(16,4), live_place varchar(100), marriage varchar(100), memo varchar(100), mobile varchar(100), modify_date datetime, nation varchar(100), now_acc_num numeric(16,4), oper_date datetime, oper_date_gi datetime, oper_date_make datetime, oper_id varchar(100), oper_id_gi varchar(100), oper_id_make varchar(100), pass varchar(100), photo varchar(100), picture_type varchar(100), price_type integer, pur_hobbies varchar(100), reg_place varchar(100), remain_amt numeric(16,4), residual_amt varchar(100), salary_level varchar(100), sale_amt numeric(16,4), sale_way varchar(100), sav_end_date datetime, sav_start_date datetime, save_amt numeric(16,4), saving_flag varchar(100), social_id varchar(100), source_card_id varchar(100), type_name varchar(100), update_acc numeric(16,4), update_amt numeric(16,4), use_num integer, vip_add varchar(100), vip_add1 varchar(100), vip_add2 varchar(100), vip_credentials varchar(100), vip_email varchar(100), vip_end_date datetime, vip_intent varchar(100), vip_name varchar(100), vip_rem varchar(100), vip_sex varchar(100), vip_spec_date1 datetime, vip_spec_date2 datetime, vip_spec_date3 datetime, vip_start_date datetime, vip_tax numeric(16,4), vip_tel varchar(100), vip_trade varchar(100), vip_work varchar(100), vip_zip varchar(100), weight numeric(16,4), primary key (card_id))");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateVipTypeTable()
         {
-            this.itemHelper.ExecuteNonQuery("create table if not exists t_vip_type (type_id varchar(100) not null, type_name varchar(100), discount numeric(16,4), price_type integer, acc_flag varchar(10), memo varchar(100), primary key (type_id))");
+            this.itemHelper.ExecuteNonQuery("create table if not exists viptype (type_id varchar(100) not null, type_name varchar(100), discount numeric(16,4), price_type integer, acc_flag varchar(10), memo varchar(100), primary key (type_id))");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateVipSetTable()
         {
-            this.itemHelper.ExecuteNonQuery("create table if not exists t_vip_set (high_amt numeric(16,4), jf_type varchar(100), low_amt numeric(16,4), memo varchar(100), vip_amt numeric(16,4), vip_item_cls varchar(100), vip_num integer, vip_type varchar(100))");
+            this.itemHelper.ExecuteNonQuery("create table if not exists vipset (high_amt numeric(16,4), jf_type varchar(100), low_amt numeric(16,4), memo varchar(100), vip_amt numeric(16,4), vip_item_cls varchar(100), vip_num integer, vip_type varchar(100))");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -267,6 +276,7 @@ namespace SOLRANIX.ZM.Data
             CreateItemsplTable();
             CreateBranchPriceTable();
             CreateItemPriceTable();
+            CreateBranchTable();
             CreateFunctionTable();
             CreateOperatorTable();
             CreateSaleManTable();
@@ -285,6 +295,7 @@ namespace SOLRANIX.ZM.Data
             CreatePosDisplayTable();
             CreatePosPrintTable();
             CreateCashBoxTable();
+            CreateVipItemTables();
         }
 
         
@@ -386,6 +397,7 @@ namespace SOLRANIX.ZM.Data
             CreateBreakPointTable();
             CreatePosAccountTable();
             CreateCashBoxLogTable();
+            CreateVipSaleTables();
         }
 
         public bool PosDispay_Add(PosDisplayInfo aDisplayInfo)
@@ -923,44 +935,44 @@ namespace SOLRANIX.ZM.Data
         
         public int VipInfo_UpdateAmt(string aCardId, decimal aSaleAmt, decimal aAccNum)
         {
-            return this.itemHelper.ExecuteNonQuery("update t_vip_info set sale_amt = ifnull(sale_amt, 0) + @sale_amt, acc_num = ifnull(acc_num, 0) + @acc_num,"
+            return this.itemHelper.ExecuteNonQuery("update vipinfo set sale_amt = ifnull(sale_amt, 0) + @sale_amt, acc_num = ifnull(acc_num, 0) + @acc_num,"
                 + " now_acc_num = ifnull(now_acc_num, 0) + @acc_num where card_id = @card_id", new SQLiteParameter[] { new SQLiteParameter("@sale_amt", aSaleAmt), new SQLiteParameter("@acc_num", aAccNum), new SQLiteParameter("@card_id", aCardId) });
         }
 
         
         public bool VipInfo_IsVipCardIdExists(string aCardId)
         {
-            return this.itemHelper.GetIntValue("select count(*) from t_vip_info where card_id = @card_id", new SQLiteParameter[] { new SQLiteParameter("@card_id", aCardId) }) > 0;
+            return this.itemHelper.GetIntValue("select count(*) from vipinfo where card_id = @card_id", new SQLiteParameter[] { new SQLiteParameter("@card_id", aCardId) }) > 0;
         }
 
         
         public bool VipInfo_Exist(string aQueryParam)
         {
-            return this.itemHelper.GetIntValue("select count(*) from t_vip_info where card_id = @param or card_no = @param or mobile = @param", new SQLiteParameter[] { new SQLiteParameter("@param", aQueryParam) }) > 0;
+            return this.itemHelper.GetIntValue("select count(*) from vipinfo where card_id = @param or card_no = @param or mobile = @param", new SQLiteParameter[] { new SQLiteParameter("@param", aQueryParam) }) > 0;
         }
 
         
         public decimal VipInfo_GetVipRemainAcc(string aCardId)
         {
-            return ToDecimal(this.itemHelper.GetObjValue("select now_acc_num from t_vip_info where card_id = @card_id", new SQLiteParameter[] { new SQLiteParameter("@card_id", aCardId) }));
+            return ToDecimal(this.itemHelper.GetObjValue("select now_acc_num from vipinfo where card_id = @card_id", new SQLiteParameter[] { new SQLiteParameter("@card_id", aCardId) }));
         }
 
         
         public DataTable VipInfo_GetDataTable(string aCardId, string aMobile)
         {
-            return this.itemHelper.GetDataTable("select * from t_vip_info where card_id = @card_id or (@mobile <> '' and mobile = @mobile)", new SQLiteParameter[] { new SQLiteParameter("@card_id", aCardId), new SQLiteParameter("@mobile", aMobile ?? "") });
+            return this.itemHelper.GetDataTable("select * from vipinfo where card_id = @card_id or (@mobile <> '' and mobile = @mobile)", new SQLiteParameter[] { new SQLiteParameter("@card_id", aCardId), new SQLiteParameter("@mobile", aMobile ?? "") });
         }
 
         
         public DataTable VipInfo_GetDataTable3(string aQueryParam)
         {
-            return this.itemHelper.GetDataTable("select * from t_vip_info where card_id = @param or card_no = @param or mobile = @param", new SQLiteParameter[] { new SQLiteParameter("@param", aQueryParam) });
+            return this.itemHelper.GetDataTable("select * from vipinfo where card_id = @param or card_no = @param or mobile = @param", new SQLiteParameter[] { new SQLiteParameter("@param", aQueryParam) });
         }
 
         
         public DataTable VipInfo_GetDataTable2(string aQueryParam)
         {
-            return this.itemHelper.GetDataTable("select * from t_vip_info where card_id like @param or card_no like @param or mobile like @param or vip_name like @param", new SQLiteParameter[] { new SQLiteParameter("@param", "%" + aQueryParam + "%") });
+            return this.itemHelper.GetDataTable("select * from vipinfo where card_id like @param or card_no like @param or mobile like @param or vip_name like @param", new SQLiteParameter[] { new SQLiteParameter("@param", "%" + aQueryParam + "%") });
         }
 
         
@@ -973,32 +985,32 @@ namespace SOLRANIX.ZM.Data
         
         public DataTable VipSet_GetDataTable1(string aVipType, string aJsType, decimal aAmt)
         {
-            return this.itemHelper.GetDataTable("select * from t_vip_set where vip_type = @vip_type and jf_type = @jf_type and low_amt <= @amt and high_amt >= @amt", new SQLiteParameter[] { new SQLiteParameter("@vip_type", aVipType), new SQLiteParameter("@jf_type", aJsType), new SQLiteParameter("@amt", aAmt) });
+            return this.itemHelper.GetDataTable("select * from vipset where vip_type = @vip_type and jf_type = @jf_type and low_amt <= @amt and high_amt >= @amt", new SQLiteParameter[] { new SQLiteParameter("@vip_type", aVipType), new SQLiteParameter("@jf_type", aJsType), new SQLiteParameter("@amt", aAmt) });
         }
 
         
         public DataTable VipSet_GetDataTable2(string aVipType, string aJfType, string aItemClsNo)
         {
-            return this.itemHelper.GetDataTable("select * from t_vip_set where vip_type = @vip_type and jf_type = @jf_type and @item_clsno like vip_item_cls || '%'", new SQLiteParameter[] { new SQLiteParameter("@vip_type", aVipType), new SQLiteParameter("@jf_type", aJfType), new SQLiteParameter("@item_clsno", aItemClsNo) });
+            return this.itemHelper.GetDataTable("select * from vipset where vip_type = @vip_type and jf_type = @jf_type and @item_clsno like vip_item_cls || '%'", new SQLiteParameter[] { new SQLiteParameter("@vip_type", aVipType), new SQLiteParameter("@jf_type", aJfType), new SQLiteParameter("@item_clsno", aItemClsNo) });
         }
 
         
         public DataTable VipSet_GetDataTable3(string aVipType, string aJfType, string aItemClsNo, decimal aAmt)
         {
-            return this.itemHelper.GetDataTable("select * from t_vip_set where vip_type = @vip_type and jf_type = @jf_type and @item_clsno like vip_item_cls || '%'"
+            return this.itemHelper.GetDataTable("select * from vipset where vip_type = @vip_type and jf_type = @jf_type and @item_clsno like vip_item_cls || '%'"
                 + " and low_amt <= @amt and high_amt >= @amt", new SQLiteParameter[] { new SQLiteParameter("@vip_type", aVipType), new SQLiteParameter("@jf_type", aJfType), new SQLiteParameter("@item_clsno", aItemClsNo), new SQLiteParameter("@amt", aAmt) });
         }
 
         
         public DataTable VipType_GetDataTable()
         {
-            return this.itemHelper.GetDataTable("select * from t_vip_type order by type_id");
+            return this.itemHelper.GetDataTable("select * from viptype order by type_id");
         }
 
         
         public DataTable VipType_GetDataTableByTypeId(string aTypeId)
         {
-            return this.itemHelper.GetDataTable("select * from t_vip_type where type_id = @type_id", new SQLiteParameter[] { new SQLiteParameter("@type_id", aTypeId) });
+            return this.itemHelper.GetDataTable("select * from viptype where type_id = @type_id", new SQLiteParameter[] { new SQLiteParameter("@type_id", aTypeId) });
         }
 
         

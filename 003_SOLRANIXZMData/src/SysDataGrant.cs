@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Common;
 using SOLRANIX.ZM.Common;
 using SOLRANIX.ZM.DAO;
 using System.Data;

@@ -146,6 +146,22 @@ namespace SOLRANIX.ZM.DAO
         }
 
         /// <summary>
+        /// 提交事务（连接随之关闭）
+        /// </summary>
+        public void CommitTransaction(IDbTransaction aTrans)
+        {
+            aTrans.Commit();
+        }
+
+        /// <summary>
+        /// 回滚事务（连接随之关闭）
+        /// </summary>
+        public void RollbackTransaction(IDbTransaction aTrans)
+        {
+            aTrans.Rollback();
+        }
+
+        /// <summary>
         /// 事务对应的 SQLite 事务
         /// </summary>
         private static SQLiteTransaction GetTransaction(IDbTransaction aTrans)

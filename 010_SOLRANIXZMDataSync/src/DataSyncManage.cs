@@ -114,6 +114,7 @@ namespace SOLRANIX.ZM.DataSync
         {
             string[,] tTables = new string[,]
             {
+                { "t_branch", "机构", null },
                 { "t_item", "商品", BREAK_COL_NAME },
                 { "t_item_barcode", "商品条码", BREAK_COL_NAME },
                 { "t_itemcls", "商品类别", null },
@@ -126,9 +127,9 @@ namespace SOLRANIX.ZM.DataSync
                 { "t_operator", "操作员", null },
                 { "saleman", "营业员", null },
                 { "t_payway", "支付方式", null },
-                { "t_vip_info", "会员", BREAK_COL_NAME },
-                { "t_vip_type", "会员类型", null },
-                { "t_vip_set", "会员设置", null },
+                { "vipinfo", "会员", BREAK_COL_NAME },
+                { "viptype", "会员类型", null },
+                { "vipset", "会员设置", null },
                 { "t_vip_acc_rule", "会员积分规则", null },
                 { "t_plan_master", "促销方案", null },
                 { "t_plan_detail", "促销方案明细", null },

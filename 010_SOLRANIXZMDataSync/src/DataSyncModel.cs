@@ -41,5 +41,10 @@ namespace SOLRANIX.ZM.DataSync
         /// When true, the run only sends local records to head office and skips downloads.
         /// </summary>
         public bool OnlyUpload;
+
+        /// <summary>
+        /// 立即同步：同步窗体的线程等窗体句柄建好后再开始
+        /// </summary>
+        public bool SyncNow = true;
     }
 }

@@ -369,6 +369,86 @@ public partial class FormDataSync : FormChild {
                 Thread.Sleep(1000);
             }
         }
+
+        isNet = true;
+        int tTotal = downloadParamList.Count + uploadParamList.Count;
+        int tStep = 0;
+        downloadBLL = new DataDownloadBLL(itemDBConn);
+        foreach (DataDownloadParm tParm in downloadParamList) {
+            FlushStatus(new RefreshModel { item = tParm.DispalyName, progress = tStep++, maxValue = tTotal, statusHead = LocalizationLoader.Instance.GetString("1011322", "下载"), translationKey = 1011322 });
+            try {
+                tParm.IsAllDownload = tParm.IsAllDownload || (bool)isAll;
+                if (IsDownloadAllowed(tParm)) {
+                    DataSyncResultParam tResult = downloadBLL.UpdateSqlite(tParm);
+                    updatedCount += tResult.RowCount;
+                    Log(tParm.DispalyName + ": " + tResult.RowCount);
+                }
+            }
+            catch (Exception ex) {
+                finErrFlg = true;
+                errMsg += tParm.DispalyName + ": " + ex.Message + "\r\n";
+                Log(tParm.DispalyName + ": " + ex.Message);
+                LhLog.Error(LogType.CommonLog, "FormDataSync", "download " + tParm.TableName, ex);
+            }
+        }
+
+        DataUploadBLL tUploadBLL = new DataUploadBLL(saleDBConn);
+        foreach (DataUploadParm tParm in uploadParamList) {
+            FlushStatus(new RefreshModel { item = tParm.DispalyName, progress = tStep++, maxValue = tTotal, statusHead = LocalizationLoader.Instance.GetString("1013678", "上传"), translationKey = 1013678 });
+            try {
+                tUploadBLL.UploadData(tParm);
+                updatedCount += tParm.Result.RowCount;
+                Log(tParm.DispalyName + ": " + tParm.Result.RowCount);
+            }
+            catch (Exception ex) {
+                finErrFlg = true;
+                errMsg += tParm.DispalyName + ": " + ex.Message + "\r\n";
+                Log(tParm.DispalyName + ": " + ex.Message);
+                LhLog.Error(LogType.CommonLog, "FormDataSync", "upload " + tParm.TableName, ex);
+            }
+        }
+
+        isNet = false;
+        isExit = true;
+        try {
+            Invoke(new MethodInvoker(delegate {
+                endTime.Text = DateTime.Now.ToString();
+                if (finErrFlg) {
+                    syncStatus.Text = LocalizationLoader.Instance.GetString("1013624", "同步") + ": " + LocalizationLoader.Instance.GetString("177", "失败") + "...";
+                    listBox1.BackColor = Color.Pink;
+                    button1.Enabled = true;
+                }
+                else {
+                    DialogResult = DialogResult.OK;
+                    Close();
+                }
+            }));
+        }
+        catch (Exception ex) {
+            LhLog.Error(LogType.CommonLog, "FormDataSync", "DataSync", ex);
+        }
+    }
+
+    /// <summary>
+    /// 在列表中加一行信息并写日志
+    /// </summary>
+    private void Log(string aText) {
+        LhLog.Info(LogType.CommonLog, "FormDataSync", aText);
+        try {
+            Invoke(new Action(delegate {
+                listBox1.Items.Add(DateTime.Now.ToString("HH:mm:ss") + " " + aText);
+            }));
+        }
+        catch {
+        }
+    }
+
+    /// <summary>
+    /// 清除当前表名，结果行显示给定的文字
+    /// </summary>
+    private void ResetInnerLabel(string aText) {
+        Item.Text = "";
+        downResult.Text = aText;
     }
 
     /// <summary>
@@ -423,19 +503,33 @@ public partial class FormDataSync : FormChild {
     }
 
     private bool IsDownloadAllowed(DataDownloadParm ddp) {
-        return true;
+        long tChangeRowCount;
+        // 全量下载时总部没有行也要清空本地表；增量时只在有变化时下载
+        return downloadBLL.CheckIncUpdate(ddp, out tChangeRowCount)
+            && (tChangeRowCount > 0 || ddp.Result.LocalBreakFlowNo < 0 || string.IsNullOrEmpty(ddp.BreakColName));
     }
 
     private void FormDataSync_Load(object sender, EventArgs e) {
+        isExit = false;
+        syncStatus.Text = LocalizationLoader.Instance.GetString("1013624", "同步") + "...";
+        button1.Enabled = false;
+        Thread tThread = new Thread(DataSync);
+        tThread.IsBackground = true;
+        tThread.Start(downloadType == DataDownloadType.All);
     }
 
     private void FormDataSync_FormClosed(object sender, FormClosedEventArgs e) {
+        isExit = true;
     }
 
     private void button1_Click(object sender, EventArgs e) {
+        Close();
     }
 
     private void listBox1_DoubleClick(object sender, EventArgs e) {
+        if (errMsg != "") {
+            MessageBox.Show(errMsg, LocalizationLoader.Instance.GetString("1010629", "Message"));
+        }
     }
 
     /// <summary>

@@ -33,6 +33,24 @@ public static class PosTestEnv
     }
 
     /// <summary>
+    /// Operators (1001 with every right, 1002 with none), items, a barcode, pay ways, a PLU key and the key map.
+    /// </summary>
+    public static void SeedBasics()
+    {
+        Exec(true, "insert into t_operator (oper_id, oper_name, oper_pw, cash_grant, branch_no, limit_discount) values ('1001', '店长', '1234', '11111111111111111111', '0001', 50)");
+        Exec(true, "insert into t_operator (oper_id, oper_name, oper_pw, cash_grant, branch_no, limit_discount) values ('1002', '收银员', '5678', '00000000000000000000', '0001', 90)");
+        Exec(true, "insert into t_item (item_no, item_subno, item_name, sale_price, price, measure_flag) values ('1001', 'A1', '可乐', 3.5, 3.5, 0)");
+        Exec(true, "insert into t_item (item_no, item_subno, item_name, sale_price, price, measure_flag) values ('1002', 'A2', '面包', 6, 6, 0)");
+        Exec(true, "insert into t_item (item_no, item_subno, item_name, sale_price, price, measure_flag) values ('123456', 'F1', '苹果', 25, 25, 1)");
+        Exec(true, "insert into t_item (item_no, item_subno, item_name, sale_price, price, measure_flag) values ('9001', 'OP', '散装', 0, 0, 0)");
+        Exec(true, "insert into t_item_barcode (item_barcode, item_no) values ('6901234567892', '1001')");
+        Exec(true, "insert into t_payway (pay_way, pay_name, rate) values ('RMB', '现金', 1)");
+        Exec(true, "insert into t_payway (pay_way, pay_name, rate) values ('CARD', '银行卡', 1)");
+        Exec(true, "insert into t_plukey (branch_no, plu_key, item_no, item_name) values ('0001', 'F9', '1002', '面包')");
+        Exec(true, "insert into t_rm_function (branch_no, func_id, func_name, pos_key, type) values ('0001', 'DoSettlement', '结算', 'Add', '0')");
+    }
+
+    /// <summary>
     /// Runs SQL on the item DB (aItemDb) or the sale DB with parameters @p0, @p1, ...
     /// </summary>
     public static int Exec(bool aItemDb, string aSql, params object[] aValues)

@@ -1,0 +1,1 @@
+select item_clsno, item_clsname from t_itemcls where ifnull(cls_parent, '') = item_clsno or ifnull(cls_parent, '') not in (select item_clsno from t_itemcls where item_clsno is not null) order by item_clsno limit @Pagesize offset @PageIndex * @Pagesize

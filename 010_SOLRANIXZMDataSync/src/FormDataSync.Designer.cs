@@ -1,0 +1,106 @@
+namespace SOLRANIX.ZM.DataSync
+{
+    partial class FormDataSync
+    {
+        private System.Windows.Forms.Label syncStatus;
+        private System.Windows.Forms.Label ItemHead;
+        private System.Windows.Forms.Label Item;
+        private System.Windows.Forms.Label Status;
+        private System.Windows.Forms.Label downResult;
+        private System.Windows.Forms.Label endTime;
+        private System.Windows.Forms.ProgressBar progressBar1;
+        private System.Windows.Forms.ListBox listBox1;
+        private System.Windows.Forms.Button button1;
+
+        private void InitializeComponent()
+        {
+            this.syncStatus = new System.Windows.Forms.Label();
+            this.ItemHead = new System.Windows.Forms.Label();
+            this.Item = new System.Windows.Forms.Label();
+            this.Status = new System.Windows.Forms.Label();
+            this.downResult = new System.Windows.Forms.Label();
+            this.endTime = new System.Windows.Forms.Label();
+            this.progressBar1 = new System.Windows.Forms.ProgressBar();
+            this.listBox1 = new System.Windows.Forms.ListBox();
+            this.button1 = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // syncStatus
+            // 
+            this.syncStatus.Location = new System.Drawing.Point(12, 9);
+            this.syncStatus.Name = "syncStatus";
+            this.syncStatus.Size = new System.Drawing.Size(300, 23);
+            // 
+            // endTime
+            // 
+            this.endTime.Location = new System.Drawing.Point(318, 9);
+            this.endTime.Name = "endTime";
+            this.endTime.Size = new System.Drawing.Size(190, 23);
+            // 
+            // ItemHead
+            // 
+            this.ItemHead.Location = new System.Drawing.Point(12, 36);
+            this.ItemHead.Name = "ItemHead";
+            this.ItemHead.Size = new System.Drawing.Size(150, 23);
+            this.ItemHead.Text = "数据同步";
+            // 
+            // Item
+            // 
+            this.Item.Location = new System.Drawing.Point(168, 36);
+            this.Item.Name = "Item";
+            this.Item.Size = new System.Drawing.Size(220, 23);
+            // 
+            // Status
+            // 
+            this.Status.Location = new System.Drawing.Point(394, 36);
+            this.Status.Name = "Status";
+            this.Status.Size = new System.Drawing.Size(114, 23);
+            // 
+            // progressBar1
+            // 
+            this.progressBar1.Location = new System.Drawing.Point(12, 62);
+            this.progressBar1.Name = "progressBar1";
+            this.progressBar1.Size = new System.Drawing.Size(496, 20);
+            // 
+            // downResult
+            // 
+            this.downResult.Location = new System.Drawing.Point(12, 86);
+            this.downResult.Name = "downResult";
+            this.downResult.Size = new System.Drawing.Size(496, 23);
+            // 
+            // listBox1
+            // 
+            this.listBox1.Location = new System.Drawing.Point(12, 112);
+            this.listBox1.Name = "listBox1";
+            this.listBox1.Size = new System.Drawing.Size(496, 160);
+            this.listBox1.DoubleClick += new System.EventHandler(this.listBox1_DoubleClick);
+            // 
+            // button1
+            // 
+            this.button1.Location = new System.Drawing.Point(418, 280);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(90, 30);
+            this.button1.Text = "关闭";
+            this.button1.Click += new System.EventHandler(this.button1_Click);
+            // 
+            // FormDataSync
+            // 
+            this.ClientSize = new System.Drawing.Size(520, 320);
+            this.Controls.Add(this.syncStatus);
+            this.Controls.Add(this.endTime);
+            this.Controls.Add(this.ItemHead);
+            this.Controls.Add(this.Item);
+            this.Controls.Add(this.Status);
+            this.Controls.Add(this.progressBar1);
+            this.Controls.Add(this.downResult);
+            this.Controls.Add(this.listBox1);
+            this.Controls.Add(this.button1);
+            this.Name = "FormDataSync";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "数据同步";
+            this.Load += new System.EventHandler(this.FormDataSync_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormDataSync_FormClosed);
+            this.ResumeLayout(false);
+        }
+    }
+}

@@ -1,0 +1,55 @@
+-- Stand-in HQ data for the hqserver.py SQL Server stand-in (not the real headquarters database).
+-- Tables carry the names of the POS's local tables; modify_no is the break column that rises on
+-- every insert/update (like a rowversion) so the POS can download incrementally.
+
+create table t_branch (branch_no nvarchar(100) primary key, branch_name nvarchar(100), branch_tel nvarchar(100), address nvarchar(100), branch_man nvarchar(100), property nvarchar(100), display_flag nvarchar(100));
+
+create table t_item (item_no nvarchar(100) primary key, item_subno nvarchar(100), item_name nvarchar(100), item_subname nvarchar(100), item_rem nvarchar(100), item_clsno nvarchar(100), item_brand nvarchar(100), unit_no nvarchar(100), item_size nvarchar(100), price numeric(16,4), in_price numeric(16,4), cost_price numeric(16,4), sale_price numeric(16,4), min_price numeric(16,4), vip_price numeric(16,4), vip_price2 numeric(16,4), vip_price3 numeric(16,4), vip_price4 numeric(16,4), vip_price5 numeric(16,4), measure_flag int, change_price nvarchar(100), en_dis nvarchar(100), vip_acc_flag nvarchar(100), item_stock nvarchar(100), combine_sta int, promote_flag nvarchar(100), spec_flag nvarchar(100), gift_flag nvarchar(100), sale_duty_rate numeric(16,4), status nvarchar(100), modify_no bigint);
+create table t_item_barcode (item_barcode nvarchar(100) primary key, item_no nvarchar(100) not null, modify_no bigint);
+create table t_itemcls (item_clsno nvarchar(100) primary key, item_clsname nvarchar(100), cls_parent nvarchar(100), comp_rate numeric(16,4), display_flag nvarchar(100), item_flag nvarchar(100), return_rate numeric(16,4), trans_flag nvarchar(100));
+create table t_item_brand (item_brand nvarchar(100) primary key, item_brandname nvarchar(100), return_rate numeric(16,4));
+create table t_branch_price (branch_no nvarchar(100) not null, item_no nvarchar(100) not null, price numeric(16,4), sale_price numeric(16,4), min_price numeric(16,4), vip_price numeric(16,4), vip_price2 numeric(16,4), vip_price3 numeric(16,4), vip_price4 numeric(16,4), vip_price5 numeric(16,4), modify_no bigint, primary key (branch_no, item_no));
+create table t_operator (oper_id nvarchar(100) primary key, oper_name nvarchar(100), oper_pw nvarchar(100), branch_no nvarchar(100), oper_status nvarchar(100), oper_type nvarchar(100), cash_grant nvarchar(100), price_grant nvarchar(100), data_grant nvarchar(100), grant_type nvarchar(100), role_id nvarchar(100), group_id nvarchar(100), area_manager nvarchar(100), charge nvarchar(100), confirm_pw nvarchar(100), contral_center nvarchar(100), last_time datetime, limit_discount numeric(16,4), output_rate numeric(16,4), save_discount numeric(16,4));
+create table saleman (sale_man_id nvarchar(100) not null, sale_man_name nvarchar(100), branch_no nvarchar(100), sale_duty nvarchar(100), sale_duty_rate numeric(16,4), return_rate numeric(16,4), sale_status nvarchar(10), memo nvarchar(100), primary key (sale_man_id, branch_no));
+create table t_payway (pay_way nvarchar(100) primary key, pay_name nvarchar(100), pay_flag nvarchar(100), acc_flag nvarchar(100), jf_flag nvarchar(100), pay_memo nvarchar(100), rate numeric(16,4), default_amt numeric(16,4), remain_amt numeric(16,4), is_display nvarchar(100));
+
+-- uploaded by the POS
+create table saleflow (unit_no nvarchar(100), item_size nvarchar(100), sale_man_name nvarchar(100), acc_num numeric(16,4), allow_flag nvarchar(100), branch_no nvarchar(100), card_id nvarchar(100), card_no nvarchar(100), change_price nvarchar(100), clss_rate numeric(16,4), com_flag nvarchar(100), com_no numeric(16,4), combine_sta int, cost_price numeric(16,4), dec_rate numeric(16,4), dpfm_type nvarchar(100), en_dis nvarchar(100), flow_id numeric(16,4), flow_no nvarchar(100), in_price numeric(16,4), item_brand nvarchar(100), item_clsno nvarchar(100), item_name nvarchar(100), item_no nvarchar(100), item_stock nvarchar(100), item_subname nvarchar(100), item_subno nvarchar(100), measure_flag int, oper_date datetime, oper_id nvarchar(100), plan_no nvarchar(100), posid nvarchar(100), pref_amt numeric(16,4), price numeric(16,4), pro_id int, promote_flag nvarchar(100), sale_duty_rate numeric(16,4), sale_flag int, sale_man nvarchar(100), sale_money numeric(16,4), sale_price numeric(16,4), sale_qnty numeric(16,4), sale_rate numeric(16,4), sell_way nvarchar(100), serials_no nvarchar(100), shift_no numeric(16,4), source_money numeric(16,4), source_price numeric(16,4), source_vip_price numeric(16,4), spec_flag nvarchar(100), vip_acc_flag nvarchar(100), vip_acc_num numeric(16,4), vip_price numeric(16,4), vip_price2 numeric(16,4), vip_price3 numeric(16,4), vip_price4 numeric(16,4), last_item_name nvarchar(100), vip_price5 numeric(16,4), sheet_no nvarchar(100), pos_id nvarchar(100), sale_date nvarchar(10), upload_flag nvarchar(1));
+create table payflow (branch_no nvarchar(100), card_id nvarchar(100), card_no nvarchar(100), cashier_no nvarchar(100), chg_amt numeric(16,4), coin_no nvarchar(100), coin_rate numeric(16,4), com_flag nvarchar(100), com_no numeric(16,4), convert_amt numeric(16,4), counter_no nvarchar(100), flow_id numeric(16,4), flow_no nvarchar(100), jf_flag nvarchar(100), memo nvarchar(100), oper_date datetime, oper_id nvarchar(100), pay_amount numeric(16,4), pay_name nvarchar(100), pay_way nvarchar(100), remain_amt numeric(16,4), sale_amount numeric(16,4), sale_man nvarchar(100), sell_way nvarchar(100), shift_no nvarchar(100), vip_name nvarchar(100), vip_no nvarchar(100), voucher_no nvarchar(100), kz_no nvarchar(100), sheet_no nvarchar(100), pos_id nvarchar(100), sale_date nvarchar(10), pay_trade_no nvarchar(100), upload_flag nvarchar(1));
+create table cashier_payflow (branch_no nvarchar(100), card_id nvarchar(100), card_no nvarchar(100), cashier_no nvarchar(100), coin_no nvarchar(100), coin_rate numeric(16,4), com_flag nvarchar(100), com_no numeric(16,4), counter_no nvarchar(100), flow_id numeric(16,4), flow_no nvarchar(100), memo nvarchar(100), oper_date datetime, oper_id nvarchar(100), pay_amount numeric(16,4), pay_way nvarchar(100), sale_amount numeric(16,4), sale_man nvarchar(100), sell_way nvarchar(100), shift_no nvarchar(100), vip_no nvarchar(100), voucher_no nvarchar(100), upload_flag nvarchar(1));
+create table operator_log (award_grant nvarchar(100), card_no nvarchar(100), cash_no nvarchar(100), cashier_no nvarchar(100), com_flag nvarchar(100), flow_no numeric(16,4), item_no nvarchar(100), memo nvarchar(100), money numeric(16,4), oper_date datetime, oper_type nvarchar(100), price numeric(16,4), process nvarchar(100), sheet_no nvarchar(100), shift nvarchar(100), vip_id nvarchar(100), upload_flag nvarchar(1));
+
+-- modify_no rises on every insert/update of a tracked table
+create trigger t_item_ins after insert on t_item begin update t_item set modify_no = (select ifnull(max(modify_no), 0) + 1 from t_item) where rowid = new.rowid; end;
+create trigger t_item_upd after update on t_item when new.modify_no is old.modify_no begin update t_item set modify_no = (select ifnull(max(modify_no), 0) + 1 from t_item) where rowid = new.rowid; end;
+create trigger t_item_barcode_ins after insert on t_item_barcode begin update t_item_barcode set modify_no = (select ifnull(max(modify_no), 0) + 1 from t_item_barcode) where rowid = new.rowid; end;
+create trigger t_item_barcode_upd after update on t_item_barcode when new.modify_no is old.modify_no begin update t_item_barcode set modify_no = (select ifnull(max(modify_no), 0) + 1 from t_item_barcode) where rowid = new.rowid; end;
+create trigger t_branch_price_ins after insert on t_branch_price begin update t_branch_price set modify_no = (select ifnull(max(modify_no), 0) + 1 from t_branch_price) where rowid = new.rowid; end;
+create trigger t_branch_price_upd after update on t_branch_price when new.modify_no is old.modify_no begin update t_branch_price set modify_no = (select ifnull(max(modify_no), 0) + 1 from t_branch_price) where rowid = new.rowid; end;
+
+insert into t_branch (branch_no, branch_name, branch_tel, address, property, display_flag) values ('0001', '总店', '010-00000000', '本地', '0', '1');
+
+insert into t_operator (oper_id, oper_name, oper_pw, branch_no, oper_status, oper_type, cash_grant, price_grant, data_grant, grant_type, limit_discount)
+values ('1001', '收银员1001', '1001', '0001', '1', '1', '1111111111111111111111111111111111111111111111111111111111111111', '1', '1', '1', 0);
+insert into t_operator (oper_id, oper_name, oper_pw, branch_no, oper_status, oper_type, cash_grant, price_grant, data_grant, grant_type, limit_discount)
+values ('9999', '店长', '9999', '0001', '1', '0', '1111111111111111111111111111111111111111111111111111111111111111', '1', '1', '1', 0);
+
+insert into saleman (sale_man_id, sale_man_name, branch_no, sale_status) values ('01', '营业员01', '0001', '1');
+
+insert into t_payway (pay_way, pay_name, pay_flag, acc_flag, jf_flag, rate, is_display) values ('RMB', '人民币', '1', '0', '1', 1, '1');
+insert into t_payway (pay_way, pay_name, pay_flag, acc_flag, jf_flag, rate, is_display) values ('CRD', '银行卡', '1', '0', '1', 1, '1');
+insert into t_payway (pay_way, pay_name, pay_flag, acc_flag, jf_flag, rate, is_display) values ('WXP', '微信支付', '1', '0', '1', 1, '1');
+
+insert into t_itemcls (item_clsno, item_clsname, cls_parent, display_flag) values ('01', '食品', '', '1');
+insert into t_itemcls (item_clsno, item_clsname, cls_parent, display_flag) values ('02', '日用品', '', '1');
+insert into t_item_brand (item_brand, item_brandname) values ('001', '本店');
+
+insert into t_item (item_no, item_subno, item_name, item_clsno, item_brand, unit_no, item_size, price, in_price, cost_price, sale_price, min_price, vip_price, measure_flag, change_price, en_dis, vip_acc_flag, combine_sta, status)
+values ('10001', '10001', '矿泉水550ml', '01', '001', '瓶', '550ml', 2.0, 1.2, 1.2, 2.0, 1.5, 1.8, 0, '0', '1', '1', 0, '1');
+insert into t_item (item_no, item_subno, item_name, item_clsno, item_brand, unit_no, item_size, price, in_price, cost_price, sale_price, min_price, vip_price, measure_flag, change_price, en_dis, vip_acc_flag, combine_sta, status)
+values ('10002', '10002', '方便面', '01', '001', '袋', '100g', 4.5, 3.0, 3.0, 4.5, 4.0, 4.2, 0, '0', '1', '1', 0, '1');
+insert into t_item (item_no, item_subno, item_name, item_clsno, item_brand, unit_no, item_size, price, in_price, cost_price, sale_price, min_price, vip_price, measure_flag, change_price, en_dis, vip_acc_flag, combine_sta, status)
+values ('20001', '20001', '洗衣粉', '02', '001', '袋', '1kg', 12.8, 9.0, 9.0, 12.8, 11.0, 12.0, 0, '1', '1', '1', 0, '1');
+insert into t_item_barcode (item_barcode, item_no) values ('6901234567892', '10001');
+insert into t_item_barcode (item_barcode, item_no) values ('6901234567908', '10002');
+insert into t_item_barcode (item_barcode, item_no) values ('6901234567915', '20001');

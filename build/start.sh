@@ -4,6 +4,7 @@
 set -e
 cd "$(dirname "$0")/.."
 dotnet build SOLRANIX.ZM.sln -nologo -v:q
+bash stubs/scale/build.sh bin/Debug/net48
 mkdir -p run/Config
 [ -f run/Config/pos.ini ] || cp 001_SOLRANIXZMPOS/Config/pos.ini run/Config/pos.ini
 if ! (exec 3<>/dev/tcp/127.0.0.1/14330) 2>/dev/null; then
@@ -11,4 +12,4 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/14330) 2>/dev/null; then
     sleep 1
 fi
 cd run
-MONO_IOMAP=all exec mono ../bin/Debug/net48/SOLRANIX.ZM.POS.exe
+LD_PRELOAD="$PWD/../bin/Debug/net48/libptyserial.so" MONO_IOMAP=all exec mono ../bin/Debug/net48/SOLRANIX.ZM.POS.exe

@@ -125,9 +125,10 @@ namespace SOLRANIX.ZM.POS
             }
             btnClsPrev.Enabled = mClsPageIndex > 0;
             btnClsNext.Enabled = lList.Count == CLS_PAGE_SIZE && (mClsPageIndex + 1) * CLS_PAGE_SIZE < mClsCount;
-            if (mCurClsNo == "" && lList.Count > 0)
+            //没有类别时显示全部商品
+            if (mCurClsNo == "")
             {
-                mCurClsNo = lList[0].item_clsno;
+                mCurClsNo = lList.Count > 0 ? lList[0].item_clsno : "";
                 mItemPageIndex = 0;
                 LoadItemPage();
             }

@@ -109,7 +109,11 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         private bool AskCancelItems(OperatorInfo aCurOperator)
         {
-            return true;
+            if (MessageBox.Show(mfrmMain, "确定作废全部商品？", AppInfo.AppName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            {
+                return false;
+            }
+            return PosUtil.CheckOperAuth(ref aCurOperator, OperAuth.AllDelete);
         }
 
         /// <summary>
@@ -117,7 +121,110 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         public bool Discount(OperatorInfo aCurOperator)
         {
+            List<SaleFlowInfo> lList = SaleBillBLL.mCurSaleBillInfo.List_SaleFlow;
+            if (mfrmMain == null || lList.Count == 0)
+            {
+                ShowMessage("请先输入商品");
+                return false;
+            }
+            //是：整单折扣，否：当前商品折扣
+            DialogResult lAsk = MessageBox.Show(mfrmMain, "整单折扣选[是]，当前商品折扣选[否]", AppInfo.AppName,
+                MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            if (lAsk == DialogResult.Cancel)
+            {
+                return false;
+            }
+            SaleFlowInfo lRow = null;
+            if (lAsk == DialogResult.No)
+            {
+                int lIndex = mfrmMain.CurRowIndex;
+                if (lIndex < 0 || lIndex >= lList.Count)
+                {
+                    ShowMessage("请选择要折扣的商品");
+                    return false;
+                }
+                lRow = lList[lIndex];
+            }
+            if (!PosUtil.CheckOperAuth(ref aCurOperator, lRow == null ? OperAuth.AllDiscount : OperAuth.SingleDiscount))
+            {
+                return false;
+            }
+            using (FormDiscountInput lForm = new FormDiscountInput())
+            {
+                if (lForm.ShowDialog(mfrmMain) != DialogResult.OK)
+                {
+                    return false;
+                }
+                return DoDiscount(aCurOperator, lRow, lForm.DiscountType, lForm.DiscountValue);
+            }
+        }
+
+        /// <summary>
+        /// 折扣：aRow为null时整单折扣，否则单品折扣；折扣率不能低于操作员的最低折扣(limit_discount，%)
+        /// </summary>
+        /// <param name="aOperator">折扣的操作员(或授权人)</param>
+        /// <param name="aRow">折扣的商品行，null为整单</param>
+        /// <param name="aDiscountType">0 折扣率(%)，1 折让金额</param>
+        /// <param name="aDiscountValue">折扣率或折让金额</param>
+        public bool DoDiscount(OperatorInfo aOperator, SaleFlowInfo aRow, int aDiscountType, decimal aDiscountValue)
+        {
+            List<SaleFlowInfo> lRows = aRow == null ? SaleBillBLL.mCurSaleBillInfo.List_SaleFlow : new List<SaleFlowInfo> { aRow };
+            decimal lAmt = 0;
+            foreach (SaleFlowInfo lRow in lRows)
+            {
+                lAmt += lRow.sale_money;
+            }
+            if (lAmt <= 0)
+            {
+                ShowMessage("金额为0，不能折扣");
+                return false;
+            }
+            decimal lRate = aDiscountType == 0 ? aDiscountValue : (lAmt - aDiscountValue) * 100 / lAmt;
+            if (aDiscountValue <= 0 || lRate <= 0 || lRate > 100)
+            {
+                ShowMessage("折扣超出范围");
+                return false;
+            }
+            if (aOperator != null && aOperator.limit_discount.GetValueOrDefault() > 0 && lRate < aOperator.limit_discount.Value)
+            {
+                ShowMessage("折扣超出权限，最低折扣" + aOperator.limit_discount.Value.ToString("0.##") + "%");
+                return false;
+            }
+            decimal lNewAmt = aDiscountType == 0 ? Math.Round(lAmt * lRate / 100, 2) : lAmt - aDiscountValue;
+            //按金额比例分摊，尾差放在最后一行
+            decimal lLeft = lNewAmt;
+            for (int i = 0; i < lRows.Count; i++)
+            {
+                SaleFlowInfo lRow = lRows[i];
+                decimal lMoney = i == lRows.Count - 1 ? lLeft : Math.Round(lRow.sale_money * lNewAmt / lAmt, 2);
+                lLeft -= lMoney;
+                lRow.pref_amt += lRow.sale_money - lMoney;
+                lRow.sale_money = lMoney;
+                if (lRow.sale_qnty != 0)
+                {
+                    lRow.sale_price = Math.Round(lMoney / lRow.sale_qnty, 2);
+                }
+            }
+            new CurSaleFlowBLL(SaleBillBLL.mCurSaleBillInfo).SaveCurSaleRow(SaleBillBLL.mCurSaleBillInfo.List_SaleFlow);
+            LhLog.Info(LogType.BllLog, CLASS_NAME, (aRow == null ? "bill" : "item " + aRow.item_no) + " discount " + lAmt + " -> " + lNewAmt
+                + " by " + (aOperator == null ? "" : aOperator.oper_id));
             return true;
+        }
+
+        /// <summary>
+        /// 显示提示信息
+        /// </summary>
+        private void ShowMessage(string aMessage)
+        {
+            if (mfrmMain != null)
+            {
+                mfrmMain.ShowMessage(aMessage);
+            }
+            else if (mfrmZZ != null)
+            {
+                MessageBox.Show(mfrmZZ, aMessage, AppInfo.AppName);
+            }
+            LhLog.Info(LogType.BllLog, CLASS_NAME, aMessage);
         }
 
         /// <summary>
@@ -134,6 +241,51 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         public bool ChangePrice(OperatorInfo aCurOperator)
         {
+            List<SaleFlowInfo> lList = SaleBillBLL.mCurSaleBillInfo.List_SaleFlow;
+            int lIndex = mfrmMain == null ? -1 : mfrmMain.CurRowIndex;
+            if (lIndex < 0 || lIndex >= lList.Count)
+            {
+                ShowMessage("请选择要调价的商品");
+                return false;
+            }
+            if (!PosUtil.CheckOperAuth(ref aCurOperator, OperAuth.SinglePrice))
+            {
+                return false;
+            }
+            using (FormChangePrice lForm = new FormChangePrice())
+            {
+                if (lForm.ShowDialog(mfrmMain) != DialogResult.OK)
+                {
+                    return false;
+                }
+                return DoChangePrice(lList[lIndex], lForm.ChangePriceType, lForm.ChangePriceValue);
+            }
+        }
+
+        /// <summary>
+        /// 调价：新单价或新金额，不能低于商品的最低售价
+        /// </summary>
+        /// <param name="aRow">调价的商品行</param>
+        /// <param name="aChangeType">0 新单价，1 新金额</param>
+        /// <param name="aValue">新单价或新金额</param>
+        public bool DoChangePrice(SaleFlowInfo aRow, int aChangeType, decimal aValue)
+        {
+            if (aValue < 0 || aRow.sale_qnty == 0)
+            {
+                ShowMessage("请输入正确的价格");
+                return false;
+            }
+            decimal lPrice = aChangeType == 0 ? aValue : Math.Round(aValue / aRow.sale_qnty, 2);
+            decimal lMinPrice = new ItemBLL(SaleBillBLL.mCurSaleBillInfo).GetItemMinPrice(aRow.item_no);
+            if (lMinPrice > 0 && lPrice < lMinPrice)
+            {
+                ShowMessage("价格不能低于最低售价" + lMinPrice.ToString("0.00"));
+                return false;
+            }
+            LhLog.Info(LogType.BllLog, CLASS_NAME, "item " + aRow.item_no + " price " + aRow.sale_price + " -> " + lPrice);
+            aRow.sale_price = lPrice;
+            aRow.sale_money = aChangeType == 0 ? Math.Round(aRow.sale_qnty * lPrice, 2) : aValue;
+            new CurSaleFlowBLL(SaleBillBLL.mCurSaleBillInfo).SaveCurSaleRow(SaleBillBLL.mCurSaleBillInfo.List_SaleFlow);
             return true;
         }
 

@@ -207,6 +207,27 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         private static bool InitScales()
         {
+            SystemParamInfo lType = SystemParam.Instance.GetSystemParams("ParamName", "WeighingDevice");
+            if (lType == null || string.IsNullOrEmpty(lType.ParamValue))
+            {
+                return true;
+            }
+            WeighingDevice lDevice = WeighingDevice.Instance;
+            lDevice.SetEventNotify(lDevice.WeighingEventNofity);
+            string lResult = lDevice.SetDeviceParam(lType.ParamValue, "", 0, 0, "", "");
+            if (lResult.Equals(ErrorCode.SUCCESS))
+            {
+                lResult = lDevice.SetDeviceParam();
+            }
+            if (lResult.Equals(ErrorCode.SUCCESS))
+            {
+                lResult = lDevice.Start();
+            }
+            if (!lResult.Equals(ErrorCode.SUCCESS))
+            {
+                LhLog.Error(LogType.System, CLASS_NAME, "InitScales: " + lResult);
+                return false;
+            }
             return true;
         }
 

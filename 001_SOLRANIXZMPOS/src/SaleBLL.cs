@@ -743,6 +743,28 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         public bool DoWeight()
         {
+            List<SaleFlowInfo> lList = SaleBillBLL.mCurSaleBillInfo.List_SaleFlow;
+            int lIndex = mfrmMain.CurRowIndex;
+            if (lIndex < 0 || lIndex >= lList.Count || lList[lIndex].measure_flag == 0)
+            {
+                mfrmMain.ShowMessage("请选择称重商品");
+                return false;
+            }
+            if (!WeighingDevice.Instance.IsWorking())
+            {
+                mfrmMain.ShowMessage("电子秤未连接");
+                return false;
+            }
+            decimal lWeight = WeighingDevice.Instance.GetWeight();
+            if (lWeight <= 0)
+            {
+                mfrmMain.ShowMessage("重量必须大于0");
+                return false;
+            }
+            lList[lIndex].sale_qnty = lWeight;
+            ReCalcRow(lList[lIndex]);
+            SaveCurSale();
+            mfrmMain.RefreshSaleList();
             return true;
         }
 

@@ -1,0 +1,90 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+
+using SOLRANIX.ZM.Data;
+using SOLRANIX.ZM.Device;
+using SOLRANIX.ZM.POS;
+using Xunit;
+
+/// <summary>
+/// J16: the scale started by PosInit from the system parameters, DoWeight on a weighed line.
+/// The DH-PSX is the stand-in stubs/scale/dhpsx_scale.py on a pseudo-terminal.
+/// </summary>
+public class WeighingTests
+{
+    private static string RepoFile(string aPath)
+    {
+        string tDir = AppDomain.CurrentDomain.BaseDirectory;
+        while (tDir != null && !File.Exists(Path.Combine(tDir, "SOLRANIX.ZM.sln")))
+        {
+            tDir = Path.GetDirectoryName(tDir.TrimEnd('/'));
+        }
+        return Path.Combine(tDir, aPath);
+    }
+
+    [Fact]
+    public void DoWeightTakesTheDhpsxWeightAsQuantity()
+    {
+        string tLink = Path.Combine(Path.GetTempPath(), "dhpsx-" + Guid.NewGuid().ToString("N"));
+        using (Process tScale = Process.Start(new ProcessStartInfo("python3", RepoFile("stubs/scale/dhpsx_scale.py") + " --link " + tLink + " --weight 1.234 --interval 0.2") { UseShellExecute = false, RedirectStandardOutput = true }))
+        {
+            try
+            {
+                for (int i = 0; i < 50 && !File.Exists(tLink); i++)
+                {
+                    Thread.Sleep(100);
+                }
+                using (SaleTests.TestFormMain tMain = SaleTests.StartSale())
+                {
+                    foreach (string[] tParam in new[] { new[] { "WeighingDevice", "DH-PSX" }, new[] { "WeighingDevice.SerialPort", tLink },
+                        new[] { "WeighingDevice.Speed", "9600" }, new[] { "WeighingDevice.DataBits", "8" },
+                        new[] { "WeighingDevice.StopByte", "One" }, new[] { "WeighingDevice.CheckType", "None" } })
+                    {
+                        PosTestEnv.Exec(true, "insert into t_system (branch_no, sys_var_id, sys_var_value) values ('', @p0, @p1)", tParam[0], tParam[1]);
+                    }
+                    int tOpeType;
+                    Assert.True(PosInit.InitSystem(false, out tOpeType));
+                    Assert.True(WeighingDevice.Instance.IsWorking());
+
+                    tMain.InputText = "F1";
+                    Assert.Equal(1, tMain.SaleBLL.FunKeyPLU(true, false));
+                    tMain.CurRowIndex = 0;
+                    for (int i = 0; i < 50 && WeighingDevice.Instance.GetWeight() <= 0; i++)
+                    {
+                        Thread.Sleep(100);
+                    }
+                    Assert.True(tMain.SaleBLL.DoWeight());
+                    SaleFlowInfo tRow = SaleBillBLL.mCurSaleBillInfo.List_SaleFlow[0];
+                    Assert.Equal(1.234m, tRow.sale_qnty);
+                    Assert.Equal(30.85m, tRow.sale_money);
+
+                    //非称重商品不能称重
+                    tMain.InputText = "1001";
+                    tMain.SaleBLL.FunKeyPLU(true, false);
+                    tMain.CurRowIndex = 1;
+                    Assert.False(tMain.SaleBLL.DoWeight());
+                }
+            }
+            finally
+            {
+                WeighingDevice.Instance.Stop();
+                tScale.Kill();
+            }
+        }
+    }
+
+    [Fact]
+    public void ScaleOnAMissingPortGivesTheDriverError()
+    {
+        WeighingDevice tDevice = WeighingDevice.Instance;
+        tDevice.SetEventNotify(tDevice.WeighingEventNofity);
+        string tResult = tDevice.SetDeviceParam("DH-PSX", "/nonexistent/scale", 9600, 8, "One", "None");
+        if (tResult == ErrorCode.SUCCESS)
+        {
+            tResult = tDevice.Start();
+        }
+        Assert.Equal(ErrorCode.OF_WEIGHING_DEVICE_ERROR_CONFIG, tResult);
+    }
+}

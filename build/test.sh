@@ -5,10 +5,10 @@ cd "$(dirname "$0")/.."
 dotnet build SOLRANIX.ZM.sln -nologo -v:q
 # scale stand-ins (stubs/scale): vendor libraries beside the tests, and the pty shim for the DH-PSX port
 bash stubs/scale/build.sh tests/SOLRANIX.ZM.Tests/bin/Debug/net48
-export LD_PRELOAD="$PWD/tests/SOLRANIX.ZM.Tests/bin/Debug/net48/libptyserial.so"
+PTY_SHIM="$PWD/tests/SOLRANIX.ZM.Tests/bin/Debug/net48/libptyserial.so"
 RUNNER=$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48" -name xunit.console.exe | head -1)
 set +e
-MONO_IOMAP=all xvfb-run -a mono "$RUNNER" tests/SOLRANIX.ZM.Tests/bin/Debug/net48/SOLRANIX.ZM.Tests.dll -parallel none -noshadow -xml /tmp/solranix-tests.xml "$@"
+MONO_IOMAP=all xvfb-run -a env LD_PRELOAD="$PTY_SHIM" mono "$RUNNER" tests/SOLRANIX.ZM.Tests/bin/Debug/net48/SOLRANIX.ZM.Tests.dll -parallel none -noshadow -xml /tmp/solranix-tests.xml "$@"
 RC=$?
 set -e
 python3 - <<'PY'

@@ -86,7 +86,7 @@ namespace SOLRANIX.ZM.POS
                 txtPassword.Focus();
                 return false;
             }
-            if (!PosUtil.CheckOperAuth(ref tOper, mPosGrant))
+            if (!PosUtil.HasOperAuth(tOper, mPosGrant))
             {
                 labMessage.Text = "[" + tOperId + "]没有此权限";
                 return false;

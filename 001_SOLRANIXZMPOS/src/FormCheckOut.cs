@@ -32,6 +32,10 @@ namespace SOLRANIX.ZM.POS
         /// means rebuilding those callers too.
         /// </summary>
         public const string COIN_RMB = "RMB";
+        /// <summary>
+        /// 积分付款的付款方式：其汇率(rate)为 1 RMB 折合的积分
+        /// </summary>
+        public const string PAY_WAY_VIP_SCORE = "JF";
 
         private FormMain mFormMain;
         private VipBLL mVipBLL;
@@ -131,6 +135,9 @@ namespace SOLRANIX.ZM.POS
             : this(aFormMain, false, null, null, null)
         {
             mSSI = aSSI;
+            //订金单：应收为本次订金，不是当前销售单
+            mTotalAmt = aSSI.pay_amt ?? 0;
+            RefreshPay();
         }
 
         public FormCheckOut(FormMain aFormMain, bool aOnLoading, List<VipCouponInfo> aListVipCoupon, List<VipSavOtherInfo> aListVipItemClsSave, List<t_order_bill_weixin> aListWxOrder)
@@ -212,6 +219,18 @@ namespace SOLRANIX.ZM.POS
             {
                 return;
             }
+            //积分付款：输入要用的积分，折成金额
+            if (lPayWay == PAY_WAY_VIP_SCORE && GetVipInfo() != null)
+            {
+                using (FormPayByVipScore lForm = new FormPayByVipScore(mVipInfo, UnPayAmt, 0))
+                {
+                    if (lForm.ShowDialog(this) != DialogResult.OK || lForm.ReturnMoney <= 0)
+                    {
+                        return;
+                    }
+                    textBox_Input.Text = lForm.ReturnMoney.ToString("0.00");
+                }
+            }
             decimal lAmt;
             if (textBox_Input.Text.Trim() == "")
             {
@@ -266,6 +285,10 @@ namespace SOLRANIX.ZM.POS
                 }
                 lChange = aAmt - UnPayAmt;
             }
+            if (aPayWay == PAY_WAY_VIP_SCORE && !CheckVipScore(lPayWay, aAmt))
+            {
+                return false;
+            }
             PayflowInfo lPay = new PayflowInfo();
             lPay.pay_way = lPayWay.pay_way;
             lPay.pay_name = lPayWay.pay_name;
@@ -274,6 +297,21 @@ namespace SOLRANIX.ZM.POS
             lPay.pay_amount = aAmt;
             lPay.convert_amt = aAmt - lChange;
             lPay.chg_amt = lChange;
+            if (FormLhPay.IsLhPayWay(lPayWay.pay_way))
+            {
+                //扫码支付：付款成功后记付款码类型的付款方式和交易号
+                using (FormLhPay lForm = new FormLhPay(aAmt))
+                {
+                    if (lForm.ShowDialog(this) != DialogResult.OK)
+                    {
+                        lhLabel5.Text = "扫码支付未完成";
+                        return false;
+                    }
+                    lPay.pay_way = (lForm.PayInfo ?? lPayWay).pay_way;
+                    lPay.pay_name = (lForm.PayInfo ?? lPayWay).pay_name;
+                    lPay.pay_trade_no = lForm.OutTradeNo;
+                }
+            }
             mListPayFlow.Add(lPay);
             mPayedAmt += aAmt - lChange;
             textBox_Input.Text = "";
@@ -290,12 +328,47 @@ namespace SOLRANIX.ZM.POS
         }
 
         /// <summary>
+        /// 当前单据的会员，非会员单为null
+        /// </summary>
+        private VipInfo GetVipInfo()
+        {
+            if (mVipInfo == null && !string.IsNullOrEmpty(SaleBillBLL.mCurSaleBillInfo.Vip_Code))
+            {
+                mVipBLL = new VipBLL();
+                mVipInfo = mVipBLL.GetModelByCardId(SaleBillBLL.mCurSaleBillInfo.Vip_Code);
+            }
+            return mVipInfo;
+        }
+
+        /// <summary>
+        /// 积分付款：所需积分(金额 × 汇率)加上本单已用的积分不能超过会员可用积分
+        /// </summary>
+        private bool CheckVipScore(PayWayInfo aPayWay, decimal aAmt)
+        {
+            if (GetVipInfo() == null)
+            {
+                lhLabel5.Text = "请先刷会员卡";
+                return false;
+            }
+            decimal lUsed = aAmt * (aPayWay.rate == 0 ? 1 : aPayWay.rate);
+            mListPayFlow.ForEach(p => { if (p.pay_way == PAY_WAY_VIP_SCORE) lUsed += p.convert_amt * p.coin_rate; });
+            SaleBillBLL.mCurSaleBillInfo.List_SaleFlow.ForEach(r => { if (r.vip_acc_num < 0) lUsed -= r.vip_acc_num; });
+            if (lUsed > mVipInfo.now_acc_num)
+            {
+                lhLabel5.Text = string.Format(SOLRANIX.ZM.Data.Resources.VIP_SCORE_ENOUGH_WARN, mVipInfo.now_acc_num.ToString("0.##"));
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
         /// 付清：保存、打印、开钱箱
         /// </summary>
         private bool FinishPay()
         {
             bool lHaveCash = mListPayFlow.Exists(p => p.pay_way == COIN_RMB);
-            RetFlowNo = mPayBLL.FinishCheckout(mListPayFlow, lHaveCash,
+            RetFlowNo = mSSI != null ? mPayBLL.SaveDeposit(mSSI, mListPayFlow, lHaveCash)
+                : mPayBLL.FinishCheckout(mListPayFlow, lHaveCash,
                 mListWxOrder != null && mListWxOrder.Count > 0 ? mListWxOrder[0] : null);
             if (RetFlowNo == null)
             {

@@ -31,7 +31,7 @@ namespace SOLRANIX.ZM.POS
             mSaleBLL = new SaleBLL(this);
             mPayBLL = new PayBLL(this, null);
             int lCount = 0;
-            DataTable lDT = new PluKeyBLL().GetDataTableWithPage(1, 1000, ref lCount);
+            DataTable lDT = new PluKeyBLL().GetDataTableWithPage(0, 1000, ref lCount);
             if (lDT != null)
             {
                 foreach (DataRow lRow in lDT.Rows)

@@ -40,6 +40,16 @@ namespace SOLRANIX.ZM.POS
             labVipInfo.Text = aVipInfo.card_id + "  " + aVipInfo.vip_name;
             labScore.Text = "可用积分：" + aVipInfo.now_acc_num.ToString("0.##");
             labNeedPay.Text = "应付金额：" + mNeedPay.ToString("0.00");
+            //汇率取积分付款方式的汇率(1 RMB 折合的积分)
+            PayWayInfo tPayWay = new PayWayBLL().GetModelByPayWay(FormCheckOut.PAY_WAY_VIP_SCORE);
+            if (tPayWay != null)
+            {
+                DataTable tTable = new DataTable();
+                tTable.Columns.Add("cExchRate", typeof(decimal));
+                tTable.Columns.Add("cCurrencyName", typeof(string));
+                tTable.Rows.Add(tPayWay.rate == 0 ? 1 : tPayWay.rate, tPayWay.pay_name);
+                LoadCurrExch(tTable);
+            }
         }
 
         private void TxtScoreKeyDown(object sender, KeyEventArgs e)

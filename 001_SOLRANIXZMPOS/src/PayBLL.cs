@@ -100,6 +100,10 @@ namespace SOLRANIX.ZM.POS
             // The result of voiding on the main form is passed straight back; false means the bill
             // is left as it was.
             bool result = mfrmMain.POS作废全部商品();
+            if (result)
+            {
+                mListVipCoupon.Clear();
+            }
             return result;
         }
 
@@ -233,6 +237,39 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         public bool DiscountByVipCoupon(VipCouponInfo aVipCoupon)
         {
+            decimal lAmt = 0;
+            SaleBillBLL.mCurSaleBillInfo.List_SaleFlow.ForEach(r => lAmt += r.sale_money);
+            string lMsg = null;
+            if (aVipCoupon.is_use == "1" || mListVipCoupon.Exists(c => c.flow_id == aVipCoupon.flow_id))
+            {
+                lMsg = "该购物券已使用";
+            }
+            else if (DateTime.Now < aVipCoupon.begin_date || DateTime.Now > aVipCoupon.end_date)
+            {
+                lMsg = "该购物券不在有效期内";
+            }
+            else if (lAmt < aVipCoupon.over_amt)
+            {
+                lMsg = "消费满" + aVipCoupon.over_amt.ToString("0.##") + "元才能使用该购物券";
+            }
+            //减免金额：券面值，没有面值时按折扣率
+            decimal lOff = aVipCoupon.face_amt > 0 ? aVipCoupon.face_amt
+                : (aVipCoupon.discount > 0 && aVipCoupon.discount < 1 ? Math.Round(lAmt * (1 - aVipCoupon.discount), 2) : 0);
+            if (lMsg == null && lOff <= 0)
+            {
+                lMsg = "该购物券没有面值";
+            }
+            if (lMsg != null)
+            {
+                ShowMessage(lMsg);
+                return false;
+            }
+            //整单折让，按金额分摊到各行
+            if (!DoDiscount(null, null, 1, lOff))
+            {
+                return false;
+            }
+            mListVipCoupon.Add(aVipCoupon);
             return true;
         }
 
@@ -418,6 +455,7 @@ namespace SOLRANIX.ZM.POS
             lLog.money = lSaleAmt;
             lLog.oper_date = lBillDate;
             new OperatorLogBLL().AddLog(lLog);
+            SaveVipAcc(lFlowNo, lBillDate, lListSale, aListPayFlow);
             LhLog.Info(LogType.CheckoutLog, CLASS_NAME, "saved " + lFlowNo + " amount " + lSaleAmt);
 
             mLastFlowNo = lFlowNo;
@@ -432,12 +470,150 @@ namespace SOLRANIX.ZM.POS
         }
 
         /// <summary>
+        /// 本单用过的会员购物券（结算保存时标记已使用，作废单据时清空）
+        /// </summary>
+        private static List<VipCouponInfo> mListVipCoupon = new List<VipCouponInfo>();
+
+        /// <summary>
+        /// 会员单：按积分规则记本单积分，扣减积分付款和积分换购所用的积分，记会员单积分；标记已用的购物券
+        /// </summary>
+        private void SaveVipAcc(string aFlowNo, DateTime aBillDate, List<SaleFlowInfo> aListSaleFlow, List<PayflowInfo> aListPayFlow)
+        {
+            if (mListVipCoupon.Count > 0)
+            {
+                new VipCouponBLL().VipCoupon_SetUseFlag(mListVipCoupon, aFlowNo, PosInit.mBranchNo, null);
+                mListVipCoupon.Clear();
+            }
+            VipInfo lVip = mVipBLL == null ? null : mVipBLL.GetModelByCardId(SaleBillBLL.mCurSaleBillInfo.Vip_Code);
+            if (lVip == null)
+            {
+                return;
+            }
+            VipAccBLL lVipAcc = new VipAccBLL(aListSaleFlow, aListPayFlow);
+            lVipAcc.UpdateVipAcc(lVip, null);
+            //积分付款(积分 = 金额 × 汇率)、积分换购的行所用积分
+            decimal lUsed = 0;
+            aListPayFlow.ForEach(p => { if (p.pay_way == FormCheckOut.PAY_WAY_VIP_SCORE) lUsed += p.convert_amt * p.coin_rate; });
+            aListSaleFlow.ForEach(r => { if (r.vip_acc_num < 0) lUsed -= r.vip_acc_num; });
+            if (lUsed > 0)
+            {
+                lVipAcc.UpdateAmt(lVip.card_id, 0, -lUsed, null);
+                VipAccListInfo lAcc = new VipAccListInfo();
+                lAcc.branch_no = PosInit.mBranchNo;
+                lAcc.flow_no = aFlowNo;
+                lAcc.card_id = lVip.card_id;
+                lAcc.card_no = lVip.card_no;
+                lAcc.card_type = lVip.card_type;
+                lAcc.acc_num = -lUsed;
+                lAcc.oper_id = AppInfo.strOperId;
+                lAcc.ope_date = aBillDate;
+                lAcc.oper_type = "1";
+                lAcc.oper_des = "积分付款/换购";
+                lAcc.com_flag = "0";
+                lVipAcc.Add(lAcc, null);
+            }
+            decimal lScore = lVipAcc.GetAccNum(PosInit.mBranchNo, aFlowNo, lVip.card_id);
+            CDBHelper.RunSQL("insert or replace into member_score (flow_no, card_id, score, oper_date) values (@flow_no, @card_id, @score, @oper_date)",
+                new DataParameter("@flow_no", aFlowNo), new DataParameter("@card_id", lVip.card_id),
+                new DataParameter("@score", lScore), new DataParameter("@oper_date", aBillDate));
+            LhLog.Info(LogType.CheckoutLog, CLASS_NAME, "vip " + lVip.card_id + " score " + lScore + " used " + lUsed);
+        }
+
+        /// <summary>
         /// 保存销售单入口（结算窗体的付款）
         /// </summary>
         /// <returns></returns>
         public string SaveData()
         {
             return SaveData(mfrmZZPay.ListPayFlow);
+        }
+
+        /// <summary>
+        /// 保存订金单入口：订金单（新单取新单号）、付款流水、收银员付款流水、操作日志；当前销售单不变
+        /// </summary>
+        /// <param name="aSSI">订金单，pay_amt 为本次收取（负数为退还）的订金</param>
+        /// <param name="aListPayFlow">付款流水</param>
+        /// <param name="aHaveCash">有现金时开钱箱</param>
+        /// <returns>订金单号，失败时为null</returns>
+        public string SaveDeposit(SaleSpeInfo aSSI, List<PayflowInfo> aListPayFlow, bool aHaveCash)
+        {
+            DateTime lBillDate = GetBillDate(true);
+            using (DepositBLL lDepositBLL = new DepositBLL())
+            {
+                if (string.IsNullOrEmpty(aSSI.flow_no))
+                {
+                    aSSI.flow_no = GetSheetNo("D", s => lDepositBLL.GetSaleSpeModel(s, "", "") != null);
+                }
+                if (string.IsNullOrEmpty(aSSI.branch_no))
+                {
+                    aSSI.branch_no = PosInit.mBranchNo;
+                    aSSI.oper_id = AppInfo.strOperId;
+                    aSSI.oper_date = lBillDate;
+                }
+                if (string.IsNullOrEmpty(aSSI.temp_cust_no))
+                {
+                    aSSI.temp_cust_no = string.IsNullOrEmpty(aSSI.cust_tel) ? aSSI.flow_no : aSSI.cust_tel;
+                }
+                //累计已付订金，付清后置支付标志
+                aSSI.payed_amt = (aSSI.payed_amt ?? 0) + (aSSI.pay_amt ?? 0);
+                if (aSSI.pay_amt > 0)
+                {
+                    aSSI.pay_flag = aSSI.payed_amt >= aSSI.sale_amt ? "1" : "0";
+                }
+                aSSI.pay_way = aListPayFlow[0].pay_way;
+                aSSI.pay_no = aSSI.flow_no;
+                aSSI.pay_date = lBillDate;
+                aSSI.pay_oper = AppInfo.strOperId;
+                int i = 0;
+                foreach (PayflowInfo lPay in aListPayFlow)
+                {
+                    lPay.flow_no = aSSI.flow_no;
+                    lPay.flow_id = ++i;
+                    lPay.branch_no = PosInit.mBranchNo;
+                    lPay.counter_no = PosInit.mPosId;
+                    lPay.oper_id = AppInfo.strOperId;
+                    lPay.oper_date = lBillDate;
+                    lPay.sale_amount = aSSI.pay_amt ?? 0;
+                    lPay.memo = aSSI.pay_amt < 0 ? "退订金" : "订金";
+                    lPay.sell_way = ((char)(aSSI.pay_amt < 0 ? PosSaleWay.Return : PosSaleWay.Sale)).ToString();
+                }
+                if (!lDepositBLL.UpdateDeposit(new List<SaleSpeInfo> { aSSI }, aListPayFlow))
+                {
+                    LhLog.Error(LogType.CheckoutLog, CLASS_NAME, "UpdateDeposit failed: " + aSSI.flow_no);
+                    return null;
+                }
+            }
+            new PayFlowBLL().SaveCashierPayFlow(aListPayFlow);
+            OperatorLogInfo lLog = new OperatorLogInfo();
+            lLog.oper_type = aSSI.pay_amt < 0 ? "退订金" : "收订金";
+            lLog.cashier_no = AppInfo.strOperId;
+            lLog.cash_no = PosInit.mPosId;
+            lLog.sheet_no = aSSI.flow_no;
+            lLog.money = aSSI.pay_amt ?? 0;
+            lLog.oper_date = lBillDate;
+            new OperatorLogBLL().AddLog(lLog);
+            LhLog.Info(LogType.CheckoutLog, CLASS_NAME, "deposit " + aSSI.flow_no + " amount " + aSSI.pay_amt);
+            if (aHaveCash)
+            {
+                DeviceCtrl.mCashBox.OpenCashBox(DeviceCtrl.mDrawPort, DeviceCtrl.mDrawInstruction);
+            }
+            return aSSI.flow_no;
+        }
+
+        /// <summary>
+        /// 新单号（订金单、订单）：前缀 + 收银机号 + 日期(yyMMdd) + 4位序号，取第一个未用的
+        /// </summary>
+        /// <param name="aPrefix">单据前缀</param>
+        /// <param name="aExists">单号是否已用</param>
+        public static string GetSheetNo(string aPrefix, Predicate<string> aExists)
+        {
+            string lPrefix = aPrefix + PosInit.mPosId + DateTime.Now.ToString("yyMMdd");
+            int lSeq = 1;
+            while (aExists(lPrefix + lSeq.ToString("0000")))
+            {
+                lSeq++;
+            }
+            return lPrefix + lSeq.ToString("0000");
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using SOLRANIX.ZM.Common;
 using SOLRANIX.ZM.Data;
 using SOLRANIX.ZM.Device;
+using SOLRANIX.ZM.DataSync;
 using SOLRANIX.ZM.Util;
 using SOLRANIX.ZM.SysParam;
 
@@ -105,6 +106,8 @@ namespace SOLRANIX.ZM.POS
         /// <param name="aFull"></param>
         public static void SetDataSyncFull(bool aFull)
         {
+            //显示同步界面，下载总部数据并上传未上传的销售
+            DataSyncManage.SyncAll(aFull);
         }
 
         /// <summary>

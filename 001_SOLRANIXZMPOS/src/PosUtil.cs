@@ -120,7 +120,7 @@ namespace SOLRANIX.ZM.POS
             {
                 //流水号：收银机号 + 日期(yyMMdd) + 4位序号
                 string lPrefix = PosInit.mPosId + DateTime.Now.ToString("yyMMdd");
-                string lMax = new SaleBillBLL().GetSaleFlowMaxFlowNo(PosInit.mBranchNo, "");
+                string lMax = new SaleBillBLL().GetSaleFlowMaxFlowNo(PosInit.mBranchNo, PosInit.mPosId);
                 int lSeq = 0;
                 if (!string.IsNullOrEmpty(lMax) && lMax.StartsWith(lPrefix))
                 {

@@ -1,3 +1,6 @@
+using System.Data.SQLite;
+using System.Data;
+using System;
 using SOLRANIX.ZM.Common;
 using SOLRANIX.ZM.DAO;
 
@@ -23,7 +26,10 @@ namespace SOLRANIX.ZM.Data
         /// <returns></returns>
         public bool IsTableExists(string aTableName)
         {
-            return true;
+            // 商品库、交易库中任一个有该表即可
+            string tSql = "select count(*) from sqlite_master where type = 'table' and name = @name";
+            return DBManage.LocalDal.GetItemHelper().GetIntValue(tSql, new SQLiteParameter("@name", aTableName)) > 0
+                || DBManage.LocalDal.GetSaleHelper().GetIntValue(tSql, new SQLiteParameter("@name", aTableName)) > 0;
         }
 
         /// <summary>
@@ -34,7 +40,18 @@ namespace SOLRANIX.ZM.Data
         /// <returns></returns>
         public bool IsColumnExists(string aTableName, string aColumnName)
         {
-            return true;
+            foreach (SqliteHelper tHelper in new SqliteHelper[] { DBManage.LocalDal.GetItemHelper(), DBManage.LocalDal.GetSaleHelper() })
+            {
+                DataTable tDT = tHelper.GetDataTable("pragma table_info(" + aTableName + ")");
+                foreach (DataRow tDR in tDT.Rows)
+                {
+                    if (string.Equals(tDR["name"].ToString(), aColumnName, StringComparison.OrdinalIgnoreCase))
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
         }
 
         #endregion

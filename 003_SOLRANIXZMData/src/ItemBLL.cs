@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Windows.Forms;
 using SOLRANIX.ZM.Common;
@@ -10,14 +11,26 @@ namespace SOLRANIX.ZM.Data
     {
         public readonly string CLASS_NAME = "ItemBLL";
 
+        /// <summary>
+        /// 当前销售单（与销售界面共用）
+        /// </summary>
+        private SaleBillInfo mSaleBillInfo;
+
+        public ItemBLL()
+        {
+        }
+
+        public ItemBLL(SaleBillInfo aSaleBillInfo)
+        {
+            mSaleBillInfo = aSaleBillInfo;
+        }
+
         /**
          * 获取指定分店的分店商品/会员价格
          */
         public DataTable GetBranchPrice(string aBranchNo, string aItemNo)
         {
-            // Returns null for every branch and item number, so callers must check for null before
-            // reading rows.
-            return null;
+            return DBManage.LocalDal.BranchPrice_GetPrice(aBranchNo, aItemNo);
         }
 
         /**
@@ -25,7 +38,7 @@ namespace SOLRANIX.ZM.Data
          */
         public string GetItemNoByItemRem(string aItemRem)
         {
-            return null;
+            return DBManage.LocalDal.Item_GetItemNoByItemRem(aItemRem);
         }
 
         /**
@@ -33,7 +46,7 @@ namespace SOLRANIX.ZM.Data
          */
         public string GetItemNoByItemSubNo(string aItemSubNo)
         {
-            return null;
+            return DBManage.LocalDal.Item_GetItemNoByItemSubNo(aItemSubNo);
         }
 
         /**
@@ -41,8 +54,7 @@ namespace SOLRANIX.ZM.Data
          */
         public DataTable GetDataTable(string aBranchNo, string aItemNo)
         {
-            // Yields null whatever branch or item number is given; no table is built.
-            return null;
+            return DBManage.LocalDal.Item_GetDataTable(aBranchNo, aItemNo);
         }
 
         /// <summary>
@@ -50,7 +62,17 @@ namespace SOLRANIX.ZM.Data
         /// </summary>
         private SaleFlowInfo DataRowToSaleFlowInfo(DataRow o)
         {
-            return null;
+            // 商品档的同名字段；售价、会员价取分店价格（有设置时）
+            SaleFlowInfo rSaleFlow = BllUtil.GetModelFromDataRow<SaleFlowInfo>(o);
+            if (o.Table.Columns.Contains("branch_sale_price") && o["branch_sale_price"] != DBNull.Value)
+            {
+                rSaleFlow.sale_price = Convert.ToDecimal(o["branch_sale_price"]);
+            }
+            if (o.Table.Columns.Contains("branch_vip_price") && o["branch_vip_price"] != DBNull.Value)
+            {
+                rSaleFlow.vip_price = Convert.ToDecimal(o["branch_vip_price"]);
+            }
+            return rSaleFlow;
         }
 
         /**
@@ -58,9 +80,23 @@ namespace SOLRANIX.ZM.Data
          */
         public SaleFlowInfo GetSaleFlowInfo(string aBranchNo, string aItemNo, decimal aSaleQty, bool aIsFullName)
         {
-            // Returns null whatever the quantity is, including zero or negative, and whatever
-            // aIsFullName is.
-            return null;
+            // 商品不存在时为 null
+            DataTable tDT = this.GetDataTable(aBranchNo, aItemNo);
+            if (tDT.Rows.Count == 0)
+            {
+                return null;
+            }
+            SaleFlowInfo rSaleFlow = this.DataRowToSaleFlowInfo(tDT.Rows[0]);
+            rSaleFlow.branch_no = aBranchNo;
+            rSaleFlow.sale_qnty = aSaleQty;
+            rSaleFlow.source_price = rSaleFlow.sale_price;
+            rSaleFlow.source_vip_price = rSaleFlow.vip_price;
+            rSaleFlow.sale_money = Math.Round(rSaleFlow.sale_price * aSaleQty, 2);
+            rSaleFlow.source_money = rSaleFlow.sale_money;
+            rSaleFlow.sell_way = "A";
+            rSaleFlow.oper_date = DateTime.Now;
+            SetSaleFlowLastName(rSaleFlow, aIsFullName);
+            return rSaleFlow;
         }
 
         /// <summary>
@@ -70,7 +106,7 @@ namespace SOLRANIX.ZM.Data
         /// <returns>ItemInfo实例</returns>
         public ItemInfo GetModelByItemNo(string aItemNo)
         {
-            return null;
+            return DBManage.LocalDal.Item_GetItemInfoByItemNo(aItemNo);
         }
 
         /// <summary>
@@ -80,9 +116,7 @@ namespace SOLRANIX.ZM.Data
         /// <returns>最低售价</returns>
         public decimal GetItemMinPrice(string aItemNo)
         {
-            // The minimum price comes back as 0 for every item, so any non-negative price passes a
-            // check against this floor.
-            return default(decimal);
+            return DBManage.LocalDal.Item_GetMinPrice(aItemNo);
         }
 
         /// <summary>
@@ -92,7 +126,7 @@ namespace SOLRANIX.ZM.Data
         /// <returns>商品名称</returns>
         public string GetItemNameByItemNo(string aItemNo)
         {
-            return null;
+            return DBManage.LocalDal.Item_GetItemNameByItemNo(aItemNo);
         }
 
         /// <summary>
@@ -100,7 +134,7 @@ namespace SOLRANIX.ZM.Data
         /// </summary>
         public DataTable GetDataTableWithLimit(string aBranchNo, string aFilter, int aLimitRows)
         {
-            return null;
+            return DBManage.LocalDal.Item_GetDataTable(aFilter, aLimitRows);
         }
 
         /// <summary>
@@ -108,7 +142,7 @@ namespace SOLRANIX.ZM.Data
         /// </summary>
         public DataTable GetDataTableByItemClsNo(string aItemClsNo)
         {
-            return null;
+            return DBManage.LocalDal.Item_GetDataTableByItemClsNo(aItemClsNo);
         }
 
         /**
@@ -116,7 +150,7 @@ namespace SOLRANIX.ZM.Data
          */
         public decimal GetItemStockQty(string aStockNo, string aItemNo)
         {
-            // Stock quantity is 0 for every stock and item pair.
+            // 本地没有库存表，库存在总部（DoQueryStock 查询总部）
             return default(decimal);
         }
 
@@ -125,7 +159,7 @@ namespace SOLRANIX.ZM.Data
          */
         public DataTable GetItemStockDataTable(string aBranchNo, string aFilter, bool aIsLimit)
         {
-            return null;
+            return DBManage.LocalDal.Item_GetDataTable(aFilter, aIsLimit ? 100 : int.MaxValue);
         }
 
         /**
@@ -133,7 +167,13 @@ namespace SOLRANIX.ZM.Data
          */
         public string GetItemNoByBarCode(string aItemNo)
         {
-            return null;
+            // 条码表中没有时，条码即商品编码
+            string tItemNo = DBManage.LocalDal.ItemBarcode_GetItemNoByBarCode(aItemNo);
+            if (tItemNo == null && DBManage.LocalDal.Item_IsItemNoExists(aItemNo, false))
+            {
+                tItemNo = aItemNo;
+            }
+            return tItemNo;
         }
 
         /**
@@ -141,7 +181,8 @@ namespace SOLRANIX.ZM.Data
          */
         public string GetGiftFlagOfItemNo(string aItemNo)
         {
-            return null;
+            ItemInfo tItem = this.GetModelByItemNo(aItemNo);
+            return tItem == null ? null : tItem.gift_flag;
         }
 
         /**
@@ -149,8 +190,7 @@ namespace SOLRANIX.ZM.Data
          */
         public bool IsItemNoExists(string aItemNo, bool aIsLike)
         {
-            // Every item number counts as existing, for exact and like matches alike.
-            return true;
+            return DBManage.LocalDal.Item_IsItemNoExists(aItemNo, aIsLike);
         }
 
         /**
@@ -158,7 +198,11 @@ namespace SOLRANIX.ZM.Data
          */
         public static bool SetSaleFlowLastName(SaleFlowInfo saleflow, bool isFullName)
         {
-            // Reports true for any sale flow, even null, and leaves it unchanged.
+            // 显示名称：全名或简称（简称为空时用全名）
+            if (string.IsNullOrEmpty(saleflow.last_item_name))
+            {
+                saleflow.last_item_name = isFullName || string.IsNullOrEmpty(saleflow.item_subname) ? saleflow.item_name : saleflow.item_subname;
+            }
             return true;
         }
     }

@@ -13,8 +13,7 @@ namespace SOLRANIX.ZM.Data
          */
         public string GetItemBrandName(string aBrandNo)
         {
-            // Any brand number, including null or empty, yields a null name.
-            return null;
+            return DBManage.LocalDal.ItemBrand_GetNameByNo(aBrandNo);
         }
     }
 }

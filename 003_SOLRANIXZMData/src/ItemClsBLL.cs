@@ -15,8 +15,7 @@ namespace SOLRANIX.ZM.Data
          */
         public ItemClsInfo GetModelFromDataRow(DataRow aDR)
         {
-            // Null comes back for any row, including a null one.
-            return null;
+            return BllUtil.GetModelFromDataRow<ItemClsInfo>(aDR);
         }
 
         /**
@@ -24,8 +23,7 @@ namespace SOLRANIX.ZM.Data
          */
         public ItemClsInfo GetModelFromDataTable(DataTable aDT, int aRowIndex)
         {
-            // The row index is not checked against the row count; null is returned for any index.
-            return null;
+            return this.GetModelFromDataRow(aDT.Rows[aRowIndex]);
         }
 
         /**
@@ -33,8 +31,12 @@ namespace SOLRANIX.ZM.Data
          */
         public List<ItemClsInfo> GetModelListFromDataTable(DataTable aDT)
         {
-            // Returns null rather than an empty list, even when the table has rows.
-            return null;
+            List<ItemClsInfo> rList = new List<ItemClsInfo>();
+            for (int i = 0; i < aDT.Rows.Count; i++)
+            {
+                rList.Add(this.GetModelFromDataTable(aDT, i));
+            }
+            return rList;
         }
 
         /**
@@ -42,7 +44,7 @@ namespace SOLRANIX.ZM.Data
          */
         public DataTable GetDataTable()
         {
-            return null;
+            return DBManage.LocalDal.ItemCls_GetDataTable();
         }
 
         /**
@@ -52,8 +54,7 @@ namespace SOLRANIX.ZM.Data
          */
         public DataTable GetDataTableByParam(string aParam, bool aOnlyTopCls)
         {
-            // aOnlyTopCls has no effect on the result, which is null.
-            return null;
+            return DBManage.LocalDal.ItemCls_GetDataTableByParam(aParam, aOnlyTopCls);
         }
 
         /**
@@ -62,7 +63,7 @@ namespace SOLRANIX.ZM.Data
          */
         public List<ItemClsInfo> GetItemClsInfo()
         {
-            return null;
+            return this.GetModelListFromDataTable(this.GetDataTable());
         }
 
         /// <summary>
@@ -70,7 +71,7 @@ namespace SOLRANIX.ZM.Data
         /// </summary>
         public string GetItemClsName(string clsNo)
         {
-            return null;
+            return DBManage.LocalDal.ItemCls_GetItemClsNameByClsNo(clsNo);
         }
     }
 }

@@ -35,6 +35,7 @@ namespace SOLRANIX.ZM.Data
             model.shop_no = aDR["shop_no"].ToString();
             model.shop_key = aDR["shop_key"].ToString();
             model.memo = aDR["memo"].ToString();
+            model.paygate = aDR["paygate"].ToString();
 
             return model;
         }

@@ -28,6 +28,7 @@ namespace SOLRANIX.ZM.Data
         private string _shop_no;
         private string _shop_key;
         private string _memo;
+        private string _paygate;
         public string branch_no
         {
             set { _branch_no = value; }
@@ -47,6 +48,14 @@ namespace SOLRANIX.ZM.Data
         {
             set { _memo = value; }
             get { return _memo; }
+        }
+        /// <summary>
+        /// 支付网关地址
+        /// </summary>
+        public string paygate
+        {
+            set { _paygate = value; }
+            get { return _paygate; }
         }
         #endregion Model
 

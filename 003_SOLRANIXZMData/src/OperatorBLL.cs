@@ -1,3 +1,4 @@
+using System.Data.SQLite;
 using System.Data;
 using SOLRANIX.ZM.Common;
 using SOLRANIX.ZM.DAO;
@@ -14,7 +15,7 @@ namespace SOLRANIX.ZM.Data
          */
         public OperatorInfo GetModelFromDataRow(DataRow aDR)
         {
-            return null;
+            return BllUtil.GetModelFromDataRow<OperatorInfo>(aDR);
         }
 
         /**
@@ -22,8 +23,7 @@ namespace SOLRANIX.ZM.Data
          */
         public OperatorInfo GetModelFromDataTable(DataTable aDT, int aRowIndex)
         {
-            // The row index is not range-checked; null comes back for any index.
-            return null;
+            return this.GetModelFromDataRow(aDT.Rows[aRowIndex]);
         }
 
         /**
@@ -31,7 +31,7 @@ namespace SOLRANIX.ZM.Data
          */
         public DataTable GetDataTable(string aOperId)
         {
-            return null;
+            return DBManage.LocalDal.Operator_GetDataTable(aOperId);
         }
 
         /**
@@ -39,8 +39,13 @@ namespace SOLRANIX.ZM.Data
          */
         public OperatorInfo GetModel(string aOperId)
         {
-            // Null for every operator id, so callers must treat the operator as not found.
-            return null;
+            // 没有该操作员时为 null
+            DataTable tDT = this.GetDataTable(aOperId);
+            if (tDT.Rows.Count == 0)
+            {
+                return null;
+            }
+            return this.GetModelFromDataTable(tDT, 0);
         }
 
         /**
@@ -48,9 +53,9 @@ namespace SOLRANIX.ZM.Data
          */
         public int ModifyPwd(string aOperId, string aOldPwd, string aNewPwd)
         {
-            // Returns 0 for any ids and passwords; the old password is not compared and nothing is
-            // written.
-            return 0;
+            // 原密码正确时修改，返回修改行数（0: 原密码不符）
+            return DBManage.LocalDal.GetItemHelper().ExecuteNonQuery("update t_operator set oper_pw = @new_pw where oper_id = @oper_id and ifnull(oper_pw, '') = @old_pw",
+                new SQLiteParameter("@new_pw", aNewPwd), new SQLiteParameter("@oper_id", aOperId), new SQLiteParameter("@old_pw", aOldPwd ?? ""));
         }
     }
 }

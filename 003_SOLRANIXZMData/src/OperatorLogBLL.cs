@@ -13,8 +13,7 @@ namespace SOLRANIX.ZM.Data
          */
         public int AddLog(OperatorLogInfo aModel)
         {
-            // Returns 0 for every log record; nothing is stored.
-            return 0;
+            return DBManage.LocalDal.OperatorLog_Add(aModel);
         }
     }
 }

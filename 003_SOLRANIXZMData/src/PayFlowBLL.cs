@@ -19,9 +19,29 @@ namespace SOLRANIX.ZM.Data
                                              string aCashierName, DateTime aStartTime,
                                              DateTime aEndTime, int aPrintLen, string aMoney)
         {
-            // Returns null, so the handover report has no lines; the time range and aPrintLen are
-            // not checked.
-            return null;
+            // 交接班单：机构、款台、收银员、时间段，各付款方式的笔数、金额，合计
+            List<String> rList = new List<String>();
+            string tLine = new String('-', aPrintLen);
+            rList.Add(AlignText("交接班报表", aPrintLen, ContentAlignment.MiddleCenter));
+            rList.Add(tLine);
+            rList.Add("机构: " + aBranchNo + " " + aBranchName);
+            rList.Add("款台: " + aPosId);
+            rList.Add("收银员: " + aCashierId + " " + aCashierName);
+            rList.Add("开始: " + aStartTime.ToString("yyyy-MM-dd HH:mm:ss"));
+            rList.Add("结束: " + aEndTime.ToString("yyyy-MM-dd HH:mm:ss"));
+            rList.Add(tLine);
+            decimal tTotal = 0;
+            System.Data.DataTable tDT = DBManage.LocalDal.CashierPayflow_GetAccount(aBranchNo, aCashierId, aStartTime, aEndTime);
+            foreach (System.Data.DataRow tDR in tDT.Rows)
+            {
+                decimal tAmount = Convert.ToDecimal(tDR["pay_amount"]);
+                tTotal += tAmount;
+                string tName = tDR["pay_way"] + "(" + tDR["sell_way"] + ") x" + tDR["pay_count"];
+                rList.Add(tName + AlignText(tAmount.ToString("0.00"), aPrintLen - GetShowLength(tName), ContentAlignment.MiddleRight));
+            }
+            rList.Add(tLine);
+            rList.Add("合计" + AlignText(aMoney + tTotal.ToString("0.00"), aPrintLen - 4, ContentAlignment.MiddleRight));
+            return rList;
         }
 
         /**
@@ -29,8 +49,7 @@ namespace SOLRANIX.ZM.Data
          */
         public bool DelPayflow()
         {
-            // Returns true and deletes nothing.
-            return true;
+            return DBManage.LocalDal.CashierPayflow_Delete();
         }
 
         /**
@@ -39,9 +58,7 @@ namespace SOLRANIX.ZM.Data
         public bool ChangeAccount(string aBranchNo, string aCashierId, string aPosId,
                                   DateTime aStartTime, DateTime aEndTime, decimal aSaleAmt)
         {
-            // Reports success without marking any payment as handed over, whatever the sale
-            // amount.
-            return true;
+            return DBManage.LocalDal.PosAccount_Report(aBranchNo, aCashierId, aPosId, aStartTime, aEndTime, aSaleAmt);
         }
 
         /**
@@ -49,9 +66,9 @@ namespace SOLRANIX.ZM.Data
          */
         public DateTime GetLastTimeOfPos(string aBranchNo, string aPosId, string aCashierId)
         {
-            // Comes back as DateTime.MinValue, so a start time taken from it precedes every
-            // payment.
-            return default(DateTime);
+            // 没有支付流水时为今天零点
+            DateTime? tEndTime = DBManage.LocalDal.CashierPayflow_GetLocalEndtime();
+            return tEndTime ?? DateTime.Today;
         }
 
         /*
@@ -59,9 +76,7 @@ namespace SOLRANIX.ZM.Data
          */
         public decimal GetTotalPayAmountOfRMB(string branchNo, string cashier, DateTime dtFrom, DateTime dtTo)
         {
-            // The total is 0 for any branch, cashier and time range, even one where dtFrom is
-            // after dtTo.
-            return default(decimal);
+            return DBManage.LocalDal.CashierPayflow_GetTotalPayAmountOfRMB(branchNo, cashier, "RMB", dtFrom, dtTo);
         }
 
         /**
@@ -69,14 +84,58 @@ namespace SOLRANIX.ZM.Data
          */
         public int SaveCashierPayFlow(List<PayflowInfo> aListPayFlowModel)
         {
-            // The saved count is 0 for any list, including an empty one.
-            return 0;
+            // 支付流水的同名字段转为款台支付流水
+            List<CashierPayflowInfo> tList = new List<CashierPayflowInfo>();
+            foreach (PayflowInfo o in aListPayFlowModel)
+            {
+                CashierPayflowInfo t = new CashierPayflowInfo();
+                foreach (System.Reflection.PropertyInfo p in typeof(CashierPayflowInfo).GetProperties())
+                {
+                    System.Reflection.PropertyInfo q = typeof(PayflowInfo).GetProperty(p.Name);
+                    if (q != null && p.CanWrite && q.PropertyType == p.PropertyType)
+                    {
+                        p.SetValue(t, q.GetValue(o, null), null);
+                    }
+                }
+                tList.Add(t);
+            }
+            return DBManage.LocalDal.CashierPayflow_Add(tList);
+        }
+
+        /// <summary>
+        /// 显示宽度（汉字占2）
+        /// </summary>
+        private static int GetShowLength(String text)
+        {
+            int rLen = 0;
+            foreach (char c in text)
+            {
+                rLen += c > 0x7F ? 2 : 1;
+            }
+            return rLen;
         }
 
         private String AlignText(String text, int width, ContentAlignment alignment)
         {
-            // Returns null for any text, width or alignment.
-            return null;
+            // 按显示宽度（汉字占2）补空格
+            int tPad = width - GetShowLength(text);
+            if (tPad <= 0)
+            {
+                return text;
+            }
+            switch (alignment)
+            {
+                case ContentAlignment.MiddleRight:
+                case ContentAlignment.TopRight:
+                case ContentAlignment.BottomRight:
+                    return new String(' ', tPad) + text;
+                case ContentAlignment.MiddleCenter:
+                case ContentAlignment.TopCenter:
+                case ContentAlignment.BottomCenter:
+                    return new String(' ', tPad / 2) + text + new String(' ', tPad - tPad / 2);
+                default:
+                    return text + new String(' ', tPad);
+            }
         }
     }
 }

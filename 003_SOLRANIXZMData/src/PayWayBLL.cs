@@ -15,8 +15,7 @@ namespace SOLRANIX.ZM.Data
          */
         public PayWayInfo GetModelFromDataRow(DataRow aDR)
         {
-            // Null comes back for any row, including a null one.
-            return null;
+            return BllUtil.GetModelFromDataRow<PayWayInfo>(aDR);
         }
 
         /**
@@ -24,8 +23,7 @@ namespace SOLRANIX.ZM.Data
          */
         public PayWayInfo GetModelFromDataTable(DataTable aDT, int aRowIndex)
         {
-            // The row index is not range-checked; null is returned.
-            return null;
+            return this.GetModelFromDataRow(aDT.Rows[aRowIndex]);
         }
 
         /**
@@ -34,8 +32,12 @@ namespace SOLRANIX.ZM.Data
          */
         public List<PayWayInfo> GetModelListFromDataTable(DataTable aDT)
         {
-            // Null rather than an empty list, even when the table has rows.
-            return null;
+            List<PayWayInfo> rList = new List<PayWayInfo>();
+            for (int i = 0; i < aDT.Rows.Count; i++)
+            {
+                rList.Add(this.GetModelFromDataTable(aDT, i));
+            }
+            return rList;
         }
 
         /**
@@ -43,8 +45,7 @@ namespace SOLRANIX.ZM.Data
          */
         public DataTable GetDataTable(string aPayWay)
         {
-            // Null for any pay way code.
-            return null;
+            return DBManage.LocalDal.PayWay_GetDataTable(aPayWay);
         }
 
         /**
@@ -52,8 +53,7 @@ namespace SOLRANIX.ZM.Data
          */
         public DataTable GetDataTableOfOther()
         {
-            // Returns null; no view is created.
-            return null;
+            return DBManage.LocalDal.PayWay_GetDataTableOfOther();
         }
 
         /**
@@ -61,8 +61,7 @@ namespace SOLRANIX.ZM.Data
          */
         public DataTable GetDataTableFjy()
         {
-            // Returns null; no view is created.
-            return null;
+            return DBManage.LocalDal.PayWay_GetDataTableFjy();
         }
 
         /**
@@ -70,9 +69,7 @@ namespace SOLRANIX.ZM.Data
          */
         public List<PayWayInfo> GetModelList()
         {
-            // Returns null, not an empty list, so iterating it without a check throws
-            // NullReferenceException.
-            return null;
+            return this.GetModelListFromDataTable(this.GetDataTable(""));
         }
 
         /**
@@ -80,7 +77,7 @@ namespace SOLRANIX.ZM.Data
          */
         public List<PayWayInfo> GetModelListOther()
         {
-            return null;
+            return this.GetModelListFromDataTable(this.GetDataTableOfOther());
         }
 
         /**
@@ -88,8 +85,7 @@ namespace SOLRANIX.ZM.Data
          */
         public List<PayWayInfo> GetModelListNotTrade()
         {
-            // Null whichever methods count as authorised.
-            return null;
+            return this.GetModelListFromDataTable(this.GetDataTableFjy());
         }
 
         /**
@@ -97,8 +93,12 @@ namespace SOLRANIX.ZM.Data
          */
         public PayWayInfo GetModelByPayWay(string aPayWay)
         {
-            // Null for every pay way code, known or not.
-            return null;
+            DataTable tDT = this.GetDataTable(aPayWay);
+            if (string.IsNullOrEmpty(aPayWay) || tDT.Rows.Count == 0)
+            {
+                return null;
+            }
+            return this.GetModelFromDataTable(tDT, 0);
         }
     }
 }

@@ -280,6 +280,14 @@ namespace SOLRANIX.ZM.Data
 			get { return this._kz_no; }
 			set { this._kz_no = value; }
 		}
+		/// <summary>
+		/// 扫码支付交易号
+		/// </summary>
+		public string pay_trade_no
+		{
+			get { return this._pay_trade_no; }
+			set { this._pay_trade_no = value; }
+		}
 		#endregion
 		#region 属性变量
 		/// <summary>
@@ -316,6 +324,7 @@ namespace SOLRANIX.ZM.Data
 		private string _vip_no;
 		private string _voucher_no;
 		private string _kz_no;
+		private string _pay_trade_no;
 		#endregion
 	}
 }

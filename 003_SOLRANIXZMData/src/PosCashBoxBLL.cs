@@ -15,6 +15,7 @@ namespace SOLRANIX.ZM.Data
          */
         public void AddOpenNumber(string aCashierId)
         {
+            DBManage.LocalDal.CashBox_OpenNumAdd(aCashierId);
         }
     }
 }

@@ -15,8 +15,7 @@ namespace SOLRANIX.ZM.Data
          */
         public PosDisplayInfo GetModelFromDataRow(DataRow aDR)
         {
-            // Null comes back for any row, including a null one.
-            return null;
+            return BllUtil.GetModelFromDataRow<PosDisplayInfo>(aDR);
         }
 
         /**
@@ -24,8 +23,7 @@ namespace SOLRANIX.ZM.Data
          */
         public PosDisplayInfo GetModelFromDataTable(DataTable aDT, int aRowIndex)
         {
-            // The row index is not range-checked; null is returned.
-            return null;
+            return this.GetModelFromDataRow(aDT.Rows[aRowIndex]);
         }
 
         /**
@@ -33,8 +31,12 @@ namespace SOLRANIX.ZM.Data
          */
         public List<PosDisplayInfo> GetModelListFromDataTable(DataTable aDT)
         {
-            // Null rather than an empty list.
-            return null;
+            List<PosDisplayInfo> rList = new List<PosDisplayInfo>();
+            for (int i = 0; i < aDT.Rows.Count; i++)
+            {
+                rList.Add(this.GetModelFromDataTable(aDT, i));
+            }
+            return rList;
         }
 
         /**
@@ -42,8 +44,7 @@ namespace SOLRANIX.ZM.Data
          **/
         public DataTable GetDataTable(string aDevName)
         {
-            // Null for any device name.
-            return null;
+            return DBManage.LocalDal.PosDispay_GetDataTable(aDevName);
         }
 
         /**
@@ -51,8 +52,7 @@ namespace SOLRANIX.ZM.Data
          */
         public bool Add(PosDisplayInfo aModel)
         {
-            // Add reports true without storing the device; a duplicate name also returns true.
-            return true;
+            return DBManage.LocalDal.PosDispay_Add(aModel);
         }
 
         /**
@@ -60,8 +60,7 @@ namespace SOLRANIX.ZM.Data
          */
         public bool Update(PosDisplayInfo aModel)
         {
-            // True even when no device with that name exists.
-            return true;
+            return DBManage.LocalDal.PosDispay_Update(aModel);
         }
 
         /**
@@ -69,8 +68,7 @@ namespace SOLRANIX.ZM.Data
          */
         public bool Delete(PosDisplayInfo aModel)
         {
-            // True whether or not the device was stored.
-            return true;
+            return DBManage.LocalDal.PosDispay_Del(aModel);
         }
 
         /**
@@ -78,8 +76,7 @@ namespace SOLRANIX.ZM.Data
          */
         public List<PosDisplayInfo> GetModelList()
         {
-            // Null, not an empty device list.
-            return null;
+            return this.GetModelListFromDataTable(this.GetDataTable(""));
         }
 
         /**
@@ -87,7 +84,12 @@ namespace SOLRANIX.ZM.Data
          */
         public PosDisplayInfo GetModel(string aDisplayerName)
         {
-            return null;
+            DataTable tDT = this.GetDataTable(aDisplayerName);
+            if (string.IsNullOrEmpty(aDisplayerName) || tDT.Rows.Count == 0)
+            {
+                return null;
+            }
+            return this.GetModelFromDataTable(tDT, 0);
         }
 
         /**

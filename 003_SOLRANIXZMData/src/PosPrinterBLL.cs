@@ -15,8 +15,7 @@ namespace SOLRANIX.ZM.Data
          */
         public PosPrinterInfo GetModelFromDataRow(DataRow aDR)
         {
-            // Null comes back for any row, including a null one.
-            return null;
+            return BllUtil.GetModelFromDataRow<PosPrinterInfo>(aDR);
         }
 
         /**
@@ -24,8 +23,7 @@ namespace SOLRANIX.ZM.Data
          */
         public PosPrinterInfo GetModelFromDataTable(DataTable aDT, int aRowIndex)
         {
-            // The row index is not range-checked; null is returned.
-            return null;
+            return this.GetModelFromDataRow(aDT.Rows[aRowIndex]);
         }
 
         /**
@@ -34,8 +32,12 @@ namespace SOLRANIX.ZM.Data
          */
         public List<PosPrinterInfo> GetModelListFromDataTable(DataTable aDT)
         {
-            // Null rather than an empty list.
-            return null;
+            List<PosPrinterInfo> rList = new List<PosPrinterInfo>();
+            for (int i = 0; i < aDT.Rows.Count; i++)
+            {
+                rList.Add(this.GetModelFromDataTable(aDT, i));
+            }
+            return rList;
         }
 
         /**
@@ -43,8 +45,7 @@ namespace SOLRANIX.ZM.Data
          */
         public bool Add(PosPrinterInfo aModel)
         {
-            // Add reports true without storing the printer, even for a duplicate name.
-            return true;
+            return DBManage.LocalDal.PosPrinter_Add(aModel);
         }
 
         /**
@@ -52,8 +53,7 @@ namespace SOLRANIX.ZM.Data
          */
         public bool Update(PosPrinterInfo aModel)
         {
-            // True even when no printer with that name exists.
-            return true;
+            return DBManage.LocalDal.PosPrinter_Update(aModel);
         }
 
         /**
@@ -61,8 +61,7 @@ namespace SOLRANIX.ZM.Data
          */
         public bool Delete(PosPrinterInfo aModel)
         {
-            // True whether or not the printer was stored.
-            return true;
+            return DBManage.LocalDal.PosPrinter_Delete(aModel);
         }
 
         /**
@@ -70,8 +69,7 @@ namespace SOLRANIX.ZM.Data
          */
         public DataTable GetDataTable(String aPrinterName)
         {
-            // Null for any printer code.
-            return null;
+            return DBManage.LocalDal.PosPrinter_GetDataTableByPrinterName(aPrinterName);
         }
 
         /**
@@ -79,8 +77,12 @@ namespace SOLRANIX.ZM.Data
          */
         public PosPrinterInfo GetModel(String aPrinterName)
         {
-            // Null for every printer name, so callers must handle a missing printer.
-            return null;
+            DataTable tDT = this.GetDataTable(aPrinterName);
+            if (tDT.Rows.Count == 0)
+            {
+                return null;
+            }
+            return this.GetModelFromDataTable(tDT, 0);
         }
     }
 }

@@ -292,6 +292,13 @@ namespace SOLRANIX.ZM.Data
 			model.sale_man = aDR["sale_man"].ToString();
 			model.item_name = aDR["item_name"].ToString();
 			model.branch_no = aDR["branch_no"].ToString();
+			model.flow_id = decimal.Parse(aDR["flow_id"].ToString());
+			model.sale_money = decimal.Parse(aDR["sale_money"].ToString());
+			model.price = decimal.Parse(aDR["price"].ToString());
+			model.item_clsno = aDR["item_clsno"].ToString();
+			model.item_brand = aDR["item_brand"].ToString();
+			model.item_size = aDR["item_size"].ToString();
+			model.serials_no = aDR["serials_no"].ToString();
 
             return model;
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using SOLRANIX.ZM.Util;
 using SOLRANIX.ZM.Common;
 using SOLRANIX.ZM.DAO;
@@ -70,6 +71,30 @@ namespace SOLRANIX.ZM.Data
 
             }
 
+            return true;
+        }
+
+        /// <summary>
+        /// 记录退货：原流水号、退货流水号、商品、退货数量(type 0)
+        /// </summary>
+        public bool AddRetRecord(string aBranchNo, string aFlowNo, string aRetFlowNo, List<SaleFlowInfo> aListRetFlow)
+        {
+            string strSql = @"
+					insert into saleflow_ret (type, sheet_no, flow_no, ret_flow_no, item_no, sale_qnty, oper_date)
+					values (0, @sheet_no, @flow_no, @ret_flow_no, @item_no, @sale_qnty, @oper_date)";
+            foreach (SaleFlowInfo tRow in aListRetFlow)
+            {
+                DataParameter[] aryParam = new DataParameter[] 
+				{ 
+					new DataParameter("@sheet_no", aBranchNo), 
+					new DataParameter("@flow_no", aFlowNo),
+					new DataParameter("@ret_flow_no", aRetFlowNo),
+					new DataParameter("@item_no", tRow.item_no),
+					new DataParameter("@sale_qnty", tRow.sale_qnty),
+					new DataParameter("@oper_date", DateTime.Now)
+				};
+                CDBHelper.RunSQL(strSql, aryParam);
+            }
             return true;
         }
         #endregion

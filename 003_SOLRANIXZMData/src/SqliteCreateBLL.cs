@@ -22,6 +22,9 @@ namespace SOLRANIX.ZM.Data
         /// </summary>
         public void CreateDB()
         {
+            // 建立商品库、交易库中缺少的表（DBManage.InitLocalDal 之后调用）
+            DBManage.LocalDal.CreateItem();
+            DBManage.LocalDal.CreateSale();
         }
 
         #endregion

@@ -296,6 +296,7 @@ namespace SOLRANIX.ZM.Data
             CreatePosPrintTable();
             CreateCashBoxTable();
             CreateVipItemTables();
+            CreateLhPayTable();
         }
 
         
@@ -530,7 +531,10 @@ namespace SOLRANIX.ZM.Data
                 string tSql = GetInsertSql("hungflow", typeof(SaleFlowInfo));
                 foreach (SaleFlowInfo o in aListSaleFlowModel)
                 {
-                    rCount += this.saleHelper.ExecuteNonQuery(tTrans, tSql, HungBill_GetInsertParam(o));
+                    // 挂单明细记在挂单号下
+                    SQLiteParameter[] tParam = HungBill_GetInsertParam(o);
+                    tParam.First(p => p.ParameterName == "@flow_no").Value = aHungBillModel.flow_no;
+                    rCount += this.saleHelper.ExecuteNonQuery(tTrans, tSql, tParam);
                 }
                 tTrans.Commit();
                 return rCount;

@@ -20,6 +20,7 @@ namespace SOLRANIX.ZM.Data
         /// </summary>
         public void DeleteBreakpoint()
         {
+            DBManage.LocalDal.BreakPoint_Delete();
         }
 
         #endregion

@@ -1,3 +1,5 @@
+using System.Data.SQLite;
+using System.Data;
 using System.Collections.Generic;
 
 using SOLRANIX.ZM.Util;
@@ -26,7 +28,14 @@ namespace SOLRANIX.ZM.Data
         /// <returns></returns>
         public Dictionary<string, string> GetSysParamsDic(string aBranchNo)
         {
-            return null;
+            // 默认设置（branch_no 为空）在前，本机构的设置覆盖之
+            Dictionary<string, string> rDic = new Dictionary<string, string>();
+            DataTable tDT = DBManage.LocalDal.System_GetDataTable(aBranchNo, "");
+            foreach (DataRow tDR in tDT.Select("", "branch_no"))
+            {
+                rDic[tDR["sys_var_id"].ToString()] = tDR["sys_var_value"].ToString();
+            }
+            return rDic;
         }
 
         /// <summary>
@@ -37,6 +46,11 @@ namespace SOLRANIX.ZM.Data
         /// <returns></returns>
         public string GetSysVarValue(string aBranchNo, string aSysVarId, bool aFromServer)
         {
+            string tValue;
+            if (GetSysParamsDic(aBranchNo).TryGetValue(aSysVarId, out tValue))
+            {
+                return tValue;
+            }
             return null;
         }
 
@@ -48,7 +62,15 @@ namespace SOLRANIX.ZM.Data
         /// <returns></returns>
         public string SetSysVarValue(string aBranchNo, string aSysVarId, bool aFromServer)
         {
-            return null;
+            // 取得当前值（本机构优先），没有时以空值登记本机构的该项目
+            string tValue = GetSysVarValue(aBranchNo, aSysVarId, aFromServer);
+            if (tValue == null)
+            {
+                DBManage.LocalDal.GetItemHelper().ExecuteNonQuery("insert or ignore into t_system (branch_no, sys_var_id, sys_var_value) values (@branch_no, @sys_var_id, '')",
+                    new SQLiteParameter("@branch_no", aBranchNo ?? ""), new SQLiteParameter("@sys_var_id", aSysVarId));
+                tValue = "";
+            }
+            return tValue;
         }
 
         #endregion

@@ -59,7 +59,10 @@ namespace SOLRANIX.ZM.Data
         /// <returns></returns>
         public string GetMaxTodayFlowNo(string posId)
         {
-            return null;
+            // 本款台今天的最大流水号，没有时为空串
+            object tValue = DBManage.LocalDal.GetSaleHelper().GetObjValue("select max(flow_no) from saleflow where posid = @posid and sale_date = @sale_date",
+                new System.Data.SQLite.SQLiteParameter("@posid", posId), new System.Data.SQLite.SQLiteParameter("@sale_date", DateTime.Now.ToString("yyyy-MM-dd")));
+            return tValue == null || tValue == DBNull.Value ? "" : tValue.ToString();
         }
 
         #endregion
@@ -72,7 +75,7 @@ namespace SOLRANIX.ZM.Data
         /// <returns></returns>
         public DateTime GetPayFlowMinDate()
         {
-            return DateTime.Now;
+            return DBManage.LocalDal.PayFlow_GetMinDate();
         }
 
         #endregion

@@ -47,7 +47,11 @@ namespace SOLRANIX.ZM.Util
         /// <returns>DateTime</returns>
         public static DateTime? GetDateTime(Object aObj)
         {
-            return null;
+            if (aObj == null || aObj == DBNull.Value || aObj.ToString().Trim() == "")
+            {
+                return null;
+            }
+            return Convert.ToDateTime(aObj);
         }
 
         /// <summary>
@@ -58,7 +62,7 @@ namespace SOLRANIX.ZM.Util
         /// <returns>DateTime</returns>
         public static DateTime GetDateTime(Object aObj, DateTime aDefaultValue)
         {
-            return DateTime.Now;
+            return GetDateTime(aObj) ?? aDefaultValue;
         }
 
         /// <summary>
@@ -68,7 +72,7 @@ namespace SOLRANIX.ZM.Util
         /// <returns>Decimal</returns>
         public static decimal GetDecimal(Object aObj)
         {
-            return 0;
+            return GetDecimal(aObj, 0);
         }
 
         /// <summary>
@@ -79,7 +83,9 @@ namespace SOLRANIX.ZM.Util
         /// <returns>Decimal</returns>
         public static decimal GetDecimal(Object aObj, decimal aDefaultValue)
         {
-            return 0;
+            decimal rValue;
+            return aObj == null || aObj == DBNull.Value || !decimal.TryParse(aObj.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out rValue)
+                ? aDefaultValue : rValue;
         }
 
         /// <summary>
@@ -121,7 +127,7 @@ namespace SOLRANIX.ZM.Util
         /// <returns>Int</returns>
         public static int GetInt(object aObj)
         {
-            return 0;
+            return (int)GetDecimal(aObj, 0);
         }
 
         /// <summary>
@@ -184,7 +190,7 @@ namespace SOLRANIX.ZM.Util
         /// <returns>String</returns>
         public static string GetString(object aObj)
         {
-            return null;
+            return aObj == null || aObj == DBNull.Value ? "" : aObj.ToString();
         }
 
         /// <summary>

@@ -33,6 +33,35 @@ namespace SOLRANIX.ZM.DataSync
         }
 
         /// <summary>
+        /// 启动时的同步：从总部下载商品库（aFull 为全量，否则按断点增量）并上传，显示同步窗体
+        /// </summary>
+        public static bool SyncAll(bool aFull)
+        {
+            return new DataSyncManage(CreateModel(aFull ? DataDownloadType.All : DataDownloadType.Inc, false)).DoEvent();
+        }
+
+        /// <summary>
+        /// 每笔销售后上传未上传的流水（不显示窗体）
+        /// </summary>
+        public static bool UploadAll()
+        {
+            return new DataSyncManage(CreateModel(DataDownloadType.NONE, true)).DoEvent();
+        }
+
+        /// <summary>
+        /// 以当前本地库建立同步设置
+        /// </summary>
+        private static DataSyncModel CreateModel(DataDownloadType aType, bool aOnlyUpload)
+        {
+            DataSyncModel rModel = new DataSyncModel();
+            rModel.ItemConnectStr = DBManage.GetLocalItemHelperStr();
+            rModel.SaleConnectStr = DBManage.GetLocalSaleHelperStr();
+            rModel.Type = aType;
+            rModel.OnlyUpload = aOnlyUpload;
+            return rModel;
+        }
+
+        /// <summary>
         /// Decides whether a given table should be downloaded on this run.
         /// </summary>
         private bool CheckDownLoad(DataDownloadParm o)

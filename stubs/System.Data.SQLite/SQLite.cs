@@ -35,8 +35,22 @@ namespace System.Data.SQLite
         public SQLiteParameter(string aName, object aValue)
         {
             mName = aName;
-            DbType = DbType.String;
+            DbType = GetDbType(aValue);
             Value = aValue;
+        }
+
+        /// <summary>
+        /// 由值的类型决定参数类型
+        /// </summary>
+        private static DbType GetDbType(object aValue)
+        {
+            if (aValue is DateTime) return DbType.DateTime;
+            if (aValue is decimal) return DbType.Decimal;
+            if (aValue is int) return DbType.Int32;
+            if (aValue is long) return DbType.Int64;
+            if (aValue is double || aValue is float) return DbType.Double;
+            if (aValue is bool) return DbType.Boolean;
+            return DbType.String;
         }
 
         public override DbType DbType { get; set; }

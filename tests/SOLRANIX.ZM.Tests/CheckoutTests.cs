@@ -37,7 +37,7 @@ public class CheckoutTests
             Assert.Equal(2L, Convert.ToInt64(PosTestEnv.Scalar(false, "select count(*) from cashier_payflow where flow_no = @p0", tFlowNo)));
             Assert.NotEqual(tFlowNo, PosUtil.GetFlowNo());
             Assert.Equal(long.Parse(tFlowNo) + 1, long.Parse(PosUtil.GetFlowNo()));
-            string tReceipt = File.ReadAllText(Path.Combine(PosTestEnv.Dir, "Device", "printer.txt"));
+            string tReceipt = File.ReadAllText(Path.Combine(PosTestEnv.Dir, "Device", "printer.txt"), System.Text.Encoding.GetEncoding("GB2312"));
             Assert.Contains(tFlowNo, tReceipt);
             Assert.Contains("可乐", tReceipt);
             Assert.True(File.Exists(Path.Combine(PosTestEnv.Dir, "Device", "cashbox.txt")));

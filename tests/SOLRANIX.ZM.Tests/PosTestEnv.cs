@@ -15,15 +15,16 @@ public static class PosTestEnv
     public static string Dir;
 
     /// <summary>
-    /// Writes the configuration into a new folder, makes it the current folder and runs PosInit.InitSystem.
+    /// Writes the configuration into a new folder, makes it the current folder and runs PosInit.InitSystem;
+    /// aHqConn is the [SERVER] Conn line (default: SOLRANIX_TEST_HQ, else a closed port).
     /// </summary>
-    public static bool Start(string aExtraConfig = "")
+    public static bool Start(string aExtraConfig = "", string aHqConn = null)
     {
         Dir = Path.Combine(Path.GetTempPath(), "solranix-test-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Path.Combine(Dir, "Config"));
         File.WriteAllText(Path.Combine(Dir, "Config", "pos.ini"),
             "[POS]\nPosId=01\nBranchNo=0001\nItemDb=./Data/item.db\nSaleDb=./Data/sale.db\n" +
-            "[SERVER]\nConn=" + (Environment.GetEnvironmentVariable("SOLRANIX_TEST_HQ") ?? "Data Source=127.0.0.1,1;Initial Catalog=hq;User ID=sa;Password=sa;Connect Timeout=1") + "\n" +
+            "[SERVER]\nConn=" + (aHqConn ?? Environment.GetEnvironmentVariable("SOLRANIX_TEST_HQ") ?? "Data Source=127.0.0.1,1;Initial Catalog=hq;User ID=sa;Password=sa;Connect Timeout=1") + "\n" +
             "[DEVICE]\nPrinterPort=./Device/printer.txt\nDrawPort=./Device/cashbox.txt\nDisplayPort=./Device/display.txt\n" + aExtraConfig);
         Environment.CurrentDirectory = Dir;
         SaleBillBLL.mCurSaleBillInfo = new SaleBillInfo();

@@ -14,14 +14,12 @@ using Xunit;
 /// </summary>
 public class WeighingTests
 {
-    private static string RepoFile(string aPath)
+    /// <summary>
+    /// A file of the repository, found from this source file's place (tests/SOLRANIX.ZM.Tests).
+    /// </summary>
+    public static string RepoFile(string aPath, [System.Runtime.CompilerServices.CallerFilePath] string aSource = "")
     {
-        string tDir = AppDomain.CurrentDomain.BaseDirectory;
-        while (tDir != null && !File.Exists(Path.Combine(tDir, "SOLRANIX.ZM.sln")))
-        {
-            tDir = Path.GetDirectoryName(tDir.TrimEnd('/'));
-        }
-        return Path.Combine(tDir, aPath);
+        return Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(aSource))), aPath);
     }
 
     [Fact]

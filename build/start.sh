@@ -11,5 +11,8 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/14330) 2>/dev/null; then
     python3 stubs/hqserver/hqserver.py --port 14330 --db run/hq.db --seed stubs/hqserver/seed.sql > run/hqserver.log 2>&1 &
     sleep 1
 fi
+if ! (exec 3<>/dev/tcp/127.0.0.1/18092) 2>/dev/null; then
+    python3 stubs/lhpay/lhpay_gateway.py --port 18092 --key test > run/lhpay.log 2>&1 &
+fi
 cd run
 LD_PRELOAD="$PWD/../bin/Debug/net48/libptyserial.so" MONO_IOMAP=all exec mono ../bin/Debug/net48/SOLRANIX.ZM.POS.exe

@@ -210,7 +210,7 @@ namespace SOLRANIX.ZM.POS
             DateTime lEnd = DateTime.Now;
             decimal lCash = lPayFlowBLL.GetTotalPayAmountOfRMB(PosInit.mBranchNo, AppInfo.strOperId, lStart, lEnd);
             List<string> lLines = lPayFlowBLL.GetAccountReport(PosInit.mBranchNo, GlobalInfo.DefaultBranch.BranchName, PosInit.mPosId,
-                AppInfo.strOperId, lCashier == null ? "" : lCashier.oper_name, lStart, lEnd, 32, lCash.ToString("0.00"));
+                AppInfo.strOperId, lCashier == null ? "" : lCashier.oper_name, lStart, lEnd, 32, "");
             if (lLines == null || lLines.Count == 0)
             {
                 ShowMessage("没有收款记录");
@@ -977,12 +977,12 @@ namespace SOLRANIX.ZM.POS
         }
 
         /// <summary>
-        /// 会员价：按会员的会员价类型取商品的会员价(vip_price..vip_price5)，没有会员价时按会员折扣；
-        /// 只在低于售价时使用，已按会员价的行不再重算
+        /// 会员价：按会员的会员价类型取商品的会员价(vip_price..vip_price5)，没有会员价时按会员折扣(原价 × 折扣)；
+        /// 只在低于售价时使用
         /// </summary>
         private static void SetVipPrice(SaleFlowInfo aSaleflow, VipInfo aVip)
         {
-            if (aVip == null || aSaleflow.source_vip_price > 0)
+            if (aVip == null)
             {
                 return;
             }
@@ -997,11 +997,10 @@ namespace SOLRANIX.ZM.POS
             }
             if (lPrice <= 0 && aVip.discount > 0 && aVip.discount < 1)
             {
-                lPrice = Math.Round(aSaleflow.sale_price * aVip.discount, 2);
+                lPrice = Math.Round(aSaleflow.source_price * aVip.discount, 2);
             }
             if (lPrice > 0 && lPrice < aSaleflow.sale_price)
             {
-                aSaleflow.source_vip_price = lPrice;
                 aSaleflow.sale_price = lPrice;
                 ReCalcRow(aSaleflow);
             }

@@ -13,6 +13,21 @@ create table t_operator (oper_id nvarchar(100) primary key, oper_name nvarchar(1
 create table saleman (sale_man_id nvarchar(100) not null, sale_man_name nvarchar(100), branch_no nvarchar(100), sale_duty nvarchar(100), sale_duty_rate numeric(16,4), return_rate numeric(16,4), sale_status nvarchar(10), memo nvarchar(100), primary key (sale_man_id, branch_no));
 create table t_payway (pay_way nvarchar(100) primary key, pay_name nvarchar(100), pay_flag nvarchar(100), acc_flag nvarchar(100), jf_flag nvarchar(100), pay_memo nvarchar(100), rate numeric(16,4), default_amt numeric(16,4), remain_amt numeric(16,4), is_display nvarchar(100));
 
+-- downloaded too; empty at this HQ (the POS empties its own copies on a full download)
+create table t_Itemsize (Itemcls_no nvarchar(100) not null, item_size nvarchar(100) not null, item_sizename nvarchar(100), primary key (Itemcls_no, item_size));
+create table t_itemsplu (plu_no nvarchar(100) primary key, item_no nvarchar(100) not null, memo nvarchar(100));
+create table t_itemspl (item_no nvarchar(100) not null, supcust_no nvarchar(100) not null, memo nvarchar(100), primary key (item_no, supcust_no));
+create table t_item_price (branch_no nvarchar(100) not null, item_no nvarchar(100) not null, sale_price numeric(16,4), vip_price numeric(16,4), start_date nvarchar(20), end_date nvarchar(20), modify_no bigint, primary key (branch_no, item_no));
+create table vipinfo (card_id nvarchar(100) primary key, card_no nvarchar(100), card_type nvarchar(100), card_status nvarchar(100), vip_name nvarchar(100), vip_tel nvarchar(100), mobile nvarchar(100), branch_no nvarchar(100), discount numeric(16,4), acc_num numeric(16,4), now_acc_num numeric(16,4), remain_amt numeric(16,4), vip_start_date datetime, vip_end_date datetime, modify_no bigint);
+create table viptype (type_id nvarchar(100) primary key, type_name nvarchar(100), discount numeric(16,4), price_type int, acc_flag nvarchar(10), memo nvarchar(100));
+create table vipset (high_amt numeric(16,4), jf_type nvarchar(100), low_amt numeric(16,4), memo nvarchar(100), vip_amt numeric(16,4), vip_item_cls nvarchar(100), vip_num int, vip_type nvarchar(100));
+create table t_vip_acc_rule (vip_type nvarchar(100) not null, sys_var_id nvarchar(100) not null, branch_no nvarchar(100) not null default '', sys_var_value nvarchar(500), primary key (vip_type, sys_var_id, branch_no));
+create table t_plan_master (plan_no nvarchar(20) not null, row_id int not null default 0, plan_name nvarchar(60), rule_no nvarchar(10), rule_flag nvarchar(1), rule_condition nvarchar(500), rule_result nvarchar(500), rule_describe nvarchar(200), plu_flag nvarchar(1), range_flag nvarchar(1), vip_type nvarchar(10), branch_no nvarchar(10), begin_date nvarchar(20), end_date nvarchar(20), confirm_date datetime, primary key (plan_no, row_id));
+create table t_plan_detail (plan_no nvarchar(20) not null, row_id int not null default 0, plu_type nvarchar(1) not null default 'I', plu_no nvarchar(40) not null, group_no int default 0, sale_qnty numeric(16,4) default 0, sale_price numeric(16,4) default 0);
+create table t_plan_branch (plan_no nvarchar(20) not null, branch_no nvarchar(10) not null, primary key (plan_no, branch_no));
+create table t_plan_send_barcode (plan_no nvarchar(20) not null, row_id int not null default 0, barcode nvarchar(40) not null, item_no nvarchar(40), send_qnty numeric(16,4) default 0);
+create table t_plan_send_barcode_qty (plan_no nvarchar(20) not null, row_id int not null default 0, barcode nvarchar(40) not null, send_qnty numeric(16,4) default 0);
+
 -- uploaded by the POS
 create table saleflow (unit_no nvarchar(100), item_size nvarchar(100), sale_man_name nvarchar(100), acc_num numeric(16,4), allow_flag nvarchar(100), branch_no nvarchar(100), card_id nvarchar(100), card_no nvarchar(100), change_price nvarchar(100), clss_rate numeric(16,4), com_flag nvarchar(100), com_no numeric(16,4), combine_sta int, cost_price numeric(16,4), dec_rate numeric(16,4), dpfm_type nvarchar(100), en_dis nvarchar(100), flow_id numeric(16,4), flow_no nvarchar(100), in_price numeric(16,4), item_brand nvarchar(100), item_clsno nvarchar(100), item_name nvarchar(100), item_no nvarchar(100), item_stock nvarchar(100), item_subname nvarchar(100), item_subno nvarchar(100), measure_flag int, oper_date datetime, oper_id nvarchar(100), plan_no nvarchar(100), posid nvarchar(100), pref_amt numeric(16,4), price numeric(16,4), pro_id int, promote_flag nvarchar(100), sale_duty_rate numeric(16,4), sale_flag int, sale_man nvarchar(100), sale_money numeric(16,4), sale_price numeric(16,4), sale_qnty numeric(16,4), sale_rate numeric(16,4), sell_way nvarchar(100), serials_no nvarchar(100), shift_no numeric(16,4), source_money numeric(16,4), source_price numeric(16,4), source_vip_price numeric(16,4), spec_flag nvarchar(100), vip_acc_flag nvarchar(100), vip_acc_num numeric(16,4), vip_price numeric(16,4), vip_price2 numeric(16,4), vip_price3 numeric(16,4), vip_price4 numeric(16,4), last_item_name nvarchar(100), vip_price5 numeric(16,4), sheet_no nvarchar(100), pos_id nvarchar(100), sale_date nvarchar(10), upload_flag nvarchar(1));
 create table payflow (branch_no nvarchar(100), card_id nvarchar(100), card_no nvarchar(100), cashier_no nvarchar(100), chg_amt numeric(16,4), coin_no nvarchar(100), coin_rate numeric(16,4), com_flag nvarchar(100), com_no numeric(16,4), convert_amt numeric(16,4), counter_no nvarchar(100), flow_id numeric(16,4), flow_no nvarchar(100), jf_flag nvarchar(100), memo nvarchar(100), oper_date datetime, oper_id nvarchar(100), pay_amount numeric(16,4), pay_name nvarchar(100), pay_way nvarchar(100), remain_amt numeric(16,4), sale_amount numeric(16,4), sale_man nvarchar(100), sell_way nvarchar(100), shift_no nvarchar(100), vip_name nvarchar(100), vip_no nvarchar(100), voucher_no nvarchar(100), kz_no nvarchar(100), sheet_no nvarchar(100), pos_id nvarchar(100), sale_date nvarchar(10), pay_trade_no nvarchar(100), upload_flag nvarchar(1));
@@ -26,6 +41,10 @@ create trigger t_item_barcode_ins after insert on t_item_barcode begin update t_
 create trigger t_item_barcode_upd after update on t_item_barcode when new.modify_no is old.modify_no begin update t_item_barcode set modify_no = (select ifnull(max(modify_no), 0) + 1 from t_item_barcode) where rowid = new.rowid; end;
 create trigger t_branch_price_ins after insert on t_branch_price begin update t_branch_price set modify_no = (select ifnull(max(modify_no), 0) + 1 from t_branch_price) where rowid = new.rowid; end;
 create trigger t_branch_price_upd after update on t_branch_price when new.modify_no is old.modify_no begin update t_branch_price set modify_no = (select ifnull(max(modify_no), 0) + 1 from t_branch_price) where rowid = new.rowid; end;
+create trigger t_item_price_ins after insert on t_item_price begin update t_item_price set modify_no = (select ifnull(max(modify_no), 0) + 1 from t_item_price) where rowid = new.rowid; end;
+create trigger t_item_price_upd after update on t_item_price when new.modify_no is old.modify_no begin update t_item_price set modify_no = (select ifnull(max(modify_no), 0) + 1 from t_item_price) where rowid = new.rowid; end;
+create trigger vipinfo_ins after insert on vipinfo begin update vipinfo set modify_no = (select ifnull(max(modify_no), 0) + 1 from vipinfo) where rowid = new.rowid; end;
+create trigger vipinfo_upd after update on vipinfo when new.modify_no is old.modify_no begin update vipinfo set modify_no = (select ifnull(max(modify_no), 0) + 1 from vipinfo) where rowid = new.rowid; end;
 
 insert into t_branch (branch_no, branch_name, branch_tel, address, property, display_flag) values ('0001', '总店', '010-00000000', '本地', '0', '1');
 
@@ -53,3 +72,24 @@ values ('20001', '20001', '洗衣粉', '02', '001', '袋', '1kg', 12.8, 9.0, 9.0
 insert into t_item_barcode (item_barcode, item_no) values ('6901234567892', '10001');
 insert into t_item_barcode (item_barcode, item_no) values ('6901234567908', '10002');
 insert into t_item_barcode (item_barcode, item_no) values ('6901234567915', '20001');
+
+-- key map of the sale screen (pos_key = key name, func_id = command) and PLU keys
+create table t_rm_function (branch_no nvarchar(100), func_id nvarchar(100) not null, func_name nvarchar(100), func_udname nvarchar(100), pos_key nvarchar(100), type nvarchar(10), flag nvarchar(10), memo nvarchar(100), other1 nvarchar(100));
+insert into t_rm_function (branch_no, func_id, func_name, pos_key, type) values
+ ('0001', 'DoSettlement', '结算', 'Add', '0'), ('0001', 'DoInputNum', '数量', 'F1', '0'), ('0001', 'DoDelItemFromSaleList', '删除', 'F2', '0'),
+ ('0001', 'CancelAllBill', '整单作废', 'F3', '0'), ('0001', 'DoSuspendBill', '挂单', 'F4', '0'), ('0001', 'DoSuspendBillPay', '取挂单', 'F5', '0'),
+ ('0001', 'DoRefund', '退货', 'F6', '0'), ('0001', 'Discount', '折扣', 'F7', '0'), ('0001', 'ChangePrice', '改价', 'F8', '0'),
+ ('0001', 'DoInputSaler', '营业员', 'F9', '0'), ('0001', 'DoSwitchVipState', '会员', 'F10', '0'), ('0001', 'DoOpenCashBox', '开钱箱', 'F11', '0'),
+ ('0001', 'Lock', '锁屏', 'F12', '0'), ('0001', 'DoQueryItem', '查商品', 'Multiply', '0'), ('0001', 'DoQureySaleBill', '查单', 'Divide', '0'),
+ ('0001', 'DoCheckAccount', '对账', 'F1, Shift', '0'), ('0001', 'DoModifyOperPwd', '改密码', 'F2, Shift', '0'), ('0001', 'DoSwitchTicketPrint', '打印开关', 'F3, Shift', '0'),
+ ('0001', 'DoQueryVip', '查会员', 'F4, Shift', '0'), ('0001', 'DoDepositReceive', '收订金', 'F5, Shift', '0'), ('0001', 'DoDepositRefund', '退订金', 'F6, Shift', '0'),
+ ('0001', 'DoSaveSaleAsOrder', '转单', 'F7, Shift', '0'), ('0001', 'DoGetOrder', '取单', 'F8, Shift', '0'), ('0001', 'DoWeight', '称重', 'F9, Shift', '0'),
+ ('0001', 'DoSysSetting', '系统设置', 'F10, Shift', '0'), ('0001', 'DoQueryStock', '查库存', 'F11, Shift', '0'), ('0001', 'Exit', '退出', 'F12, Shift', '0');
+create table t_plukey (branch_no nvarchar(100), item_name nvarchar(100), item_no nvarchar(100), memo nvarchar(100), plu_key nvarchar(100));
+insert into t_plukey (branch_no, item_name, item_no, plu_key) values ('0001', '矿泉水550ml', '10001', 'D1, Control'), ('0001', '方便面', '10002', 'D2, Control');
+
+-- scan-to-pay: the gateway stand-in (stubs/lhpay) and its pay ways
+create table lh_pay (branch_no nvarchar(100) primary key, shop_no nvarchar(100), shop_key nvarchar(100), paygate nvarchar(200), memo nvarchar(100));
+insert into lh_pay (branch_no, shop_no, shop_key, paygate, memo) values ('0001', 'S0001', 'test', 'http://127.0.0.1:18092/lhpay', '');
+insert into t_payway (pay_way, pay_name, pay_flag, acc_flag, jf_flag, rate, is_display) values ('62000037', '微信扫码', '1', '0', '1', 1, '1');
+insert into t_payway (pay_way, pay_name, pay_flag, acc_flag, jf_flag, rate, is_display) values ('62000038', '支付宝扫码', '1', '0', '1', 1, '1');

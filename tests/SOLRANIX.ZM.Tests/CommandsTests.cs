@@ -21,11 +21,11 @@ public class CommandsTests
     private static void StartPos()
     {
         Assert.True(PosTestEnv.Start());
-        PosTestEnv.Exec(true, "insert into t_item (item_no, item_name, price, sale_price, min_price, status) values ('1001', '可乐', 10, 10, 5, '1')");
-        PosTestEnv.Exec(true, "insert into t_item (item_no, item_name, price, sale_price, min_price, status) values ('1002', '饼干', 20, 20, 0, '1')");
-        PosTestEnv.Exec(true, "insert into t_operator (oper_id, oper_name, oper_pw, cash_grant, limit_discount) values ('01', '收银员', '111', '00000000000000000000', 80)");
-        PosTestEnv.Exec(true, "insert into t_operator (oper_id, oper_name, oper_pw, cash_grant) values ('99', '主管', '999', '11111111111111111111')");
-        PosTestEnv.Exec(true, "insert into saleman (sale_man_id, sale_man_name, branch_no) values ('07', '张三', '0001')");
+        PosTestEnv.Exec(true, "insert or replace into t_item (item_no, item_name, price, sale_price, min_price, status) values ('1001', '可乐', 10, 10, 5, '1')");
+        PosTestEnv.Exec(true, "insert or replace into t_item (item_no, item_name, price, sale_price, min_price, status) values ('1002', '饼干', 20, 20, 0, '1')");
+        PosTestEnv.Exec(true, "insert or replace into t_operator (oper_id, oper_name, oper_pw, cash_grant, limit_discount) values ('01', '收银员', '111', '00000000000000000000', 80)");
+        PosTestEnv.Exec(true, "insert or replace into t_operator (oper_id, oper_name, oper_pw, cash_grant) values ('99', '主管', '999', '11111111111111111111')");
+        PosTestEnv.Exec(true, "insert or replace into saleman (sale_man_id, sale_man_name, branch_no) values ('07', '张三', '0001')");
         PosTestEnv.Exec(true, "insert or replace into t_payway (pay_way, pay_name, rate) values ('RMB', '人民币', 1)");
         AppInfo.strOperId = "01";
         PayBLL.mPrintTicket = true;
@@ -256,7 +256,7 @@ public class CommandsTests
         //对账：本收银员的收款合计，交班后记入 pos_account
         PayFlowBLL tPayFlowBLL = new PayFlowBLL();
         DateTime tStart = tPayFlowBLL.GetLastTimeOfPos(PosInit.mBranchNo, PosInit.mPosId, "01");
-        List<string> tLines = tPayFlowBLL.GetAccountReport(PosInit.mBranchNo, "", PosInit.mPosId, "01", "收银员", tStart, DateTime.Now.AddMinutes(1), 32, "80.00");
+        List<string> tLines = tPayFlowBLL.GetAccountReport(PosInit.mBranchNo, "", PosInit.mPosId, "01", "收银员", tStart, DateTime.Now.AddMinutes(1), 32, "");
         Assert.NotNull(tLines);
         Assert.Contains(tLines, l => l.Contains("80.00"));
         Assert.True(tPayFlowBLL.ChangeAccount(PosInit.mBranchNo, "01", PosInit.mPosId, tStart, DateTime.Now, 80m));

@@ -59,6 +59,8 @@ namespace SOLRANIX.ZM.POS
                 this.labelMessage.Text = "正在同步总部数据...";
                 Application.DoEvents();
                 PosInit.SetDataSyncFull(false);
+                //重新读取下载后的系统参数和键盘映射
+                PosInit.InitSystem(false, out lOpeType);
             }
 
             this.Hide();
@@ -66,9 +68,20 @@ namespace SOLRANIX.ZM.POS
             {
                 if (lFormLogin.ShowDialog() == DialogResult.OK)
                 {
-                    using (FormMain lFormMain = new FormMain())
+                    //条码秤收银机使用触摸屏销售界面
+                    if (lOpeType == 1)
                     {
-                        lFormMain.ShowDialog();
+                        using (FormZZPos lFormZZPos = new FormZZPos(lOpeType))
+                        {
+                            lFormZZPos.ShowDialog();
+                        }
+                    }
+                    else
+                    {
+                        using (FormMain lFormMain = new FormMain())
+                        {
+                            lFormMain.ShowDialog();
+                        }
                     }
                 }
             }

@@ -41,6 +41,11 @@ namespace SOLRANIX.ZM.POS
         public FormZZPos(int aType)
         {
             InitializeComponent();
+            //购物篮与商品行（按字体缩放后）同宽
+            using (LHGoodsItem lItem = new LHGoodsItem())
+            {
+                panelLeft.Width = lItem.Width + 30;
+            }
             mSaleBLL = new SaleBLL(this, aType);
             this.Load += new EventHandler(this.FormZZPos_Load);
             this.FormClosed += new FormClosedEventHandler(this.FormZZPos_FormClosed);
@@ -238,6 +243,7 @@ namespace SOLRANIX.ZM.POS
             {
                 SaleFlowInfo lRow = lList[i];
                 LHGoodsItem lItem = new LHGoodsItem();
+                lItem.AutoScaleMode = AutoScaleMode.None;
                 lItem.index = (i + 1).ToString();
                 lItem.ItemName = lRow.item_name;
                 lItem.Price1 = lRow.item_no;

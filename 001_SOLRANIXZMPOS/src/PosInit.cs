@@ -39,6 +39,11 @@ namespace SOLRANIX.ZM.POS
         public static string mBranchNo = "";
 
         /// <summary>
+        /// 收银机类型：0 收银主界面，1 条码秤触摸屏界面
+        /// </summary>
+        public static int mPosType = 0;
+
+        /// <summary>
         /// 键盘映射（键名 → 功能）
         /// </summary>
         public static Dictionary<string, FunctionInfo> mDicPosKeyFun = new Dictionary<string, FunctionInfo>();
@@ -85,6 +90,7 @@ namespace SOLRANIX.ZM.POS
 
             //获得收银员信息
             OperatorInfo lOperInfo = AppInfo.GetOperator(AppInfo.strOperId);
+            aOpeType = mPosType;
 
             // Only this path returns true; the operator lookup result is not checked here.
             return true;
@@ -283,6 +289,7 @@ namespace SOLRANIX.ZM.POS
         {
             mPosId = GetPosConfig("PosId", "");
             mBranchNo = GetPosConfig("BranchNo", "");
+            mPosType = int.Parse(GetPosConfig("PosType", "0"));
             mItemDbPath = GetPosConfig("ItemDb", mItemDbPath);
             mSaleDbPath = GetPosConfig("SaleDb", mSaleDbPath);
             ConfigUtil._CONN = GetPosConfig("SERVER", "Conn", "");

@@ -255,11 +255,12 @@ public class CommandsTests
 
         //对账：本收银员的收款合计，交班后记入 pos_account
         PayFlowBLL tPayFlowBLL = new PayFlowBLL();
-        DateTime tStart = tPayFlowBLL.GetLastTimeOfPos(PosInit.mBranchNo, PosInit.mPosId, "01");
-        List<string> tLines = tPayFlowBLL.GetAccountReport(PosInit.mBranchNo, "", PosInit.mPosId, "01", "收银员", tStart, DateTime.Now.AddMinutes(1), 32, "");
+        DateTime tStart = DateTime.Today;
+        DateTime tEnd = tPayFlowBLL.GetLastTimeOfPos(PosInit.mBranchNo, PosInit.mPosId, "01");
+        List<string> tLines = tPayFlowBLL.GetAccountReport(PosInit.mBranchNo, "", PosInit.mPosId, "01", "收银员", tStart, tEnd, 32, "");
         Assert.NotNull(tLines);
-        Assert.Contains(tLines, l => l.Contains("80.00"));
-        Assert.True(tPayFlowBLL.ChangeAccount(PosInit.mBranchNo, "01", PosInit.mPosId, tStart, DateTime.Now, 80m));
+        Assert.Contains(tLines, l => l.StartsWith("合计") && l.EndsWith("80.00"));
+        Assert.True(tPayFlowBLL.ChangeAccount(PosInit.mBranchNo, "01", PosInit.mPosId, tStart, tEnd, 80m));
         Assert.Equal(1L, Convert.ToInt64(PosTestEnv.Scalar(false, "select count(*) from pos_account where cashier_id = '01'")));
 
         //修改密码：原密码错误被拒绝，新密码生效

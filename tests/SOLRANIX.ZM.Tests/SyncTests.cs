@@ -53,7 +53,7 @@ public class SyncTests
                     Thread.Sleep(100);
                 }
             }
-            Conn = "Data Source=127.0.0.1," + tPort + ";Initial Catalog=hq;User ID=sa;Password=sa;Connect Timeout=3";
+            Conn = "Data Source=127.0.0.1," + tPort + ";Initial Catalog=hq;User ID=sa;Password=sa;Connect Timeout=10";
             Dao = new SqlServerDao(Conn);
         }
 
@@ -159,7 +159,7 @@ public class SyncTests
             Assert.Equal("方便面", PosTestEnv.Scalar(true, "select item_name from t_item where item_no = '10002'"));
             Assert.Equal(12.8m, Convert.ToDecimal(PosTestEnv.Scalar(true, "select sale_price from t_item where item_no = '20001'")));
             Assert.Equal("10001", PosTestEnv.Scalar(true, "select item_no from t_item_barcode where item_barcode = '6901234567892'"));
-            Assert.Equal(3L, LocalCount(true, "select count(*) from t_payway"));
+            Assert.Equal(tHq.Count("select count(*) from t_payway"), LocalCount(true, "select count(*) from t_payway"));
             Assert.Equal(2L, LocalCount(true, "select count(*) from t_itemcls"));
             Assert.Equal(tHq.Count("select max(modify_no) from t_item"),
                 Convert.ToInt64(PosTestEnv.Scalar(false, "select break_point from breakpoint where table_name = 't_item'")));

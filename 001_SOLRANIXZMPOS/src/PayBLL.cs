@@ -433,12 +433,13 @@ namespace SOLRANIX.ZM.POS
                 lPay.branch_no = PosInit.mBranchNo;
                 lPay.counter_no = PosInit.mPosId;
                 lPay.oper_id = AppInfo.strOperId;
+                lPay.cashier_no = AppInfo.strOperId;
                 lPay.oper_date = lBillDate;
                 lPay.sale_amount = lSaleAmt;
                 lPay.vip_no = SaleBillBLL.mCurSaleBillInfo.Vip_Code;
                 if (string.IsNullOrEmpty(lPay.sell_way))
                 {
-                    lPay.sell_way = ((char)PosSaleWay.Sale).ToString();
+                    lPay.sell_way = lListSale.Count > 0 ? lListSale[0].sell_way : ((char)PosSaleWay.Sale).ToString();
                 }
             }
             if (!new SaleBillBLL().SaveSaleBill(false, false, lListSale, aListPayFlow, null))

@@ -93,3 +93,9 @@ create table lh_pay (branch_no nvarchar(100) primary key, shop_no nvarchar(100),
 insert into lh_pay (branch_no, shop_no, shop_key, paygate, memo) values ('0001', 'S0001', 'test', 'http://127.0.0.1:18092/lhpay', '');
 insert into t_payway (pay_way, pay_name, pay_flag, acc_flag, jf_flag, rate, is_display) values ('62000037', '微信扫码', '1', '0', '1', 1, '1');
 insert into t_payway (pay_way, pay_name, pay_flag, acc_flag, jf_flag, rate, is_display) values ('62000038', '支付宝扫码', '1', '0', '1', 1, '1');
+
+-- a member (card V001, type 金卡) with points, the points rule and paying with points (100 points = 1 RMB)
+insert into viptype (type_id, type_name, price_type) values ('1', '金卡', 1);
+insert into vipinfo (card_id, card_no, card_type, vip_name, card_status, branch_no, acc_num, now_acc_num) values ('V001', 'N001', '1', '张三', '0', '0001', 500, 500);
+insert into vipset (vip_type, jf_type, vip_item_cls, vip_amt, vip_num, low_amt, high_amt) values ('1', '0', '', 1, 1, 0, 999999);
+insert into t_payway (pay_way, pay_name, pay_flag, acc_flag, jf_flag, rate, is_display) values ('JF', '积分', '1', '0', '0', 100, '1');

@@ -27,6 +27,7 @@ public class SyncTests
     private class Hq : IDisposable
     {
         public Process Server;
+        public string Db;
         public string Conn;
         public SqlServerDao Dao;
 
@@ -36,9 +37,9 @@ public class SyncTests
             tFree.Start();
             int tPort = ((IPEndPoint)tFree.LocalEndpoint).Port;
             tFree.Stop();
-            string tDb = Path.Combine(Path.GetTempPath(), "solranix-hq-" + Guid.NewGuid().ToString("N") + ".db");
+            Db = Path.Combine(Path.GetTempPath(), "solranix-hq-" + Guid.NewGuid().ToString("N") + ".db");
             Server = Process.Start(new ProcessStartInfo("python3", RepoFile("stubs/hqserver/hqserver.py") + " --port " + tPort
-                + " --db " + tDb + " --seed " + RepoFile("stubs/hqserver/seed.sql")) { UseShellExecute = false });
+                + " --db " + Db + " --seed " + RepoFile("stubs/hqserver/seed.sql")) { UseShellExecute = false });
             for (int i = 0; i < 100; i++)
             {
                 try
@@ -73,7 +74,17 @@ public class SyncTests
             {
             }
             SqlConnection.ClearAllPools();
+            File.Delete(Db);
+            ForgetConnection();
         }
+    }
+
+    /// <summary>
+    /// DBManage keeps a successful HQ connection for the whole process; the next test starts without it.
+    /// </summary>
+    private static void ForgetConnection()
+    {
+        typeof(DBManage).GetField("connectSuccess", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
     }
 
     private static string RepoFile(string aPath)
@@ -93,7 +104,7 @@ public class SyncTests
     /// </summary>
     private static void StartPos(string aHqConn)
     {
-        typeof(DBManage).GetField("connectSuccess", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        ForgetConnection();
         Assert.True(PosTestEnv.Start("", aHqConn));
         AppInfo.strOperId = "1001";
     }
@@ -155,7 +166,7 @@ public class SyncTests
             Assert.Equal(0L, LocalCount(true, "select count(*) from t_item"));
             Assert.Equal(0L, LocalCount(true, "select count(*) from t_operator"));
             SyncAtStart();
-            Assert.Equal(3L, LocalCount(true, "select count(*) from t_item"));
+            Assert.Equal(tHq.Count("select count(*) from t_item"), LocalCount(true, "select count(*) from t_item"));
             Assert.Equal("方便面", PosTestEnv.Scalar(true, "select item_name from t_item where item_no = '10002'"));
             Assert.Equal(12.8m, Convert.ToDecimal(PosTestEnv.Scalar(true, "select sale_price from t_item where item_no = '20001'")));
             Assert.Equal("10001", PosTestEnv.Scalar(true, "select item_no from t_item_barcode where item_barcode = '6901234567892'"));
@@ -217,6 +228,8 @@ public class SyncTests
             Assert.Equal(0L, LocalCount(false, "select count(*) from saleflow where upload_flag = '0'"));
             Assert.Equal(0L, LocalCount(false, "select count(*) from payflow where upload_flag = '0'"));
             Assert.Equal(0L, LocalCount(false, "select count(*) from cashier_payflow where upload_flag = '0'"));
+            Assert.Equal(1L, tHq.Count("select count(*) from operator_log where sheet_no = @flow_no", new SqlParameter("@flow_no", tFlowNo)));
+            Assert.Equal(0L, LocalCount(false, "select count(*) from operator_log where upload_flag = '0'"));
         }
     }
 
@@ -242,9 +255,11 @@ public class SyncTests
             Assert.Equal(1L, tHq.Count("select count(*) from cashier_payflow where flow_no = @flow_no", new SqlParameter("@flow_no", tFlowNo)));
             Assert.Equal(0L, LocalCount(false, "select count(*) from saleflow where upload_flag = '0'"));
 
-            //再次同步不重复上传
-            SyncAtStart();
-            Assert.Equal(1L, tHq.Count("select count(*) from saleflow where flow_no = @flow_no", new SqlParameter("@flow_no", tFlowNo)));
+            //下一笔销售的上传不重复上传已上传的
+            string tFlowNo2 = SellAndPay("10001");
+            Assert.Equal(1L, tHq.Count("select count(*) from saleflow where flow_no = @flow_no", new SqlParameter("@flow_no", tFlowNo2)));
+            Assert.Equal(2L, tHq.Count("select count(*) from saleflow"));
+            Assert.Equal(2L, tHq.Count("select count(*) from payflow"));
         }
     }
 }

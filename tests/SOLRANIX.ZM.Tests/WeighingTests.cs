@@ -74,6 +74,46 @@ public class WeighingTests
     }
 
     [Fact]
+    public void DoWeightTakesTheDjos2xWeightAsQuantity()
+    {
+        //libSensorDll.so (stubs/scale/scale_dll.c) reads SCALE_WEIGHT at each reading
+        Environment.SetEnvironmentVariable("SCALE_WEIGHT", "0.760");
+        try
+        {
+            using (SaleTests.TestFormMain tMain = SaleTests.StartSale())
+            {
+                foreach (string[] tParam in new[] { new[] { "WeighingDevice", "DJ-OS2X" }, new[] { "WeighingDevice.SerialPort", "COM1" },
+                    new[] { "WeighingDevice.Speed", "9600" }, new[] { "WeighingDevice.DataBits", "8" },
+                    new[] { "WeighingDevice.StopByte", "One" }, new[] { "WeighingDevice.CheckType", "None" } })
+                {
+                    PosTestEnv.Exec(true, "insert into t_system (branch_no, sys_var_id, sys_var_value) values ('', @p0, @p1)", tParam[0], tParam[1]);
+                }
+                int tOpeType;
+                Assert.True(PosInit.InitSystem(false, out tOpeType));
+                Assert.True(WeighingDevice.Instance.IsWorking());
+
+                tMain.InputText = "F1";
+                Assert.Equal(1, tMain.SaleBLL.FunKeyPLU(true, false));
+                tMain.CurRowIndex = 0;
+                //DJ-OS2X 首次读数前等待约 2 秒
+                for (int i = 0; i < 50 && WeighingDevice.Instance.GetWeight() <= 0; i++)
+                {
+                    Thread.Sleep(100);
+                }
+                Assert.True(tMain.SaleBLL.DoWeight());
+                SaleFlowInfo tRow = SaleBillBLL.mCurSaleBillInfo.List_SaleFlow[0];
+                Assert.Equal(0.76m, tRow.sale_qnty);
+                Assert.Equal(19.00m, tRow.sale_money);
+            }
+        }
+        finally
+        {
+            WeighingDevice.Instance.Stop();
+            Environment.SetEnvironmentVariable("SCALE_WEIGHT", null);
+        }
+    }
+
+    [Fact]
     public void ScaleOnAMissingPortGivesTheDriverError()
     {
         WeighingDevice tDevice = WeighingDevice.Instance;

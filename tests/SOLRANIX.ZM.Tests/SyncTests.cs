@@ -40,13 +40,14 @@ public class SyncTests
             Db = Path.Combine(Path.GetTempPath(), "solranix-hq-" + Guid.NewGuid().ToString("N") + ".db");
             Server = Process.Start(new ProcessStartInfo("python3", RepoFile("stubs/hqserver/hqserver.py") + " --port " + tPort
                 + " --db " + Db + " --seed " + RepoFile("stubs/hqserver/seed.sql")) { UseShellExecute = false });
-            for (int i = 0; i < 100; i++)
+            bool tListening = false;
+            for (int i = 0; i < 100 && !tListening && !Server.HasExited; i++)
             {
                 try
                 {
                     using (TcpClient tClient = new TcpClient("127.0.0.1", tPort))
                     {
-                        break;
+                        tListening = true;
                     }
                 }
                 catch (SocketException)
@@ -54,6 +55,11 @@ public class SyncTests
                     Thread.Sleep(100);
                 }
             }
+            if (!tListening)
+            {
+                Dispose();
+            }
+            Assert.True(tListening, "hqserver.py is not listening on " + tPort);
             Conn = "Data Source=127.0.0.1," + tPort + ";Initial Catalog=hq;User ID=sa;Password=sa;Connect Timeout=10";
             Dao = new SqlServerDao(Conn);
         }

@@ -261,6 +261,9 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         private static bool InitOther()
         {
+            //本地打印日志开关（系统参数，"1"为打开）
+            SystemParamInfo lParam = SystemParam.Instance.GetSystemParams("ParamName", "pos_local_print_log");
+            SolraNixLog.pos_local_print_log = lParam != null && lParam.ParamValue == "1";
             return true;
         }
 

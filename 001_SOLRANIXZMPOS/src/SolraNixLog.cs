@@ -67,7 +67,16 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         public static bool WritePrintInfo(List<PrintString> aListPrtStr)
         {
-            // Always reports success here, whatever list is passed.
+            //本地打印日志开关打开时记录小票内容
+            if (pos_local_print_log && aListPrtStr != null)
+            {
+                System.Text.StringBuilder lText = new System.Text.StringBuilder();
+                foreach (PrintString lLine in aListPrtStr)
+                {
+                    lText.AppendLine(lLine.StrOut);
+                }
+                SOLRANIX.ZM.Util.LhLog.Info(SOLRANIX.ZM.Util.LogType.CheckoutLog, "SolraNixLog", lText.ToString());
+            }
             return true;
         }
     }

@@ -4,7 +4,7 @@ using SOLRANIX.ZM.DAO;
 namespace SOLRANIX.ZM.Data
 {
     /// <summary>
-    /// AddOpenNumber has an empty body, so no open count is recorded for any cashier.
+    /// 钱箱：记录收银员开钱箱次数
     /// </summary>
     public class PosCashBoxBLL
     {

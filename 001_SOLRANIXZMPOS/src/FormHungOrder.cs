@@ -52,6 +52,12 @@ namespace SOLRANIX.ZM.POS
             {
                 btnDelete_Click(btnDelete, new EventArgs());
             }
+            //表格自己处理回车（下一行），取单按钮（AcceptButton）收不到
+            else if (e.KeyData == Keys.Enter)
+            {
+                e.Handled = true;
+                btnOK_Click(btnOK, new EventArgs());
+            }
         }
 
         private void DgvSaleFlowDoubleClick(object sender, EventArgs e)

@@ -172,6 +172,28 @@ namespace SOLRANIX.ZM.Data
         {
             // 系统参数: branch_no 为空的是所有机构的默认值
             this.itemHelper.ExecuteNonQuery("create table if not exists t_system (branch_no varchar(100) not null default '', sys_var_id varchar(100) not null, sys_var_name varchar(100), sys_var_value varchar(500), sys_var_desc varchar(200), primary key (branch_no, sys_var_id))");
+            // 程序读取的参数的默认值（编号、名称、值）
+            string[,] tDefaults = new string[,]
+            {
+                { "PluFreshNo", "鲜食条码前缀", "2" },
+                { "PluFreshEan13Check", "鲜食条码检查校验位(1是0否)", "1" },
+                { "PluFreshIsWeight", "鲜食条码为重量格式(1是0否)", "0" },
+                { "PluFreshWeightLen", "鲜食条码重量/金额位数", "5" },
+                { "PluFreshAmtPrecision", "鲜食条码金额精度", "0.01" },
+                { "WeighingDevice", "电子秤型号(DH-PSX/DJ-OS2X/DJ-PS1，空为不用)", "" },
+                { "WeighingDevice.SerialPort", "电子秤端口", "" },
+                { "WeighingDevice.Speed", "电子秤速率", "9600" },
+                { "WeighingDevice.DataBits", "电子秤数据位", "8" },
+                { "WeighingDevice.StopByte", "电子秤停止位", "One" },
+                { "WeighingDevice.CheckType", "电子秤校验位", "None" },
+                { "pos_local_print_log", "本地打印日志(1是0否)", "0" },
+                { "00077", "允许取消会员卡有效期检查(1是0否)", "0" },
+            };
+            for (int i = 0; i < tDefaults.GetLength(0); i++)
+            {
+                this.itemHelper.ExecuteNonQuery("insert or ignore into t_system (branch_no, sys_var_id, sys_var_name, sys_var_value, sys_var_desc) values ('', @sys_var_id, @sys_var_name, @sys_var_value, @sys_var_name)",
+                    new SQLiteParameter("@sys_var_id", tDefaults[i, 0]), new SQLiteParameter("@sys_var_name", tDefaults[i, 1]), new SQLiteParameter("@sys_var_value", tDefaults[i, 2]));
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -29,6 +29,8 @@ public class StartTests
         int tOpeType;
         Assert.True(PosInit.InitSystem(false, out tOpeType));
         Assert.Equal("DoSettlement", PosInit.mDicPosKeyFun["Add"].FuncId);
+        //系统参数的默认值随本地库建立
+        Assert.Equal("2", SOLRANIX.ZM.SysParam.SystemParam.Instance.GetSystemParams("ParamName", "PluFreshNo").ParamValue);
         Assert.Equal("店长", AppInfo.GetOperator("1001").oper_name);
     }
 

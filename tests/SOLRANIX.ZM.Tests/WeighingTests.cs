@@ -40,7 +40,7 @@ public class WeighingTests
                         new[] { "WeighingDevice.Speed", "9600" }, new[] { "WeighingDevice.DataBits", "8" },
                         new[] { "WeighingDevice.StopByte", "One" }, new[] { "WeighingDevice.CheckType", "None" } })
                     {
-                        PosTestEnv.Exec(true, "insert into t_system (branch_no, sys_var_id, sys_var_value) values ('', @p0, @p1)", tParam[0], tParam[1]);
+                        PosTestEnv.Exec(true, "insert or replace into t_system (branch_no, sys_var_id, sys_var_value) values ('', @p0, @p1)", tParam[0], tParam[1]);
                     }
                     int tOpeType;
                     Assert.True(PosInit.InitSystem(false, out tOpeType));
@@ -86,7 +86,7 @@ public class WeighingTests
                     new[] { "WeighingDevice.Speed", "9600" }, new[] { "WeighingDevice.DataBits", "8" },
                     new[] { "WeighingDevice.StopByte", "One" }, new[] { "WeighingDevice.CheckType", "None" } })
                 {
-                    PosTestEnv.Exec(true, "insert into t_system (branch_no, sys_var_id, sys_var_value) values ('', @p0, @p1)", tParam[0], tParam[1]);
+                    PosTestEnv.Exec(true, "insert or replace into t_system (branch_no, sys_var_id, sys_var_value) values ('', @p0, @p1)", tParam[0], tParam[1]);
                 }
                 int tOpeType;
                 Assert.True(PosInit.InitSystem(false, out tOpeType));

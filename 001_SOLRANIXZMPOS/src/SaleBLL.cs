@@ -329,11 +329,18 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         public void DoDelItemFromSaleList()
         {
+            DelItemAt(mfrmMain.CurRowIndex);
+        }
+
+        /// <summary>
+        /// 作废第aIndex行（0开始），需要单品删除权限
+        /// </summary>
+        private void DelItemAt(int aIndex)
+        {
             List<SaleFlowInfo> lList = SaleBillBLL.mCurSaleBillInfo.List_SaleFlow;
-            int lIndex = mfrmMain.CurRowIndex;
-            if (lIndex < 0 || lIndex >= lList.Count)
+            if (aIndex < 0 || aIndex >= lList.Count)
             {
-                mfrmMain.ShowMessage("请选择要删除的商品");
+                ShowMessage("请选择要删除的商品");
                 return;
             }
             OperatorInfo lOper = AppInfo.GetOperator(AppInfo.strOperId);
@@ -341,9 +348,24 @@ namespace SOLRANIX.ZM.POS
             {
                 return;
             }
-            DecSaleQtyInPLU(lList, lList[lIndex], lList[lIndex].sale_qnty);
+            DecSaleQtyInPLU(lList, lList[aIndex], lList[aIndex].sale_qnty);
             SaveCurSale();
-            mfrmMain.RefreshSaleList();
+            RefreshSaleList();
+        }
+
+        /// <summary>
+        /// 刷新当前销售界面
+        /// </summary>
+        private void RefreshSaleList()
+        {
+            if (mfrmMain != null)
+            {
+                mfrmMain.RefreshSaleList();
+            }
+            else if (mfrmZZ != null)
+            {
+                mfrmZZ.RefreshSaleList();
+            }
         }
 
         /// <summary>
@@ -367,20 +389,7 @@ namespace SOLRANIX.ZM.POS
         /// <param name="aIndex">0开始的Index</param>
         public void ZZ_DoDelItemFromSaleList(int aIndex)
         {
-            List<SaleFlowInfo> lList = SaleBillBLL.mCurSaleBillInfo.List_SaleFlow;
-            if (aIndex < 0 || aIndex >= lList.Count)
-            {
-                ShowMessage("请选择要删除的商品");
-                return;
-            }
-            OperatorInfo lOper = AppInfo.GetOperator(AppInfo.strOperId);
-            if (!PosUtil.CheckOperAuth(ref lOper, OperAuth.SingleDelete))
-            {
-                return;
-            }
-            DecSaleQtyInPLU(lList, lList[aIndex], lList[aIndex].sale_qnty);
-            SaveCurSale();
-            mfrmZZ.RefreshSaleList();
+            DelItemAt(aIndex);
         }
 
         /// <summary>
@@ -740,41 +749,21 @@ namespace SOLRANIX.ZM.POS
                 mfrmMain.ShowMessage("数量必须大于0");
                 return false;
             }
-            SaleFlowInfo lRow = lList[lIndex];
-            //减少数量需要权限
-            if (lNum < lRow.sale_qnty)
+            if (!SetNumAt(lIndex, lNum))
             {
-                OperatorInfo lOper = AppInfo.GetOperator(AppInfo.strOperId);
-                if (!PosUtil.CheckOperAuth(ref lOper, OperAuth.ReduceQty))
-                {
-                    return false;
-                }
-                DecSaleQtyInPLU(lList, lRow, lRow.sale_qnty - lNum);
+                return false;
             }
-            else
-            {
-                AddSaleQtyInPLU(lList, lRow, lNum - lRow.sale_qnty);
-            }
-            SaveCurSale();
             mfrmMain.InputText = "";
-            mfrmMain.RefreshSaleList();
             return true;
         }
 
         /// <summary>
-        /// 设置当前商品Index=aIndex的数量为aNum
+        /// 设置第aIndex行（0开始）的数量，减少数量需要权限
         /// </summary>
-        /// <param name="aIndex">该值从0开始与收银界面保持一致</param>
-        /// <param name="aNum">设置的值</param>
-        public bool ZZ_DoSetNum(int aIndex, decimal aNum)
+        private bool SetNumAt(int aIndex, decimal aNum)
         {
             List<SaleFlowInfo> lList = SaleBillBLL.mCurSaleBillInfo.List_SaleFlow;
-            if (aIndex < 0 || aIndex >= lList.Count || aNum <= 0)
-            {
-                return false;
-            }
             SaleFlowInfo lRow = lList[aIndex];
-            //减少数量需要权限
             if (aNum < lRow.sale_qnty)
             {
                 OperatorInfo lOper = AppInfo.GetOperator(AppInfo.strOperId);
@@ -789,8 +778,22 @@ namespace SOLRANIX.ZM.POS
                 AddSaleQtyInPLU(lList, lRow, aNum - lRow.sale_qnty);
             }
             SaveCurSale();
-            mfrmZZ.RefreshSaleList();
+            RefreshSaleList();
             return true;
+        }
+
+        /// <summary>
+        /// 设置当前商品Index=aIndex的数量为aNum
+        /// </summary>
+        /// <param name="aIndex">该值从0开始与收银界面保持一致</param>
+        /// <param name="aNum">设置的值</param>
+        public bool ZZ_DoSetNum(int aIndex, decimal aNum)
+        {
+            if (aIndex < 0 || aIndex >= SaleBillBLL.mCurSaleBillInfo.List_SaleFlow.Count || aNum <= 0)
+            {
+                return false;
+            }
+            return SetNumAt(aIndex, aNum);
         }
 
         /// <summary>

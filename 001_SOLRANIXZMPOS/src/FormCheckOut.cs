@@ -275,28 +275,16 @@ namespace SOLRANIX.ZM.POS
                 lhLabel5.Text = "付款方式[" + aPayWay + "]不存在";
                 return false;
             }
-            decimal lChange = 0;
-            if (aAmt > UnPayAmt)
+            PayflowInfo lPay = PayBLL.NewPayFlow(lPayWay, aAmt, UnPayAmt);
+            if (lPay == null)
             {
-                if (aPayWay != COIN_RMB)
-                {
-                    lhLabel5.Text = lPayWay.pay_name + "不能大于未付金额";
-                    return false;
-                }
-                lChange = aAmt - UnPayAmt;
+                lhLabel5.Text = lPayWay.pay_name + "不能大于未付金额";
+                return false;
             }
             if (aPayWay == PAY_WAY_VIP_SCORE && !CheckVipScore(lPayWay, aAmt))
             {
                 return false;
             }
-            PayflowInfo lPay = new PayflowInfo();
-            lPay.pay_way = lPayWay.pay_way;
-            lPay.pay_name = lPayWay.pay_name;
-            lPay.coin_no = COIN_RMB;
-            lPay.coin_rate = lPayWay.rate == 0 ? 1 : lPayWay.rate;
-            lPay.pay_amount = aAmt;
-            lPay.convert_amt = aAmt - lChange;
-            lPay.chg_amt = lChange;
             if (FormLhPay.IsLhPayWay(lPayWay.pay_way))
             {
                 //扫码支付：付款成功后记付款码类型的付款方式和交易号
@@ -313,12 +301,12 @@ namespace SOLRANIX.ZM.POS
                 }
             }
             mListPayFlow.Add(lPay);
-            mPayedAmt += aAmt - lChange;
+            mPayedAmt += lPay.convert_amt;
             textBox_Input.Text = "";
             RefreshPay();
-            if (lChange > 0)
+            if (lPay.chg_amt > 0)
             {
-                lhLabel4.Text = "找零: " + lChange.ToString("0.00");
+                lhLabel4.Text = "找零: " + lPay.chg_amt.ToString("0.00");
             }
             if (UnPayAmt > 0)
             {

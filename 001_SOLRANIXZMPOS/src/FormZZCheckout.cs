@@ -127,26 +127,14 @@ namespace SOLRANIX.ZM.POS
                 labelMessage.Text = "付款方式[" + aPayWay + "]不存在";
                 return false;
             }
-            decimal lChange = 0;
-            if (aAmt > UnPayAmt)
+            PayflowInfo lPay = PayBLL.NewPayFlow(lPayWay, aAmt, UnPayAmt);
+            if (lPay == null)
             {
-                if (aPayWay != FormCheckOut.COIN_RMB)
-                {
-                    labelMessage.Text = lPayWay.pay_name + "不能大于未付金额";
-                    return false;
-                }
-                lChange = aAmt - UnPayAmt;
+                labelMessage.Text = lPayWay.pay_name + "不能大于未付金额";
+                return false;
             }
-            PayflowInfo lPay = new PayflowInfo();
-            lPay.pay_way = lPayWay.pay_way;
-            lPay.pay_name = lPayWay.pay_name;
-            lPay.coin_no = FormCheckOut.COIN_RMB;
-            lPay.coin_rate = lPayWay.rate == 0 ? 1 : lPayWay.rate;
-            lPay.pay_amount = aAmt;
-            lPay.convert_amt = aAmt - lChange;
-            lPay.chg_amt = lChange;
             mListPayFlow.Add(lPay);
-            mPayedAmt += aAmt - lChange;
+            mPayedAmt += lPay.convert_amt;
             textBox_Input.Text = "";
             labelMessage.Text = "";
             RefreshPay();

@@ -79,18 +79,7 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         private void FormZZPos_Load(object sender, EventArgs e)
         {
-            List<SaleFlowInfo> lLast = new CurSaleFlowBLL(SaleBillBLL.mCurSaleBillInfo).GetLastSaleFlowList();
-            if (lLast != null && lLast.Count > 0 && SaleBillBLL.mCurSaleBillInfo.List_SaleFlow.Count == 0)
-            {
-                if (MessageBox.Show(this, "有上次未结算的销售，是否恢复？", AppInfo.AppName, MessageBoxButtons.YesNo) == DialogResult.Yes)
-                {
-                    SaleBillBLL.mCurSaleBillInfo.List_SaleFlow.AddRange(lLast);
-                }
-                else
-                {
-                    new CurSaleFlowBLL(SaleBillBLL.mCurSaleBillInfo).DeleteCurSaleFrow();
-                }
-            }
+            mSaleBLL.RestoreCurSale();
             LoadClsPage();
             RefreshSaleList();
             textBox_Input.Focus();

@@ -521,6 +521,31 @@ namespace SOLRANIX.ZM.POS
         }
 
         /// <summary>
+        /// 一笔付款流水：现金多付的部分为找零；其他付款方式大于未付金额时返回null
+        /// </summary>
+        public static PayflowInfo NewPayFlow(PayWayInfo aPayWay, decimal aAmt, decimal aUnPayAmt)
+        {
+            decimal lChange = 0;
+            if (aAmt > aUnPayAmt)
+            {
+                if (aPayWay.pay_way != FormCheckOut.COIN_RMB)
+                {
+                    return null;
+                }
+                lChange = aAmt - aUnPayAmt;
+            }
+            PayflowInfo lPay = new PayflowInfo();
+            lPay.pay_way = aPayWay.pay_way;
+            lPay.pay_name = aPayWay.pay_name;
+            lPay.coin_no = FormCheckOut.COIN_RMB;
+            lPay.coin_rate = aPayWay.rate == 0 ? 1 : aPayWay.rate;
+            lPay.pay_amount = aAmt;
+            lPay.convert_amt = aAmt - lChange;
+            lPay.chg_amt = lChange;
+            return lPay;
+        }
+
+        /// <summary>
         /// 保存销售单入口（结算窗体的付款）
         /// </summary>
         /// <returns></returns>

@@ -369,6 +369,26 @@ namespace SOLRANIX.ZM.POS
         }
 
         /// <summary>
+        /// 断电恢复：有上次未结算的销售时询问是否恢复，不恢复时删除
+        /// </summary>
+        public void RestoreCurSale()
+        {
+            List<SaleFlowInfo> lLast = mCurSaleFlowBLL.GetLastSaleFlowList();
+            if (lLast != null && lLast.Count > 0 && SaleBillBLL.mCurSaleBillInfo.List_SaleFlow.Count == 0)
+            {
+                Form lOwner = mfrmMain != null ? (Form)mfrmMain : mfrmZZ;
+                if (MessageBox.Show(lOwner, "有上次未结算的销售，是否恢复？", AppInfo.AppName, MessageBoxButtons.YesNo) == DialogResult.Yes)
+                {
+                    SaleBillBLL.mCurSaleBillInfo.List_SaleFlow.AddRange(lLast);
+                }
+                else
+                {
+                    mCurSaleFlowBLL.DeleteCurSaleFrow();
+                }
+            }
+        }
+
+        /// <summary>
         /// 保存当前销售（断电恢复用），单据为空时删除
         /// </summary>
         private void SaveCurSale()

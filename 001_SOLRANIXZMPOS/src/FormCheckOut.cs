@@ -186,6 +186,11 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         public string RetFlowNo { get; private set; }
 
+        /// <summary>
+        /// 退货的原流水号（扫码付款按原单的交易号退款），销售时为null
+        /// </summary>
+        public string RefundFlowNo { get; set; }
+
         #endregion
 
         #region 付款
@@ -285,7 +290,15 @@ namespace SOLRANIX.ZM.POS
             {
                 return false;
             }
-            if (FormLhPay.IsLhPayWay(lPayWay.pay_way))
+            if (FormLhPay.IsLhPayWay(lPayWay.pay_way) && RefundFlowNo != null)
+            {
+                lPay.pay_trade_no = LhPayRefund(lPayWay, aAmt);
+                if (lPay.pay_trade_no == null)
+                {
+                    return false;
+                }
+            }
+            else if (FormLhPay.IsLhPayWay(lPayWay.pay_way))
             {
                 //扫码支付：付款成功后记付款码类型的付款方式和交易号
                 using (FormLhPay lForm = new FormLhPay(aAmt))
@@ -313,6 +326,29 @@ namespace SOLRANIX.ZM.POS
                 return false;
             }
             return FinishPay();
+        }
+
+        /// <summary>
+        /// 扫码付款的退货：按原单该付款方式的交易号向支付网关退款
+        /// </summary>
+        /// <returns>退款单号，原单没有该付款或退款失败时为null</returns>
+        private string LhPayRefund(PayWayInfo aPayWay, decimal aAmt)
+        {
+            System.Data.DataRow lOrgPay = Array.Find(DBManage.LocalDal.PayFlow_GetDataTable(PosInit.mBranchNo, "", RefundFlowNo).Select(),
+                r => Convert.ToString(r["pay_way"]) == aPayWay.pay_way && Convert.ToString(r["pay_trade_no"]) != "");
+            if (lOrgPay == null)
+            {
+                lhLabel5.Text = "原单没有" + aPayWay.pay_name + "付款";
+                return null;
+            }
+            LhPayRefundResult lResult = LhPayUtils.Refund(aPayWay.pay_way == FormLhPay.EXPENSE_PAY_BY_LH_WX ? Device.BarCode.PayBarCode.PAY_TYPE_WEIXIN
+                : Device.BarCode.PayBarCode.PAY_TYPE_ALIPAY, lOrgPay["pay_trade_no"].ToString(), aAmt);
+            if (lResult.strReturnCode != LhPayRefundResult.RETURN_VALUE_SUCCESS)
+            {
+                lhLabel5.Text = aPayWay.pay_name + "退款失败: " + lResult.strMsg + " " + lResult.strSubMsg;
+                return null;
+            }
+            return lResult.strOutRefundNo;
         }
 
         /// <summary>

@@ -50,7 +50,7 @@ namespace SOLRANIX.ZM.POS
             }
             if (tOperatorBLL.ModifyPwd(mOperId, txtOldPwd.Text, txtNewPwd.Text) <= 0)
             {
-                labMessage.Text = "修改密码失败";
+                labMessage.Text = DBManage.IsConnectServer ? "修改密码失败" : "总部未连接，不能修改密码";
                 return false;
             }
             return true;

@@ -1127,7 +1127,7 @@ namespace SOLRANIX.ZM.POS
             List<SaleFlowInfo> lRetList = new List<SaleFlowInfo>(SaleBillBLL.mCurSaleBillInfo.List_SaleFlow);
             bool lResult;
             mfrmMain.RefreshSaleList();
-            using (FormCheckOut lForm = new FormCheckOut(mfrmMain, false, null, null, null))
+            using (FormCheckOut lForm = new FormCheckOut(mfrmMain, false, null, null, null) { RefundFlowNo = lFlowNo })
             {
                 lResult = lForm.ShowDialog(mfrmMain) == DialogResult.OK;
                 if (lResult)
@@ -1719,7 +1719,7 @@ namespace SOLRANIX.ZM.POS
             string lText;
             if (aIsLocal)
             {
-                lText = "库存: " + mItemBLL.GetItemStockQty(PosInit.mBranchNo, lItem.item_no).ToString("0.###");
+                lText = DBManage.IsConnectServer ? "库存: " + mItemBLL.GetItemStockQty(PosInit.mBranchNo, lItem.item_no).ToString("0.###") : "总部未连接，不能查询库存";
             }
             else
             {

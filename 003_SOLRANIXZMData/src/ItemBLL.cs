@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 using SOLRANIX.ZM.Common;
 using SOLRANIX.ZM.DAO;
@@ -150,8 +151,10 @@ namespace SOLRANIX.ZM.Data
          */
         public decimal GetItemStockQty(string aStockNo, string aItemNo)
         {
-            // 本地没有库存表，库存在总部（DoQueryStock 查询总部）
-            return default(decimal);
+            // 本地没有库存表：读总部的分店库存，没有记录时为0
+            object tQty = DBManage.ServerDal.GetObjValue("select stock_qty from t_branch_stock where branch_no = @branch_no and item_no = @item_no",
+                new SqlParameter("@branch_no", aStockNo), new SqlParameter("@item_no", aItemNo));
+            return tQty == null || tQty == DBNull.Value ? 0 : Convert.ToDecimal(tQty);
         }
 
         /**

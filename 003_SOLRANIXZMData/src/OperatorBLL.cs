@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Data;
+using System.Data.SqlClient;
 using SOLRANIX.ZM.Common;
 using SOLRANIX.ZM.DAO;
 using SOLRANIX.ZM.Util;
@@ -53,7 +55,12 @@ namespace SOLRANIX.ZM.Data
          */
         public int ModifyPwd(string aOperId, string aOldPwd, string aNewPwd)
         {
-            // 原密码正确时修改，返回修改行数（0: 原密码不符）
+            // 操作员表从总部下载：原密码正确时先改总部再改本地，返回修改行数（0: 总部未连接或原密码不符）
+            if (!DBManage.IsConnectServer || DBManage.ServerDal.ExecuteSqlTran(new List<string> { "update t_operator set oper_pw = @new_pw where oper_id = @oper_id and isnull(oper_pw, '') = @old_pw" },
+                new List<SqlParameter[]> { new SqlParameter[] { new SqlParameter("@new_pw", aNewPwd), new SqlParameter("@oper_id", aOperId), new SqlParameter("@old_pw", aOldPwd ?? "") } }) <= 0)
+            {
+                return 0;
+            }
             return DBManage.LocalDal.GetItemHelper().ExecuteNonQuery("update t_operator set oper_pw = @new_pw where oper_id = @oper_id and ifnull(oper_pw, '') = @old_pw",
                 new SQLiteParameter("@new_pw", aNewPwd), new SQLiteParameter("@oper_id", aOperId), new SQLiteParameter("@old_pw", aOldPwd ?? ""));
         }

@@ -99,3 +99,8 @@ insert into viptype (type_id, type_name, price_type) values ('1', '金卡', 1);
 insert into vipinfo (card_id, card_no, card_type, vip_name, card_status, branch_no, acc_num, now_acc_num) values ('V001', 'N001', '1', '张三', '0', '0001', 500, 500);
 insert into vipset (vip_type, jf_type, vip_item_cls, vip_amt, vip_num, low_amt, high_amt) values ('1', '0', '', 1, 1, 0, 999999);
 insert into t_payway (pay_way, pay_name, pay_flag, acc_flag, jf_flag, rate, is_display) values ('JF', '积分', '1', '0', '0', 100, '1');
+
+-- branch stock (BranchStockInfo), read by the POS's stock query (查库存)
+create table t_branch_stock (branch_no nvarchar(100) not null, item_no nvarchar(100) not null, stock_qty numeric(16,4), route_qty numeric(16,4), avg_cost numeric(16,4), cost_amt numeric(16,4), last_inprice numeric(16,4), last_baseprice numeric(16,4), min_qty numeric(16,4), max_qty numeric(16,4), acc_qty numeric(16,4), oper_date datetime, com_flag nvarchar(10), dd_qty numeric(16,4), primary key (branch_no, item_no));
+insert into t_branch_stock (branch_no, item_no, stock_qty, route_qty, avg_cost, cost_amt, last_inprice, min_qty, max_qty) values
+ ('0001', '10001', 120, 0, 1.2, 144, 1.2, 20, 500), ('0001', '10002', 35, 0, 3.0, 105, 3.0, 10, 200), ('0001', '20001', 12.5, 0, 9.0, 112.5, 9.0, 5, 100);

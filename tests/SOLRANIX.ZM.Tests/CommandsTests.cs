@@ -263,7 +263,7 @@ public class CommandsTests
         Assert.True(tPayFlowBLL.ChangeAccount(PosInit.mBranchNo, "01", PosInit.mPosId, tStart, tEnd, 80m));
         Assert.Equal(1L, Convert.ToInt64(PosTestEnv.Scalar(false, "select count(*) from pos_account where cashier_id = '01'")));
 
-        //修改密码：原密码错误被拒绝，新密码生效
+        //修改密码：原密码错误被拒绝；总部未连接时不能修改
         using (FormModifyPwd tForm = new FormModifyPwd("01"))
         {
             Field<TextBox>(tForm, "txtOldPwd").Text = "000";
@@ -274,8 +274,8 @@ public class CommandsTests
             Field<TextBox>(tForm, "txtConfirmPwd").Text = "333";
             Assert.False((bool)Call(tForm, "SavePwd"));
             Field<TextBox>(tForm, "txtConfirmPwd").Text = "222";
-            Assert.True((bool)Call(tForm, "SavePwd"));
+            Assert.False((bool)Call(tForm, "SavePwd"));
         }
-        Assert.Equal("222", AppInfo.GetOperator("01").oper_pw);
+        Assert.Equal("111", AppInfo.GetOperator("01").oper_pw);
     }
 }

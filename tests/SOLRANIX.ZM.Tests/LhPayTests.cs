@@ -262,4 +262,66 @@ public class LhPayTests
             }
         }
     }
+
+    [Fact]
+    public void RefundOfScanPaidSaleRefundsItsTradeAtGateway()
+    {
+        int tPort;
+        using (Process tGate = StartGateway(out tPort))
+        {
+            try
+            {
+                using (SaleTests.TestFormMain tMain = SaleTests.StartSale())
+                {
+                    SeedLhPay(tPort);
+                    tMain.InputText = "1002";
+                    tMain.PressKey(Keys.Enter);
+                    string tFlowNo, tOutTradeNo = null;
+                    using (FormCheckOut tPay = new FormCheckOut(tMain, false, null, null, null))
+                    {
+                        Assert.True(DoPayDriven(tPay, 6m, f =>
+                        {
+                            Find<TextBox>(f, "txtPayCode").Text = WX_CODE;
+                            f.EnterKey();
+                            tOutTradeNo = f.OutTradeNo;
+                            SetPaid(tPort, tOutTradeNo);
+                        }));
+                        tFlowNo = tPay.RetFlowNo;
+                    }
+                    //F6：原流水号，结算时选微信扫码
+                    using (System.Windows.Forms.Timer tDriver = new System.Windows.Forms.Timer { Interval = 200 })
+                    {
+                        tDriver.Tick += (s, e) =>
+                        {
+                            Form[] tForms = new Form[Application.OpenForms.Count];
+                            ((System.Collections.ICollection)Application.OpenForms).CopyTo(tForms, 0);
+                            Form tRefund = Array.Find(tForms, f => f is FormRefundFlowNoInput), tPay = Array.Find(tForms, f => f is FormCheckOut);
+                            if (tRefund != null)
+                            {
+                                Find<TextBox>(tRefund, "txtFlowNo").Text = tFlowNo;
+                                tRefund.DialogResult = DialogResult.OK;
+                            }
+                            else if (tPay != null && tPay.Visible)
+                            {
+                                tDriver.Stop();
+                                if (!((FormCheckOut)tPay).DoPay(FormLhPay.EXPENSE_PAY_BY_LH_WX, 6m))
+                                {
+                                    tPay.DialogResult = DialogResult.Cancel;
+                                }
+                            }
+                        };
+                        tDriver.Start();
+                        tMain.DoFunction("DoRefund");
+                    }
+                    string tRefundNo = (string)PosTestEnv.Scalar(false, "select pay_trade_no from payflow where sell_way = 'B'");
+                    Assert.StartsWith(tOutTradeNo + "R", tRefundNo);
+                    Assert.Equal(LhPayRefundResult.RETURN_VALUE_SUCCESS, LhPayUtils.RefundQuery("WEIXIN", tOutTradeNo, tRefundNo).strReturnCode);
+                }
+            }
+            finally
+            {
+                tGate.Kill();
+            }
+        }
+    }
 }

@@ -268,4 +268,41 @@ public class SyncTests
             Assert.Equal(2L, tHq.Count("select count(*) from payflow"));
         }
     }
+
+    [Fact]
+    public void StockQueryReadsBranchStockAtHq()
+    {
+        using (Hq tHq = new Hq())
+        {
+            StartPos(tHq.Conn);
+            Assert.Equal(35m, new ItemBLL().GetItemStockQty(PosInit.mBranchNo, "10002"));
+            Assert.Equal(0m, new ItemBLL().GetItemStockQty(PosInit.mBranchNo, "99999"));
+        }
+    }
+
+    [Fact]
+    public void ModifiedPasswordReachesHqAndLastsAfterStartSync()
+    {
+        using (Hq tHq = new Hq())
+        {
+            StartPos(tHq.Conn);
+            SyncAtStart();
+            using (FormModifyPwd tForm = new FormModifyPwd("1001"))
+            {
+                foreach (string tName in new[] { "txtOldPwd", "txtNewPwd", "txtConfirmPwd" })
+                {
+                    ((TextBox)tForm.Controls.Find(tName, true)[0]).Text = tName == "txtOldPwd" ? "1001" : "2468";
+                }
+                Assert.True((bool)typeof(FormModifyPwd).GetMethod("SavePwd", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tForm, null));
+            }
+            Assert.Equal("2468", tHq.Dao.GetObjValue("select oper_pw from t_operator where oper_id = '1001'"));
+            //下次启动的下载不会改回原密码
+            SyncAtStart();
+            using (FormLogin tForm = new FormLogin())
+            {
+                Assert.False(tForm.CheckLogin("1001", "1001"));
+                Assert.True(tForm.CheckLogin("1001", "2468"));
+            }
+        }
+    }
 }

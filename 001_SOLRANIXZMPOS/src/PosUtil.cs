@@ -126,7 +126,11 @@ namespace SOLRANIX.ZM.POS
                 {
                     int.TryParse(lMax.Substring(lPrefix.Length), out lSeq);
                 }
-                mFlowNo = lPrefix + (lSeq + 1).ToString("0000");
+                //非销售收款只有付款流水：跳过付款流水已用的号
+                do
+                {
+                    mFlowNo = lPrefix + (++lSeq).ToString("0000");
+                } while (DBManage.LocalDal.PayFlow_GetCountOfFlowNo(PosInit.mBranchNo, mFlowNo) > 0);
             }
             return mFlowNo;
         }

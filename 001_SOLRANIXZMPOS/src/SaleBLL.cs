@@ -203,10 +203,10 @@ namespace SOLRANIX.ZM.POS
             {
                 return false;
             }
-            //交班对账：本收银员当天到最后一笔支付的收款
+            //交班对账：本收银员上次交班到最后一笔支付的收款
             PayFlowBLL lPayFlowBLL = new PayFlowBLL();
             OperatorInfo lCashier = AppInfo.GetOperator(AppInfo.strOperId);
-            DateTime lStart = DateTime.Today;
+            DateTime lStart = lPayFlowBLL.GetLastAccountTime(PosInit.mBranchNo, PosInit.mPosId, AppInfo.strOperId);
             DateTime lEnd = lPayFlowBLL.GetLastTimeOfPos(PosInit.mBranchNo, PosInit.mPosId, AppInfo.strOperId);
             decimal lCash = lPayFlowBLL.GetTotalPayAmountOfRMB(PosInit.mBranchNo, AppInfo.strOperId, lStart, lEnd);
             List<string> lLines = lPayFlowBLL.GetAccountReport(PosInit.mBranchNo, GlobalInfo.DefaultBranch.BranchName, PosInit.mPosId,

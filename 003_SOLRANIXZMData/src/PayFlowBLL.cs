@@ -35,6 +35,11 @@ namespace SOLRANIX.ZM.Data
             foreach (System.Data.DataRow tDR in tDT.Rows)
             {
                 decimal tAmount = Convert.ToDecimal(tDR["pay_amount"]);
+                //退货从合计中减去
+                if (tDR["sell_way"].ToString() == ((char)PosSaleWay.Return).ToString())
+                {
+                    tAmount = -tAmount;
+                }
                 tTotal += tAmount;
                 string tName = tDR["pay_way"] + "(" + tDR["sell_way"] + ") x" + tDR["pay_count"];
                 rList.Add(tName + AlignText(tAmount.ToString("0.00"), aPrintLen - GetShowLength(tName), ContentAlignment.MiddleRight));
@@ -71,6 +76,14 @@ namespace SOLRANIX.ZM.Data
             return tEndTime ?? DateTime.Today;
         }
 
+        /**
+         * 获取最后交接班时间（交接班报表的开始时间）
+         */
+        public DateTime GetLastAccountTime(string aBranchNo, string aPosId, string aCashierId)
+        {
+            return DBManage.LocalDal.PosAccount_GetLastTime(aBranchNo, aCashierId, aPosId);
+        }
+
         /*
          * 根据查询条件查找交易流水的RMB总和
          */
@@ -97,6 +110,8 @@ namespace SOLRANIX.ZM.Data
                         p.SetValue(t, q.GetValue(o, null), null);
                     }
                 }
+                //款台收款为实收金额（现金不含找零）
+                t.pay_amount = o.convert_amt;
                 tList.Add(t);
             }
             return DBManage.LocalDal.CashierPayflow_Add(tList);

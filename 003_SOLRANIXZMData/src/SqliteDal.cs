@@ -835,9 +835,9 @@ namespace SOLRANIX.ZM.Data
         
         public DataTable CashierPayflow_GetAccount(string aBranchNo, string aCashierId, DateTime aStartTime, DateTime aEndTime)
         {
-            // 交接班: 按付款方式、销售方式汇总
+            // 交接班: 还没交接的付款按付款方式、销售方式汇总
             return this.saleHelper.GetDataTable("select pay_way, sell_way, count(*) as pay_count, sum(pay_amount) as pay_amount from cashier_payflow"
-                + " where branch_no = @branch_no and cashier_no = @cashier_no and oper_date >= @start_time and oper_date <= @end_time"
+                + " where branch_no = @branch_no and cashier_no = @cashier_no and oper_date >= @start_time and oper_date <= @end_time and ifnull(com_flag, '0') <> '1'"
                 + " group by pay_way, sell_way order by pay_way, sell_way", new SQLiteParameter[] { new SQLiteParameter("@branch_no", aBranchNo), new SQLiteParameter("@cashier_no", aCashierId), new SQLiteParameter("@start_time", aStartTime), new SQLiteParameter("@end_time", aEndTime) });
         }
 
@@ -908,7 +908,7 @@ namespace SOLRANIX.ZM.Data
         {
             return ToDecimal(this.saleHelper.GetObjValue("select sum(pay_amount) from cashier_payflow"
                 + " where branch_no = @branch_no and cashier_no = @cashier_no and pay_way = @pay_way"
-                + " and oper_date >= @start_time and oper_date <= @end_time", new SQLiteParameter[] { new SQLiteParameter("@branch_no", aBranchNo), new SQLiteParameter("@cashier_no", aCashierId), new SQLiteParameter("@pay_way", aPayWay), new SQLiteParameter("@start_time", aStartTime), new SQLiteParameter("@end_time", aEndTime) }));
+                + " and oper_date >= @start_time and oper_date <= @end_time and ifnull(com_flag, '0') <> '1'", new SQLiteParameter[] { new SQLiteParameter("@branch_no", aBranchNo), new SQLiteParameter("@cashier_no", aCashierId), new SQLiteParameter("@pay_way", aPayWay), new SQLiteParameter("@start_time", aStartTime), new SQLiteParameter("@end_time", aEndTime) }));
         }
 
         
@@ -1188,8 +1188,21 @@ namespace SOLRANIX.ZM.Data
         public bool PosAccount_Report(string aBranchNo, string aCashierId, string aPosid, DateTime aStartTime,
             DateTime aEndTime, decimal aSaleAmt)
         {
+            SQLiteParameter[] tParams = new SQLiteParameter[] { new SQLiteParameter("@branch_no", aBranchNo), new SQLiteParameter("@cashier_id", aCashierId), new SQLiteParameter("@pos_id", aPosid), new SQLiteParameter("@start_time", aStartTime), new SQLiteParameter("@end_time", aEndTime), new SQLiteParameter("@sale_amt", aSaleAmt), new SQLiteParameter("@oper_date", DateTime.Now) };
+            // 这段时间本收银员、本款台的付款标记为已交接
+            this.saleHelper.ExecuteNonQuery("update cashier_payflow set com_flag = '1' where branch_no = @branch_no and cashier_no = @cashier_id and counter_no = @pos_id"
+                + " and oper_date >= @start_time and oper_date <= @end_time", tParams);
             return this.saleHelper.ExecuteNonQuery("insert into pos_account (branch_no, cashier_id, pos_id, start_time, end_time, sale_amt, oper_date)"
-                + " values (@branch_no, @cashier_id, @pos_id, @start_time, @end_time, @sale_amt, @oper_date)", new SQLiteParameter[] { new SQLiteParameter("@branch_no", aBranchNo), new SQLiteParameter("@cashier_id", aCashierId), new SQLiteParameter("@pos_id", aPosid), new SQLiteParameter("@start_time", aStartTime), new SQLiteParameter("@end_time", aEndTime), new SQLiteParameter("@sale_amt", aSaleAmt), new SQLiteParameter("@oper_date", DateTime.Now) }) > 0;
+                + " values (@branch_no, @cashier_id, @pos_id, @start_time, @end_time, @sale_amt, @oper_date)", tParams) > 0;
+        }
+
+        
+        public DateTime PosAccount_GetLastTime(string aBranchNo, string aCashierId, string aPosid)
+        {
+            // 上次交班的结束时间，没有交过班时为第一笔付款的时间
+            object tValue = this.saleHelper.GetObjValue("select max(end_time) from pos_account where branch_no = @branch_no and cashier_id = @cashier_id and pos_id = @pos_id",
+                new SQLiteParameter[] { new SQLiteParameter("@branch_no", aBranchNo), new SQLiteParameter("@cashier_id", aCashierId), new SQLiteParameter("@pos_id", aPosid) });
+            return tValue == null || tValue == DBNull.Value ? PayFlow_GetMinDate() : Convert.ToDateTime(tValue);
         }
 
         

@@ -439,14 +439,25 @@ namespace System.Data.SQLite
 
         public int Fill(DataSet aDataSet)
         {
-            using (SqliteDataAdapter tAdapter = new SqliteDataAdapter(SelectCommand.Prepared()))
-            {
-                return tAdapter.Fill(aDataSet);
-            }
+            return Fill(aDataSet.Tables.Contains("Table") ? aDataSet.Tables["Table"] : aDataSet.Tables.Add("Table"));
         }
 
+        /// <summary>
+        /// 列先按声明的类型建好，没有声明类型的列（sum() 等）为 object：Mono 的适配器按第一行的值定列类型，
+        /// 第一行为整数时以后各行的小数会被舍入
+        /// </summary>
         public int Fill(DataTable aDataTable)
         {
+            using (SqliteDataReader tReader = SelectCommand.Prepared().ExecuteReader(CommandBehavior.SchemaOnly))
+            {
+                for (int i = 0; i < tReader.FieldCount; i++)
+                {
+                    if (!aDataTable.Columns.Contains(tReader.GetName(i)))
+                    {
+                        aDataTable.Columns.Add(tReader.GetName(i), tReader.GetFieldType(i));
+                    }
+                }
+            }
             using (SqliteDataAdapter tAdapter = new SqliteDataAdapter(SelectCommand.Prepared()))
             {
                 return tAdapter.Fill(aDataTable);

@@ -219,6 +219,44 @@ public class CommandsTests
     }
 
     [Fact]
+    public void CheckAccount_NetOfChangeLessRefunds_FromLastHandover()
+    {
+        StartPos();
+        PayBLL tPayBLL = new PayBLL((FormMain)null, null);
+        //现金付100找零41.10、银行卡5.00、退货27.30
+        Line("1001", 1, 58.9m);
+        tPayBLL.SaveData(new List<PayflowInfo> { PayBLL.NewPayFlow(new PayWayInfo { pay_way = "RMB", pay_name = "人民币", rate = 1 }, 100, 58.9m) });
+        Line("1002", 1, 5);
+        tPayBLL.SaveData(new List<PayflowInfo> { PayBLL.NewPayFlow(new PayWayInfo { pay_way = "CARD", pay_name = "银行卡", rate = 1 }, 5, 5) });
+        Line("1001", 1, 27.3m).sell_way = "B";
+        tPayBLL.SaveData(Cash(27.3m));
+
+        //对账如 DoCheckAccount：上次交班到最后一笔付款；交班后下次只含新的付款
+        PayFlowBLL tPayFlowBLL = new PayFlowBLL();
+        Func<string> tHandOver = () =>
+        {
+            DateTime tStart = tPayFlowBLL.GetLastAccountTime(PosInit.mBranchNo, PosInit.mPosId, "01");
+            DateTime tEnd = tPayFlowBLL.GetLastTimeOfPos(PosInit.mBranchNo, PosInit.mPosId, "01");
+            List<string> tLines = tPayFlowBLL.GetAccountReport(PosInit.mBranchNo, "", PosInit.mPosId, "01", "收银员", tStart, tEnd, 32, "");
+            Assert.True(tPayFlowBLL.ChangeAccount(PosInit.mBranchNo, "01", PosInit.mPosId, tStart, tEnd, 0));
+            return tLines.Find(l => l.StartsWith("合计"));
+        };
+        Assert.EndsWith(" 36.60", tHandOver());
+        Line("1002", 1, 10);
+        tPayBLL.SaveData(Cash(10));
+        Assert.EndsWith(" 10.00", tHandOver());
+    }
+
+    [Fact]
+    public void NotSalesIncome_NextSaleTakesANewFlowNo()
+    {
+        StartPos();
+        string tIncomeNo = (string)Call(new SaleBLL((FormMain)null), "SaveNotSalesIncome", 50m);
+        Line("1001", 1, 10);
+        Assert.NotEqual(tIncomeNo, new PayBLL((FormMain)null, null).SaveData(Cash(10)));
+    }
+
+    [Fact]
     public void OtherCommands_QueryPasswordPrintSerialIncomeAccount()
     {
         StartPos();
@@ -255,7 +293,7 @@ public class CommandsTests
 
         //对账：本收银员的收款合计，交班后记入 pos_account
         PayFlowBLL tPayFlowBLL = new PayFlowBLL();
-        DateTime tStart = DateTime.Today;
+        DateTime tStart = tPayFlowBLL.GetLastAccountTime(PosInit.mBranchNo, PosInit.mPosId, "01");
         DateTime tEnd = tPayFlowBLL.GetLastTimeOfPos(PosInit.mBranchNo, PosInit.mPosId, "01");
         List<string> tLines = tPayFlowBLL.GetAccountReport(PosInit.mBranchNo, "", PosInit.mPosId, "01", "收银员", tStart, tEnd, 32, "");
         Assert.NotNull(tLines);

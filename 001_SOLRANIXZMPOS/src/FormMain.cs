@@ -93,7 +93,8 @@ namespace SOLRANIX.ZM.POS
         public void RefreshSaleList()
         {
             List<SaleFlowInfo> lList = SaleBillBLL.mCurSaleBillInfo.List_SaleFlow;
-            int lIndex = CurRowIndex;
+            //加入了商品时新行为当前行，否则保持原来的当前行
+            int lIndex = lList.Count > dgvSale.Rows.Count ? -1 : CurRowIndex;
             dgvSale.Rows.Clear();
             decimal lTotal = 0;
             decimal lQty = 0;
@@ -124,18 +125,13 @@ namespace SOLRANIX.ZM.POS
         }
 
         /// <summary>
-        /// 作废全部商品
+        /// 作废全部商品（询问和整单作废权限在 PayBLL.AskCancelItems）
         /// </summary>
         public bool POS作废全部商品()
         {
             if (SaleBillBLL.mCurSaleBillInfo.List_SaleFlow.Count == 0)
             {
                 ShowMessage("没有商品");
-                return false;
-            }
-            OperatorInfo lOper = AppInfo.GetOperator(AppInfo.strOperId);
-            if (!PosUtil.CheckOperAuth(ref lOper, OperAuth.AllDelete))
-            {
                 return false;
             }
             SaleBillBLL.mCurSaleBillInfo.List_SaleFlow.Clear();
@@ -146,12 +142,34 @@ namespace SOLRANIX.ZM.POS
             return true;
         }
 
+        /// <summary>
+        /// 按键处理中的未处理异常交给程序的异常处理(Application.ThreadException，显示FormError)：
+        /// Mono的消息循环不捕获按键预处理(ProcessCmdKey)中的异常，异常会结束整个程序
+        /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            try
+            {
+                return ProcessKey(ref msg, keyData);
+            }
+            catch (Exception ex)
+            {
+                Application.OnThreadException(ex);
+                textBox_Input.Focus();
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// 回车加入商品，PLU快捷键，功能键
+        /// </summary>
+        private bool ProcessKey(ref Message msg, Keys keyData)
         {
             switch (keyData)
             {
                 case Keys.Enter:
                     mSaleBLL.FunKeyPLU(true, false);
+                    textBox_Input.Focus();
                     return true;
                 case Keys.Up:
                     CurRowIndex = CurRowIndex - 1;
@@ -166,6 +184,7 @@ namespace SOLRANIX.ZM.POS
             {
                 InputText = lItemNo;
                 mSaleBLL.FunKeyPLU(true, false);
+                textBox_Input.Focus();
                 return true;
             }
             FunctionInfo lFunc;

@@ -97,9 +97,9 @@ namespace SOLRANIX.ZM.POS
             {
                 return true;   
             }
-            // The result of voiding on the main form is passed straight back; false means the bill
-            // is left as it was.
-            bool result = mfrmMain.POS作废全部商品();
+            // Asks the cashier (and checks the AllDelete right) first; the result of voiding on the
+            // main form is passed straight back, false means the bill is left as it was.
+            bool result = AskCancelItems(aCurOperator) && mfrmMain.POS作废全部商品();
             if (result)
             {
                 mListVipCoupon.Clear();

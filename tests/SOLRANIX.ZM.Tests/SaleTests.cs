@@ -1,3 +1,6 @@
+using System;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 
 using SOLRANIX.ZM.Data;
@@ -18,6 +21,35 @@ public class SaleTests
         {
             Message tMsg = new Message();
             return ProcessCmdKey(ref tMsg, aKey);
+        }
+
+        public string MessageText
+        {
+            get { return ((Label)typeof(FormMain).GetField("labelMessage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(this)).Text; }
+        }
+    }
+
+    /// <summary>
+    /// Runs aDo; the first modal window it opens is handed to aOnModal from a forms timer, as the cashier answers it.
+    /// </summary>
+    public static void Answering(Action<Form> aOnModal, Action aDo)
+    {
+        using (System.Windows.Forms.Timer tTimer = new System.Windows.Forms.Timer { Interval = 200 })
+        {
+            tTimer.Tick += delegate
+            {
+                foreach (Form tForm in Application.OpenForms)
+                {
+                    if (tForm.Modal && tForm.Visible)
+                    {
+                        tTimer.Stop();
+                        aOnModal(tForm);
+                        return;
+                    }
+                }
+            };
+            tTimer.Start();
+            aDo();
         }
     }
 
@@ -120,6 +152,63 @@ public class SaleTests
             Assert.True(tMain.POS作废全部商品());
             Assert.Empty(SaleBillBLL.mCurSaleBillInfo.List_SaleFlow);
             Assert.Empty(new CurSaleFlowBLL(SaleBillBLL.mCurSaleBillInfo).GetLastSaleFlowList());
+        }
+    }
+
+    [Fact]
+    public void NewLineBecomesTheCurrentRow()
+    {
+        using (TestFormMain tMain = StartSale())
+        {
+            foreach (string tCode in new[] { "1001", "1002" })
+            {
+                tMain.InputText = tCode;
+                tMain.PressKey(Keys.Enter);
+            }
+            tMain.InputText = "3";
+            Assert.True(tMain.SaleBLL.DoInputNum(false));
+            Assert.Equal(1m, SaleBillBLL.mCurSaleBillInfo.List_SaleFlow[0].sale_qnty);
+            Assert.Equal(3m, SaleBillBLL.mCurSaleBillInfo.List_SaleFlow[1].sale_qnty);
+        }
+    }
+
+    [Fact]
+    public void CancelBillAsksFirst()
+    {
+        using (TestFormMain tMain = StartSale())
+        {
+            tMain.InputText = "1001";
+            tMain.PressKey(Keys.Enter);
+            Answering(f => f.DialogResult = DialogResult.No, () => tMain.DoFunction("CancelAllBill"));
+            Assert.Single(SaleBillBLL.mCurSaleBillInfo.List_SaleFlow);
+            Answering(f => f.DialogResult = DialogResult.Yes, () => tMain.DoFunction("CancelAllBill"));
+            Assert.Empty(SaleBillBLL.mCurSaleBillInfo.List_SaleFlow);
+        }
+    }
+
+    [Fact]
+    public void ErrorDuringSaleShowsFormError()
+    {
+        using (TestFormMain tMain = StartSale())
+        {
+            PosTestEnv.Exec(true, "insert or replace into t_system (branch_no, sys_var_id, sys_var_value) values ('', 'PluFreshWeightLen', 'abc')");
+            int tOpeType;
+            Assert.True(PosInit.InitSystem(false, out tOpeType));
+            //程序启动时登记的异常处理(PosStartup.Program)
+            ThreadExceptionEventHandler tHandler = (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler),
+                typeof(FormMain).Assembly.GetType("PosStartup.Program").GetMethod("OnThreadException", BindingFlags.Static | BindingFlags.NonPublic));
+            Application.ThreadException += tHandler;
+            string tShown = null;
+            try
+            {
+                tMain.InputText = "20001";
+                Answering(f => { tShown = f.GetType().Name; f.Close(); }, () => Assert.True(tMain.PressKey(Keys.Enter)));
+            }
+            finally
+            {
+                Application.ThreadException -= tHandler;
+            }
+            Assert.Equal("FormError", tShown);
         }
     }
 }

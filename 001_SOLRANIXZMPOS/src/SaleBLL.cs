@@ -1225,7 +1225,9 @@ namespace SOLRANIX.ZM.POS
             {
                 if (lForm.ShowDialog(mfrmMain) == DialogResult.OK)
                 {
-                    mfrmMain.ShowMessage("结算完成，流水号 " + lForm.RetFlowNo);
+                    decimal lChange = 0;
+                    lForm.ListPayFlow.ForEach(p => lChange += p.chg_amt);
+                    mfrmMain.ShowMessage("结算完成，流水号 " + lForm.RetFlowNo + "，找零 " + lChange.ToString("0.00"));
                 }
             }
             mfrmMain.RefreshSaleList();

@@ -61,4 +61,17 @@ public class CheckoutTests
             Assert.Single(SaleBillBLL.mCurSaleBillInfo.List_SaleFlow);
         }
     }
+
+    [Fact]
+    public void SaleScreenShowsTheChange()
+    {
+        using (SaleTests.TestFormMain tMain = SaleTests.StartSale())
+        {
+            tMain.InputText = "1002";
+            tMain.PressKey(Keys.Enter);
+            SaleTests.Answering(f => ((FormCheckOut)f).DoPay(FormCheckOut.COIN_RMB, 10m), () => tMain.DoFunction("DoSettlement"));
+            Assert.Empty(SaleBillBLL.mCurSaleBillInfo.List_SaleFlow);
+            Assert.Contains("找零 4.00", tMain.MessageText);
+        }
+    }
 }

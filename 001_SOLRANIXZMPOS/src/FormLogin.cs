@@ -65,6 +65,15 @@ namespace SOLRANIX.ZM.POS
             tBoxOper.Text = operId;
             tBoxOper.ReadOnly = true;
             this.ActiveControl = tBoxPassword;
+            this.FormClosing += new FormClosingEventHandler(this.FormLogin_FormClosing);
+        }
+
+        /// <summary>
+        /// 锁屏：输入该收银员的密码之前不能关闭（Esc、取消、关闭按钮）
+        /// </summary>
+        private void FormLogin_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            e.Cancel = this.DialogResult != DialogResult.OK;
         }
 
         /// <summary>

@@ -1,3 +1,6 @@
+using System.Reflection;
+using System.Windows.Forms;
+
 using SOLRANIX.ZM.POS;
 using Xunit;
 
@@ -26,13 +29,17 @@ public class LoginTests
     }
 
     [Fact]
-    public void LockScreenAcceptsOnlyTheLockedOperator()
+    public void LockScreenAcceptsOnlyTheLockedOperatorAndEscDoesNotUnlock()
     {
         Assert.True(PosTestEnv.Start());
         PosTestEnv.SeedBasics();
         AppInfo.strOperId = "1001";
         using (FormLogin tForm = new FormLogin("1001"))
         {
+            tForm.Show();
+            object[] tArgs = { new Message(), Keys.Escape };
+            Assert.True((bool)typeof(FormLogin).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tForm, tArgs));
+            Assert.True(tForm.Visible);
             Assert.False(tForm.CheckLogin("1002", "5678"));
             Assert.Equal("1001", AppInfo.strOperId);
             Assert.True(tForm.CheckLogin("1001", "1234"));

@@ -14,12 +14,12 @@ namespace SOLRANIX.ZM.Util
         private ILog mLog;
 
         /// <summary>
-        /// 日志目录（程序目录下的 log）
+        /// 日志目录（运行目录下的 Log，PosInit 建立）
         /// </summary>
-        public static readonly string LOG_DIR = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log");
+        public static readonly string LOG_DIR = System.IO.Path.GetFullPath("Log");
 
         /// <summary>
-        /// 每个日志类别一个按日期滚动的文件：log/类别.log
+        /// 每个日志类别一个按日期滚动的文件：Log/类别.log
         /// </summary>
         public Log4Oper(LogType aLogType)
         {

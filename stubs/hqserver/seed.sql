@@ -84,7 +84,10 @@ insert into t_rm_function (branch_no, func_id, func_name, pos_key, type) values
  ('0001', 'DoCheckAccount', '对账', 'F1, Shift', '0'), ('0001', 'DoModifyOperPwd', '改密码', 'F2, Shift', '0'), ('0001', 'DoSwitchTicketPrint', '打印开关', 'F3, Shift', '0'),
  ('0001', 'DoQueryVip', '查会员', 'F4, Shift', '0'), ('0001', 'DoDepositReceive', '收订金', 'F5, Shift', '0'), ('0001', 'DoDepositRefund', '退订金', 'F6, Shift', '0'),
  ('0001', 'DoSaveSaleAsOrder', '转单', 'F7, Shift', '0'), ('0001', 'DoGetOrder', '取单', 'F8, Shift', '0'), ('0001', 'DoWeight', '称重', 'F9, Shift', '0'),
- ('0001', 'DoSysSetting', '系统设置', 'F10, Shift', '0'), ('0001', 'DoQueryStock', '查库存', 'F11, Shift', '0'), ('0001', 'Exit', '退出', 'F12, Shift', '0');
+ ('0001', 'DoSysSetting', '系统设置', 'F10, Shift', '0'), ('0001', 'DoQueryStock', '查库存', 'F11, Shift', '0'), ('0001', 'Exit', '退出', 'F12, Shift', '0'),
+ ('0001', 'DoBargain', '议价', 'F1, Control', '0'), ('0001', 'DoExchangeGood', '换货', 'F2, Control', '0'), ('0001', 'DoRebate', '返券', 'F3, Control', '0'),
+ ('0001', 'DoGift', '礼品卡', 'F4, Control', '0'), ('0001', 'DoBookingGoods', '预定商品', 'F5, Control', '0'), ('0001', 'DoQueryCust', '查客户', 'F6, Control', '0'),
+ ('0001', 'DoCheckSeirals', '序列号', 'F7, Control', '0'), ('0001', 'DoNotSalesIncome', '非销售收款', 'F8, Control', '0');
 create table t_plukey (branch_no nvarchar(100), item_name nvarchar(100), item_no nvarchar(100), memo nvarchar(100), plu_key nvarchar(100));
 insert into t_plukey (branch_no, item_name, item_no, plu_key) values ('0001', '矿泉水550ml', '10001', 'D1, Control'), ('0001', '方便面', '10002', 'D2, Control');
 

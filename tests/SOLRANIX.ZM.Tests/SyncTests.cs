@@ -178,6 +178,14 @@ public class SyncTests
             Assert.Equal("10001", PosTestEnv.Scalar(true, "select item_no from t_item_barcode where item_barcode = '6901234567892'"));
             Assert.Equal(tHq.Count("select count(*) from t_payway"), LocalCount(true, "select count(*) from t_payway"));
             Assert.Equal(2L, LocalCount(true, "select count(*) from t_itemcls"));
+            //键盘映射：Ctrl+F1..F8
+            int tOpeType;
+            Assert.True(PosInit.InitSystem(false, out tOpeType));
+            string[] tFuncs = { "DoBargain", "DoExchangeGood", "DoRebate", "DoGift", "DoBookingGoods", "DoQueryCust", "DoCheckSeirals", "DoNotSalesIncome" };
+            for (int i = 0; i < tFuncs.Length; i++)
+            {
+                Assert.Equal(tFuncs[i], PosInit.mDicPosKeyFun[((Keys.F1 + i) | Keys.Control).ToString()].FuncId);
+            }
             Assert.Equal(tHq.Count("select max(modify_no) from t_item"),
                 Convert.ToInt64(PosTestEnv.Scalar(false, "select break_point from breakpoint where table_name = 't_item'")));
 

@@ -1847,6 +1847,9 @@ namespace SOLRANIX.ZM.POS
             lRow.vip_acc_num = -lNeed;
             lRow.pref_amt += lRow.sale_money;
             lRow.sale_price = 0;
+            //换购的行退出促销，之后的促销重算不再恢复、不再改它的价
+            lRow.plan_no = "";
+            lRow.change_price = "1";
             ReCalcRow(lRow);
             SaveCurSale();
             mfrmMain.RefreshSaleList();

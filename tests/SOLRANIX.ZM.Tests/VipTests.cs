@@ -198,4 +198,29 @@ public class VipTests
             Assert.Equal(6m, Points("V001"));
         }
     }
+
+    [Fact]
+    public void ExchangedLineStaysFreeWhenItsPromotionGrows()
+    {
+        using (SaleTests.TestFormMain tMain = StartVipSale())
+        {
+            //1002 两件起特价 5 元
+            PosTestEnv.Exec(true, "insert into t_plan_master (plan_no, row_id, plan_name, rule_no, rule_condition, rule_result, plu_flag, branch_no, begin_date, end_date, vip_type) values ('P5', 1, 'P5', 'SDTJ', 'SUM(ITEM.QTY)>=2', '', '0', '0001', @p0, @p1, '')",
+                DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"), DateTime.Today.ToString("yyyy-MM-dd"));
+            PosTestEnv.Exec(true, "insert into t_plan_detail (plan_no, row_id, plu_type, plu_no, group_no, sale_qnty, sale_price) values ('P5', 1, 'I', '1002', 0, 0, 5)");
+            Assert.True(SwitchVip(tMain, "V001"));
+            Add(tMain, "1002");
+            Add(tMain, "1002");
+            tMain.CurRowIndex = 0;
+            Assert.True(tMain.SaleBLL.DoGift());
+            Add(tMain, "1002");
+            Assert.Equal(0m, SaleBillBLL.mCurSaleBillInfo.List_SaleFlow[0].sale_money);
+            using (FormCheckOut tPay = new FormCheckOut(tMain, false, null, null, null))
+            {
+                Assert.True(tPay.DoPay(FormCheckOut.COIN_RMB, 10m));
+            }
+            //100 - 50 换购 + 10 积分
+            Assert.Equal(60m, Points("V001"));
+        }
+    }
 }

@@ -58,7 +58,10 @@ namespace SOLRANIX.ZM.POS
         private bool mIsPaying;
         private CurSaleFlowBLL mCurSaleFlowBLL;
         private PayWayBLL mPayWayBLL;
-        private SaleSpeInfo mOrderSSI;
+        /// <summary>
+        /// 取单时订单的订金单（SaleBLL.GetOrder），销售结算时抵扣应收，结算或作废后清空
+        /// </summary>
+        public static SaleSpeInfo mOrderSSI;
         private decimal mDiscountAmt;
         private Color mSelectedBackColor;
         private Font mGridFont;
@@ -137,6 +140,7 @@ namespace SOLRANIX.ZM.POS
             mSSI = aSSI;
             //订金单：应收为本次订金，不是当前销售单
             mTotalAmt = aSSI.pay_amt ?? 0;
+            mDiscountAmt = 0;
             RefreshPay();
         }
 
@@ -155,6 +159,8 @@ namespace SOLRANIX.ZM.POS
             {
                 mTotalAmt += lRow.sale_money;
             }
+            //取单的订金抵扣应收
+            mDiscountAmt = mOrderSSI == null ? 0 : Math.Min(mOrderSSI.payed_amt ?? 0, mTotalAmt);
             mListPayWay = mPayWayBLL.GetModelList() ?? new List<PayWayInfo>();
             InitializeComponent();
             InitPayWayButtons();
@@ -264,6 +270,11 @@ namespace SOLRANIX.ZM.POS
         /// <returns>是否已付清并保存</returns>
         public bool DoPay(string aPayWay, decimal aAmt)
         {
+            //订金已抵扣全部应收：不用再付款
+            if (mOrderSSI != null && UnPayAmt <= 0)
+            {
+                return FinishPay();
+            }
             if (aAmt <= 0 || UnPayAmt <= 0)
             {
                 lhLabel5.Text = "付款金额必须大于0";
@@ -362,6 +373,16 @@ namespace SOLRANIX.ZM.POS
             {
                 lhLabel5.Text = "保存单据失败";
                 return false;
+            }
+            if (mSSI == null && mOrderSSI != null)
+            {
+                //订金已用于本单，订金单记为销售(2)
+                mOrderSSI.pay_flag = "2";
+                using (DepositBLL lDepositBLL = new DepositBLL())
+                {
+                    lDepositBLL.UpdateDeposit(new List<SaleSpeInfo> { mOrderSSI }, null);
+                }
+                mOrderSSI = null;
             }
             decimal lChange = 0;
             mListPayFlow.ForEach(p => lChange += p.chg_amt);

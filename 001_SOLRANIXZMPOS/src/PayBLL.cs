@@ -103,6 +103,7 @@ namespace SOLRANIX.ZM.POS
             if (result)
             {
                 mListVipCoupon.Clear();
+                FormCheckOut.mOrderSSI = null;
             }
             return result;
         }

@@ -1424,6 +1424,13 @@ namespace SOLRANIX.ZM.POS
             {
                 SaleBillBLL.mCurSaleBillInfo.Vip_Code = lVipNo;
             }
+            //订单的订金（订金单号即订单号），结算时抵扣
+            if (mDepositBLL == null)
+            {
+                mDepositBLL = new DepositBLL();
+            }
+            SaleSpeInfo lSSI = mDepositBLL.GetSaleSpeModel(aOrderNo, GlobalInfo.DefaultBranch.BranchNo, "");
+            FormCheckOut.mOrderSSI = lSSI != null && (lSSI.payed_amt ?? 0) > 0 ? lSSI : null;
             lOrderBLL.UpdateRetOrder(aOrderNo, PosUtil.GetFlowNo());
             SaveCurSale();
             ShowMessage("已取订单 " + aOrderNo);

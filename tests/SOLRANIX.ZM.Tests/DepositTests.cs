@@ -147,4 +147,36 @@ public class DepositTests
             Assert.Empty(SaleBillBLL.mCurSaleBillInfo.List_SaleFlow);
         }
     }
+
+    [Fact]
+    public void BookingDepositIsCreditedWhenTheOrderIsTaken()
+    {
+        using (SaleTests.TestFormMain tMain = SaleTests.StartSale())
+        {
+            //预订 9.5 元，收 5 元订金（订金单号即订单号，如 DoBookingGoods）
+            tMain.InputText = "1001";
+            tMain.PressKey(Keys.Enter);
+            tMain.InputText = "1002";
+            tMain.PressKey(Keys.Enter);
+            string tOrderNo;
+            using (FormOrderInput tForm = new FormOrderInput(SaleTests.Total()))
+            {
+                tOrderNo = tMain.SaleBLL.SaveSaleAsOrder(tForm.OSFI);
+            }
+            using (FormCheckOut tPay = new FormCheckOut(tMain, new SaleSpeInfo { flow_no = tOrderNo, sale_amt = 9.5m, pay_amt = 5m, pay_flag = "0" }))
+            {
+                Assert.True(tPay.DoPay(FormCheckOut.COIN_RMB, 5m));
+            }
+
+            //取单：只收余款，订金单记为已销售
+            tMain.InputText = tOrderNo;
+            Assert.True(tMain.SaleBLL.DoGetOrder());
+            using (FormCheckOut tPay = new FormCheckOut(tMain, false, null, null, null))
+            {
+                Assert.Equal(4.5m, tPay.UnPayAmt);
+                Assert.True(tPay.DoPay(FormCheckOut.COIN_RMB, 4.5m));
+            }
+            Assert.Equal("2", PosTestEnv.Scalar(false, "select pay_flag from salespe where flow_no = @p0", tOrderNo).ToString());
+        }
+    }
 }

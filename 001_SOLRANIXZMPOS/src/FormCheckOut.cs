@@ -159,8 +159,10 @@ namespace SOLRANIX.ZM.POS
             {
                 mTotalAmt += lRow.sale_money;
             }
-            //取单的订金抵扣应收
-            mDiscountAmt = mOrderSSI == null ? 0 : Math.Min(mOrderSSI.payed_amt ?? 0, mTotalAmt);
+            //取单的订金、微信订单线上已付的金额抵扣应收
+            mDiscountAmt = mOrderSSI == null ? 0 : mOrderSSI.payed_amt ?? 0;
+            aListWxOrder?.ForEach(o => mDiscountAmt += o.wx_money);
+            mDiscountAmt = Math.Min(mDiscountAmt, mTotalAmt);
             mListPayWay = mPayWayBLL.GetModelList() ?? new List<PayWayInfo>();
             InitializeComponent();
             InitPayWayButtons();
@@ -270,8 +272,8 @@ namespace SOLRANIX.ZM.POS
         /// <returns>是否已付清并保存</returns>
         public bool DoPay(string aPayWay, decimal aAmt)
         {
-            //订金已抵扣全部应收：不用再付款
-            if (mOrderSSI != null && UnPayAmt <= 0)
+            //订金或微信订单已抵扣全部应收：不用再付款
+            if (mDiscountAmt > 0 && UnPayAmt <= 0)
             {
                 return FinishPay();
             }

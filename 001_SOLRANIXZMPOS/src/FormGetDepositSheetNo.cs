@@ -25,19 +25,42 @@ namespace SOLRANIX.ZM.POS
         }
         #endregion
 
+        /// <summary>
+        /// 输入的是微信订单号（微信订单结算）
+        /// </summary>
+        private bool mIsWxOrder;
+
         public FormGetDepositSheetNo()
         {
             InitializeComponent();
         }
 
         /// <summary>
-        /// 订金单号不能为空，且须是本店存在的订金单
+        /// aIsWxOrder 为 true 时输入微信订单号
+        /// </summary>
+        public FormGetDepositSheetNo(bool aIsWxOrder)
+            : this()
+        {
+            mIsWxOrder = aIsWxOrder;
+            if (aIsWxOrder)
+            {
+                labTitle.Text = "微信订单";
+                labSheetNo.Text = "订单号：";
+            }
+        }
+
+        /// <summary>
+        /// 单号不能为空，且须是本店存在的订金单；微信订单须是本店未结算(status 0)的微信订单
         /// </summary>
         public bool CheckSheetNo()
         {
             if (string.IsNullOrEmpty(this.RetSheetNo))
             {
                 return false;
+            }
+            if (mIsWxOrder)
+            {
+                return OrderBillWeixinBLL.Instance.GetModelList(this.RetSheetNo, GlobalInfo.DefaultBranch.BranchNo).Exists(o => o.status == 0);
             }
             return new DepositBLL().GetSaleSpeModel(this.RetSheetNo, GlobalInfo.DefaultBranch.BranchNo, "") != null;
         }
@@ -56,7 +79,7 @@ namespace SOLRANIX.ZM.POS
                 {
                     // On a rejected number the dialog stays open and the label says why.
                     returnLabel.Visible = true;
-                    returnLabel.Text = "订金单[" + this.RetSheetNo + "]不存在";
+                    returnLabel.Text = labTitle.Text + "[" + this.RetSheetNo + "]不存在";
                 }
             }
         }

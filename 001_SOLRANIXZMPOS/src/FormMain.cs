@@ -209,6 +209,16 @@ namespace SOLRANIX.ZM.POS
                 case "DoBookingGoods": mSaleBLL.DoBookingGoods(); break;
                 case "DoGetOrder": mSaleBLL.DoGetOrder(); break;
                 case "DoSaveSaleAsOrder": mSaleBLL.DoSaveSaleAsOrder(); break;
+                case "DoSettlementOnline":
+                    //微信订单：输入订单号，取本店的微信订单结算当前销售单
+                    using (FormGetDepositSheetNo lForm = new FormGetDepositSheetNo(true))
+                    {
+                        if (lForm.ShowDialog(this) == DialogResult.OK)
+                        {
+                            mSaleBLL.DoSettlementOnline(OrderBillWeixinBLL.Instance.GetModelList(lForm.RetSheetNo, GlobalInfo.DefaultBranch.BranchNo));
+                        }
+                    }
+                    break;
                 case "DoQueryCust": mSaleBLL.DoQueryCust(); break;
                 case "DoWeight": mSaleBLL.DoWeight(); break;
                 case "DoQueryItem": mSaleBLL.DoQueryItem(); break;

@@ -1,13 +1,15 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Data.SQLite;
 using SOLRANIX.ZM.Util;
 using SOLRANIX.ZM.DAO;
 
 namespace SOLRANIX.ZM.Data
 {
     /// <summary>
-    /// 总部微信订单表 t_order_bill_weixin（明细 t_order_bill_weixin_detail）的数据访问。
+    /// 微信订单表 t_order_bill_weixin（明细 t_order_bill_weixin_detail）的数据访问：查询读从总部下载到本地商品库的表，
+    /// Add 写总部，UpdateState 写本地和总部。
     /// Add and UpdateState return an empty string on success, else the error message.
     /// </summary>
     public class SS_OrderBillWeixinDAL
@@ -47,6 +49,10 @@ namespace SOLRANIX.ZM.Data
         public string UpdateState(string aSheetNo,int aStatue)
         {
             string tRet = "";
+            //本地与总部都记新状态，下次下载不会带回旧状态
+            DBManage.LocalDal.GetItemHelper().ExecuteNonQuery("update t_order_bill_weixin set status = @status where sheet_no = @sheet_no",
+                new SQLiteParameter("@status", aStatue),
+                new SQLiteParameter("@sheet_no", aSheetNo ?? ""));
             tRet = this.Execute("update t_order_bill_weixin set status = @status where sheet_no = @sheet_no",
                 new SqlParameter("@status", aStatue),
                 new SqlParameter("@sheet_no", aSheetNo ?? ""));
@@ -73,10 +79,10 @@ namespace SOLRANIX.ZM.Data
             if (aEndDate != null) tSql += " and paydate <= @end_date";
             tSql += " order by paydate";
             tRet = this.Query(tSql,
-                new SqlParameter("@sheet_no", aSheetNo ?? ""),
-                new SqlParameter("@branch_no", aBranchNo ?? ""),
-                new SqlParameter("@start_date", (object)aStartDate ?? DBNull.Value),
-                new SqlParameter("@end_date", (object)aEndDate ?? DBNull.Value));
+                new SQLiteParameter("@sheet_no", aSheetNo ?? ""),
+                new SQLiteParameter("@branch_no", aBranchNo ?? ""),
+                new SQLiteParameter("@start_date", (object)aStartDate ?? DBNull.Value),
+                new SQLiteParameter("@end_date", (object)aEndDate ?? DBNull.Value));
             return tRet;
         }
 
@@ -84,7 +90,7 @@ namespace SOLRANIX.ZM.Data
         {
             DataTable tRet = null;
             tRet = this.Query("select * from t_order_bill_weixin_detail where sheet_no = @sheet_no",
-                new SqlParameter("@sheet_no", aSheetNo ?? ""));
+                new SQLiteParameter("@sheet_no", aSheetNo ?? ""));
             return tRet;
         }
 
@@ -114,20 +120,13 @@ namespace SOLRANIX.ZM.Data
         }
 
         /// <summary>
-        /// 在总部数据库查询，总部连不上时返回null
+        /// 在本地商品库（总部下载的表）查询，出错时返回null
         /// </summary>
-        private DataTable Query(string aSql, params SqlParameter[] aParams)
+        private DataTable Query(string aSql, params SQLiteParameter[] aParams)
         {
             try
             {
-                DataTable rDT = new DataTable();
-                using (SqlConnection tConn = new SqlConnection(ConfigUtil._CONN))
-                using (SqlDataAdapter tAdapter = new SqlDataAdapter(aSql, tConn))
-                {
-                    tAdapter.SelectCommand.Parameters.AddRange(aParams);
-                    tAdapter.Fill(rDT);
-                }
-                return rDT;
+                return DBManage.LocalDal.GetItemHelper().GetDataTable(aSql, aParams);
             }
             catch (Exception ex)
             {

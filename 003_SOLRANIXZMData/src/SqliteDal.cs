@@ -319,6 +319,7 @@ namespace SOLRANIX.ZM.Data
             CreateCashBoxTable();
             CreateVipItemTables();
             CreateLhPayTable();
+            CreateOrderBillWeixinTable();
         }
 
         
@@ -327,6 +328,14 @@ namespace SOLRANIX.ZM.Data
         {
             // 商品供应商
             this.itemHelper.ExecuteNonQuery("create table if not exists t_itemspl (item_no varchar(100) not null, supcust_no varchar(100) not null, memo varchar(100), primary key (item_no, supcust_no))");
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void CreateOrderBillWeixinTable()
+        {
+            // 微信订单（从总部下载）：wx_money 线上已付金额，status 1 为已结算
+            this.itemHelper.ExecuteNonQuery("create table if not exists t_order_bill_weixin (sheet_no varchar(100) not null, branch_no varchar(100), vip_no varchar(100), weixin_no varchar(100), machine_no varchar(100), wx_money numeric(16,4), paydate datetime, status integer, primary key (sheet_no))");
         }
 
         

@@ -168,6 +168,7 @@ namespace SOLRANIX.ZM.DataSync
                 { "t_plan_branch", "促销方案门店", null },
                 { "t_plan_send_barcode", "促销赠品", null },
                 { "t_plan_send_barcode_qty", "促销赠品数量", null },
+                { "t_order_bill_weixin", "微信订单", null },
             };
             List<DataDownloadParm> rList = new List<DataDownloadParm>();
             for (int i = 0; i < tTables.GetLength(0); i++)

@@ -99,3 +99,9 @@ insert into viptype (type_id, type_name, price_type) values ('1', '金卡', 1);
 insert into vipinfo (card_id, card_no, card_type, vip_name, card_status, branch_no, acc_num, now_acc_num) values ('V001', 'N001', '1', '张三', '0', '0001', 500, 500);
 insert into vipset (vip_type, jf_type, vip_item_cls, vip_amt, vip_num, low_amt, high_amt) values ('1', '0', '', 1, 1, 0, 999999);
 insert into t_payway (pay_way, pay_name, pay_flag, acc_flag, jf_flag, rate, is_display) values ('JF', '积分', '1', '0', '0', 100, '1');
+
+-- WeChat orders paid online (wx_money), settled at the till with Ctrl+F9 (status 1 = settled)
+create table t_order_bill_weixin (sheet_no nvarchar(100) primary key, branch_no nvarchar(100), vip_no nvarchar(100), weixin_no nvarchar(100), machine_no nvarchar(100), wx_money numeric(16,4), paydate datetime, status int);
+insert into t_order_bill_weixin (sheet_no, branch_no, vip_no, weixin_no, machine_no, wx_money, paydate, status) values
+ ('WX0001', '0001', '', '4200000001202401010001', '', 4.5, '2024-01-01 10:00:00', 0), ('WX0002', '0001', '', '4200000001202401010002', '', 6.5, '2024-01-01 11:00:00', 0);
+insert into t_rm_function (branch_no, func_id, func_name, pos_key, type) values ('0001', 'DoSettlementOnline', '微信订单', 'F9, Control', '0');

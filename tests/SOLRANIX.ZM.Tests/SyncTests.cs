@@ -268,4 +268,59 @@ public class SyncTests
             Assert.Equal(2L, tHq.Count("select count(*) from payflow"));
         }
     }
+
+    [Fact]
+    public void WeChatOrderComesDownAndSettlesTheSale()
+    {
+        using (Hq tHq = new Hq())
+        {
+            StartPos(tHq.Conn);
+            SyncAtStart();
+            Assert.Equal(4.5m, Convert.ToDecimal(PosTestEnv.Scalar(true, "select wx_money from t_order_bill_weixin where sheet_no = 'WX0001'")));
+            using (SaleTests.TestFormMain tMain = new SaleTests.TestFormMain())
+            using (System.Windows.Forms.Timer tDriver = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                tMain.InputText = "10002";
+                tMain.PressKey(Keys.Enter);
+                tMain.InputText = "10001";
+                tMain.PressKey(Keys.Enter);
+                string tFlowNo = PosUtil.GetFlowNo();
+                //微信订单号窗口输入 WX0001；结算窗口应收 6.50 - 线上已付 4.50
+                decimal tUnPay = -1;
+                int tTicks = 0;
+                tDriver.Tick += delegate
+                {
+                    foreach (Form tForm in new System.Collections.ArrayList(Application.OpenForms))
+                    {
+                        if (!tForm.Visible)
+                        {
+                            continue;
+                        }
+                        if (++tTicks > 150)
+                        {
+                            //失败时不挂住测试
+                            tForm.DialogResult = DialogResult.Cancel;
+                        }
+                        else if (tForm is FormGetDepositSheetNo)
+                        {
+                            tForm.Controls.Find("txtSheetNo", true)[0].Text = "WX0001";
+                            tForm.GetType().GetMethod("SheetNoKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tForm, new object[] { tForm, new KeyEventArgs(Keys.Enter) });
+                        }
+                        else if (tForm is FormCheckOut && tUnPay < 0)
+                        {
+                            tUnPay = ((FormCheckOut)tForm).UnPayAmt;
+                            ((FormCheckOut)tForm).DoPay(FormCheckOut.COIN_RMB, tUnPay);
+                        }
+                    }
+                };
+                tDriver.Start();
+                tMain.DoFunction("DoSettlementOnline");
+                Assert.Equal(2m, tUnPay);
+                Assert.Equal(2L, LocalCount(false, "select count(*) from saleflow where flow_no = @p0", tFlowNo));
+                Assert.Equal(1L, LocalCount(true, "select count(*) from t_order_bill_weixin where sheet_no = 'WX0001' and status = 1"));
+                Assert.Equal(1L, tHq.Count("select count(*) from t_order_bill_weixin where sheet_no = 'WX0001' and status = 1"));
+                Assert.Contains("微信订单:WX0001", File.ReadAllText(Path.Combine(PosTestEnv.Dir, "Device", "printer.txt"), System.Text.Encoding.GetEncoding("GB2312")));
+            }
+        }
+    }
 }

@@ -349,7 +349,7 @@ namespace SOLRANIX.ZM.POS
             lList.Add(new PrintString("时间:" + mLastBillDate.ToString("yyyy-MM-dd HH:mm:ss")));
             if (aWxOrder != null)
             {
-                lList.Add(new PrintString("微信订单:" + aWxOrder.sheet_no));
+                lList.Add(new PrintString("微信订单:" + aWxOrder.sheet_no + " 已付:" + aWxOrder.wx_money.ToString("0.00")));
             }
             lPrinter.PrintDivLine(lList);
             decimal lTotal = 0;

@@ -1426,6 +1426,13 @@ namespace SOLRANIX.ZM.POS
             {
                 SaleBillBLL.mCurSaleBillInfo.Vip_Code = lVipNo;
             }
+            //订单的订金（订金单号即订单号），结算时抵扣
+            if (mDepositBLL == null)
+            {
+                mDepositBLL = new DepositBLL();
+            }
+            SaleSpeInfo lSSI = mDepositBLL.GetSaleSpeModel(aOrderNo, GlobalInfo.DefaultBranch.BranchNo, "");
+            FormCheckOut.mOrderSSI = lSSI != null && (lSSI.payed_amt ?? 0) > 0 ? lSSI : null;
             lOrderBLL.UpdateRetOrder(aOrderNo, PosUtil.GetFlowNo());
             SaveCurSale();
             ShowMessage("已取订单 " + aOrderNo);
@@ -1849,6 +1856,9 @@ namespace SOLRANIX.ZM.POS
             lRow.vip_acc_num = -lNeed;
             lRow.pref_amt += lRow.sale_money;
             lRow.sale_price = 0;
+            //换购的行退出促销，之后的促销重算不再恢复、不再改它的价
+            lRow.plan_no = "";
+            lRow.change_price = "1";
             ReCalcRow(lRow);
             SaveCurSale();
             mfrmMain.RefreshSaleList();

@@ -107,3 +107,9 @@ insert into t_payway (pay_way, pay_name, pay_flag, acc_flag, jf_flag, rate, is_d
 create table t_branch_stock (branch_no nvarchar(100) not null, item_no nvarchar(100) not null, stock_qty numeric(16,4), route_qty numeric(16,4), avg_cost numeric(16,4), cost_amt numeric(16,4), last_inprice numeric(16,4), last_baseprice numeric(16,4), min_qty numeric(16,4), max_qty numeric(16,4), acc_qty numeric(16,4), oper_date datetime, com_flag nvarchar(10), dd_qty numeric(16,4), primary key (branch_no, item_no));
 insert into t_branch_stock (branch_no, item_no, stock_qty, route_qty, avg_cost, cost_amt, last_inprice, min_qty, max_qty) values
  ('0001', '10001', 120, 0, 1.2, 144, 1.2, 20, 500), ('0001', '10002', 35, 0, 3.0, 105, 3.0, 10, 200), ('0001', '20001', 12.5, 0, 9.0, 112.5, 9.0, 5, 100);
+
+-- WeChat orders paid online (wx_money), settled at the till with Ctrl+F9 (status 1 = settled)
+create table t_order_bill_weixin (sheet_no nvarchar(100) primary key, branch_no nvarchar(100), vip_no nvarchar(100), weixin_no nvarchar(100), machine_no nvarchar(100), wx_money numeric(16,4), paydate datetime, status int);
+insert into t_order_bill_weixin (sheet_no, branch_no, vip_no, weixin_no, machine_no, wx_money, paydate, status) values
+ ('WX0001', '0001', '', '4200000001202401010001', '', 4.5, '2024-01-01 10:00:00', 0), ('WX0002', '0001', '', '4200000001202401010002', '', 6.5, '2024-01-01 11:00:00', 0);
+insert into t_rm_function (branch_no, func_id, func_name, pos_key, type) values ('0001', 'DoSettlementOnline', '微信订单', 'F9, Control', '0');

@@ -94,7 +94,15 @@ namespace SOLRANIX.ZM.POS
         {
             if (keyData == Keys.Enter)
             {
-                mSaleBLL.ZZ_FunKeyPLU(true, false);
+                try
+                {
+                    mSaleBLL.ZZ_FunKeyPLU(true, false);
+                }
+                catch (Exception ex)
+                {
+                    //Mono的消息循环不捕获ProcessCmdKey中的异常：交给程序的异常处理(FormError)
+                    Application.OnThreadException(ex);
+                }
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);

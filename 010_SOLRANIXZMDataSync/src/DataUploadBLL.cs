@@ -226,10 +226,10 @@ namespace SOLRANIX.ZM.DataSync
                     rOk = UploadSale(transParm);
                     break;
                 case TABLE_CASHIER:
-                    rOk = UploadCashier();
+                    rOk = UploadCashier(transParm);
                     break;
                 case TABLE_OPERLOG:
-                    rOk = UploadLog();
+                    rOk = UploadLog(transParm);
                     break;
                 default:
                     tResult.RowCount = UploadTable(transParm.TableName);
@@ -241,18 +241,18 @@ namespace SOLRANIX.ZM.DataSync
         }
 
         //上传功能模块
-        public bool UploadCashier()
+        public bool UploadCashier(DataUploadParm transParm)
         {
-            UploadTable(TABLE_CASHIER);
+            transParm.Result.RowCount = UploadTable(TABLE_CASHIER);
             return true;
         }
 
         /// <summary>
         /// Uploads operation log records.
         /// </summary>
-        public bool UploadLog()
+        public bool UploadLog(DataUploadParm transParm)
         {
-            UploadTable(TABLE_OPERLOG);
+            transParm.Result.RowCount = UploadTable(TABLE_OPERLOG);
             return true;
         }
 

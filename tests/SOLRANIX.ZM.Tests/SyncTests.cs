@@ -268,4 +268,26 @@ public class SyncTests
             Assert.Equal(2L, tHq.Count("select count(*) from payflow"));
         }
     }
+
+    [Fact]
+    public void UploadGivesTheCountsOfCashierAndLogRows()
+    {
+        using (Hq tHq = new Hq())
+        {
+            StartPos("Data Source=127.0.0.1,1;Initial Catalog=hq;User ID=sa;Password=sa;Connect Timeout=1");
+            PosTestEnv.SeedBasics();
+            SellAndPay("1002");
+            long tLogs = LocalCount(false, "select count(*) from operator_log where upload_flag = '0'");
+            ConfigUtil._CONN = tHq.Conn;
+            DBManage.InitServerDal();
+            //FormDataSync 显示的是各表 UploadData 后的 Result.RowCount
+            DataUploadBLL tUpload = new DataUploadBLL(DBManage.GetLocalSaleHelperStr());
+            DataUploadParm tCashier = new DataUploadParm { TableName = DataUploadBLL.TABLE_CASHIER };
+            DataUploadParm tLog = new DataUploadParm { TableName = DataUploadBLL.TABLE_OPERLOG };
+            Assert.True(tUpload.UploadData(tCashier) && tUpload.UploadData(tLog));
+            Assert.Equal(1, tCashier.Result.RowCount);
+            Assert.True(tLogs > 0);
+            Assert.Equal(tLogs, tLog.Result.RowCount);
+        }
+    }
 }

@@ -222,6 +222,11 @@ namespace SOLRANIX.ZM.POS
                 return true;
             }
             WeighingDevice lDevice = WeighingDevice.Instance;
+            //已打开的电子秤（再次初始化时）不重新打开
+            if (lDevice.IsWorking())
+            {
+                return true;
+            }
             lDevice.SetEventNotify(lDevice.WeighingEventNofity);
             string lResult = lDevice.SetDeviceParam(lType.ParamValue, "", 0, 0, "", "");
             if (lResult.Equals(ErrorCode.SUCCESS))

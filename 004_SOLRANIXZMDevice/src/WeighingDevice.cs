@@ -332,25 +332,24 @@ namespace SOLRANIX.ZM.Device
             if (this.DEVICE_DJ_PS1.Equals(this.mDeviceType)) //PS1
             {
                 rWeighingDeviceDJPS1 = new WeighingDeviceDJPS1();
-                this.mIWeighingDeviceObj = rWeighingDeviceDJPS1;
                 rIWeighingDevice = rWeighingDeviceDJPS1;
             }
             else if (this.DEVICE_DJ_OS2X.Equals(this.mDeviceType)) //OS2X
             {
                 rWeighingDeviceDJOS2X = new WeighingDeviceDJOS2X();
-                this.mIWeighingDeviceObj = rWeighingDeviceDJOS2X;
                 rIWeighingDevice = rWeighingDeviceDJOS2X;
             }
             else if (this.DEVICE_DH_PSX.Equals(this.mDeviceType)) //PSX
             {
                 rWeighingDeviceDHPSX = new WeighingDeviceDHPSX();
-                this.mIWeighingDeviceObj = rWeighingDeviceDHPSX;
                 rIWeighingDevice = rWeighingDeviceDHPSX;
             }
 
-            //2.設置事件通知對象及稱重設備參數
+            //2.關閉原有的稱重設備，設置事件通知對象及稱重設備參數
             if (null != rIWeighingDevice)
             {
+                this.Stop();
+                this.mIWeighingDeviceObj = rIWeighingDevice;
                 rIWeighingDevice.SetEventNotify(this.mEventNofity);
                 rst = rIWeighingDevice.SetParam(aPortName, aBaudRate, aDataBits, aStopByte, aCheckType);
             }

@@ -326,6 +326,8 @@ namespace SOLRANIX.ZM.Device
                 catch (Exception ex)
                 {
                     Logging.Error(CLASS_NAME + " MonoReadLoop " + ex.Message);
+                    //讀取出錯（電子秤斷開）：停止接收，報告未連接
+                    mSignal = false;
                 }
                 System.Threading.Thread.Sleep(50);
             }

@@ -30,10 +30,7 @@ public class WeighingTests
         {
             try
             {
-                for (int i = 0; i < 50 && !File.Exists(tLink); i++)
-                {
-                    Thread.Sleep(100);
-                }
+                string tPty = tScale.StandardOutput.ReadLine();
                 using (SaleTests.TestFormMain tMain = SaleTests.StartSale())
                 {
                     foreach (string[] tParam in new[] { new[] { "WeighingDevice", "DH-PSX" }, new[] { "WeighingDevice.SerialPort", tLink },
@@ -42,9 +39,12 @@ public class WeighingTests
                     {
                         PosTestEnv.Exec(true, "insert or replace into t_system (branch_no, sys_var_id, sys_var_value) values ('', @p0, @p1)", tParam[0], tParam[1]);
                     }
+                    //总部可连接时 FormStart 初始化两次：秤口只打开一次
                     int tOpeType;
-                    Assert.True(PosInit.InitSystem(false, out tOpeType));
+                    Assert.True(PosInit.InitSystem(false, out tOpeType) && PosInit.InitSystem(false, out tOpeType));
                     Assert.True(WeighingDevice.Instance.IsWorking());
+                    Process tLs = Process.Start(new ProcessStartInfo("ls", "-l /proc/" + Process.GetCurrentProcess().Id + "/fd") { UseShellExecute = false, RedirectStandardOutput = true });
+                    Assert.Single(tLs.StandardOutput.ReadToEnd().Split('\n'), l => l.EndsWith(" " + tPty));
 
                     tMain.InputText = "F1";
                     Assert.Equal(1, tMain.SaleBLL.FunKeyPLU(true, false));
@@ -63,12 +63,25 @@ public class WeighingTests
                     tMain.SaleBLL.FunKeyPLU(true, false);
                     tMain.CurRowIndex = 1;
                     Assert.False(tMain.SaleBLL.DoWeight());
+
+                    //电子秤断开后报告未连接，不取上次的重量
+                    tScale.Kill();
+                    for (int i = 0; i < 50 && WeighingDevice.Instance.IsWorking(); i++)
+                    {
+                        Thread.Sleep(100);
+                    }
+                    tMain.CurRowIndex = 0;
+                    Assert.False(tMain.SaleBLL.DoWeight());
+                    Assert.False(WeighingDevice.Instance.IsWorking());
                 }
             }
             finally
             {
                 WeighingDevice.Instance.Stop();
-                tScale.Kill();
+                if (!tScale.HasExited)
+                {
+                    tScale.Kill();
+                }
             }
         }
     }

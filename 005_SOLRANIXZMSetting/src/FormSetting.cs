@@ -254,7 +254,8 @@ namespace SOLRANIX.ZM.Setting
                 {
                     if (!object.ReferenceEquals(this.LocalDao.queryForObject(sql), System.DBNull.Value))
                     {
-                        objTextBox.Text = System.Convert.ToString(this.LocalDao.queryForObject(sql));
+                        //本门店没有自己的值时显示默认值
+                        objTextBox.Text = System.Convert.ToString(this.LocalDao.queryForObject(sql) ?? this.mSysDataDT.Rows[i]["Parm_Default"]);
                     }
                 }
                 this.panel_Main.Controls.Add(objTextBox);
@@ -273,8 +274,9 @@ namespace SOLRANIX.ZM.Setting
                 }
                 this.panel_Main.Controls.Add(objLabel);
             }
-            //高度
+            //高度：窗体随参数行加高，按钮在参数行下方
             this.panel_Main.Height = this.mSysDataDT.Rows.Count * 28;
+            this.ClientSize = new System.Drawing.Size(this.ClientSize.Width, this.panel_Main.Bottom + this.panel_Footer.Height);
         }
 
         /// <summary>初始化界面数据</summary>

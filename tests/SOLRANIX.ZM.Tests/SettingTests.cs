@@ -61,6 +61,8 @@ public class SettingTests
 
         using (TestFormSetting tForm = new TestFormSetting())
         {
+            //本门店没有值时显示默认值
+            Assert.Equal("欢迎光临", tForm.Box("小票抬头").Text);
             tForm.Box("小票抬头").Text = "本店欢迎您";
             tForm.Save();
         }

@@ -195,6 +195,11 @@ namespace SOLRANIX.ZM.POS
         public string RetFlowNo { get; private set; }
 
         /// <summary>
+        /// 保存后的找零
+        /// </summary>
+        public decimal RetChange { get; private set; }
+
+        /// <summary>
         /// 退货的原流水号（扫码付款按原单的交易号退款），销售时为null
         /// </summary>
         public string RefundFlowNo { get; set; }
@@ -422,9 +427,9 @@ namespace SOLRANIX.ZM.POS
                 }
                 mOrderSSI = null;
             }
-            decimal lChange = 0;
-            mListPayFlow.ForEach(p => lChange += p.chg_amt);
-            DeviceCtrl.mCustDisplay.Display(Device.CustDisplay.CHANGE, lChange);
+            RetChange = 0;
+            mListPayFlow.ForEach(p => RetChange += p.chg_amt);
+            DeviceCtrl.mCustDisplay.Display(Device.CustDisplay.CHANGE, RetChange);
             this.DialogResult = DialogResult.OK;
             return true;
         }

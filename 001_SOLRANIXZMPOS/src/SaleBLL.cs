@@ -1225,9 +1225,7 @@ namespace SOLRANIX.ZM.POS
             {
                 if (lForm.ShowDialog(mfrmMain) == DialogResult.OK)
                 {
-                    decimal lChange = 0;
-                    lForm.ListPayFlow.ForEach(p => lChange += p.chg_amt);
-                    mfrmMain.ShowMessage("结算完成，流水号 " + lForm.RetFlowNo + "，找零 " + lChange.ToString("0.00"));
+                    mfrmMain.ShowMessage("结算完成，流水号 " + lForm.RetFlowNo + "，找零 " + lForm.RetChange.ToString("0.00"));
                 }
             }
             mfrmMain.RefreshSaleList();

@@ -59,9 +59,9 @@ namespace SOLRANIX.ZM.POS
         private CurSaleFlowBLL mCurSaleFlowBLL;
         private PayWayBLL mPayWayBLL;
         /// <summary>
-        /// 取单时订单的订金单（SaleBLL.GetOrder），销售结算时抵扣应收，结算或作废后清空
+        /// 本单所取订单的订金单（订单商品行 card_no 记订单号，SaleBLL.GetOrder），销售结算时抵扣应收
         /// </summary>
-        public static SaleSpeInfo mOrderSSI;
+        private SaleSpeInfo mOrderSSI;
         private decimal mDiscountAmt;
         private Color mSelectedBackColor;
         private Font mGridFont;
@@ -159,8 +159,17 @@ namespace SOLRANIX.ZM.POS
             {
                 mTotalAmt += lRow.sale_money;
             }
-            //取单的订金、微信订单线上已付的金额抵扣应收
-            mDiscountAmt = mOrderSSI == null ? 0 : mOrderSSI.payed_amt ?? 0;
+            //取单的订金（未使用、未退的）、微信订单线上已付的金额抵扣应收
+            SaleFlowInfo lOrderRow = SaleBillBLL.mCurSaleBillInfo.List_SaleFlow.Find(r => !string.IsNullOrEmpty(r.card_no));
+            using (DepositBLL lDepositBLL = new DepositBLL())
+            {
+                mOrderSSI = lOrderRow == null ? null : lDepositBLL.GetSaleSpeModel(lOrderRow.card_no, GlobalInfo.DefaultBranch.BranchNo, "");
+            }
+            if (mOrderSSI != null && (mOrderSSI.pay_flag == "2" || mOrderSSI.pay_flag == "3" || (mOrderSSI.payed_amt ?? 0) <= 0))
+            {
+                mOrderSSI = null;
+            }
+            mDiscountAmt = mOrderSSI == null ? 0 : Math.Min(mOrderSSI.payed_amt ?? 0, mTotalAmt);
             aListWxOrder?.ForEach(o => mDiscountAmt += o.wx_money);
             mDiscountAmt = Math.Min(mDiscountAmt, mTotalAmt);
             mListPayWay = mPayWayBLL.GetModelList() ?? new List<PayWayInfo>();
@@ -409,15 +418,22 @@ namespace SOLRANIX.ZM.POS
         private bool FinishPay()
         {
             bool lHaveCash = mListPayFlow.Exists(p => p.pay_way == COIN_RMB);
+            //订金抵扣的金额：订金单的付款方式，记为订金单的负付款（PayBLL.FinishCheckout）
+            PayflowInfo lDepositPay = null;
+            if (mSSI == null && mOrderSSI != null)
+            {
+                lDepositPay = PayBLL.NewPayFlow(new PayWayInfo { pay_way = mOrderSSI.pay_way, pay_name = "订金" }, Math.Min(mOrderSSI.payed_amt ?? 0, mTotalAmt), mTotalAmt);
+                lDepositPay.flow_no = mOrderSSI.flow_no;
+            }
             RetFlowNo = mSSI != null ? mPayBLL.SaveDeposit(mSSI, mListPayFlow, lHaveCash)
                 : mPayBLL.FinishCheckout(mListPayFlow, lHaveCash,
-                mListWxOrder != null && mListWxOrder.Count > 0 ? mListWxOrder[0] : null);
+                mListWxOrder != null && mListWxOrder.Count > 0 ? mListWxOrder[0] : null, lDepositPay);
             if (RetFlowNo == null)
             {
                 lhLabel5.Text = "保存单据失败";
                 return false;
             }
-            if (mSSI == null && mOrderSSI != null)
+            if (lDepositPay != null)
             {
                 //订金已用于本单，订金单记为销售(2)
                 mOrderSSI.pay_flag = "2";
@@ -425,7 +441,6 @@ namespace SOLRANIX.ZM.POS
                 {
                     lDepositBLL.UpdateDeposit(new List<SaleSpeInfo> { mOrderSSI }, null);
                 }
-                mOrderSSI = null;
             }
             RetChange = 0;
             mListPayFlow.ForEach(p => RetChange += p.chg_amt);

@@ -103,7 +103,6 @@ namespace SOLRANIX.ZM.POS
             if (result)
             {
                 mListVipCoupon.Clear();
-                FormCheckOut.mOrderSSI = null;
             }
             return result;
         }
@@ -330,7 +329,7 @@ namespace SOLRANIX.ZM.POS
         /// <summary>
         /// 打印支付小票
         /// </summary>
-        public bool PrintPayTicket(bool bNeedOpenCashBox, t_order_bill_weixin aWxOrder)
+        public bool PrintPayTicket(bool bNeedOpenCashBox, t_order_bill_weixin aWxOrder, PayflowInfo aDepositPay)
         {
             if (bNeedOpenCashBox)
             {
@@ -350,6 +349,10 @@ namespace SOLRANIX.ZM.POS
             if (aWxOrder != null)
             {
                 lList.Add(new PrintString("微信订单:" + aWxOrder.sheet_no + " 已付:" + aWxOrder.wx_money.ToString("0.00")));
+            }
+            if (aDepositPay != null)
+            {
+                lList.Add(new PrintString("订单:" + aDepositPay.flow_no + " 订金:" + aDepositPay.pay_amount.ToString("0.00")));
             }
             lPrinter.PrintDivLine(lList);
             decimal lTotal = 0;
@@ -382,7 +385,7 @@ namespace SOLRANIX.ZM.POS
         {
             //有现金付款时开钱箱
             bool lHaveCash = mfrmZZCheckout.ListPayFlow.Exists(p => p.pay_way == FormCheckOut.COIN_RMB);
-            return PrintPayTicket(lHaveCash, null);
+            return PrintPayTicket(lHaveCash, null, null);
         }
 
         private DateTime GetBillDate(bool aFlag) => DateTime.Now;
@@ -659,14 +662,25 @@ namespace SOLRANIX.ZM.POS
         /// 结算完成：保存、打印小票、开钱箱、上传
         /// </summary>
         /// <returns>流水号，失败时为null</returns>
-        public string FinishCheckout(List<PayflowInfo> aListPayFlow, bool aHaveCash, t_order_bill_weixin aWxOrder)
+        /// <param name="aDepositPay">本单抵扣的订金（订金单号为 flow_no），没有时为null</param>
+        public string FinishCheckout(List<PayflowInfo> aListPayFlow, bool aHaveCash, t_order_bill_weixin aWxOrder, PayflowInfo aDepositPay)
         {
             string lFlowNo = SaveData(aListPayFlow);
             if (lFlowNo == null)
             {
                 return null;
             }
-            PrintPayTicket(aHaveCash, aWxOrder);
+            PrintPayTicket(aHaveCash, aWxOrder, aDepositPay);
+            if (aDepositPay != null)
+            {
+                //订金单记一笔负的付款，备注为本单流水号
+                aDepositPay.branch_no = PosInit.mBranchNo;
+                aDepositPay.counter_no = PosInit.mPosId;
+                aDepositPay.oper_id = AppInfo.strOperId;
+                aDepositPay.oper_date = mLastBillDate;
+                aDepositPay.sell_way = ((char)PosSaleWay.Return).ToString();
+                new OrderBLL().AddPayFlowForRetOrder(aDepositPay, lFlowNo);
+            }
             UpdateData(DBManage.IsConnectServer);
             return lFlowNo;
         }

@@ -495,6 +495,11 @@ namespace SOLRANIX.ZM.POS
                 ShowMessage("订金单[" + aSheetNo + "]已退款");
                 return false;
             }
+            if (lSSI.pay_flag == "2")
+            {
+                ShowMessage("订金单[" + aSheetNo + "]已使用");
+                return false;
+            }
             PayWayInfo lPayWay = new PayWayBLL().GetModelByPayWay(lSSI.pay_way);
             PayflowInfo lPay = new PayflowInfo();
             lPay.pay_way = lPayWay == null ? FormCheckOut.COIN_RMB : lPayWay.pay_way;
@@ -562,7 +567,7 @@ namespace SOLRANIX.ZM.POS
                 {
                     return false;
                 }
-                ShowMessage("订金单 " + lForm.RetFlowNo + " 收订金 " + (aSSI.pay_amt ?? 0).ToString("0.00"));
+                ShowMessage("订金单 " + lForm.RetFlowNo + " 收订金 " + (aSSI.pay_amt ?? 0).ToString("0.00") + "，找零 " + lForm.RetChange.ToString("0.00"));
             }
             return true;
         }
@@ -614,7 +619,7 @@ namespace SOLRANIX.ZM.POS
             lPay.pay_amount = aAmt;
             lPay.convert_amt = aAmt;
             lPay.memo = "非销售收款";
-            return new PayBLL(mfrmMain, null).FinishCheckout(new List<PayflowInfo> { lPay }, true, null);
+            return new PayBLL(mfrmMain, null).FinishCheckout(new List<PayflowInfo> { lPay }, true, null, null);
         }
 
         /// <summary>
@@ -784,6 +789,11 @@ namespace SOLRANIX.ZM.POS
         {
             List<SaleFlowInfo> lList = SaleBillBLL.mCurSaleBillInfo.List_SaleFlow;
             SaleFlowInfo lRow = lList[aIndex];
+            if (lRow.vip_acc_num < 0)
+            {
+                ShowMessage("该商品已积分换购");
+                return false;
+            }
             if (aNum < lRow.sale_qnty)
             {
                 OperatorInfo lOper = AppInfo.GetOperator(AppInfo.strOperId);
@@ -1273,7 +1283,7 @@ namespace SOLRANIX.ZM.POS
                     {
                         OrderBillWeixinBLL.Instance.UpdateState(lWxOrder.sheet_no, 1);
                     }
-                    mfrmMain.ShowMessage("结算完成，流水号 " + lForm.RetFlowNo);
+                    mfrmMain.ShowMessage("结算完成，流水号 " + lForm.RetFlowNo + "，找零 " + lForm.RetChange.ToString("0.00"));
                 }
             }
             mfrmMain.RefreshSaleList();
@@ -1411,6 +1421,8 @@ namespace SOLRANIX.ZM.POS
                 lSaleFlow.sale_price = LHDbValueTrans.GetDecimal(dr["sale_price"]);
                 lSaleFlow.sale_money = LHDbValueTrans.GetDecimal(dr["sale_money"]);
                 lSaleFlow.sale_man = dr["sale_man"].ToString();
+                //订单商品行记订单号（即订金单号），结算时按它抵扣订金，挂单、断电恢复后仍随本单
+                lSaleFlow.card_no = aOrderNo;
                 lRows.Add(lSaleFlow);
             }
             List<SaleFlowInfo> lList = SaleBillBLL.mCurSaleBillInfo.List_SaleFlow;
@@ -1424,13 +1436,6 @@ namespace SOLRANIX.ZM.POS
             {
                 SaleBillBLL.mCurSaleBillInfo.Vip_Code = lVipNo;
             }
-            //订单的订金（订金单号即订单号），结算时抵扣
-            if (mDepositBLL == null)
-            {
-                mDepositBLL = new DepositBLL();
-            }
-            SaleSpeInfo lSSI = mDepositBLL.GetSaleSpeModel(aOrderNo, GlobalInfo.DefaultBranch.BranchNo, "");
-            FormCheckOut.mOrderSSI = lSSI != null && (lSSI.payed_amt ?? 0) > 0 ? lSSI : null;
             lOrderBLL.UpdateRetOrder(aOrderNo, PosUtil.GetFlowNo());
             SaveCurSale();
             ShowMessage("已取订单 " + aOrderNo);

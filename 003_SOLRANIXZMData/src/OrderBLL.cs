@@ -64,7 +64,7 @@ namespace SOLRANIX.ZM.Data
          */
         public bool AddPayFlowForRetOrder(PayflowInfo aPayflowModel, string aFlowNo)
         {
-            // 负的订金支付记录，备注中记下原订单号
+            // 负的订金支付记录，备注中记下取单的销售流水号
             aPayflowModel.pay_amount = -Math.Abs(aPayflowModel.pay_amount);
             aPayflowModel.memo = aFlowNo;
             return DBManage.LocalDal.SaleSpe_Save(null, new List<PayflowInfo> { aPayflowModel });

@@ -299,6 +299,7 @@ namespace SOLRANIX.ZM.Data
 			model.item_brand = aDR["item_brand"].ToString();
 			model.item_size = aDR["item_size"].ToString();
 			model.serials_no = aDR["serials_no"].ToString();
+			model.card_no = aDR["card_no"].ToString();
 
             return model;
         }

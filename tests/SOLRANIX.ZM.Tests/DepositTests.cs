@@ -21,9 +21,9 @@ public class DepositTests
     }
 
     /// <summary>
-    /// Calls a dialog's non-public handler as its button or key would.
+    /// Calls a dialog's (or SaleBLL's) non-public handler as its button or key would.
     /// </summary>
-    private static void Invoke(Form aForm, string aMethod, params object[] aArgs)
+    private static void Invoke(object aForm, string aMethod, params object[] aArgs)
     {
         aForm.GetType().GetMethod(aMethod, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(aForm, aArgs);
     }
@@ -149,7 +149,7 @@ public class DepositTests
     }
 
     [Fact]
-    public void BookingDepositIsCreditedWhenTheOrderIsTaken()
+    public void BookingDepositGoesWithTheOrderBillAndIsUsedOnce()
     {
         using (SaleTests.TestFormMain tMain = SaleTests.StartSale())
         {
@@ -168,15 +168,33 @@ public class DepositTests
                 Assert.True(tPay.DoPay(FormCheckOut.COIN_RMB, 5m));
             }
 
-            //取单：只收余款，订金单记为已销售
+            //取单后挂起：其间的另一单不抵扣订金
             tMain.InputText = tOrderNo;
             Assert.True(tMain.SaleBLL.DoGetOrder());
+            Invoke(tMain.SaleBLL, "HangBill");
+            tMain.InputText = "1001";
+            tMain.PressKey(Keys.Enter);
+            using (FormCheckOut tPay = new FormCheckOut(tMain, false, null, null, null))
+            {
+                Assert.Equal(SaleTests.Total(), tPay.UnPayAmt);
+                Assert.True(tPay.DoPay(FormCheckOut.COIN_RMB, tPay.UnPayAmt));
+            }
+
+            //取回订单的挂单：只收余款，订金单记为已销售，订金记为订金单的负付款并印在小票上
+            Invoke(tMain.SaleBLL, "RecallHungBill", PosTestEnv.Scalar(false, "select flow_no from hungbill").ToString());
+            string tFlowNo;
             using (FormCheckOut tPay = new FormCheckOut(tMain, false, null, null, null))
             {
                 Assert.Equal(4.5m, tPay.UnPayAmt);
                 Assert.True(tPay.DoPay(FormCheckOut.COIN_RMB, 4.5m));
+                tFlowNo = tPay.RetFlowNo;
             }
             Assert.Equal("2", PosTestEnv.Scalar(false, "select pay_flag from salespe where flow_no = @p0", tOrderNo).ToString());
+            Assert.Equal(-5m, Convert.ToDecimal(PosTestEnv.Scalar(false, "select pay_amount from payflow where flow_no = @p0 and memo = @p1", tOrderNo, tFlowNo)));
+            Assert.Contains("订单:" + tOrderNo + " 订金:5.00", System.IO.File.ReadAllText(System.IO.Path.Combine(PosTestEnv.Dir, "Device", "printer.txt"), System.Text.Encoding.GetEncoding("GB2312")));
+
+            //已用于销售的订金不能再退
+            Assert.False(tMain.SaleBLL.DepositRefund(tOrderNo));
         }
     }
 }

@@ -185,6 +185,8 @@ public class VipTests
             Assert.True(tMain.SaleBLL.DoGift());
             Assert.Equal(0m, SaleBillBLL.mCurSaleBillInfo.List_SaleFlow[0].sale_money);
             Assert.False(tMain.SaleBLL.DoGift());
+            //换购的行不能再改数量（积分按换购时的数量扣）
+            Assert.False(tMain.SaleBLL.ZZ_DoSetNum(0, 3));
             tMain.CurRowIndex = 1;
             Assert.True(tMain.SaleBLL.DoGift());
             tMain.CurRowIndex = 2;

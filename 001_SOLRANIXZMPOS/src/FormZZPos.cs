@@ -102,6 +102,7 @@ namespace SOLRANIX.ZM.POS
                 {
                     //Mono的消息循环不捕获ProcessCmdKey中的异常：交给程序的异常处理(FormError)
                     Application.OnThreadException(ex);
+                    textBox_Input.Focus();
                 }
                 return true;
             }

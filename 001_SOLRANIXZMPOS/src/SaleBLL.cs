@@ -941,11 +941,11 @@ namespace SOLRANIX.ZM.POS
                 lSaleFlow.sale_money = mFreshAmt;
             }
             //变价商品输入价格
-            else if (lSaleFlow.sale_price <= 0 && mfrmMain != null)
+            else if (lSaleFlow.sale_price <= 0)
             {
                 using (FormPriceInput lForm = new FormPriceInput())
                 {
-                    if (lForm.ShowDialog(mfrmMain) != DialogResult.OK || lForm.Price <= 0)
+                    if (lForm.ShowDialog(mfrmMain != null ? (Form)mfrmMain : mfrmZZ) != DialogResult.OK || lForm.Price <= 0)
                     {
                         return 0;
                     }

@@ -74,4 +74,24 @@ public class ZZSaleTests
             Assert.Equal(8m, Convert.ToDecimal(PosTestEnv.Scalar(false, "select chg_amt from payflow where flow_no = @p0", tFlowNo)));
         }
     }
+
+    [Fact]
+    public void TouchSaleAsksThePriceOfAnOpenPriceItem()
+    {
+        Assert.True(PosTestEnv.Start());
+        PosTestEnv.SeedBasics();
+        AppInfo.strOperId = "1001";
+        using (FormZZPos tZZ = new FormZZPos(1))
+        {
+            tZZ.Show();
+            Application.DoEvents();
+            Form tOwner = null;
+            //散装 9001 售价为0：像主界面一样输入价格
+            tZZ.InputText = "9001";
+            SaleTests.Answering(f => { tOwner = f.Owner; Find(f, "txtPrice").Text = "4.5"; f.DialogResult = DialogResult.OK; },
+                () => Assert.Equal(1, tZZ.SaleBLL.ZZ_FunKeyPLU(true, false)));
+            Assert.Same(tZZ, tOwner);
+            Assert.Equal(4.5m, SaleBillBLL.mCurSaleBillInfo.List_SaleFlow[0].sale_money);
+        }
+    }
 }

@@ -199,6 +199,9 @@ namespace SOLRANIX.ZM.POS
         private static bool InitPosInfo()
         {
             GlobalInfo.DefaultBranch.BranchNo = mBranchNo;
+            //机构名称：从总部下载的机构(t_branch)
+            BranchInfo lBranch = new BranchBLL().GetModelByBranchNo(mBranchNo);
+            GlobalInfo.DefaultBranch.BranchName = lBranch == null ? "" : lBranch.branch_name;
             GlobalInfo.CashInfo.OperID = AppInfo.strOperId;
             return true;
         }

@@ -915,9 +915,10 @@ namespace SOLRANIX.ZM.Data
         public decimal CashierPayflow_GetTotalPayAmountOfRMB(string aBranchNo, string aCashierId, string aPayWay,
             DateTime aStartTime, DateTime aEndTime)
         {
-            return ToDecimal(this.saleHelper.GetObjValue("select sum(pay_amount) from cashier_payflow"
+            // 退货(sell_way B)从合计中减去，同交接班报表
+            return ToDecimal(this.saleHelper.GetObjValue("select sum(case when sell_way = @sell_way then -pay_amount else pay_amount end) from cashier_payflow"
                 + " where branch_no = @branch_no and cashier_no = @cashier_no and pay_way = @pay_way"
-                + " and oper_date >= @start_time and oper_date <= @end_time and ifnull(com_flag, '0') <> '1'", new SQLiteParameter[] { new SQLiteParameter("@branch_no", aBranchNo), new SQLiteParameter("@cashier_no", aCashierId), new SQLiteParameter("@pay_way", aPayWay), new SQLiteParameter("@start_time", aStartTime), new SQLiteParameter("@end_time", aEndTime) }));
+                + " and oper_date >= @start_time and oper_date <= @end_time and ifnull(com_flag, '0') <> '1'", new SQLiteParameter[] { new SQLiteParameter("@branch_no", aBranchNo), new SQLiteParameter("@cashier_no", aCashierId), new SQLiteParameter("@pay_way", aPayWay), new SQLiteParameter("@start_time", aStartTime), new SQLiteParameter("@end_time", aEndTime), new SQLiteParameter("@sell_way", ((char)PosSaleWay.Return).ToString()) }));
         }
 
         

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -245,6 +246,36 @@ public class CommandsTests
         Line("1002", 1, 10);
         tPayBLL.SaveData(Cash(10));
         Assert.EndsWith(" 10.00", tHandOver());
+    }
+
+    [Fact]
+    public void CheckAccount_HandoverSavesCashLessRefunds()
+    {
+        StartPos();
+        AppInfo.strOperId = "99";
+        PayBLL tPayBLL = new PayBLL((FormMain)null, null);
+        //现金付50找零14.40（收35.60），现金退货17.30：交班现金18.30
+        Line("1001", 1, 35.6m);
+        tPayBLL.SaveData(new List<PayflowInfo> { PayBLL.NewPayFlow(new PayWayInfo { pay_way = "RMB", pay_name = "人民币", rate = 1 }, 50, 35.6m) });
+        Line("1002", 1, 17.3m).sell_way = "B";
+        tPayBLL.SaveData(Cash(17.3m));
+        SaleTests.Answering(f => f.DialogResult = DialogResult.Yes, () => Assert.True(new SaleBLL((FormMain)null).DoCheckAccount()));
+        Assert.Equal(18.30m, Convert.ToDecimal(PosTestEnv.Scalar(false, "select sale_amt from pos_account")));
+    }
+
+    [Fact]
+    public void CheckAccount_ReportShowsTheDownloadedBranchName()
+    {
+        StartPos();
+        AppInfo.strOperId = "99";
+        //从总部下载的机构，启动时读入
+        PosTestEnv.Exec(true, "insert into t_branch (branch_no, branch_name) values ('0001', '总店')");
+        int tOpeType;
+        Assert.True(PosInit.InitSystem(false, out tOpeType));
+        Line("1001", 1, 10);
+        new PayBLL((FormMain)null, null).SaveData(Cash(10));
+        SaleTests.Answering(f => f.DialogResult = DialogResult.Yes, () => Assert.True(new SaleBLL((FormMain)null).DoCheckAccount()));
+        Assert.Contains("机构: 0001 总店", File.ReadAllText(Path.Combine(PosTestEnv.Dir, "Device", "printer.txt"), System.Text.Encoding.GetEncoding("GB2312")));
     }
 
     [Fact]

@@ -87,6 +87,8 @@ namespace PosStartup {
 
         private static void OnApplicationExit(object sender, EventArgs e) {
             LhLog.Info(LogType.System, "SOLRANIX", "exit application!");
+            //关闭电子秤：DJ-PS1 驱动的读数线程会使进程不能结束
+            SOLRANIX.ZM.Device.WeighingDevice.Instance.Stop();
             if (mMutex != null) {
                 mMutex.Close();
                 mMutex = null;

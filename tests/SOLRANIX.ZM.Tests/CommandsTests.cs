@@ -249,10 +249,14 @@ public class CommandsTests
     }
 
     [Fact]
-    public void CheckAccount_HandoverSavesCashLessRefunds()
+    public void CheckAccount_HandoverSavesCashLessRefunds_ReportShowsBranchName()
     {
         StartPos();
         AppInfo.strOperId = "99";
+        //从总部下载的机构，启动时读入
+        PosTestEnv.Exec(true, "insert into t_branch (branch_no, branch_name) values ('0001', '总店')");
+        int tOpeType;
+        Assert.True(PosInit.InitSystem(false, out tOpeType));
         PayBLL tPayBLL = new PayBLL((FormMain)null, null);
         //现金付50找零14.40（收35.60），现金退货17.30：交班现金18.30
         Line("1001", 1, 35.6m);
@@ -261,20 +265,6 @@ public class CommandsTests
         tPayBLL.SaveData(Cash(17.3m));
         SaleTests.Answering(f => f.DialogResult = DialogResult.Yes, () => Assert.True(new SaleBLL((FormMain)null).DoCheckAccount()));
         Assert.Equal(18.30m, Convert.ToDecimal(PosTestEnv.Scalar(false, "select sale_amt from pos_account")));
-    }
-
-    [Fact]
-    public void CheckAccount_ReportShowsTheDownloadedBranchName()
-    {
-        StartPos();
-        AppInfo.strOperId = "99";
-        //从总部下载的机构，启动时读入
-        PosTestEnv.Exec(true, "insert into t_branch (branch_no, branch_name) values ('0001', '总店')");
-        int tOpeType;
-        Assert.True(PosInit.InitSystem(false, out tOpeType));
-        Line("1001", 1, 10);
-        new PayBLL((FormMain)null, null).SaveData(Cash(10));
-        SaleTests.Answering(f => f.DialogResult = DialogResult.Yes, () => Assert.True(new SaleBLL((FormMain)null).DoCheckAccount()));
         Assert.Contains("机构: 0001 总店", File.ReadAllText(Path.Combine(PosTestEnv.Dir, "Device", "printer.txt"), System.Text.Encoding.GetEncoding("GB2312")));
     }
 

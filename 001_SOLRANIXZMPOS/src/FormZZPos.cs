@@ -102,8 +102,10 @@ namespace SOLRANIX.ZM.POS
                 {
                     //Mono的消息循环不捕获ProcessCmdKey中的异常：交给程序的异常处理(FormError)
                     Application.OnThreadException(ex);
-                    textBox_Input.Focus();
                 }
+                //回到输入框，未加入的编码选中，下一次输入或扫描替换它
+                textBox_Input.Focus();
+                textBox_Input.SelectAll();
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);

@@ -12,6 +12,8 @@ namespace SOLRANIX.ZM.Setting.Data
         #region 成员变量
         private List<SqlParms> listParms;
         private SqlParameter[] sqlParameters;
+        /// <summary>比较运算符的SQL写法，按<see cref="ComparOperators"/>的值排列</summary>
+        private static readonly string[] mComparOperSql = { "=", ">", "<", ">=", "<=", "like", "in", "not in", "is", "<>" };
         #endregion 成员变量
 
         #region 构造方法
@@ -49,7 +51,7 @@ namespace SOLRANIX.ZM.Setting.Data
             if (add)
             {
                 this.listParms.Add(
-                new SqlParms { ColumnName = columnName, ComparOper = operType, DataType = dataType, Value = value, LogicalOper = LogicalOperator.None, Bracket = BracketPosition.None });
+                new SqlParms { ColumnName = columnName, ComparOper = operType, DataType = dataType, Value = value, LogicalOper = LogicalOperator.And, Bracket = BracketPosition.None });
             }
         }
         /// <summary>
@@ -90,10 +92,10 @@ namespace SOLRANIX.ZM.Setting.Data
         /// <param name="value">参数值</param>
         /// <param name="logicOper">逻辑操作符,表示当前参数与下一个参数之间关系<see cref="LogicalOperator"/></param>
         /// <param name="bracket">
-        /// 括号标志位,标志当前参数在括号'('内还是括号内</br>
-        /// 如果当前参数在括号外，使用<see cref="BracketPosition.None"/></br>
-        /// 在括号内<see cref="BracketPosition.Right" /></br>
-        /// 在括号外<see cref="BracketPosition.Left" /></br>
+        /// 括号标志位,标志当前参数前有左括号'('还是后有右括号')'</br>
+        /// 如果当前参数没有括号，使用<see cref="BracketPosition.None"/></br>
+        /// 参数前有左括号<see cref="BracketPosition.Begin" /></br>
+        /// 参数后有右括号<see cref="BracketPosition.End" /></br>
         /// </param>
         public void Add(string columnName, ComparOperators operType, ParamDataType dataType, object value, LogicalOperator logicOper, BracketPosition bracket)
         {
@@ -182,50 +184,34 @@ namespace SOLRANIX.ZM.Setting.Data
             //如果有括号，左右括号与内容紧挨
             for (int i = 0; i < this.listParms.Count; i++)
             {
-                if (this.listParms[i].Bracket == BracketPosition.Left)
+                if (this.listParms[i].Bracket == BracketPosition.End)
                 {
                     sqlstr += " " + this.listParms[i].ColumnName + " "
-                        + this.listParms[i].ComparOper.ToString();
-                    if (this.listParms[i].DataType == ParamDataType.Char
-                        || this.listParms[i].DataType == ParamDataType.Chars
-                        || this.listParms[i].DataType == ParamDataType.NChar
-                        || this.listParms[i].DataType == ParamDataType.NChars
-                        || this.listParms[i].DataType == ParamDataType.NVarchar
-                        || this.listParms[i].DataType == ParamDataType.NVarchars
-                        || this.listParms[i].DataType == ParamDataType.Text
-                        || this.listParms[i].DataType == ParamDataType.Varchar
-                        || this.listParms[i].DataType == ParamDataType.Varchars
-                        || this.listParms[i].DataType == ParamDataType.NText)
+                        + mComparOperSql[(int)this.listParms[i].ComparOper];
+                    if (this.listParms[i].DataType == ParamDataType.String
+                        || this.listParms[i].DataType == ParamDataType.DateTime)
                         sqlstr += "'" + Convert.ToString(this.listParms[i].Value).Replace("'", "''") + "'";
                     else
                         sqlstr += " " + this.listParms[i].Value;
                     sqlstr += " ";
-                    sqlstr += this.listParms[i].Bracket;
-                    sqlstr += " "+this.listParms[i].LogicalOper.ToString()+" ";
+                    sqlstr += ")";
+                    if (i < this.listParms.Count - 1)
+                        sqlstr += " "+this.listParms[i].LogicalOper.ToString()+" ";
                     continue;
                 }
-                else if (this.listParms[i].Bracket == BracketPosition.Right)
+                else if (this.listParms[i].Bracket == BracketPosition.Begin)
                 {
-                    sqlstr += " "+this.listParms[i].Bracket;
-                    sqlstr += " " + this.listParms[i].LogicalOper.ToString() + " ";
-                    continue;
+                    sqlstr += " (";
                 }
                 sqlstr += " " + this.listParms[i].ColumnName + " "
-                    + this.listParms[i].ComparOper.ToString() + " ";
-                if (this.listParms[i].DataType == ParamDataType.Char
-                    || this.listParms[i].DataType == ParamDataType.Chars
-                    || this.listParms[i].DataType == ParamDataType.NChar
-                    || this.listParms[i].DataType == ParamDataType.NChars
-                    || this.listParms[i].DataType == ParamDataType.NVarchar
-                    || this.listParms[i].DataType == ParamDataType.NVarchars
-                    || this.listParms[i].DataType == ParamDataType.Text
-                    || this.listParms[i].DataType == ParamDataType.Varchar
-                    || this.listParms[i].DataType == ParamDataType.Varchars
-                    || this.listParms[i].DataType == ParamDataType.NText)
+                    + mComparOperSql[(int)this.listParms[i].ComparOper] + " ";
+                if (this.listParms[i].DataType == ParamDataType.String
+                    || this.listParms[i].DataType == ParamDataType.DateTime)
                     sqlstr += "'" + Convert.ToString(this.listParms[i].Value).Replace("'", "''") + "'";
                 else
                     sqlstr += " " + this.listParms[i].Value;
-                sqlstr += " "+this.listParms[i].LogicalOper.ToString()+" ";
+                if (i < this.listParms.Count - 1)
+                    sqlstr += " "+this.listParms[i].LogicalOper.ToString()+" ";
             }
             return sqlstr;
         }

@@ -26,9 +26,9 @@ namespace SOLRANIX.ZM.Setting.Data
         /// </summary>
         /// <remarks>
         /// 值说明:</br>
-        /// 如果当前参数在括号外，使用<see cref="BracketPosition.None"/></br>
-        /// 在括号内<see cref="BracketPosition.Right" /></br>
-        /// 在括号外<see cref="BracketPosition.Left" /></br>
+        /// 如果当前参数没有括号，使用<see cref="BracketPosition.None"/></br>
+        /// 参数前有左括号<see cref="BracketPosition.Begin" /></br>
+        /// 参数后有右括号<see cref="BracketPosition.End" /></br>
         /// </remarks>
         public BracketPosition Bracket
         {

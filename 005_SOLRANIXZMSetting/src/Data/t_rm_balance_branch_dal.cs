@@ -55,7 +55,7 @@ namespace SOLRANIX.ZM.Setting.Data
             lSql += "left join t_rm_balance_function (nolock) f1 ";
             // The second branch parameter carries the same value as the first and is bound inside
             // the join condition.
-            lSql += "    on (t1.branch_no = f1.branch_no or branch_no = @branch_no2) ";
+            lSql += "    on (t1.branch_no = f1.branch_no or f1.branch_no = @branch_no2) ";
             lSql += "    and t1.item_no = f1.item_no ";
             lSql += "left join t_rm_paytype (nolock) c1 ";
             lSql += "    on t1.pay_no = c1.pay_no ";
@@ -87,16 +87,16 @@ namespace SOLRANIX.ZM.Setting.Data
         public SqlParameter[] GetModelParamete(IEntity aModel, int index)
         {
             SqlParameter[] lParms = new SqlParameter[]{
-                        new SqlParameter("@" + index + "",SqlDbType.NVarChar,20),//branch_no
-                        new SqlParameter("@" + index + "",SqlDbType.NVarChar,20),//pay_no
-                        new SqlParameter("@" + index + "",SqlDbType.NVarChar,20),//pos_id
-                        new SqlParameter("@" + index + "",SqlDbType.NVarChar,20),//item_no
-                        new SqlParameter("@" + index + "",SqlDbType.Decimal,9),//price
-                        new SqlParameter("@" + index + "",SqlDbType.NVarChar,1),//flag_print
-                        new SqlParameter("@" + index + "",SqlDbType.DateTime,8),//bak_date
-                        new SqlParameter("@" + index + "",SqlDbType.DateTime,8),//create_date
-                        new SqlParameter("@" + index + "",SqlDbType.NVarChar,20),//create_oper_id
-                        new SqlParameter("@" + index + "",SqlDbType.NVarChar,20)//bak_oper_id
+                        new SqlParameter("@branch_no",SqlDbType.NVarChar,20),//branch_no
+                        new SqlParameter("@pay_no",SqlDbType.NVarChar,20),//pay_no
+                        new SqlParameter("@pos_id",SqlDbType.NVarChar,20),//pos_id
+                        new SqlParameter("@item_no",SqlDbType.NVarChar,20),//item_no
+                        new SqlParameter("@price",SqlDbType.Decimal,9),//price
+                        new SqlParameter("@flag_print",SqlDbType.NVarChar,1),//flag_print
+                        new SqlParameter("@bak_date",SqlDbType.DateTime,8),//bak_date
+                        new SqlParameter("@create_date",SqlDbType.DateTime,8),//create_date
+                        new SqlParameter("@create_oper_id",SqlDbType.NVarChar,20),//create_oper_id
+                        new SqlParameter("@bak_oper_id",SqlDbType.NVarChar,20)//bak_oper_id
                     };
             // Values are read by fixed positions in FieldList, so these indexes must follow the
             // entity's field order.
@@ -185,19 +185,19 @@ namespace SOLRANIX.ZM.Setting.Data
                 lSql += "   create_oper_id, ";
                 lSql += "   bak_oper_id ";
                 lSql += ") values ( ";
-                // There are eleven placeholders here, :0 to :10, one for each column of the
+                // There are eleven placeholders here, @0 to @10, one for each column of the
                 // insert.
-                lSql += ":0, ";
-                lSql += ":1, ";
-                lSql += ":2, ";
-                lSql += ":3, ";
-                lSql += ":4, ";
-                lSql += ":5, ";
-                lSql += ":6, ";
-                lSql += ":7, ";
-                lSql += ":8, ";
-                lSql += ":9, ";
-                lSql += ":10 ";
+                lSql += "@0, ";
+                lSql += "@1, ";
+                lSql += "@2, ";
+                lSql += "@3, ";
+                lSql += "@4, ";
+                lSql += "@5, ";
+                lSql += "@6, ";
+                lSql += "@7, ";
+                lSql += "@8, ";
+                lSql += "@9, ";
+                lSql += "@10 ";
                 lSql += ") ";
                 lInsertCmd.CommandText = lSql;
                 lInsertCmd.Parameters = GetModelParamete(model);

@@ -19,22 +19,22 @@ namespace SOLRANIX.ZM.Setting.Data
             // The entity's first field must hold the DataRow whose columns are read below.
             DataRow aRow = (DataRow)entity.FieldList[0];
 			 SqlParameter[] parameters = {
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,20),//item_no
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//item_name
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,20),//item_type
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,1),//flag_present
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,1),//flag_zero
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,1),//flag_input
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,1),//flag_min
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,1),//retail_flag
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,1),//balance_flag
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,1),//flag_min_adjust
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,1),//t_deposit_flag
-					new SqlParameter("@"+index+"",SqlDbType.Int,4),//retail_print
-					new SqlParameter("@"+index+"",SqlDbType.Int,4),//Balance_print
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,1),//cut_flag
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,1),//guest_flag = guest_flag,
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,1)//flag_discount
+					new SqlParameter("@item_no",SqlDbType.NVarChar,20),//item_no
+					new SqlParameter("@item_name",SqlDbType.NVarChar,50),//item_name
+					new SqlParameter("@item_type",SqlDbType.NVarChar,20),//item_type
+					new SqlParameter("@flag_present",SqlDbType.NVarChar,1),//flag_present
+					new SqlParameter("@flag_zero",SqlDbType.NVarChar,1),//flag_zero
+					new SqlParameter("@flag_input",SqlDbType.NVarChar,1),//flag_input
+					new SqlParameter("@flag_min",SqlDbType.NVarChar,1),//flag_min
+					new SqlParameter("@retail_flag",SqlDbType.NVarChar,1),//retail_flag
+					new SqlParameter("@balance_flag",SqlDbType.NVarChar,1),//balance_flag
+					new SqlParameter("@flag_min_adjust",SqlDbType.NVarChar,1),//flag_min_adjust
+					new SqlParameter("@t_deposit_flag",SqlDbType.NVarChar,1),//t_deposit_flag
+					new SqlParameter("@retail_print",SqlDbType.Int,4),//retail_print
+					new SqlParameter("@balance_print",SqlDbType.Int,4),//Balance_print
+					new SqlParameter("@cut_flag",SqlDbType.NVarChar,1),//cut_flag
+					new SqlParameter("@guest_flag",SqlDbType.NVarChar,1),//guest_flag = guest_flag,
+					new SqlParameter("@flag_discount",SqlDbType.NVarChar,1)//flag_discount
                     }; 
 				parameters[0].Value = aRow["item_no"];
 				parameters[1].Value = aRow["item_name"];
@@ -106,22 +106,22 @@ namespace SOLRANIX.ZM.Setting.Data
                     lSql += "   guest_flag, ";
                     lSql += "   flag_discount ";
                     lSql += ") values ( ";
-                    lSql += "   :0, ";
-                    lSql += "   :1, ";
-                    lSql += "   :2, ";
-                    lSql += "   :3, ";
-                    lSql += "   :4, ";
-                    lSql += "   :5, ";
-                    lSql += "   :6, ";
-                    lSql += "   :7, ";
-                    lSql += "   :8, ";
-                    lSql += "   :9, ";
-                    lSql += "   :10, ";
-                    lSql += "   :11, ";
-                    lSql += "   :12, ";
-                    lSql += "   :13, ";
-                    lSql += "   :14, ";
-                    lSql += "   :15 ";
+                    lSql += "   @item_no, ";
+                    lSql += "   @item_name, ";
+                    lSql += "   @item_type, ";
+                    lSql += "   @flag_present, ";
+                    lSql += "   @flag_zero, ";
+                    lSql += "   @flag_input, ";
+                    lSql += "   @flag_min, ";
+                    lSql += "   @retail_flag, ";
+                    lSql += "   @balance_flag, ";
+                    lSql += "   @flag_min_adjust, ";
+                    lSql += "   @t_deposit_flag, ";
+                    lSql += "   @retail_print, ";
+                    lSql += "   @balance_print, ";
+                    lSql += "   @cut_flag, ";
+                    lSql += "   @guest_flag, ";
+                    lSql += "   @flag_discount ";
                     lSql += ") ";
                     lParms = GetModelParamete(model, 0);
 
@@ -166,8 +166,6 @@ namespace SOLRANIX.ZM.Setting.Data
                     lSql += "cut_flag = @cut_flag, ";
                     lSql += "guest_flag = @guest_flag ";
                     lSql += "Where item_no = @item_no ";
-                    // The update is built with index 1 and the insert with index 0, so the two
-                    // parameter name prefixes differ.
                     lParms = GetModelParamete(lNewModel, 1);
                     lInsertCmd.CommandText = lSql;
                     lInsertCmd.Parameters = lParms;

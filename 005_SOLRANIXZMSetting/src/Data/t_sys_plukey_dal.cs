@@ -18,57 +18,57 @@ namespace SOLRANIX.ZM.Setting.Data
 			 // The array has 51 entries with three parameters for ltype at the end, and the
 			 // entries must stay in the same order as the insert columns.
 			 SqlParameter[] parameters = {
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,20),//branch_no
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//pos_id
-					new SqlParameter("@"+index+"",SqlDbType.Int,4),//pos_type
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//skey
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,10),//type
-					new SqlParameter("@"+index+"",SqlDbType.Int,4),//col
-					new SqlParameter("@"+index+"",SqlDbType.Int,4),//row
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//butname
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//bgimage
-					new SqlParameter("@"+index+"",SqlDbType.Int,4),//fontsize
-					new SqlParameter("@"+index+"",SqlDbType.Int,4),//colorone
-					new SqlParameter("@"+index+"",SqlDbType.Int,4),//colortwo
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//chkstring
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//action
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//popparams1
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//popconstr1
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//popparams2
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//popconstr2
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//popparams3
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//popconstr3
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//popparams4
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//popconstr4
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//popparams5
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//popconstr5
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//popparams6
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//popconstr6
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//popparams7
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//popconstr7
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//popparams8
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//popconstr8
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//dll
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//frm
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//fun
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//para1
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//para2
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//para3
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//para4
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//para5
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//group_170
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//item_type
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//multi_select
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//hot_key
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//remark
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//para6
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//para7
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//para8
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//para9
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//para10
-					new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//property16
-                    new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//property16
-                    new SqlParameter("@"+index+"",SqlDbType.Int,4)//ltype
+					new SqlParameter("@0",SqlDbType.NVarChar,20),//branch_no
+					new SqlParameter("@1",SqlDbType.NVarChar,50),//pos_id
+					new SqlParameter("@2",SqlDbType.Int,4),//pos_type
+					new SqlParameter("@3",SqlDbType.NVarChar,50),//skey
+					new SqlParameter("@4",SqlDbType.NVarChar,10),//type
+					new SqlParameter("@5",SqlDbType.Int,4),//col
+					new SqlParameter("@6",SqlDbType.Int,4),//row
+					new SqlParameter("@7",SqlDbType.NVarChar,50),//butname
+					new SqlParameter("@8",SqlDbType.NVarChar,50),//bgimage
+					new SqlParameter("@9",SqlDbType.Int,4),//fontsize
+					new SqlParameter("@10",SqlDbType.Int,4),//colorone
+					new SqlParameter("@11",SqlDbType.Int,4),//colortwo
+					new SqlParameter("@12",SqlDbType.NVarChar,50),//chkstring
+					new SqlParameter("@13",SqlDbType.NVarChar,50),//action
+					new SqlParameter("@14",SqlDbType.NVarChar,50),//popparams1
+					new SqlParameter("@15",SqlDbType.NVarChar,50),//popconstr1
+					new SqlParameter("@16",SqlDbType.NVarChar,50),//popparams2
+					new SqlParameter("@17",SqlDbType.NVarChar,50),//popconstr2
+					new SqlParameter("@18",SqlDbType.NVarChar,50),//popparams3
+					new SqlParameter("@19",SqlDbType.NVarChar,50),//popconstr3
+					new SqlParameter("@20",SqlDbType.NVarChar,50),//popparams4
+					new SqlParameter("@21",SqlDbType.NVarChar,50),//popconstr4
+					new SqlParameter("@22",SqlDbType.NVarChar,50),//popparams5
+					new SqlParameter("@23",SqlDbType.NVarChar,50),//popconstr5
+					new SqlParameter("@24",SqlDbType.NVarChar,50),//popparams6
+					new SqlParameter("@25",SqlDbType.NVarChar,50),//popconstr6
+					new SqlParameter("@26",SqlDbType.NVarChar,50),//popparams7
+					new SqlParameter("@27",SqlDbType.NVarChar,50),//popconstr7
+					new SqlParameter("@28",SqlDbType.NVarChar,50),//popparams8
+					new SqlParameter("@29",SqlDbType.NVarChar,50),//popconstr8
+					new SqlParameter("@30",SqlDbType.NVarChar,50),//dll
+					new SqlParameter("@31",SqlDbType.NVarChar,50),//frm
+					new SqlParameter("@32",SqlDbType.NVarChar,50),//fun
+					new SqlParameter("@33",SqlDbType.NVarChar,50),//para1
+					new SqlParameter("@34",SqlDbType.NVarChar,50),//para2
+					new SqlParameter("@35",SqlDbType.NVarChar,50),//para3
+					new SqlParameter("@36",SqlDbType.NVarChar,50),//para4
+					new SqlParameter("@37",SqlDbType.NVarChar,50),//para5
+					new SqlParameter("@38",SqlDbType.NVarChar,50),//group_170
+					new SqlParameter("@39",SqlDbType.NVarChar,50),//item_type
+					new SqlParameter("@40",SqlDbType.NVarChar,50),//multi_select
+					new SqlParameter("@41",SqlDbType.NVarChar,50),//hot_key
+					new SqlParameter("@42",SqlDbType.NVarChar,50),//remark
+					new SqlParameter("@43",SqlDbType.NVarChar,50),//para6
+					new SqlParameter("@44",SqlDbType.NVarChar,50),//para7
+					new SqlParameter("@45",SqlDbType.NVarChar,50),//para8
+					new SqlParameter("@46",SqlDbType.NVarChar,50),//para9
+					new SqlParameter("@47",SqlDbType.NVarChar,50),//para10
+					new SqlParameter("@48",SqlDbType.NVarChar,50),//property16
+                    new SqlParameter("@49",SqlDbType.NVarChar,50),//property16
+                    new SqlParameter("@50",SqlDbType.Int,4)//ltype
 					};
 			parameters[0].Value = entity.branch_no;
 			parameters[1].Value = entity.pos_id;
@@ -160,7 +160,7 @@ namespace SOLRANIX.ZM.Setting.Data
             lSql += "delete from t_sys_plukey ";
             // The whole layout for the store is deleted and then written again from the list in a
             // single transaction.
-            lSql += "where branch_no = :branch_no ";
+            lSql += "where branch_no = @branch_no ";
             lInsertCmd = new CommandInfo();
             lInsertCmd.CommandText = lSql;
             SqlParameter[] lParams = new SqlParameter[] { 
@@ -183,14 +183,14 @@ namespace SOLRANIX.ZM.Setting.Data
                 lSql += "   group_170, item_type, multi_select, hot_key, remark, para6, para7, para8, ";
                 lSql += "   para9, para10, ltype ";
                 lSql += ") values ( ";
-                lSql += "   :0, :1, :2, :3, :4, :5, :6, :7, :8, ";
-                lSql += "   :9, :10, :11, :12, :13, :14, :15, ";
-                lSql += "   :16, :17, :18, :19, :20, :21, ";
-                lSql += "   :22, :23, :24, :25, :26, :27, ";
-                lSql += "   :28, :29, :30, :31, :32, :33, :34, :35, :36, ";
-                lSql += "   :37, :38, :39, :40, :41, :42, :43, :44, ";
-                // The placeholders stop at :48, which is fewer than the 51 parameters supplied.
-                lSql += "   :45, :46, :47, :48 ";
+                lSql += "   @0, @1, @2, @3, @4, @5, @6, @7, @8, ";
+                lSql += "   @9, @10, @11, @12, @13, @14, @15, ";
+                lSql += "   @16, @17, @18, @19, @20, @21, ";
+                lSql += "   @22, @23, @24, @25, @26, @27, ";
+                lSql += "   @28, @29, @30, @31, @32, @33, @34, @35, @36, ";
+                lSql += "   @37, @38, @39, @40, @41, @42, @43, @44, ";
+                // The placeholders stop at @48, which is fewer than the 51 parameters supplied.
+                lSql += "   @45, @46, @47, @48 ";
                 lSql += ") ";
 
                 lInsertCmd.CommandText = lSql;

@@ -42,15 +42,14 @@ namespace SOLRANIX.ZM.Setting.Data
         /// </summary>
         public DataTable GetDataTable(ListSqlParams listParms)
         {
-            // The parameter list is cleared first, but the value list is not, so the values must
-            // line up with the parameters again.
             listParms.ListParams.Clear();
+            listParms.ListValues.Clear();
             string lSql = "";
             lSql += "select * from t_sys_pos_display ";
             lSql += "where dev_model = @dev_model ";
             lSql += "   and dev_name = @dev_name ";
-            listParms.ListParams.Add(new SqlParameter("@dev_model", SqlDbType.NVarChar, 50));
-            listParms.ListParams.Add(new SqlParameter("@dev_name", SqlDbType.NVarChar, 50));
+            listParms.ListParams.Add(new SqlParameter("@dev_model", SqlDbType.NVarChar, 50) { Value = this.dev_model });
+            listParms.ListParams.Add(new SqlParameter("@dev_name", SqlDbType.NVarChar, 50) { Value = this.dev_name });
             // The lookup values come from this object's own fields, not from the arguments passed
             // in.
             listParms.ListValues.Add(this.dev_model);

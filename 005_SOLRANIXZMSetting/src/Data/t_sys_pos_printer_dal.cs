@@ -42,19 +42,19 @@ namespace SOLRANIX.ZM.Setting.Data
         /// </summary>
         public DataTable GetDataTable(ListSqlParams aListParms)
         {
-            // Only ListParams is cleared here, while ListValues keeps growing with each call.
             aListParms.ListParams.Clear();
+            aListParms.ListValues.Clear();
             string lSql = "";
             lSql += "select * from t_sys_pos_printer ";
             lSql += "where dev_name = @dev_name ";
-            aListParms.ListParams.Add(new SqlParameter("@dev_name", SqlDbType.NVarChar, 50));
+            aListParms.ListParams.Add(new SqlParameter("@dev_name", SqlDbType.NVarChar, 50) { Value = this.dev_name });
             aListParms.ListValues.Add(this.dev_name);
             // dev_model is added to the filter only when it converts to a value of zero or more,
             // so negative values match any model.
             if (svc.SafeInt(this.dev_model) >= 0)
             {
                 lSql += "   and dev_model = @dev_model ";
-                aListParms.ListParams.Add(new SqlParameter("@dev_model", SqlDbType.Int, 4));
+                aListParms.ListParams.Add(new SqlParameter("@dev_model", SqlDbType.Int, 4) { Value = this.dev_model });
                 aListParms.ListValues.Add(this.dev_model);
             }
 

@@ -135,8 +135,6 @@ namespace SOLRANIX.ZM.Setting.Data
                     lSql += "   popconstr = @popconstr ";
                     lSql += "where branch_no = @branch_no ";
                     lSql += "   and pos_id = @pos_id ";
-                    // Every parameter is built with the name "@" plus the row index, so the names
-                    // do not match the @branch_no style placeholders in this statement text.
                     SqlParameter[] lParms = GetModelParamete(aDT.Rows[i], i);
 
                     lCmdList.Add(new CommandInfo(lSql, lParms));
@@ -159,22 +157,21 @@ namespace SOLRANIX.ZM.Setting.Data
                     }
                     lSql += "   popconstr ";
                     lSql += ") values (";
-                    // The insert uses positional :n placeholders, and :8 is left out when
-                    // popparams is null, so the placeholder list and the column list must change
-                    // together.
-                    lSql += ":0, ";
-                    lSql += ":1, ";
-                    lSql += ":2, ";
-                    lSql += ":3, ";
-                    lSql += ":4, ";
-                    lSql += ":5, ";
-                    lSql += ":6, ";
-                    lSql += ":7, ";
+                    // @popparams is left out when popparams is null, so the placeholder list and
+                    // the column list must change together.
+                    lSql += "@branch_no, ";
+                    lSql += "@pos_id, ";
+                    lSql += "@payment_no, ";
+                    lSql += "@num_digits, ";
+                    lSql += "@float1, ";
+                    lSql += "@float2, ";
+                    lSql += "@string1, ";
+                    lSql += "@string2, ";
                     if (aDT.Rows[i]["popparams"] != DBNull.Value)
                     {               
-                        lSql += ":8, ";
+                        lSql += "@popparams, ";
                     }
-                    lSql += ":9 ";
+                    lSql += "@popconstr ";
                     lSql += ") ";
                     SqlParameter[] lParms = GetModelParamete(aDT.Rows[i], i);
 
@@ -201,16 +198,16 @@ namespace SOLRANIX.ZM.Setting.Data
             // the column order used by the insert and update statements.
             SqlParameter[] lParms = new SqlParameter[]
                 {
-                    new SqlParameter("@"+index+"",SqlDbType.NVarChar,20),//branch_no
-                    new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//pos_id
-                    new SqlParameter("@"+index+"",SqlDbType.NVarChar,20),//payment_no
-                    new SqlParameter("@"+index+"",SqlDbType.Int,4),//num_digits
-                    new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//float1
-                    new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//float2
-                    new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//string1
-                    new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//string2
-                    new SqlParameter("@"+index+"",SqlDbType.NVarChar,50),//popparams
-                    new SqlParameter("@"+index+"",SqlDbType.NVarChar,50), // popconstr
+                    new SqlParameter("@branch_no",SqlDbType.NVarChar,20),//branch_no
+                    new SqlParameter("@pos_id",SqlDbType.NVarChar,50),//pos_id
+                    new SqlParameter("@payment_no",SqlDbType.NVarChar,20),//payment_no
+                    new SqlParameter("@num_digits",SqlDbType.Int,4),//num_digits
+                    new SqlParameter("@float1",SqlDbType.NVarChar,50),//float1
+                    new SqlParameter("@float2",SqlDbType.NVarChar,50),//float2
+                    new SqlParameter("@string1",SqlDbType.NVarChar,50),//string1
+                    new SqlParameter("@string2",SqlDbType.NVarChar,50),//string2
+                    new SqlParameter("@popparams",SqlDbType.NVarChar,50),//popparams
+                    new SqlParameter("@popconstr",SqlDbType.NVarChar,50), // popconstr
                 };
             lParms[0].Value = aRow["branch_no"];
             lParms[1].Value = aRow["pos_id"];
@@ -224,11 +221,8 @@ namespace SOLRANIX.ZM.Setting.Data
             lParms[5].Value = aRow["float2"];
             lParms[6].Value = aRow["string1"];
             lParms[7].Value = aRow["string2"];
-            // When popparams or popconstr is null in the row, the parameter keeps no value at all.
-            if (aRow["popparams"] != DBNull.Value)
-                lParms[8].Value = aRow["popparams"];
-            if (aRow["popconstr"] != DBNull.Value)
-                lParms[9].Value = aRow["popconstr"];
+            lParms[8].Value = aRow["popparams"];
+            lParms[9].Value = aRow["popconstr"];
 
             return lParms;
         }

@@ -381,8 +381,8 @@ namespace SOLRANIX.ZM.Setting
             //当前选中的行项目向外传值
             if (this.dgv_Search.CurrentRow != null)
             {
-                // Any other key with a current row also hides the form, returning None or Cancel,
-                // so arrow keys dismiss the dialog too.
+                // Enter off a data row hides the form, returning None or Cancel; other keys move in
+                // the grid (Escape closes the form in FormPopup).
                 if (e.KeyCode == Keys.Enter && this.dgv_Search.CurrentRow.Index > -1)
                 {
                     if (this.mIsActiveSearch)
@@ -397,7 +397,7 @@ namespace SOLRANIX.ZM.Setting
                         this.DialogResult = System.Windows.Forms.DialogResult.OK;
                     }
                 }
-                else
+                else if (e.KeyCode == Keys.Enter)
                 {
                     if (this.mIsActiveSearch)
                     {

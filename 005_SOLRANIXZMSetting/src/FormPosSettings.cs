@@ -15,12 +15,11 @@ namespace SOLRANIX.ZM.Setting
         }
 
         /// <summary>
-        /// Returning true for every key marks each keystroke as handled here, so the base class
-        /// never gets to process it.
+        /// Keys are left to the base class, so the controls get their input.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            return true;
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         private void Handler1_Click(object sender, EventArgs e)
@@ -57,6 +56,7 @@ namespace SOLRANIX.ZM.Setting
 
         protected override void Dispose(bool disposing)
         {
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

@@ -117,9 +117,9 @@ namespace SOLRANIX.ZM.Setting
                 Control ctrl = (Control)this.panel_Main.Controls.Find("txtControl" + i, true)[0];
                 System.Data.DataRow curRow = this.mSysDataDT.Rows[i];
                 string varValue=ctrl.Text.Trim();
-                // A row with an item id saves as a POS parameter; an empty id (exactly "") saves
+                // A row with an item id saves as a POS parameter; an empty or DBNull id saves
                 // under the branch id instead.
-                if (!"".Equals(curRow["Parm_Item_Id"]))
+                if (!System.Convert.IsDBNull(curRow["Parm_Item_Id"]) && !"".Equals(curRow["Parm_Item_Id"]))
                 {
                     if (!this.SaveValueForPos(curRow["Parm_Item_Id"], varValue.Trim()))
                     {

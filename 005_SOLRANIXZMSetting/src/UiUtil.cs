@@ -75,7 +75,7 @@ namespace SOLRANIX.ZM.Setting
                 tColumnName += (System.Convert.ToString(vDataSet.Tables[0].Rows[vResultLoop]["ColumnName"]) + ",");
             }
             //banCells
-            aGrid.BanCells = tColumnName.Substring(0, tColumnName.Length - 1).Split(',');
+            aGrid.BanCells = tColumnName.Length == 0 ? null : tColumnName.Substring(0, tColumnName.Length - 1).Split(',');
             tColumnName = null;
             tColNo = null;
             // Same keys added again to the parameter set used above.

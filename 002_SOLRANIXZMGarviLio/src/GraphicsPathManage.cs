@@ -33,10 +33,10 @@ namespace SOLRANIX.ZM.GarviLio
                     path.AddLine(aRect.Left, aRect.Bottom, aRect.Left, aRect.Top + aRadius);
                     break;
                 case ERoundStyle.TopRight:
-                    // The line starts at Right minus arc, while the arc ends near Right minus
-                    // aRadius. GraphicsPath joins the gap with a connecting segment.
-                    path.AddArc(aRect.Right - arc, aRect.Top, arc, arc, 270, 90);
-                    path.AddLine(aRect.Right - arc, aRect.Top, aRect.Left, aRect.Top);
+                    // The arc runs from the right edge up to the top edge, where the top line
+                    // starts.
+                    path.AddArc(aRect.Right - arc, aRect.Top, arc, arc, 0, -90);
+                    path.AddLine(aRect.Right - aRadius, aRect.Top, aRect.Left, aRect.Top);
                     path.AddLine(aRect.Left, aRect.Top, aRect.Left, aRect.Bottom);
                     path.AddLine(aRect.Left, aRect.Bottom, aRect.Right, aRect.Bottom);
                     path.AddLine(aRect.Right, aRect.Bottom, aRect.Right, aRect.Top + aRadius);
@@ -53,57 +53,51 @@ namespace SOLRANIX.ZM.GarviLio
                     path.AddLine(aRect.Right - arc, aRect.Bottom, aRect.Left, aRect.Bottom);
                     path.AddLine(aRect.Left, aRect.Bottom, aRect.Left, aRect.Top);
                     path.AddLine(aRect.Left, aRect.Top, aRect.Right, aRect.Top);
-                    path.AddLine(aRect.Right, aRect.Top, aRect.Right, aRect.Bottom - arc);
+                    path.AddLine(aRect.Right, aRect.Top, aRect.Right, aRect.Bottom - aRadius);
                     break;
 
-                // All four arcs are added first, then the straight edges. GraphicsPath connects
-                // each arc to the next figure point.
+                // All four arcs are added in turn; GraphicsPath joins each arc to the next with
+                // the straight edge between them, and the last line is the right edge.
                 case ERoundStyle.All:
                     path.AddArc(aRect.Right - arc, aRect.Bottom - arc, arc, arc, 0, 90);
                     path.AddArc(aRect.Left, aRect.Bottom - arc, arc, arc, 90, 90);
                     path.AddArc(aRect.Left, aRect.Top, arc, arc, 180, 90);
                     path.AddArc(aRect.Right - arc, aRect.Top, arc, arc, 270, 90);
-                    path.AddLine(aRect.Right - arc, aRect.Top, aRect.Left, aRect.Top);
-                    path.AddLine(aRect.Left, aRect.Top, aRect.Left, aRect.Bottom);
-                    path.AddLine(aRect.Left, aRect.Bottom, aRect.Right, aRect.Bottom);
-                    path.AddLine(aRect.Right, aRect.Bottom, aRect.Right, aRect.Top + aRadius);
+                    path.AddLine(aRect.Right, aRect.Top + aRadius, aRect.Right, aRect.Bottom - aRadius);
                     break;
                 // Only the right-hand corners are rounded. The left edge is built from straight
                 // lines meeting at square corners.
                 case ERoundStyle.Right:
                     path.AddArc(aRect.Right - arc, aRect.Top, arc, arc, 270, 90);
                     path.AddArc(aRect.Right - arc, aRect.Bottom - arc, arc, arc, 0, 90);
-                    path.AddLine(aRect.Right - arc, aRect.Top, aRect.Left, aRect.Top);
-                    path.AddLine(aRect.Left, aRect.Top, aRect.Left, aRect.Bottom);
-                    path.AddLine(aRect.Left, aRect.Bottom, aRect.Right - arc, aRect.Bottom);
+                    path.AddLine(aRect.Right - aRadius, aRect.Bottom, aRect.Left, aRect.Bottom);
+                    path.AddLine(aRect.Left, aRect.Bottom, aRect.Left, aRect.Top);
+                    path.AddLine(aRect.Left, aRect.Top, aRect.Right - aRadius, aRect.Top);
                     break;
                 // Only the left-hand corners are rounded. The top, right and bottom edges stay
                 // square.
                 case ERoundStyle.Left:
-                    path.AddArc(aRect.Left, aRect.Top, arc, arc, 180, 90);
                     path.AddArc(aRect.Left, aRect.Bottom - arc, arc, arc, 90, 90);
-                    path.AddLine(aRect.Left, aRect.Bottom - arc, aRect.Left, aRect.Top);
-                    path.AddLine(aRect.Left, aRect.Top, aRect.Right, aRect.Top);
+                    path.AddArc(aRect.Left, aRect.Top, arc, arc, 180, 90);
+                    path.AddLine(aRect.Left + aRadius, aRect.Top, aRect.Right, aRect.Top);
                     path.AddLine(aRect.Right, aRect.Top, aRect.Right, aRect.Bottom);
+                    path.AddLine(aRect.Right, aRect.Bottom, aRect.Left + aRadius, aRect.Bottom);
                     break;
-                // Only the top corners are rounded. Note that the top line ends at Left plus arc
-                // rather than Left.
+                // Only the top corners are rounded. The top line runs between the two arcs.
                 case ERoundStyle.Top:
                     path.AddArc(aRect.Left, aRect.Top, arc, arc, 180, 90);
                     path.AddArc(aRect.Right - arc, aRect.Top, arc, arc, 270, 90);
-                    path.AddLine(aRect.Right - arc, aRect.Top, aRect.Left + arc, aRect.Top);
-                    path.AddLine(aRect.Left, aRect.Top, aRect.Left, aRect.Bottom);
-                    path.AddLine(aRect.Left, aRect.Bottom, aRect.Right, aRect.Bottom);
-                    path.AddLine(aRect.Right, aRect.Bottom, aRect.Right, aRect.Top + aRadius);
+                    path.AddLine(aRect.Right, aRect.Top + aRadius, aRect.Right, aRect.Bottom);
+                    path.AddLine(aRect.Right, aRect.Bottom, aRect.Left, aRect.Bottom);
+                    path.AddLine(aRect.Left, aRect.Bottom, aRect.Left, aRect.Top + aRadius);
                     break;
                 // Only the bottom corners are rounded. The bottom line runs between the two arcs.
                 case ERoundStyle.Bottom:
                     path.AddArc(aRect.Right - arc, aRect.Bottom - arc, arc, arc, 0, 90);
                     path.AddArc(aRect.Left, aRect.Bottom - arc, arc, arc, 90, 90);
-                    path.AddLine(aRect.Left + arc, aRect.Bottom, aRect.Right - arc, aRect.Bottom);
-                    path.AddLine(aRect.Right, aRect.Bottom - arc, aRect.Right, aRect.Top);
-                    path.AddLine(aRect.Right, aRect.Top, aRect.Left, aRect.Top);
-                    path.AddLine(aRect.Left, aRect.Top, aRect.Left, aRect.Bottom - arc);
+                    path.AddLine(aRect.Left, aRect.Bottom - aRadius, aRect.Left, aRect.Top);
+                    path.AddLine(aRect.Left, aRect.Top, aRect.Right, aRect.Top);
+                    path.AddLine(aRect.Right, aRect.Top, aRect.Right, aRect.Bottom - aRadius);
                     break;
                 // None, and any value not listed, gives a plain rectangle. Unlisted values go to
                 // default and return an empty path.

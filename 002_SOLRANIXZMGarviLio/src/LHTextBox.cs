@@ -50,7 +50,7 @@ namespace SOLRANIX.ZM.GarviLio
                 //日期格式：yyyy-MM-dd
                 if (TextType == 51)
                 {
-                    if (string.IsNullOrEmpty(Text))
+                    if (string.IsNullOrWhiteSpace(Text))
                         return null;
                     else
                         return DateTime.Parse(this.GetText()).Date;
@@ -66,7 +66,7 @@ namespace SOLRANIX.ZM.GarviLio
                 // 0 here, so use IntValue for type 1.
                 if (TextType >= 2 && TextType <= 12)
                 {
-                    if (string.IsNullOrEmpty(Text))
+                    if (string.IsNullOrWhiteSpace(Text))
                         return 0;
                     else
                         return decimal.Parse(this.GetText());
@@ -81,7 +81,7 @@ namespace SOLRANIX.ZM.GarviLio
             {
                 if (TextType == 1)
                 {
-                    if (string.IsNullOrEmpty(Text))
+                    if (string.IsNullOrWhiteSpace(Text))
                         return 0;
                     else
                         return int.Parse(this.Text);

@@ -61,19 +61,18 @@ namespace SOLRANIX.ZM.GarviLio {
 		[DefaultValue("")]
 		public EventHandler BtnCloseClick {
 			get { return this._btnCloseClick; }
-			// The setter adds to the button's Click instead of replacing the handler. Setting it
-			// twice means both handlers run, and the earlier one is never removed.
-			set { this._btnCloseClick = value; this.BtnClose.Click += this._btnCloseClick; }
+			// The setter replaces the handler: the earlier one is taken off the button's Click.
+			set { this.BtnClose.Click -= this._btnCloseClick; this._btnCloseClick = value; this.BtnClose.Click += this._btnCloseClick; }
 		}
 		[DefaultValue("")]
 		public EventHandler BtnSubClick {
 			get { return this._btnSubClick; }
-			set { this._btnSubClick = value; this.BtnSub.Click += this._btnSubClick; }
+			set { this.BtnSub.Click -= this._btnSubClick; this._btnSubClick = value; this.BtnSub.Click += this._btnSubClick; }
 		}
 		[DefaultValue("")]
 		public EventHandler BtnAddClick {
 			get { return this._btnAddClick; }
-			set { this._btnAddClick = value; this.BtnAdd.Click += this._btnAddClick; }
+			set { this.BtnAdd.Click -= this._btnAddClick; this._btnAddClick = value; this.BtnAdd.Click += this._btnAddClick; }
 		}
 
 		public LHGoodsItem() {

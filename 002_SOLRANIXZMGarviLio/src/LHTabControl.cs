@@ -361,9 +361,9 @@ namespace SOLRANIX.ZM.GarviLio
                     break;
                 case ArrowDirection.Left:
                     points = new Point[3]{
-              new Point(rect.X, rect.Y),
               new Point(rect.Right, rect.Y),
-              new Point(rect.X, rect.Bottom)
+              new Point(rect.X, (rect.Y + (rect.Height / 2))),
+              new Point(rect.Right, rect.Bottom)
           };
                     g.FillPolygon(brush, points);
                     break;

@@ -96,16 +96,18 @@ namespace SOLRANIX.ZM.GarviLio
             if (this.RoundStyle == ERoundStyle.TopCenter)
             {
                 using (GraphicsPath path = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, arcX, arcY))
+                using (SolidBrush tBrush = new SolidBrush(this.Parent.BackColor))
                 {
-                    g.FillPath(new SolidBrush(this.Parent.BackColor), path);
+                    g.FillPath(tBrush, path);
                     return;
                 }
             }
             if (this.RoundStyle == ERoundStyle.BottomCenter)
             {
                 using (GraphicsPath path2 = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, arcX, arcY))
+                using (SolidBrush tBrush = new SolidBrush(this.Parent.BackColor))
                 {
-                    g.FillPath(new SolidBrush(this.Parent.BackColor), path2);
+                    g.FillPath(tBrush, path2);
                 }
             }
         }
@@ -120,22 +122,25 @@ namespace SOLRANIX.ZM.GarviLio
             if (this.RoundStyle == ERoundStyle.TopCenter)
             {
                 using (GraphicsPath path = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y - 2.5f, rect.Height + 10f, rect.Width, this.Radius, arcX, arcY))
+                using (Pen tPen = new Pen(color))
                 {
-                    g.DrawPath(new Pen(color), path);
+                    g.DrawPath(tPen, path);
                 }
             }
             else if (this.RoundStyle == ERoundStyle.BottomCenter)
             {
                 using (GraphicsPath path2 = GraphicsPathHelper.CreateBorderPath(rect.X, rect.Y, rect.Height + 10f, rect.Width, this.Radius, arcX, arcY))
+                using (Pen tPen = new Pen(color))
                 {
-                    g.DrawPath(new Pen(color), path2);
+                    g.DrawPath(tPen, path2);
                 }
             }
             else
             {
                 using (GraphicsPath path3 = GraphicsPathHelper.CreateBorderPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, arcX, arcY))
+                using (Pen tPen = new Pen(color))
                 {
-                    g.DrawPath(new Pen(color), path3);
+                    g.DrawPath(tPen, path3);
                 }
             }
         }

@@ -28,17 +28,21 @@ namespace SOLRANIX.ZM.VIP
       // once.
       if (fmSwipeCard2.ShowDialog() != DialogResult.OK)
       {
+        fmSwipeCard1.Dispose();
         FmSwipeCard fmSwipeCard3 = new FmSwipeCard();
         fmSwipeCard2 = fmSwipeCard3;
         fmSwipeCard3.IsManual = true;
         if (fmSwipeCard2.ShowDialog() != DialogResult.OK)
         {
+          fmSwipeCard3.Dispose();
           aError = "\u8BFB\u5361\u5DF2\u53D6\u6D88";
           return (string) null;
         }
       }
       // Trailing whitespace is dropped; leading whitespace is kept.
-      return fmSwipeCard2.CardTextBox.Text.TrimEnd();
+      string cardId = fmSwipeCard2.CardTextBox.Text.TrimEnd();
+      fmSwipeCard2.Dispose();
+      return cardId;
     }
 
     /// <summary>

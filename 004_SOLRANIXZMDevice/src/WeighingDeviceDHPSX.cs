@@ -116,8 +116,7 @@ namespace SOLRANIX.ZM.Device
             String rst = ErrorCode.SUCCESS;
             decimal weight = 0.000M;
 
-            // Starts the DH-PSX scale by opening its serial port directly; the data bits setting
-            // is logged but never applied to the port.
+            // Starts the DH-PSX scale by opening its serial port directly.
             loggingMessage = CLASS_NAME + " Starting DH PS-X&" +
                 " COM:" + this.COM +
                 " int_boundrate:" + this.int_boundrate.ToString() +
@@ -130,21 +129,32 @@ namespace SOLRANIX.ZM.Device
             {
                 //加载串口
                 mSerialPort = new SerialPort(this.COM, this.int_boundrate);
+                //设置数据位
+                mSerialPort.DataBits = this.int_base;
                 //设置停止位
                 switch (COM_Stop)
                 {
-                    // Only "One" is mapped; any other value leaves the SerialPort default stop
-                    // bits.
+                    // "One" and "Two" are mapped; any other value leaves the SerialPort default
+                    // stop bits.
                     case "One":
                         mSerialPort.StopBits = System.IO.Ports.StopBits.One;
+                        break;
+                    case "Two":
+                        mSerialPort.StopBits = System.IO.Ports.StopBits.Two;
                         break;
                 }
                 //设置检定位
                 switch (COM_Check)
                 {
-                    // Only "None" is mapped; any other value leaves the default parity.
+                    // "None", "Even" and "Odd" are mapped; any other value leaves the default parity.
                     case "None":
                         mSerialPort.Parity = System.IO.Ports.Parity.None;
+                        break;
+                    case "Even":
+                        mSerialPort.Parity = System.IO.Ports.Parity.Even;
+                        break;
+                    case "Odd":
+                        mSerialPort.Parity = System.IO.Ports.Parity.Odd;
                         break;
                 }
                 // The handler is attached before Open so that no incoming data is missed once the

@@ -118,12 +118,18 @@ namespace SOLRANIX.ZM.Device
 
             //加载串口
             mSerialPort = new SerialPort(this.COM, this.int_boundrate);
+            //设置数据位
+            mSerialPort.DataBits = this.int_base;
             //设置停止位
             switch (COM_Stop)
             {
-                // Only "One" and "None" are mapped; other values leave the SerialPort defaults.
+                // Stop bits "One"/"Two" and parity "None"/"Even"/"Odd" are mapped; other values
+                // leave the SerialPort defaults.
                 case "One":
                     mSerialPort.StopBits = System.IO.Ports.StopBits.One;
+                    break;
+                case "Two":
+                    mSerialPort.StopBits = System.IO.Ports.StopBits.Two;
                     break;
             }
             //设置检定位
@@ -131,6 +137,12 @@ namespace SOLRANIX.ZM.Device
             {
                 case "None":
                     mSerialPort.Parity = System.IO.Ports.Parity.None;
+                    break;
+                case "Even":
+                    mSerialPort.Parity = System.IO.Ports.Parity.Even;
+                    break;
+                case "Odd":
+                    mSerialPort.Parity = System.IO.Ports.Parity.Odd;
                     break;
             }
             mSerialPort.DataReceived += new SerialDataReceivedEventHandler(port_DataReceived);

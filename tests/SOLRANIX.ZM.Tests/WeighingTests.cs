@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Ports;
+using System.Reflection;
 using System.Threading;
 
 using SOLRANIX.ZM.Data;
@@ -34,8 +36,8 @@ public class WeighingTests
                 using (SaleTests.TestFormMain tMain = SaleTests.StartSale())
                 {
                     foreach (string[] tParam in new[] { new[] { "WeighingDevice", "DH-PSX" }, new[] { "WeighingDevice.SerialPort", tLink },
-                        new[] { "WeighingDevice.Speed", "9600" }, new[] { "WeighingDevice.DataBits", "8" },
-                        new[] { "WeighingDevice.StopByte", "One" }, new[] { "WeighingDevice.CheckType", "None" } })
+                        new[] { "WeighingDevice.Speed", "9600" }, new[] { "WeighingDevice.DataBits", "7" },
+                        new[] { "WeighingDevice.StopByte", "Two" }, new[] { "WeighingDevice.CheckType", "Even" } })
                     {
                         PosTestEnv.Exec(true, "insert or replace into t_system (branch_no, sys_var_id, sys_var_value) values ('', @p0, @p1)", tParam[0], tParam[1]);
                     }
@@ -43,6 +45,12 @@ public class WeighingTests
                     int tOpeType;
                     Assert.True(PosInit.InitSystem(false, out tOpeType) && PosInit.InitSystem(false, out tOpeType));
                     Assert.True(WeighingDevice.Instance.IsWorking());
+                    //秤口按设置的数据位、停止位、校验位打开
+                    object tDriver = typeof(WeighingDevice).GetField("mIWeighingDeviceObj", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(WeighingDevice.Instance);
+                    SerialPort tPort = (SerialPort)tDriver.GetType().GetField("mSerialPort", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tDriver);
+                    Assert.Equal(7, tPort.DataBits);
+                    Assert.Equal(StopBits.Two, tPort.StopBits);
+                    Assert.Equal(Parity.Even, tPort.Parity);
                     Process tLs = Process.Start(new ProcessStartInfo("ls", "-l /proc/" + Process.GetCurrentProcess().Id + "/fd") { UseShellExecute = false, RedirectStandardOutput = true });
                     Assert.Single(tLs.StandardOutput.ReadToEnd().Split('\n'), l => l.EndsWith(" " + tPty));
 

@@ -215,7 +215,11 @@ namespace SOLRANIX.ZM.Device
                 // and method.
                 mSerialPort.DataReceived -= new SerialDataReceivedEventHandler(port_DataReceived);
                 mSignal = false;
-                mSerialPort.Close();
+                //等待進行中的數據接收完成後再關閉端口
+                lock (this)
+                {
+                    mSerialPort.Close();
+                }
 
                 mWeight = 0.00M;
                 sw = false;
@@ -278,6 +282,8 @@ namespace SOLRANIX.ZM.Device
             string loggingMessage = ""; //跟踪日志内容
             decimal getWeigth = 0.000M; //称重重量
 
+            //接收期間 Stop 不關閉端口
+            lock (this)
             if ((null != mSerialPort) && mSerialPort.IsOpen)
             {
                 if (mSignal)

@@ -180,7 +180,11 @@ namespace SOLRANIX.ZM.Device
             {
                 mSerialPort.DataReceived -= new SerialDataReceivedEventHandler(port_DataReceived);
                 mSignal = false;
-                mSerialPort.Close();
+                //等待進行中的數據接收完成後再關閉端口
+                lock (this)
+                {
+                    mSerialPort.Close();
+                }
 
                 mWeight = 0.00M;
 
@@ -237,6 +241,8 @@ namespace SOLRANIX.ZM.Device
             string loggingMessage = ""; //跟踪日志内容
             decimal getWeigth = 0.000M; //称重重量
 
+            //接收期間 Stop 不關閉端口
+            lock (this)
             if ((null != mSerialPort) && mSerialPort.IsOpen)
             {
                 if (mSignal)
@@ -253,10 +259,10 @@ namespace SOLRANIX.ZM.Device
                         mWeight = getWeigth;
                         mEventNofity(1, mWeight);
                     }
-                    else
+                    else if (strTest.Length > 0)
                     {
                         // If the chunk ends in '=', one more read is tried right away for the
-                        // weight; an empty chunk throws here.
+                        // weight; an empty chunk (already read by the previous event) is skipped.
                         String lastCharStr = strTest.Substring(strTest.Length - 1, 1);
                         Char lastChar = Convert.ToChar(lastCharStr);
                         if (lastChar.Equals('='))

@@ -270,17 +270,22 @@ namespace SOLRANIX.ZM.Device
                     dataArr = dataStr.Split('.');
 
                     // Character 8 is taken as the COM port digit and characters 9 onward as the
-                    // baud rate, so only single-digit port numbers can be rebuilt.
-                    if (dataArr[0].Length >= (12))
+                    // baud rate, so only single-digit port numbers can be rebuilt; a message
+                    // without a numeric baud rate there is not recovered.
+                    int baudRate = 0;
+                    if ((dataArr[0].Length >= (12)) && int.TryParse(dataArr[0].Substring(9, dataArr[0].Length - 9), out baudRate))
                     {
                         __Close();
-                        __Open("COM" + dataArr[0].Substring(8, 1), Convert.ToInt32(dataArr[0].Substring(9, dataArr[0].Length - 9)));
+                        __Open("COM" + dataArr[0].Substring(8, 1), baudRate);
 
                         string strWeight = __GetWeight();
 
-                        // Unlike the normal path, this uses Parse, so a bad reading throws out of
-                        // the loop and ends the thread.
-                        decimal weigth = decimal.Parse(strWeight.Substring(0, strWeight.Length - 1));
+                        // As on the normal path, an empty or unparsable reading gives 0.
+                        decimal weigth = 0;
+                        if (!string.IsNullOrEmpty(strWeight))
+                        {
+                            decimal.TryParse(strWeight.Substring(0, strWeight.Length - 1), out weigth);
+                        }
 
                         if (weigth >= 0)
                         {

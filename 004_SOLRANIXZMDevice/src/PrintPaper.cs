@@ -455,9 +455,8 @@ namespace SOLRANIX.ZM.Device
 
             string realString = "";
             string strOut = posPrint.GetStringFormat(leftStr, rightStr, listPrtStr, out realString, offset);
-            // The formatted result is appended to listPrtStr as one more line; the method returns
+            // GetStringFormat already adds the formatted line to listPrtStr; the method returns
             // true regardless.
-            listPrtStr.Add(new PrintString(strOut));
             return true;
         }
 

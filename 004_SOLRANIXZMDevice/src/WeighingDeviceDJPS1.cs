@@ -191,8 +191,12 @@ namespace SOLRANIX.ZM.Device
                     rst = ErrorCode.OF_WEIGHING_DEVICE_ERROR_CONFIG;
                 }
             }
-            catch 
+            catch (Exception ex)
             {
+                loggingMessage = CLASS_NAME + " DJ PS-1 start failed: " + ex.Message;
+                Logging.Error(loggingMessage);
+                mSignal = false;
+
                 rst = ErrorCode.OF_WEIGHING_DEVICE_ERROR_GRAPH_SET_START_FAILED;
             }
 

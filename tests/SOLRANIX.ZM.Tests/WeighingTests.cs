@@ -94,16 +94,18 @@ public class WeighingTests
         }
     }
 
-    [Fact]
-    public void DoWeightTakesTheDjos2xWeightAsQuantity()
+    [Theory]
+    [InlineData("DJ-OS2X")]
+    [InlineData("DJ-PS1")]
+    public void DoWeightTakesTheDjScaleWeightAsQuantity(string aDeviceType)
     {
-        //libSensorDll.so (stubs/scale/scale_dll.c) reads SCALE_WEIGHT at each reading
+        //libSensorDll.so / libPS1DLL.so (stubs/scale/scale_dll.c) read SCALE_WEIGHT at each reading
         Environment.SetEnvironmentVariable("SCALE_WEIGHT", "0.760");
         try
         {
             using (SaleTests.TestFormMain tMain = SaleTests.StartSale())
             {
-                foreach (string[] tParam in new[] { new[] { "WeighingDevice", "DJ-OS2X" }, new[] { "WeighingDevice.SerialPort", "COM1" },
+                foreach (string[] tParam in new[] { new[] { "WeighingDevice", aDeviceType }, new[] { "WeighingDevice.SerialPort", "COM1" },
                     new[] { "WeighingDevice.Speed", "9600" }, new[] { "WeighingDevice.DataBits", "8" },
                     new[] { "WeighingDevice.StopByte", "One" }, new[] { "WeighingDevice.CheckType", "None" } })
                 {
@@ -116,7 +118,7 @@ public class WeighingTests
                 tMain.InputText = "F1";
                 Assert.Equal(1, tMain.SaleBLL.FunKeyPLU(true, false));
                 tMain.CurRowIndex = 0;
-                //DJ-OS2X 首次读数前等待约 2 秒
+                //DJ-OS2X 首次读数前等待约 2 秒，DJ-PS1 由重量回调送来读数
                 for (int i = 0; i < 50 && WeighingDevice.Instance.GetWeight() <= 0; i++)
                 {
                     Thread.Sleep(100);

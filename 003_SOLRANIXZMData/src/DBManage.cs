@@ -66,15 +66,11 @@ namespace SOLRANIX.ZM.Data
         /// <returns>数据库连接与否</returns>
         public static bool CheckSqlServerDisconnect()
         {
-            // Returns true when disconnected. Once a connection has succeeded, the cached flag
-            // stays true and later calls never probe the server again. Only a failed state retries
-            // ConnectSqlServer.
-            if (!connectSuccess)
+            // Returns true when disconnected. Every call probes the server again, so a server that
+            // goes down after a successful connection is noticed.
+            if (!ConnectSqlServer())
             {
-                if (!ConnectSqlServer())
-                {
-                    return true;
-                }
+                return true;
             }
 
             return false;
@@ -95,9 +91,10 @@ namespace SOLRANIX.ZM.Data
         /// <returns>连接与否</returns>
         public static bool ConnectSqlServer()
         {
-            // Every call probes with a fresh DAO and overwrites the cached flag, so a failure here
-            // makes the next check retry.
-            SqlServerDao myDao = new SqlServerDao(ConfigUtil._CONN);
+            // Every call probes with a fresh DAO on a new, unpooled connection and overwrites the
+            // cached flag, so a pooled connection to a server that has gone down is not taken
+            // for a live one.
+            SqlServerDao myDao = new SqlServerDao(ConfigUtil._CONN + ";Pooling=false");
             connectSuccess = myDao.CheckConnection();
 
             if (!connectSuccess)

@@ -86,7 +86,7 @@ public class SyncTests
     }
 
     /// <summary>
-    /// DBManage keeps a successful HQ connection for the whole process; the next test starts without it.
+    /// DBManage keeps the result of its last HQ probe; the next test starts without it.
     /// </summary>
     private static void ForgetConnection()
     {
@@ -274,6 +274,19 @@ public class SyncTests
             Assert.Equal(1L, tHq.Count("select count(*) from saleflow where flow_no = @flow_no", new SqlParameter("@flow_no", tFlowNo2)));
             Assert.Equal(2L, tHq.Count("select count(*) from saleflow"));
             Assert.Equal(2L, tHq.Count("select count(*) from payflow"));
+        }
+    }
+
+    [Fact]
+    public void HqGoingDownIsNoticed()
+    {
+        using (Hq tHq = new Hq())
+        {
+            StartPos(tHq.Conn.Replace("Connect Timeout=10", "Connect Timeout=2"));
+            Assert.True(DBManage.IsConnectServer);
+            tHq.Server.Kill();
+            tHq.Server.WaitForExit(5000);
+            Assert.False(DBManage.IsConnectServer);
         }
     }
 

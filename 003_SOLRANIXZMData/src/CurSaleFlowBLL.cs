@@ -75,7 +75,7 @@ namespace SOLRANIX.ZM.Data
         /// 保存销售数据行至sqlite数据库
         /// </summary>
         /// <param name="aParam"></param>
-        private void CurSaleRow_Save(object aParam)
+        private bool CurSaleRow_Save(object aParam)
         {
             try
             {
@@ -83,16 +83,18 @@ namespace SOLRANIX.ZM.Data
                 // List<SaleFlowInfo> becomes null through the 'as' cast.
                 if (_ssDAL.ss_CurSaleRow_Save(aParam as List<SaleFlowInfo>, null))
                 {
-
+                    return true;
                 }
                 else
                 {
                     MessageBox.Show("保存失败");
+                    return false;
                 }
             }
             catch (Exception exc)
             {
-
+                LhLog.Error(LogType.BllLog, CLASS_NAME, "CurSaleRow_Save", exc);
+                return false;
             }
         }
 
@@ -125,10 +127,8 @@ namespace SOLRANIX.ZM.Data
                 // 不删除
                 return false;
             }
-            CurSaleRow_Save(listSaleflow);
-            // true only means the save was attempted; a failure inside CurSaleRow_Save is shown or
-            // swallowed, not returned.
-            return true;
+            // A failure inside CurSaleRow_Save is logged and returned as false.
+            return CurSaleRow_Save(listSaleflow);
         }
 
         /// <summary>

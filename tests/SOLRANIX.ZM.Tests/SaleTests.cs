@@ -88,6 +88,21 @@ public class SaleTests
     }
 
     [Fact]
+    public void CurSaleSaveFailureIsReturned()
+    {
+        using (TestFormMain tMain = StartSale())
+        {
+            tMain.InputText = "1001";
+            tMain.PressKey(Keys.Enter);
+            //断电恢复表写入出错（约束错误）时报告失败，已存的行不变
+            PosTestEnv.Exec(false, "create trigger cursaleflow_check before insert on cursaleflow begin select raise(abort, 'constraint failed'); end");
+            CurSaleFlowBLL tCurSale = new CurSaleFlowBLL(SaleBillBLL.mCurSaleBillInfo);
+            Assert.False(tCurSale.SaveCurSaleRow(SaleBillBLL.mCurSaleBillInfo.List_SaleFlow));
+            Assert.Single(tCurSale.GetLastSaleFlowList());
+        }
+    }
+
+    [Fact]
     public void UnknownCodeAndEmptyInputAreRefused()
     {
         using (TestFormMain tMain = StartSale())

@@ -24,7 +24,7 @@ namespace SOLRANIX.ZM.Data
         /// </summary>
         private static volatile VipTendAddDetailBLL _instance;
         private static readonly object syncRoot = new object();
-        private SS_VipTendAddDetailDAL _ssDAL = null;
+        private SS_VipTendAddDetailDAL _ssDAL = new SS_VipTendAddDetailDAL();
         private VipTendAddDetailBLL()
         {
         }

@@ -21,7 +21,7 @@ namespace SOLRANIX.ZM.Data
         /// </summary>
         private static volatile VipTendBLL _instance;
         private static readonly object syncRoot = new object();
-        private SS_VipTendDal _ssDAL = null;
+        private SS_VipTendDal _ssDAL = new SS_VipTendDal();
         private VipTendBLL()
         {
         }
@@ -313,8 +313,8 @@ namespace SOLRANIX.ZM.Data
             // The default "N" means a missing or blank flag counts as not a unified recharge card.
             // The same flag later decides the score warning.
             string vNewRechargeCard = "N";
-            // Exceptions in this block are caught and ignored. The method then goes on to the
-            // pay-flow step with vNewRechargeCard as last assigned.
+            // An exception in this block (no card type found, voiding the lost card failing) ends
+            // the recharge with an empty result, like the other failures in it.
             try
             {
                 //统一充值卡的场合
@@ -374,6 +374,8 @@ namespace SOLRANIX.ZM.Data
             }
             catch(Exception exc)
             { 
+                LhLog.Error(LogType.BllLog, "VipTendBLL", "Recharge", exc);
+                return "";
             }
 
             #region 操作资料加入PayflowBLL

@@ -45,22 +45,22 @@ namespace SOLRANIX.ZM.Data
             SqlHelper tSqlHelper = new SqlHelper("");
             // MAX over no matching rows is NULL, and IFNULL swaps in ?DefaultFlowNo so the cast
             // below gets a string. The WHERE text comes from XSqlHelper, with ?SearchText as the
-            // LIKE pattern. aPosId must be four characters long, or it can never equal the
-            // four-character slice at position 13.
+            // LIKE pattern. A FlowNo is the POS id, the date (yyMMdd) and a four-digit number, so
+            // aPosId must be four characters long, or it can never equal the slice at position 1.
             tStrSql =
                 "SELECT IFNULL(MAX(f.FlowNo), ?DefaultFlowNo) " +  //记录为null时，返回：aPosId + 0000000000
                         XSqlHelper.genSingleParamSqlNVarChar("FROM t_opr_salflow_m as f", "f.FlowNo", "Like", "?SearchText", "C") +
-                "   AND SUBSTRING(f.FlowNo, 13, 4) = ?aPosId" +
-                " AND SUBSTRING(f.FlowNo, 15, 8) = ?aToday";
+                "   AND SUBSTRING(f.FlowNo, 1, 4) = ?aPosId" +
+                " AND SUBSTRING(f.FlowNo, 5, 6) = ?aToday";
             // The default is the POS id followed by ten zeros, so aPosId "0001" gives
             // "00010000000000". ?SearchText is "%", so the LIKE accepts any FlowNo and only the
-            // two SUBSTRING tests narrow the rows. The date is TDateTime.Now() in yyyyMMdd form,
-            // eight characters to match the eight-character slice.
+            // two SUBSTRING tests narrow the rows. The date is TDateTime.Now() in yyMMdd form,
+            // six characters to match the six-character slice.
             tRet = (string)tSqlHelper.ExecuteScalar(tStrSql,
                 new SqlParameter("?SearchText", "%"),
                 new SqlParameter("?DefaultFlowNo", aPosId + "0000000000"),
                 new SqlParameter("?aPosId", aPosId),
-                new SqlParameter("?aToday", TDateTime.Now().ToString("yyyyMMdd")));
+                new SqlParameter("?aToday", TDateTime.Now().ToString("yyMMdd")));
             return tRet;
         }
 
@@ -248,12 +248,12 @@ namespace SOLRANIX.ZM.Data
         public string SaleFlow_GetInsertSql(int aIndex)
         {
             string tRet;
-            // A positive aIndex gives an UPDATE of T_OPR_SALFLOW_D keyed on FlowNo, using the
-            // suffixed names. It rewrites every detail row that shares that FlowNo. Zero or a
+            // A positive aIndex gives an INSERT of one T_OPR_SALFLOW_D row in SET form, using the
+            // suffixed names, so several detail rows of one sale can go in one command. Zero or a
             // negative index gives an INSERT into t_opr_salflow_m with unsuffixed names, whose
             // column list and VALUES list must keep the same 41 entries in the same order.
             if (aIndex > 0)
-                tRet = "UPDATE T_OPR_SALFLOW_D" +
+                tRet = "INSERT INTO T_OPR_SALFLOW_D" +
                   " SET  BranchNo        = ?BranchNo" + aIndex +
                   "     ,FlowNo          = ?FlowNo" + aIndex +
                   "     ,POSNo           = ?POSNo" + aIndex + 
@@ -295,7 +295,7 @@ namespace SOLRANIX.ZM.Data
                   "     ,CostPrice       = ?CostPrice" + aIndex +
                   "     ,ReceiveNo       = ?ReceiveNo" + aIndex +
                   "     ,ItemCheckoutBarcode = ?ItemCheckoutBarcode" + aIndex +
-                  " WHERE FlowNo = ?FlowNo" + aIndex;
+                  ";";
             else
                 tRet = 
                   " INSERT INTO  t_opr_salflow_m(" +

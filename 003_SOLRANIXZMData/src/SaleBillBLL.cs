@@ -436,25 +436,25 @@ namespace SOLRANIX.ZM.Data
         /// <returns></returns>
         public string GetPreSaleFlowNo(string aBranchNo, string aOperId, string aFlowNo)
         {
-            // This query uses SQL Server syntax (top, CONVERT, getdate). Style 21 cut to char(10)
-            // gives yyyy-mm-dd from the database server's clock, not the till's. It returns the
-            // greatest flow_no below aFlowNo for today, or an empty string when aFlowNo is the
-            // first.
+            // sale_date is compared with the local clock formatted yyyy-MM-dd, as in
+            // GetSaleFlowMaxFlowNo. It returns the greatest flow_no below aFlowNo for today, or an
+            // empty string when aFlowNo is the first.
             string strSql = @"
-                        select top 1 flow_no
+                        select flow_no
                         from saleflow
                         where
                         sheet_no = @sheet_no and
                         pos_id = @pos_id and
-                        sale_date = CONVERT(char(10),getdate(),21) and
+                        sale_date = @sale_date and
                         flow_no < @flow_no
-                        order by flow_no desc
+                        order by flow_no desc limit 1
                         ";
             DataParameter[] aryParam = new DataParameter[] 
 			{ 
 				new DataParameter("@sheet_no", aBranchNo), 
 				new DataParameter("@pos_id", aOperId),
 				new DataParameter("@flow_no", aFlowNo),
+				new DataParameter("@sale_date", DateTime.Now.ToString("yyyy-MM-dd")),
 			};
             object objMaxFlowNo = CDBHelper.GetSingleResult(strSql, aryParam);
             if (objMaxFlowNo == null || objMaxFlowNo == DBNull.Value)
@@ -479,20 +479,21 @@ namespace SOLRANIX.ZM.Data
             // Mirror of GetPreSaleFlowNo: returns the smallest flow_no above aFlowNo for today, or
             // an empty string when aFlowNo is the last.
             string strSql = @"
-                        select top 1 flow_no
+                        select flow_no
                         from saleflow
                         where
                         sheet_no = @sheet_no and
                         pos_id = @pos_id and
-                        sale_date = CONVERT(char(10),getdate(),21) and
+                        sale_date = @sale_date and
                         flow_no > @flow_no
-                        order by flow_no asc
+                        order by flow_no asc limit 1
                         ";
             DataParameter[] aryParam = new DataParameter[] 
 			{ 
 				new DataParameter("@sheet_no", aBranchNo), 
 				new DataParameter("@pos_id", aOperId),
 				new DataParameter("@flow_no", aFlowNo),
+				new DataParameter("@sale_date", DateTime.Now.ToString("yyyy-MM-dd")),
 			};
             object objMaxFlowNo = CDBHelper.GetSingleResult(strSql, aryParam);
             if (objMaxFlowNo == null || objMaxFlowNo == DBNull.Value)
@@ -536,7 +537,7 @@ namespace SOLRANIX.ZM.Data
             // Stays 0 when the helper returns null or DBNull.
             decimal result = 0;
 
-            string strSql = @"select count(*) from saleflow where sheet_no = @sheet_no and flow_no = @flow_no and item_no = @item_no";
+            string strSql = @"select sum(sale_qnty) from saleflow where sheet_no = @sheet_no and flow_no = @flow_no and item_no = @item_no";
             DataParameter[] aryParam = new DataParameter[] 
 			{ 
 				new DataParameter("@sheet_no", aBranchNo), 

@@ -459,6 +459,7 @@ namespace SOLRANIX.ZM.Data
             cloned.face_Amt = face_Amt;
             cloned.plan_Type = plan_Type;
             cloned.plan_Type_Str = plan_Type_Str;
+            cloned.m_is_select = m_is_select;
 
             //CouponClsPpInfo
             if (ListCouponClsPp != null)

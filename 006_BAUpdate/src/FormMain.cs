@@ -147,7 +147,6 @@ namespace BA_Update
 
         void OnDownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            evtPerDonwload.Set();
             Exception eError = e.Error;
             if (e.Cancelled)
             {
@@ -161,6 +160,7 @@ namespace BA_Update
             {
                 DownLoadFinish(1);//成功
             }
+            evtPerDonwload.Set();
         }
         void OnDownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
@@ -291,11 +291,19 @@ namespace BA_Update
         }
         #endregion
         #region 文件拷贝到工程目录
-        private Boolean CopyFile()
+        internal Boolean CopyFile()
         {
-            String copyFromFolder = GetCopyFromFolder();
-            String copyToFolder = GetCopyToFolder();
-            CopyFolder(copyFromFolder, copyToFolder);
+            try
+            {
+                String copyFromFolder = GetCopyFromFolder();
+                String copyToFolder = GetCopyToFolder();
+                CopyFolder(copyFromFolder, copyToFolder);
+            }
+            catch (Exception e)
+            {
+                ShowLog("拷贝文件出错：" + e.Message);
+                return false;
+            }
             return true;
         }
 

@@ -80,7 +80,7 @@ namespace BA_Update
                 return false;
             }
 
-            return Regex.IsMatch(value, "^[+-]?\\d*[.]?\\d*$");
+            return Regex.IsMatch(value, "^[+-]?(\\d+[.]?\\d*|[.]\\d+)$");
         }
         /// <summary>
         /// 是否为整数
@@ -94,7 +94,7 @@ namespace BA_Update
                 return false;
             }
 
-            return Regex.IsMatch(value, "^[+-]?\\d*$");
+            return Regex.IsMatch(value, "^[+-]?\\d+$");
         }
         /// <summary>
         /// 是否为数字，返回true为大于等于0
@@ -108,7 +108,7 @@ namespace BA_Update
                 return false;
             }
 
-            return Regex.IsMatch(value, @"^\d*[.]?\d*$");
+            return Regex.IsMatch(value, @"^(\d+[.]?\d*|[.]\d+)$");
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace BA_Update
             {
                 return 0 ;
             }
-            if (aDS.Tables[0] == null)
+            if (aDS.Tables.Count == 0 || aDS.Tables[0] == null)
             {
                 return 0;
             }

@@ -35,4 +35,25 @@ public class BAUpdateTests
             Assert.False(tForm.CheckMD5());
         }
     }
+
+    /// <summary>
+    /// 解压目录里既无文件也无子目录（空升级包）时拷贝报失败，不抛异常让升级程序崩溃
+    /// </summary>
+    [Fact]
+    public void CopyOfEmptyPackageFails()
+    {
+        string tUnzip = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FormMain.UNZIP_FILE_PATH);
+        Directory.CreateDirectory(tUnzip);
+        try
+        {
+            using (FormMain tForm = new FormMain(Param("00000000000000000000000000000000")))
+            {
+                Assert.False(tForm.CopyFile());
+            }
+        }
+        finally
+        {
+            Directory.Delete(tUnzip, true);
+        }
+    }
 }

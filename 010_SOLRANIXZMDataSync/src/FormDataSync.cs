@@ -215,11 +215,10 @@ public partial class FormDataSync : FormChild {
                         args = new object[3] { value, aModel.every, aModel.maxValue };
                         downResult3.Text = String.Format(message3, args);
                         // Only positive everyProgress updates currentStep, which
-                        // ShowProgressStatus polls and FinishUpload switches on; the value written
-                        // is the percentage, so currentStep can fall in the range of the step
-                        // codes.
+                        // ShowProgressStatus polls and FinishUpload switches on; everyProgress
+                        // carries the step code, the percentage goes only into the text.
                         if (aModel.everyProgress > 0 && !isNet) {
-                            currentStep = value;
+                            currentStep = aModel.everyProgress;
                             typePayId = Convert.ToInt32(aModel.every);
                             isExit = false;
                         }
@@ -452,13 +451,14 @@ public partial class FormDataSync : FormChild {
     }
 
     /// <summary>
-    /// Starts the progress poller and blocks this thread until isExit is cleared, then reports
-    /// based on the last step code.
+    /// Marks the sync as running, starts the progress poller and blocks this thread until isExit is
+    /// set (the sync ended or the form closed), then reports based on the last step code.
     /// </summary>
     private void FinishUpload(DataSyncModel obj) {
         try {
+            isExit = false;
             new Thread(ShowProgressStatus).Start();
-            while (isExit) {
+            while (!isExit) {
                 Thread.Sleep(500);
             }
 
@@ -608,9 +608,8 @@ public partial class FormDataSync : FormChild {
                             Log("Download Payroll History in progress...");
                             break;
                         default:
-                            // Unlisted step codes up to 100, such as percentages written by
-                            // FlushStatus, make the status label visible again; codes above 100
-                            // leave it as it is.
+                            // Unlisted step codes up to 100 make the status label visible again;
+                            // codes above 100 leave it as it is.
                             if (currentStep <= 100 && !Status.Visible) {
                                 Invoke(new Action(delegate {
                                     Status.Visible = true;

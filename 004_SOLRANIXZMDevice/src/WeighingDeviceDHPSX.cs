@@ -215,7 +215,7 @@ namespace SOLRANIX.ZM.Device
                 // and method.
                 mSerialPort.DataReceived -= new SerialDataReceivedEventHandler(port_DataReceived);
                 mSignal = false;
-                //等待進行中的數據接收完成後再關閉端口
+                //等待进行中的数据接收完成后再关闭端口
                 lock (this)
                 {
                     mSerialPort.Close();
@@ -282,7 +282,7 @@ namespace SOLRANIX.ZM.Device
             string loggingMessage = ""; //跟踪日志内容
             decimal getWeigth = 0.000M; //称重重量
 
-            //接收期間 Stop 不關閉端口
+            //接收期间 Stop 不关闭端口
             lock (this)
             if ((null != mSerialPort) && mSerialPort.IsOpen)
             {

@@ -46,6 +46,11 @@ namespace SOLRANIX.ZM.POS
 
         private void txLocateGd_TextChanged(object sender, EventArgs e)
         {
+			// Clearing the box below fires this handler again with empty text; there is nothing to find.
+			if (txLocateGd.Text == "")
+			{
+				return;
+			}
 			string loStockId = BasicDataOps.BarcodeToStockId(txLocateGd.Text);
 
 			// The code is doubled before being embedded in the filter expression, so an apostrophe
@@ -70,14 +75,14 @@ namespace SOLRANIX.ZM.POS
 				{
 					this.dgySale.CurrentRow.Selected = false;
 					this.dgySale.Rows[i].Selected = true;
-					int k=10+i;
+					int k=10;
 					if (dataRow.Cells["STOCK_ID"].Value.ToString().StartsWith("51111"))
 					{
 						k = k+2;
 					}
-					// The current cell is always set on row 0. Its column is 10 plus the match's
-					// row position, plus 2 more for stock IDs beginning "51111".
-					dgySale.CurrentCell = dgySale.Rows[0].Cells[k];
+					// The current cell is set on the matched row, in column 10, or 12 for stock IDs
+					// beginning "51111".
+					dgySale.CurrentCell = dgySale.Rows[i].Cells[k];
 					
 					break;
 				}

@@ -7,10 +7,10 @@ namespace SOLRANIX.ZM.POS
     /// <summary>
     /// POS界面显示数据类
     /// </summary>
-    public class PosPaintInfo
+    public class PosPaintInfo : IDisposable
     {
         /// <summary>
-        /// Created once per instance; the Font and SolidBrush hold GDI handles that need disposing.
+        /// Created once per instance; the Font, SolidBrush and StringFormat hold GDI handles, released by Dispose.
         /// </summary>
         private Font mF = new Font("宋体", 9);
         private SolidBrush mB = new SolidBrush(Color.Black);
@@ -22,38 +22,45 @@ namespace SOLRANIX.ZM.POS
         private float mValue = 0;
 
         public Font Font {
-            // The getters return fixed values and the setters do nothing, so these backing fields
-            // are never read or written through the properties.
-            get { return null; }
-            set { }
+            get { return mF; }
+            set { mF = value; }
         }
         public SolidBrush FontBrush {
-            get { return null; }
-            set { }
+            get { return mB; }
+            set { mB = value; }
         }
         public bool IsPecent {
-            get { return true; }
-            set { }
+            get { return mIsPecent; }
+            set { mIsPecent = value; }
         }
         public bool IsTop {
-            get { return true; }
-            set { }
+            get { return mIsTop; }
+            set { mIsTop = value; }
         }
         public StringFormat StringFormat {
-            get { return null; }
-            set { }
+            get { return mSF; }
+            set { mSF = value; }
         }
         public String Text {
-            get { return null; }
-            set { }
+            get { return mText; }
+            set { mText = value; }
         }
         /// <summary>
         /// 值
         /// </summary>
         public float Value {
-            // Always reads as 0, whatever value is assigned.
-            get { return 0; }
-            set { }
+            get { return mValue; }
+            set { mValue = value; }
+        }
+
+        /// <summary>
+        /// 释放字体、画刷和字符串格式
+        /// </summary>
+        public void Dispose()
+        {
+            mF.Dispose();
+            mB.Dispose();
+            mSF.Dispose();
         }
     }
 }

@@ -121,6 +121,10 @@ public class CommandsTests
             Assert.False((bool)Call(tForm, "CheckOper"));
             Assert.Null(tForm.RetOperator);
             Assert.NotEqual("", Field<Label>(tForm, "labMessage").Text);
+            //回车与确定按钮一样先检查密码
+            Field<TextBox>(tForm, "txtPassword").Text = "000";
+            Call(tForm, "TxtPasswordKeyDown", tForm, new KeyEventArgs(Keys.Enter));
+            Assert.NotEqual(DialogResult.OK, tForm.DialogResult);
 
             //收银员自己没有该权限
             Field<TextBox>(tForm, "txtOperId").Text = "01";
@@ -131,6 +135,8 @@ public class CommandsTests
             Field<TextBox>(tForm, "txtPassword").Text = "999";
             Assert.True((bool)Call(tForm, "CheckOper"));
             Assert.Equal("99", tForm.RetOperator.oper_id);
+            Call(tForm, "TxtPasswordKeyDown", tForm, new KeyEventArgs(Keys.Enter));
+            Assert.Equal(DialogResult.OK, tForm.DialogResult);
         }
     }
 

@@ -102,6 +102,26 @@ public class DepositTests
         }
     }
 
+    /// <summary>
+    /// 订金单、订单和查客户的录入窗：输入的键交给输入框，Esc 以 Cancel 关闭
+    /// </summary>
+    [Fact]
+    public void EntryDialogsPassTypedKeysAndCloseOnEsc()
+    {
+        Assert.True(PosTestEnv.Start());
+        foreach (Form tForm in new Form[] { new FormDeposit("0"), new FormOrderInput(9.5m), new FormCustInfo() })
+        {
+            using (tForm)
+            {
+                MethodInfo tProcessCmdKey = tForm.GetType().GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic);
+                Assert.False((bool)tProcessCmdKey.Invoke(tForm, new object[] { new Message(), Keys.D5 }));
+                Assert.Equal(DialogResult.None, tForm.DialogResult);
+                Assert.True((bool)tProcessCmdKey.Invoke(tForm, new object[] { new Message(), Keys.Escape }));
+                Assert.Equal(DialogResult.Cancel, tForm.DialogResult);
+            }
+        }
+    }
+
     [Fact]
     public void SaleSavedAsOrderComesBackAndIsCheckedOut()
     {

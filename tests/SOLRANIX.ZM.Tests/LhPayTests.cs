@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -148,11 +149,19 @@ public class LhPayTests
                     tMain.PressKey(Keys.Enter);
                     string tStatus = null;
                     string tOutTradeNo = null;
+                    string tTradeNoAfterEnter = null;
+                    DialogResult tAfterEnter = DialogResult.None;
                     using (FormCheckOut tPay = new FormCheckOut(tMain, false, null, null, null))
                     {
                         Assert.False(DoPayDriven(tPay, 6m, f =>
                         {
-                            Find<TextBox>(f, "txtPayCode").Text = WX_CODE;
+                            //扫码回车即向网关付款，未付款时不以 OK 关闭；再按回车仍是这一笔
+                            TextBox tCode = Find<TextBox>(f, "txtPayCode");
+                            tCode.Text = WX_CODE;
+                            typeof(FormLhPay).GetMethod("TxtPayCodeKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                                .Invoke(f, new object[] { tCode, new KeyEventArgs(Keys.Enter) });
+                            tAfterEnter = f.DialogResult;
+                            tTradeNoAfterEnter = f.OutTradeNo;
                             Assert.False(f.EnterKey());
                             tStatus = Find<Label>(f, "labStatus").Text;
                             tOutTradeNo = f.OutTradeNo;
@@ -161,6 +170,8 @@ public class LhPayTests
                         Assert.Equal(6m, tPay.UnPayAmt);
                         Assert.Null(tPay.RetFlowNo);
                     }
+                    Assert.NotEqual(DialogResult.OK, tAfterEnter);
+                    Assert.Equal(tOutTradeNo, tTradeNoAfterEnter);
                     Assert.Contains("用户支付中", tStatus);
                     Assert.NotNull(tOutTradeNo);
                     //网关仍为未付款

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 
 using SOLRANIX.ZM.Data;
@@ -109,6 +110,23 @@ public class VipTests
             Add(tMain, "1002");
             using (FormCheckOut tPay = new FormCheckOut(tMain, false, null, null, null))
             {
+                //积分付款窗：逐键输入 109 分，回车折成 1.09 元
+                using (FormPayByVipScore tForm = new FormPayByVipScore(new VipBLL().GetModelByCardId("V001"), tPay.UnPayAmt, 0))
+                {
+                    tForm.Show();
+                    Control tScore = tForm.Controls.Find("txtScore", true)[0];
+                    MethodInfo tKeyUp = typeof(FormPayByVipScore).GetMethod("TxtScoreKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                    tForm.ActiveControl = tScore;
+                    foreach (char tDigit in "109")
+                    {
+                        tScore.Text += tDigit;
+                        tKeyUp.Invoke(tForm, new object[] { tScore, new KeyEventArgs((Keys)tDigit) });
+                        Assert.Same(tScore, tForm.ActiveControl);
+                    }
+                    tKeyUp.Invoke(tForm, new object[] { tScore, new KeyEventArgs(Keys.Enter) });
+                    Assert.Equal(DialogResult.OK, tForm.DialogResult);
+                    Assert.Equal(1.09m, tForm.ReturnMoney);
+                }
                 Assert.False(tPay.DoPay(FormCheckOut.PAY_WAY_VIP_SCORE, 1.10m));
                 Assert.False(tPay.DoPay(FormCheckOut.PAY_WAY_VIP_SCORE, 1.09m));
                 Assert.Equal(4.91m, tPay.UnPayAmt);

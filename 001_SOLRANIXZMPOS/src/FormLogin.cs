@@ -31,22 +31,22 @@ namespace SOLRANIX.ZM.POS
         private Label labelOper;
         private Label labelPassword;
         private Label labelMessage;
-        private Button button1;
-        private Button button2;
-        private Button button3;
-        private Button button4;
-        private Button button5;
-        private Button button6;
-        private Button button7;
-        private Button button8;
-        private Button button9;
-        private Button button10;
-        private Button button11;
-        private Button button12;
-        private Button button13;
-        private Button button14;
-        private Button button15;
-        private Button button16;
+        private Button buttonKey7;
+        private Button buttonKey8;
+        private Button buttonKey9;
+        private Button buttonBackspace;
+        private Button buttonKey4;
+        private Button buttonKey5;
+        private Button buttonKey6;
+        private Button buttonClear;
+        private Button buttonKey1;
+        private Button buttonKey2;
+        private Button buttonKey3;
+        private Button buttonCancel;
+        private Button buttonKey0;
+        private Button buttonKey00;
+        private Button buttonDot;
+        private Button buttonOK;
 
         public FormLogin()
         {

@@ -71,43 +71,43 @@ namespace SOLRANIX.ZM.POS
         private VipInfo mVipInfo;
 
         private IContainer components;
-        private LHButtonPlus lhButtonPlus1;
-        private LHButtonPlus lhButtonPlus2;
-        private LHButtonPlus lhButtonPlus3;
-        private LHButtonPlus lhButtonPlus4;
-        private LHButtonPlus lhButtonPlus5;
-        private LHButtonPlus lhButtonPlus6;
-        private LHButtonPlus lhButtonPlus7;
-        private LHButtonPlus lhButtonPlus8;
-        private LHButtonPlus lhButtonPlus9;
-        private LHButtonPlus lhButtonPlus10;
-        private LHButtonPlus lhButtonPlus11;
-        private LHButtonPlus lhButtonPlus12;
-        private LHButtonPlus lhButtonPlus13;
-        private LHButtonPlus lhButtonPlus14;
-        private LHButtonPlus lhButtonPlus15;
-        private LHButtonPlus lhButtonPlus16;
-        private LHButtonPlus lhButtonPlus17;
-        private LHButtonPlus lhButtonPlus18;
-        private LHButtonPlus lhButtonPlus19;
-        private LHButtonPlus lhButtonPlus20;
-        private LHButtonPlus lhButtonPlus21;
-        private LHButtonPlus lhButtonPlus22;
-        private LHButtonPlus lhButtonPlus23;
-        private LHButtonPlus lhButtonPlus24;
-        private LHButtonPlus lhButtonPlus25;
-        private LHButtonPlus lhButtonPlus26;
-        private LHButtonPlus lhButtonPlus27;
-        private GroupBox groupBox1;
-        private GroupBox groupBox2;
-        private DataGridView dataGridView_OrderSale;
-        private LHLabel lhLabel1;
-        private LHLabel lhLabel2;
-        private LHLabel lhLabel3;
-        private LHLabel lhLabel4;
+        private LHButtonPlus lhButtonPlus_Key7;
+        private LHButtonPlus lhButtonPlus_Key8;
+        private LHButtonPlus lhButtonPlus_Key9;
+        private LHButtonPlus lhButtonPlus_Backspace;
+        private LHButtonPlus lhButtonPlus_Key4;
+        private LHButtonPlus lhButtonPlus_Key5;
+        private LHButtonPlus lhButtonPlus_Key6;
+        private LHButtonPlus lhButtonPlus_Clear;
+        private LHButtonPlus lhButtonPlus_Key1;
+        private LHButtonPlus lhButtonPlus_Key2;
+        private LHButtonPlus lhButtonPlus_Key3;
+        private LHButtonPlus lhButtonPlus_Cancel;
+        private LHButtonPlus lhButtonPlus_Key0;
+        private LHButtonPlus lhButtonPlus_Key00;
+        private LHButtonPlus lhButtonPlus_Dot;
+        private LHButtonPlus lhButtonPlus_Cash;
+        private LHButtonPlus lhButtonPlus_PayWay1;
+        private LHButtonPlus lhButtonPlus_PayWay2;
+        private LHButtonPlus lhButtonPlus_PayWay3;
+        private LHButtonPlus lhButtonPlus_PayWay4;
+        private LHButtonPlus lhButtonPlus_PayWay5;
+        private LHButtonPlus lhButtonPlus_PayWay6;
+        private LHButtonPlus lhButtonPlus_PayWay7;
+        private LHButtonPlus lhButtonPlus_PayWay8;
+        private LHButtonPlus lhButtonPlus_PayWay9;
+        private LHButtonPlus lhButtonPlus_PayWay10;
+        private LHButtonPlus lhButtonPlus_PayWay11;
+        private GroupBox groupBox_Amount;
+        private GroupBox groupBox_PayFlow;
+        private DataGridView dataGridView_PayFlow;
+        private LHLabel lhLabel_Total;
+        private LHLabel lhLabel_Payed;
+        private LHLabel lhLabel_UnPay;
+        private LHLabel lhLabel_Change;
         private Label label1;
         private Label label2;
-        private LHLabel lhLabel5;
+        private LHLabel lhLabel_Message;
         private Label label3;
         private Label label4;
         private LHPanel lhPanel1;
@@ -115,11 +115,11 @@ namespace SOLRANIX.ZM.POS
         private LHPanel lhPanel3;
         private LHPanel lhPanel4;
         private LHPanel lhPanel5;
-        private LHPanelTableLayout lhPanelTableLayout1;
+        private LHPanelTableLayout lhPanelTableLayout_Keys;
         private TableLayoutPanel tableLayoutPanel1;
-        private LHPanelTableLayout lhPanelTableLayout2;
+        private LHPanelTableLayout lhPanelTableLayout_PayWay;
         private TextBox textBox_Input;
-        private LHButtonPlus lhButtonPlus28;
+        private LHButtonPlus lhButtonPlus_OtherPayWay;
         private PictureBox pictureBox1;
         private PictureBox pictureBox2;
 
@@ -222,8 +222,8 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         private void InitPayWayButtons()
         {
-            LHButtonPlus[] lButtons = { lhButtonPlus17, lhButtonPlus18, lhButtonPlus19, lhButtonPlus20, lhButtonPlus21,
-                lhButtonPlus22, lhButtonPlus23, lhButtonPlus24, lhButtonPlus25, lhButtonPlus26, lhButtonPlus27 };
+            LHButtonPlus[] lButtons = { lhButtonPlus_PayWay1, lhButtonPlus_PayWay2, lhButtonPlus_PayWay3, lhButtonPlus_PayWay4, lhButtonPlus_PayWay5,
+                lhButtonPlus_PayWay6, lhButtonPlus_PayWay7, lhButtonPlus_PayWay8, lhButtonPlus_PayWay9, lhButtonPlus_PayWay10, lhButtonPlus_PayWay11 };
             mListPayWay.Sort((a, b) => (b.pay_way == COIN_RMB).CompareTo(a.pay_way == COIN_RMB));
             for (int i = 0; i < lButtons.Length; i++)
             {
@@ -265,7 +265,7 @@ namespace SOLRANIX.ZM.POS
             }
             else if (!decimal.TryParse(textBox_Input.Text.Trim(), out lAmt))
             {
-                lhLabel5.Text = "金额输入错误";
+                lhLabel_Message.Text = "金额输入错误";
                 return;
             }
             DoPay(lPayWay, lAmt);
@@ -298,19 +298,19 @@ namespace SOLRANIX.ZM.POS
             }
             if (aAmt <= 0 || UnPayAmt <= 0)
             {
-                lhLabel5.Text = "付款金额必须大于0";
+                lhLabel_Message.Text = "付款金额必须大于0";
                 return false;
             }
             PayWayInfo lPayWay = mListPayWay.Find(p => p.pay_way == aPayWay) ?? mPayWayBLL.GetModelByPayWay(aPayWay);
             if (lPayWay == null)
             {
-                lhLabel5.Text = "付款方式[" + aPayWay + "]不存在";
+                lhLabel_Message.Text = "付款方式[" + aPayWay + "]不存在";
                 return false;
             }
             PayflowInfo lPay = PayBLL.NewPayFlow(lPayWay, aAmt, UnPayAmt);
             if (lPay == null)
             {
-                lhLabel5.Text = lPayWay.pay_name + "不能大于未付金额";
+                lhLabel_Message.Text = lPayWay.pay_name + "不能大于未付金额";
                 return false;
             }
             if (aPayWay == PAY_WAY_VIP_SCORE && !CheckVipScore(lPayWay, aAmt))
@@ -332,7 +332,7 @@ namespace SOLRANIX.ZM.POS
                 {
                     if (lForm.ShowDialog(this) != DialogResult.OK)
                     {
-                        lhLabel5.Text = "扫码支付未完成";
+                        lhLabel_Message.Text = "扫码支付未完成";
                         return false;
                     }
                     lPay.pay_way = (lForm.PayInfo ?? lPayWay).pay_way;
@@ -346,7 +346,7 @@ namespace SOLRANIX.ZM.POS
             RefreshPay();
             if (lPay.chg_amt > 0)
             {
-                lhLabel4.Text = "找零: " + lPay.chg_amt.ToString("0.00");
+                lhLabel_Change.Text = "找零: " + lPay.chg_amt.ToString("0.00");
             }
             if (UnPayAmt > 0)
             {
@@ -365,14 +365,14 @@ namespace SOLRANIX.ZM.POS
                 r => Convert.ToString(r["pay_way"]) == aPayWay.pay_way && Convert.ToString(r["pay_trade_no"]) != "");
             if (lOrgPay == null)
             {
-                lhLabel5.Text = "原单没有" + aPayWay.pay_name + "付款";
+                lhLabel_Message.Text = "原单没有" + aPayWay.pay_name + "付款";
                 return null;
             }
             LhPayRefundResult lResult = LhPayUtils.Refund(aPayWay.pay_way == FormLhPay.EXPENSE_PAY_BY_LH_WX ? Device.BarCode.PayBarCode.PAY_TYPE_WEIXIN
                 : Device.BarCode.PayBarCode.PAY_TYPE_ALIPAY, lOrgPay["pay_trade_no"].ToString(), aAmt);
             if (lResult.strReturnCode != LhPayRefundResult.RETURN_VALUE_SUCCESS)
             {
-                lhLabel5.Text = aPayWay.pay_name + "退款失败: " + lResult.strMsg + " " + lResult.strSubMsg;
+                lhLabel_Message.Text = aPayWay.pay_name + "退款失败: " + lResult.strMsg + " " + lResult.strSubMsg;
                 return null;
             }
             return lResult.strOutRefundNo;
@@ -398,7 +398,7 @@ namespace SOLRANIX.ZM.POS
         {
             if (GetVipInfo() == null)
             {
-                lhLabel5.Text = "请先刷会员卡";
+                lhLabel_Message.Text = "请先刷会员卡";
                 return false;
             }
             decimal lUsed = aAmt * (aPayWay.rate == 0 ? 1 : aPayWay.rate);
@@ -406,7 +406,7 @@ namespace SOLRANIX.ZM.POS
             SaleBillBLL.mCurSaleBillInfo.List_SaleFlow.ForEach(r => { if (r.vip_acc_num < 0) lUsed -= r.vip_acc_num; });
             if (lUsed > mVipInfo.now_acc_num)
             {
-                lhLabel5.Text = string.Format(SOLRANIX.ZM.Data.Resources.VIP_SCORE_ENOUGH_WARN, mVipInfo.now_acc_num.ToString("0.##"));
+                lhLabel_Message.Text = string.Format(SOLRANIX.ZM.Data.Resources.VIP_SCORE_ENOUGH_WARN, mVipInfo.now_acc_num.ToString("0.##"));
                 return false;
             }
             return true;
@@ -430,7 +430,7 @@ namespace SOLRANIX.ZM.POS
                 mListWxOrder != null && mListWxOrder.Count > 0 ? mListWxOrder[0] : null, lDepositPay);
             if (RetFlowNo == null)
             {
-                lhLabel5.Text = "保存单据失败";
+                lhLabel_Message.Text = "保存单据失败";
                 return false;
             }
             if (lDepositPay != null)
@@ -454,13 +454,13 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         private void RefreshPay()
         {
-            lhLabel1.Text = "应收: " + (mTotalAmt - mDiscountAmt).ToString("0.00");
-            lhLabel2.Text = "已付: " + mPayedAmt.ToString("0.00");
-            lhLabel3.Text = "未付: " + UnPayAmt.ToString("0.00");
-            dataGridView_OrderSale.Rows.Clear();
+            lhLabel_Total.Text = "应收: " + (mTotalAmt - mDiscountAmt).ToString("0.00");
+            lhLabel_Payed.Text = "已付: " + mPayedAmt.ToString("0.00");
+            lhLabel_UnPay.Text = "未付: " + UnPayAmt.ToString("0.00");
+            dataGridView_PayFlow.Rows.Clear();
             foreach (PayflowInfo lPay in mListPayFlow)
             {
-                dataGridView_OrderSale.Rows.Add(lPay.pay_name, lPay.pay_amount.ToString("0.00"), lPay.chg_amt.ToString("0.00"));
+                dataGridView_PayFlow.Rows.Add(lPay.pay_name, lPay.pay_amount.ToString("0.00"), lPay.chg_amt.ToString("0.00"));
             }
             DeviceCtrl.mCustDisplay.Display(Device.CustDisplay.TOTAL, UnPayAmt);
         }

@@ -31,9 +31,9 @@ namespace SOLRANIX.ZM.POS
         private int mAutoCloseTimeCount = 8; //自动停留计时
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Button btnCancel;
-        private System.Windows.Forms.Label lblCardName;
-        private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lblPayAmt;
+        private System.Windows.Forms.Label lblPayAmtCaption;
+        private System.Windows.Forms.Label lblTotalCaption;
         private System.Windows.Forms.Label lblTotal;
         private System.Windows.Forms.Timer timer;
 
@@ -95,8 +95,8 @@ namespace SOLRANIX.ZM.POS
 		private void PaintMsg()
 		{
             lblTotal.Text = mTotalNum.ToString("0.00");
-            lblCardName.Text = mPayAmt.ToString("0.00");
-            lblCardName.Visible = true;
+            lblPayAmt.Text = mPayAmt.ToString("0.00");
+            lblPayAmt.Visible = true;
             btnCancel.Text = "确定(" + mAutoCloseTimeCount + ")";
 		}
 		#endregion
@@ -130,9 +130,9 @@ namespace SOLRANIX.ZM.POS
 		{
             this.components = new System.ComponentModel.Container();
             this.btnCancel = new System.Windows.Forms.Button();
-            this.lblCardName = new System.Windows.Forms.Label();
-            this.label6 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lblPayAmt = new System.Windows.Forms.Label();
+            this.lblPayAmtCaption = new System.Windows.Forms.Label();
+            this.lblTotalCaption = new System.Windows.Forms.Label();
             this.lblTotal = new System.Windows.Forms.Label();
             this.timer = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
@@ -148,36 +148,36 @@ namespace SOLRANIX.ZM.POS
             this.btnCancel.Text = "确定(&Q)";
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
-            // lblCardName
+            // lblPayAmt
             // 
-            this.lblCardName.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(150)))), ((int)(((byte)(79)))));
-            this.lblCardName.Font = new System.Drawing.Font("Arial", 15F);
-            this.lblCardName.ForeColor = System.Drawing.Color.White;
-            this.lblCardName.Location = new System.Drawing.Point(440, 186);
-            this.lblCardName.Size = new System.Drawing.Size(195, 36);
-            this.lblCardName.Text = "lblCardName";
-            this.lblCardName.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.lblCardName.Visible = false;
+            this.lblPayAmt.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(150)))), ((int)(((byte)(79)))));
+            this.lblPayAmt.Font = new System.Drawing.Font("Arial", 15F);
+            this.lblPayAmt.ForeColor = System.Drawing.Color.White;
+            this.lblPayAmt.Location = new System.Drawing.Point(440, 186);
+            this.lblPayAmt.Size = new System.Drawing.Size(195, 36);
+            this.lblPayAmt.Text = "lblCardName";
+            this.lblPayAmt.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lblPayAmt.Visible = false;
             // 
-            // label6
+            // lblPayAmtCaption
             // 
-            this.label6.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(150)))), ((int)(((byte)(79)))));
-            this.label6.Font = new System.Drawing.Font("Arial", 15F);
-            this.label6.ForeColor = System.Drawing.Color.White;
-            this.label6.Location = new System.Drawing.Point(200, 186);
-            this.label6.Size = new System.Drawing.Size(240, 36);
-            this.label6.Text = "支付金额：";
-            this.label6.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lblPayAmtCaption.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(150)))), ((int)(((byte)(79)))));
+            this.lblPayAmtCaption.Font = new System.Drawing.Font("Arial", 15F);
+            this.lblPayAmtCaption.ForeColor = System.Drawing.Color.White;
+            this.lblPayAmtCaption.Location = new System.Drawing.Point(200, 186);
+            this.lblPayAmtCaption.Size = new System.Drawing.Size(240, 36);
+            this.lblPayAmtCaption.Text = "支付金额：";
+            this.lblPayAmtCaption.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // label2
+            // lblTotalCaption
             // 
-            this.label2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(150)))), ((int)(((byte)(79)))));
-            this.label2.Font = new System.Drawing.Font("Arial", 15F, System.Drawing.FontStyle.Regular);
-            this.label2.ForeColor = System.Drawing.Color.White;
-            this.label2.Location = new System.Drawing.Point(200, 144);
-            this.label2.Size = new System.Drawing.Size(240, 36);
-            this.label2.Text = "应付金额：";
-            this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lblTotalCaption.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(150)))), ((int)(((byte)(79)))));
+            this.lblTotalCaption.Font = new System.Drawing.Font("Arial", 15F, System.Drawing.FontStyle.Regular);
+            this.lblTotalCaption.ForeColor = System.Drawing.Color.White;
+            this.lblTotalCaption.Location = new System.Drawing.Point(200, 144);
+            this.lblTotalCaption.Size = new System.Drawing.Size(240, 36);
+            this.lblTotalCaption.Text = "应付金额：";
+            this.lblTotalCaption.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // lblTotal
             // 
@@ -201,9 +201,9 @@ namespace SOLRANIX.ZM.POS
             this.ClientSize = new System.Drawing.Size(700, 358);
             this.ControlBox = false;
             this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.lblCardName);
-            this.Controls.Add(this.label6);
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.lblPayAmt);
+            this.Controls.Add(this.lblPayAmtCaption);
+            this.Controls.Add(this.lblTotalCaption);
             this.Controls.Add(this.lblTotal);
             this.Font = new System.Drawing.Font("Arial", 9F);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;

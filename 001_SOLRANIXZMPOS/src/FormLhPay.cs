@@ -19,7 +19,7 @@ namespace SOLRANIX.ZM.POS
     public partial class FormLhPay : FormChild
     {
         public readonly string CLASS_NAME = "FormLhPay";
-        private System.Timers.Timer timer1;
+        private System.Timers.Timer mQueryTimer;
         /// <summary>
         /// Text shown for the WeChat or Alipay payment.
         /// </summary>
@@ -81,9 +81,9 @@ namespace SOLRANIX.ZM.POS
             {
                 varFormLhPay.DialogResult = DialogResult.Cancel;
                 // The timer may never have been created, hence the null check.
-                if (timer1 != null)
+                if (mQueryTimer != null)
                 {
-                    timer1.Close();
+                    mQueryTimer.Close();
                 }
             }
         }
@@ -107,7 +107,7 @@ namespace SOLRANIX.ZM.POS
         /// <returns>是否已付款成功</returns>
         public bool EnterKey()
         {
-            if (mIsPayed || (timer1 != null && timer1.Enabled))
+            if (mIsPayed || (mQueryTimer != null && mQueryTimer.Enabled))
             {
                 return mIsPayed;
             }
@@ -136,14 +136,14 @@ namespace SOLRANIX.ZM.POS
             {
                 ShowStatus(BarType + ": " + tResult.strMsg + " " + tResult.strSubMsg);
                 _liWaitingSecond = 0;
-                if (timer1 == null)
+                if (mQueryTimer == null)
                 {
-                    timer1 = new System.Timers.Timer(QUERY_INTERVAL);
-                    timer1.SynchronizingObject = this;
-                    timer1.AutoReset = false;
-                    timer1.Elapsed += Timer1Elapsed;
+                    mQueryTimer = new System.Timers.Timer(QUERY_INTERVAL);
+                    mQueryTimer.SynchronizingObject = this;
+                    mQueryTimer.AutoReset = false;
+                    mQueryTimer.Elapsed += QueryTimerElapsed;
                 }
-                timer1.Start();
+                mQueryTimer.Start();
                 return false;
             }
             ShowError(BarType + "付款失败: " + tResult.strMsg + " " + tResult.strSubMsg);
@@ -155,7 +155,7 @@ namespace SOLRANIX.ZM.POS
         /// <summary>
         /// 定时查询支付结果，等待超时后停止
         /// </summary>
-        private void Timer1Elapsed(object sender, ElapsedEventArgs e)
+        private void QueryTimerElapsed(object sender, ElapsedEventArgs e)
         {
             if (CheckPay() || mPayCode == null)
             {
@@ -167,7 +167,7 @@ namespace SOLRANIX.ZM.POS
                 ShowError(BarType + "等待付款超时，" + labStatus.Text);
                 return;
             }
-            timer1.Start();
+            mQueryTimer.Start();
         }
 
         /// <summary>
@@ -198,9 +198,9 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         private void PaySuccess()
         {
-            if (timer1 != null)
+            if (mQueryTimer != null)
             {
-                timer1.Stop();
+                mQueryTimer.Stop();
             }
             mIsPayed = true;
             mPayInfo = new PayWayBLL().GetModelByPayWay(mPayType == PayBarCode.PAY_TYPE_WEIXIN ? EXPENSE_PAY_BY_LH_WX : EXPENSE_PAY_BY_LH_ZFB);
@@ -275,9 +275,9 @@ namespace SOLRANIX.ZM.POS
         {
             // The timer is closed here as well as in ExitCallback, so Close can run twice; closing
             // a System.Timers.Timer again is harmless.
-            if (timer1 != null)
+            if (mQueryTimer != null)
             {
-                timer1.Close();
+                mQueryTimer.Close();
             }
         }
         #endregion

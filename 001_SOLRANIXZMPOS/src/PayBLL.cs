@@ -23,7 +23,7 @@ namespace SOLRANIX.ZM.POS
         private FormZZPos mfrmZZ;        //正正小票机pos
         private FormZZCheckout mfrmZZCheckout;  //正正小票机结算
         private FormMain mfrmMain;
-        private FormCheckOut mfrmZZPay;
+        private FormCheckOut mfrmCheckOut;
         private VipBLL mVipBLL;
         /// <summary>
         /// 调用构造器
@@ -33,7 +33,7 @@ namespace SOLRANIX.ZM.POS
         {
             mfrmZZ = null;
             mfrmZZCheckout = null;
-            mfrmZZPay = frmPay;
+            mfrmCheckOut = frmPay;
             mfrmMain = frmMain;
             // Vip_Code is normalised to "" first so the checks below only have to compare against
             // "" and "000000" and never dereference null.
@@ -53,12 +53,12 @@ namespace SOLRANIX.ZM.POS
         /// <summary>
         /// 调用构造器(文件)
         /// </summary>
-        /// <param name="frmMain"></param>
-        public PayBLL(FormZZPos frmMain, FormZZCheckout frmPay, int aType)
+        /// <param name="frmZZ"></param>
+        public PayBLL(FormZZPos frmZZ, FormZZCheckout frmPay, int aType)
         {
-            // This constructor leaves mfrmMain and mfrmZZPay null, which makes CancelAllBill
+            // This constructor leaves mfrmMain and mfrmCheckOut null, which makes CancelAllBill
             // report success without voiding anything.
-            mfrmZZ = frmMain;
+            mfrmZZ = frmZZ;
             mfrmZZCheckout = frmPay;
             if (SaleBillBLL.mCurSaleBillInfo.Vip_Code == null)
             {
@@ -555,7 +555,7 @@ namespace SOLRANIX.ZM.POS
         /// <returns></returns>
         public string SaveData()
         {
-            return SaveData(mfrmZZPay.ListPayFlow);
+            return SaveData(mfrmCheckOut.ListPayFlow);
         }
 
         /// <summary>

@@ -26,15 +26,15 @@ namespace SOLRANIX.ZM.POS
         /// <summary>
         /// 打开已有的订金单(客户资料和订单金额只读，录入本次订金)
         /// </summary>
-        public FormDeposit(SaleSpeInfo Saleflow)
+        public FormDeposit(SaleSpeInfo aSaleSpe)
         {
             InitializeComponent();
-            mSaleSpe = Saleflow;
-            txtCustName.Text = Saleflow.cust_name;
-            txtCustTel.Text = Saleflow.cust_tel;
-            txtCustAddr.Text = Saleflow.cust_addr;
-            txtSaleAmt.Text = Saleflow.sale_amt.ToString("0.00");
-            txtPayAmt.Text = (Saleflow.pay_amt ?? 0M).ToString("0.00");
+            mSaleSpe = aSaleSpe;
+            txtCustName.Text = aSaleSpe.cust_name;
+            txtCustTel.Text = aSaleSpe.cust_tel;
+            txtCustAddr.Text = aSaleSpe.cust_addr;
+            txtSaleAmt.Text = aSaleSpe.sale_amt.ToString("0.00");
+            txtPayAmt.Text = (aSaleSpe.pay_amt ?? 0M).ToString("0.00");
             txtCustName.ReadOnly = txtCustTel.ReadOnly = txtCustAddr.ReadOnly = txtSaleAmt.ReadOnly = true;
             this.ActiveControl = txtPayAmt;
         }

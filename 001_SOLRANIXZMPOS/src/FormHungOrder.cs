@@ -106,7 +106,7 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         public List<object> GetSaleFlowColums()
         {
-            List<object> TempColumns = new List<object>(new object[] { 
+            return new List<object>(new object[] { 
                     dgvSaleFlow.Columns[dgvSaleFlow.ColSaleFlowNo.Name].HeaderText, 
                     dgvSaleFlow.Columns[dgvSaleFlow.ColSaleItemCount.Name].HeaderText,
                     dgvSaleFlow.Columns[dgvSaleFlow.ColSaleAmt.Name].HeaderText,
@@ -116,8 +116,6 @@ namespace SOLRANIX.ZM.POS
                     dgvSaleFlow.Columns[dgvSaleFlow.Col.Name].HeaderText,
                     dgvSaleFlow.Columns[dgvSaleFlow.ColPosSaleFlow.Name].HeaderText
                 });
-
-            return TempColumns;
         }
         public List<object> GetFlowNoColums()
         {

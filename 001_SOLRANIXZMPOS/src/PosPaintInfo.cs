@@ -12,22 +12,22 @@ namespace SOLRANIX.ZM.POS
         /// <summary>
         /// Created once per instance; the Font, SolidBrush and StringFormat hold GDI handles, released by Dispose.
         /// </summary>
-        private Font mF = new Font("宋体", 9);
-        private SolidBrush mB = new SolidBrush(Color.Black);
+        private Font mFont = new Font("宋体", 9);
+        private SolidBrush mFontBrush = new SolidBrush(Color.Black);
 
         private bool mIsPecent = false;
         private bool mIsTop = false;
-        private StringFormat mSF = new StringFormat();
+        private StringFormat mStringFormat = new StringFormat();
         private String mText = "";
         private float mValue = 0;
 
         public Font Font {
-            get { return mF; }
-            set { mF = value; }
+            get { return mFont; }
+            set { mFont = value; }
         }
         public SolidBrush FontBrush {
-            get { return mB; }
-            set { mB = value; }
+            get { return mFontBrush; }
+            set { mFontBrush = value; }
         }
         public bool IsPecent {
             get { return mIsPecent; }
@@ -38,8 +38,8 @@ namespace SOLRANIX.ZM.POS
             set { mIsTop = value; }
         }
         public StringFormat StringFormat {
-            get { return mSF; }
-            set { mSF = value; }
+            get { return mStringFormat; }
+            set { mStringFormat = value; }
         }
         public String Text {
             get { return mText; }
@@ -58,9 +58,9 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         public void Dispose()
         {
-            mF.Dispose();
-            mB.Dispose();
-            mSF.Dispose();
+            mFont.Dispose();
+            mFontBrush.Dispose();
+            mStringFormat.Dispose();
         }
     }
 }

@@ -93,7 +93,7 @@ namespace AppResources {
         ///   返回此类使用的缓存的 ResourceManager 实例。
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager Manager {
+        internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 // Null here, since nothing assigns this field.
                 return resourceMan;

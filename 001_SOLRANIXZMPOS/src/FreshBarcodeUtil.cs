@@ -17,7 +17,7 @@ namespace SOLRANIX.ZM.POS
         /// </summary>
         /// <param name="aBarCode"></param>
         /// <returns></returns>
-        private string ReReadEan13Barcode(string aBarCode)
+        private string RecalcEan13Barcode(string aBarCode)
         {
             string lCode = aBarCode.Substring(0, 12);
             int lSum = 0;
@@ -64,7 +64,7 @@ namespace SOLRANIX.ZM.POS
                     return false;
                 }
             }
-            if (aEan13Check && !aIsWgtFormat && aInputText.Length == 13 && ReReadEan13Barcode(aInputText) != aInputText)
+            if (aEan13Check && !aIsWgtFormat && aInputText.Length == 13 && RecalcEan13Barcode(aInputText) != aInputText)
             {
                 return false;
             }

@@ -6,7 +6,7 @@ cd "$(dirname "$0")/.."
 dotnet build SOLRANIX.ZM.sln -nologo -v:q
 bash stubs/scale/build.sh bin/Debug/net48
 mkdir -p run/Config
-[ -f run/Config/pos.ini ] || cp 001_SOLRANIXZMPOS/Config/pos.ini run/Config/pos.ini
+[ -f run/Config/pos.ini ] || cp SOLRANIX.ZM.POS/Config/pos.ini run/Config/pos.ini
 if ! (exec 3<>/dev/tcp/127.0.0.1/14330) 2>/dev/null; then
     python3 stubs/hqserver/hqserver.py --port 14330 --db run/hq.db --seed stubs/hqserver/seed.sql > run/hqserver.log 2>&1 &
     sleep 1

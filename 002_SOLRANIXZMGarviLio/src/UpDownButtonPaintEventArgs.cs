@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace SOLRANIX.ZM.GarviLio
@@ -21,7 +20,6 @@ namespace SOLRANIX.ZM.GarviLio
 
         public bool MouseOver
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return true;
@@ -30,7 +28,6 @@ namespace SOLRANIX.ZM.GarviLio
 
         public bool MousePress
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return true;
@@ -39,7 +36,6 @@ namespace SOLRANIX.ZM.GarviLio
 
         public bool MouseInUpButton
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return true;

@@ -373,7 +373,7 @@ namespace SOLRANIX.ZM.GarviLio
                         // color1-to-color3 gradient and return before any blend is set.
                         if (style != ERoundStyle.All)
                         {
-                            using (GraphicsPath path = GraphicsPathHelper.CreateRoundPath((float) rect.X, (float) rect.Y, (float) rect.Height, (float) rect.Width, this.Radius, corner, corner))
+                            using (GraphicsPath path = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, corner, corner))
                             {
                                 g.FillPath(brush, path);
                                 return;
@@ -384,7 +384,7 @@ namespace SOLRANIX.ZM.GarviLio
                         blend.Colors = new Color[] { color1, color2, color3 };
                     }
                     brush.InterpolationColors = blend;
-                    using (GraphicsPath path2 = GraphicsPathHelper.CreateRoundPath((float) rect.X, (float) rect.Y, (float) rect.Height, (float) rect.Width, this.Radius, corner, corner))
+                    using (GraphicsPath path2 = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, corner, corner))
                     {
                         g.FillPath(brush, path2);
                     }
@@ -451,7 +451,7 @@ namespace SOLRANIX.ZM.GarviLio
                                 }
                                 else
                                 {
-                                    using (GraphicsPath path4 = GraphicsPathHelper.CreateRoundPath((float) rect.X, (float) rect.Y, (float) rect.Height, (float) rect.Width, this.Radius, corner, corner))
+                                    using (GraphicsPath path4 = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, corner, corner))
                                     {
                                         g.FillPath(brush2, path4);
                                     }
@@ -459,7 +459,7 @@ namespace SOLRANIX.ZM.GarviLio
                             }
                             else
                             {
-                                using (GraphicsPath path5 = GraphicsPathHelper.CreateRoundPath((float) rect.X, (float) rect.Y, (float) rect.Height, (float) rect.Width, this.Radius, corner, corner))
+                                using (GraphicsPath path5 = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, corner, corner))
                                 {
                                     g.FillPath(brush2, path5);
                                 }
@@ -483,13 +483,13 @@ namespace SOLRANIX.ZM.GarviLio
                             }
                             return;
                         }
-                        using (GraphicsPath path7 = GraphicsPathHelper.CreateRoundPath((float) rect.X, (float) rect.Y, (float) rect.Height, (float) rect.Width, this.Radius, corner, corner))
+                        using (GraphicsPath path7 = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, corner, corner))
                         {
                             g.FillPath(brush2, path7);
                         }
                         return;
                     }
-                    using (GraphicsPath path8 = GraphicsPathHelper.CreateRoundPath((float) rect.X, (float) rect.Y, (float) rect.Height, (float) rect.Width, this.Radius, corner, corner))
+                    using (GraphicsPath path8 = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, corner, corner))
                     {
                         g.FillPath(brush2, path8);
                     }

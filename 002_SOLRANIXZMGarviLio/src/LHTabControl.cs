@@ -291,13 +291,13 @@ namespace SOLRANIX.ZM.GarviLio
             int halfHeight = TabRect(index).Height / 2;
             // The closer is about 16 pixels tall, centred on the tab: from half-height - 8 to
             // half-height + 8.
-            PointF pointTop = new PointF((TabRect(index).Right - 21), ((TabRect(index).Y) + ((float)halfHeight) - 10f + 2f));
-            PointF pointBottom = new PointF((TabRect(index).Right - 21), ((TabRect(index).Y) + ((float)halfHeight) + 10f - 2f));
-            PointF pointLeft = new PointF(((TabRect(index).Right) - 21 - 4f), (TabRect(index).Y) + ((float)halfHeight));
-            PointF pointRight = new PointF((TabRect(index).Right + 4f), (TabRect(index).Y) + ((float)halfHeight));
+            PointF pointTop = new PointF((TabRect(index).Right - 21), ((TabRect(index).Y) + halfHeight - 10f + 2f));
+            PointF pointBottom = new PointF((TabRect(index).Right - 21), ((TabRect(index).Y) + halfHeight + 10f - 2f));
+            PointF pointLeft = new PointF(((TabRect(index).Right) - 21 - 4f), (TabRect(index).Y) + halfHeight);
+            PointF pointRight = new PointF((TabRect(index).Right + 4f), (TabRect(index).Y) + halfHeight);
             // Left to right spans 25 pixels, so the box is 25/1.5 = 16 wide, starting 25/3 ≈ 8
             // pixels left of the left point; height is 16 - 1.5, cut to 14.
-            return new Rectangle(((int)(((double)pointLeft.X) - (((double)(pointRight.X - pointLeft.X)) / 3.0))), (int)pointTop.Y, (int)(((double)(pointRight.X - pointLeft.X)) / 1.5), (int)(((double)(pointBottom.Y - pointTop.Y) - 1.5)));
+            return new Rectangle(((int)(pointLeft.X - ((pointRight.X - pointLeft.X) / 3.0))), (int)pointTop.Y, (int)((pointRight.X - pointLeft.X) / 1.5), (int)((pointBottom.Y - pointTop.Y) - 1.5));
         }
 
         protected static GraphicsPath GetCloserPath(Rectangle closerRect)

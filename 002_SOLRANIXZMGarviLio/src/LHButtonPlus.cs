@@ -23,9 +23,9 @@ namespace SOLRANIX.ZM.GarviLio
         private EPlusBtnDisplayStyle displayStyle;
         private Font myFont;
         private int imageWidth;
-        private bool isDrawBorder;
+        private bool isPressed;
         private bool isDirection;
-        private bool isGrass;
+        private bool isHover;
         private string myText;
         private string myUpText;
         private int radius;
@@ -191,7 +191,7 @@ namespace SOLRANIX.ZM.GarviLio
             // Only the left button sets the pressed flag. OnPaint checks it before the hover flag.
             if (e.Button == MouseButtons.Left)
             {
-                this.isDrawBorder = true;
+                this.isPressed = true;
                 this.Invalidate();
             }
         }
@@ -200,14 +200,14 @@ namespace SOLRANIX.ZM.GarviLio
         {
             base.OnMouseEnter(e);
             // OnPaint draws the hover layer only while this is set and the control is enabled.
-            this.isGrass = true;
+            this.isHover = true;
             this.Invalidate();
         }
 
         protected override void OnMouseLeave(EventArgs e)
         {
             base.OnMouseLeave(e);
-            this.isGrass = false;
+            this.isHover = false;
             this.Invalidate();
         }
 
@@ -217,7 +217,7 @@ namespace SOLRANIX.ZM.GarviLio
             // Clears the pressed flag set in OnMouseDown; other buttons leave it unchanged.
             if (e.Button == MouseButtons.Left)
             {
-                this.isDrawBorder = false;
+                this.isPressed = false;
                 this.Invalidate();
             }
         }
@@ -247,11 +247,11 @@ namespace SOLRANIX.ZM.GarviLio
                 this.FillGradient(graphics, borderRect, this.AdjustColor(this.focusBgColor, -110, -110, -105, 0x28), this.myForeColor, this.myForeColor, ControlPaint.LightLight(this.focusBgColor), this.roundStyle, this.Radius, 90f, false, true, LinearGradientMode.Vertical);
                 // Pressed wins over hover. While the flag is set, the DisableBgColor layer is
                 // drawn and the PressBgColor layer is skipped.
-                if (this.isDrawBorder)
+                if (this.isPressed)
                 {
                     this.FillGradient(graphics, borderRect, this.AdjustColor(this.disableBgColor, -110, -110, -105, 0x3e), this.myForeColor, this.myForeColor, ControlPaint.LightLight(this.disableBgColor), this.roundStyle, this.Radius, 90f, true, true, LinearGradientMode.Vertical);
                 }
-                else if (base.Enabled && this.isGrass)
+                else if (base.Enabled && this.isHover)
                 {
                     this.FillGradient(graphics, borderRect, this.AdjustColor(this.pressBgColor, -110, -110, -105, 0x3e), this.myForeColor, this.myForeColor, ControlPaint.LightLight(this.pressBgColor), this.roundStyle, this.Radius, 90f, true, true, LinearGradientMode.Vertical);
                 }
@@ -267,11 +267,11 @@ namespace SOLRANIX.ZM.GarviLio
                 this.FillGradient(graphics, fillRect, this.BeginColor, this.BaseColor, this.BaseColor, this.BeginColor, ERoundStyle.Horizontal, this.Radius, 45f, true, false, LinearGradientMode.Horizontal);
                 this.DrawBorder(graphics, tf, this.AdjustColor(this.focusBgColor, -110, -110, -110, 0x37), 0, 0);
                 this.FillGradient(graphics, borderRect, this.AdjustColor(this.focusBgColor, -110, -110, -105, 0x28), this.myForeColor, this.myForeColor, ControlPaint.LightLight(this.focusBgColor), this.roundStyle, this.Radius, 0f, true, true, LinearGradientMode.Vertical);
-                if (this.isDrawBorder)
+                if (this.isPressed)
                 {
                     this.FillGradient(graphics, borderRect, this.AdjustColor(this.disableBgColor, -110, -110, -105, 0x3e), this.myForeColor, this.myForeColor, ControlPaint.LightLight(this.disableBgColor), this.roundStyle, this.Radius, 0f, true, true, LinearGradientMode.Vertical);
                 }
-                else if (base.Enabled && this.isGrass)
+                else if (base.Enabled && this.isHover)
                 {
                     this.FillGradient(graphics, borderRect, this.AdjustColor(this.pressBgColor, -110, -110, -105, 0x3e), this.myForeColor, this.myForeColor, ControlPaint.LightLight(this.pressBgColor), this.roundStyle, this.Radius, 0f, true, true, LinearGradientMode.Vertical);
                 }
@@ -283,11 +283,11 @@ namespace SOLRANIX.ZM.GarviLio
                 this.FillGradient(graphics, fillRect, this.BeginColor, this.BaseColor, this.BaseColor, this.BeginColor, ERoundStyle.Horizontal, this.Radius, 135f, true, false, LinearGradientMode.Horizontal);
                 this.DrawBorder(graphics, tf, this.AdjustColor(this.focusBgColor, -110, -110, -110, 0x37), 0, 0);
                 this.FillGradient(graphics, borderRect, this.AdjustColor(this.focusBgColor, -110, -110, -105, 0x28), this.myForeColor, this.myForeColor, ControlPaint.LightLight(this.focusBgColor), this.roundStyle, this.Radius, 90f, false, true, LinearGradientMode.Vertical);
-                if (this.isDrawBorder)
+                if (this.isPressed)
                 {
                     this.FillGradient(graphics, borderRect, this.AdjustColor(this.disableBgColor, -110, -110, -105, 0x3e), this.myForeColor, this.myForeColor, ControlPaint.LightLight(this.disableBgColor), this.roundStyle, this.Radius, 90f, true, true, LinearGradientMode.Vertical);
                 }
-                else if (base.Enabled && this.isGrass)
+                else if (base.Enabled && this.isHover)
                 {
                     this.FillGradient(graphics, borderRect, this.AdjustColor(this.pressBgColor, -110, -110, -105, 0x3e), this.myForeColor, this.myForeColor, ControlPaint.LightLight(this.pressBgColor), this.roundStyle, this.Radius, 90f, true, true, LinearGradientMode.Vertical);
                 }
@@ -660,17 +660,17 @@ namespace SOLRANIX.ZM.GarviLio
         /// This is the pressed flag the mouse handlers set; setting it here does not repaint.
         /// </summary>
         [DefaultValue("true")]
-        public bool IsDrawBorder
+        public bool IsPressed
         {
             get
             {
-                return this.isDrawBorder;
+                return this.isPressed;
             }
             set
             {
-                if (this.isDrawBorder != value)
+                if (this.isPressed != value)
                 {
-                    this.isDrawBorder = value;
+                    this.isPressed = value;
                 }
             }
         }
@@ -679,17 +679,17 @@ namespace SOLRANIX.ZM.GarviLio
         /// This is the hover flag the mouse handlers set; setting it here does not repaint.
         /// </summary>
         [DefaultValue("false")]
-        public bool IsGrass
+        public bool IsHover
         {
             get
             {
-                return this.isGrass;
+                return this.isHover;
             }
             set
             {
-                if (this.isGrass != value)
+                if (this.isHover != value)
                 {
-                    this.isGrass = value;
+                    this.isHover = value;
                 }
             }
         }

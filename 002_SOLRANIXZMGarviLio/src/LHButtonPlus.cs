@@ -61,15 +61,15 @@ namespace SOLRANIX.ZM.GarviLio
         private void GetPaintRectangles(out Rectangle borderRect, out Rectangle fillRect)
         {
             Rectangle clientRectangle = base.ClientRectangle;
-            Rectangle rectangle2 = clientRectangle;
+            Rectangle fillRectangle = clientRectangle;
             if ((this.RoundStyle == ERoundStyle.Vertical) || (this.RoundStyle == ERoundStyle.BottomCenter))
             {
                 // The cast truncates, so a height of 25 gives 27, not 27.5.
-                rectangle2.Height = (int)(base.ClientRectangle.Height * 1.1);
+                fillRectangle.Height = (int)(base.ClientRectangle.Height * 1.1);
             }
             else
             {
-                rectangle2.Height = base.ClientRectangle.Height;
+                fillRectangle.Height = base.ClientRectangle.Height;
             }
             clientRectangle.Height = base.ClientRectangle.Height - 1;
             clientRectangle.Width--;
@@ -77,14 +77,14 @@ namespace SOLRANIX.ZM.GarviLio
             // by Radius.
             if ((this.RoundStyle == ERoundStyle.Vertical) || (this.RoundStyle == ERoundStyle.TopCenter))
             {
-                rectangle2.Y = -this.radius;
+                fillRectangle.Y = -this.radius;
             }
             else
             {
-                rectangle2.Y = this.radius;
+                fillRectangle.Y = this.radius;
             }
             borderRect = clientRectangle;
-            fillRect = rectangle2;
+            fillRect = fillRectangle;
         }
 
         /// <summary>
@@ -104,10 +104,10 @@ namespace SOLRANIX.ZM.GarviLio
             }
             if (this.RoundStyle == ERoundStyle.BottomCenter)
             {
-                using (GraphicsPath path2 = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, arcX, arcY))
+                using (GraphicsPath path = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, arcX, arcY))
                 using (SolidBrush tBrush = new SolidBrush(this.Parent.BackColor))
                 {
-                    g.FillPath(tBrush, path2);
+                    g.FillPath(tBrush, path);
                 }
             }
         }
@@ -129,18 +129,18 @@ namespace SOLRANIX.ZM.GarviLio
             }
             else if (this.RoundStyle == ERoundStyle.BottomCenter)
             {
-                using (GraphicsPath path2 = GraphicsPathHelper.CreateBorderPath(rect.X, rect.Y, rect.Height + 10f, rect.Width, this.Radius, arcX, arcY))
+                using (GraphicsPath path = GraphicsPathHelper.CreateBorderPath(rect.X, rect.Y, rect.Height + 10f, rect.Width, this.Radius, arcX, arcY))
                 using (Pen tPen = new Pen(color))
                 {
-                    g.DrawPath(tPen, path2);
+                    g.DrawPath(tPen, path);
                 }
             }
             else
             {
-                using (GraphicsPath path3 = GraphicsPathHelper.CreateBorderPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, arcX, arcY))
+                using (GraphicsPath path = GraphicsPathHelper.CreateBorderPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, arcX, arcY))
                 using (Pen tPen = new Pen(color))
                 {
-                    g.DrawPath(tPen, path3);
+                    g.DrawPath(tPen, path);
                 }
             }
         }
@@ -238,12 +238,12 @@ namespace SOLRANIX.ZM.GarviLio
             Rectangle borderRect;
             Rectangle fillRect;
             this.GetPaintRectangles(out borderRect, out fillRect);
-            RectangleF tf = new RectangleF(borderRect.X, borderRect.Y, borderRect.Width, borderRect.Height);
+            RectangleF borderRectF = new RectangleF(borderRect.X, borderRect.Y, borderRect.Width, borderRect.Height);
             if (this.theme == ButtonTheme.Vertical)
             {
-                this.FillParentBackground(graphics, tf, 0, 0);
+                this.FillParentBackground(graphics, borderRectF, 0, 0);
                 this.FillGradient(graphics, fillRect, this.BeginColor, this.BaseColor, this.BaseColor, this.BeginColor, this.roundStyle, 2, 135f, true, false, LinearGradientMode.Vertical);
-                this.DrawBorder(graphics, tf, this.AdjustColor(this.focusBgColor, -110, -110, -110, 0x37), 0, 0);
+                this.DrawBorder(graphics, borderRectF, this.AdjustColor(this.focusBgColor, -110, -110, -110, 0x37), 0, 0);
                 this.FillGradient(graphics, borderRect, this.AdjustColor(this.focusBgColor, -110, -110, -105, 0x28), this.myForeColor, this.myForeColor, ControlPaint.LightLight(this.focusBgColor), this.roundStyle, this.Radius, 90f, false, true, LinearGradientMode.Vertical);
                 // Pressed wins over hover. While the flag is set, the DisableBgColor layer is
                 // drawn and the PressBgColor layer is skipped.
@@ -261,11 +261,11 @@ namespace SOLRANIX.ZM.GarviLio
             }
             else if (this.theme == ButtonTheme.Horizontal)
             {
-                this.FillParentBackground(graphics, tf, 0, 0);
+                this.FillParentBackground(graphics, borderRectF, 0, 0);
                 // In this theme the base and top layers use Horizontal style and Horizontal mode;
                 // the middle layers follow RoundStyle with an angle of 0.
                 this.FillGradient(graphics, fillRect, this.BeginColor, this.BaseColor, this.BaseColor, this.BeginColor, ERoundStyle.Horizontal, this.Radius, 45f, true, false, LinearGradientMode.Horizontal);
-                this.DrawBorder(graphics, tf, this.AdjustColor(this.focusBgColor, -110, -110, -110, 0x37), 0, 0);
+                this.DrawBorder(graphics, borderRectF, this.AdjustColor(this.focusBgColor, -110, -110, -110, 0x37), 0, 0);
                 this.FillGradient(graphics, borderRect, this.AdjustColor(this.focusBgColor, -110, -110, -105, 0x28), this.myForeColor, this.myForeColor, ControlPaint.LightLight(this.focusBgColor), this.roundStyle, this.Radius, 0f, true, true, LinearGradientMode.Vertical);
                 if (this.isPressed)
                 {
@@ -279,9 +279,9 @@ namespace SOLRANIX.ZM.GarviLio
             }
             else if (this.theme == ButtonTheme.Diagonal)
             {
-                this.FillParentBackground(graphics, tf, 0, 0);
+                this.FillParentBackground(graphics, borderRectF, 0, 0);
                 this.FillGradient(graphics, fillRect, this.BeginColor, this.BaseColor, this.BaseColor, this.BeginColor, ERoundStyle.Horizontal, this.Radius, 135f, true, false, LinearGradientMode.Horizontal);
-                this.DrawBorder(graphics, tf, this.AdjustColor(this.focusBgColor, -110, -110, -110, 0x37), 0, 0);
+                this.DrawBorder(graphics, borderRectF, this.AdjustColor(this.focusBgColor, -110, -110, -110, 0x37), 0, 0);
                 this.FillGradient(graphics, borderRect, this.AdjustColor(this.focusBgColor, -110, -110, -105, 0x28), this.myForeColor, this.myForeColor, ControlPaint.LightLight(this.focusBgColor), this.roundStyle, this.Radius, 90f, false, true, LinearGradientMode.Vertical);
                 if (this.isPressed)
                 {
@@ -300,8 +300,8 @@ namespace SOLRANIX.ZM.GarviLio
             // The text area is inset 2 pixels on each side, shifted right and down by imageWidth,
             // and also loses imageWidth from both width and height. Example: a 99x39 border with
             // imageWidth 10 gives origin (12,12) and an 85x25 area.
-            SizeF layoutArea = new SizeF((tf.Width - 4f) - this.imageWidth, (tf.Height - 4f) - this.imageWidth);
-            PointF origin = new PointF((tf.X + 2f) + this.imageWidth, (tf.Y + 2f) + this.imageWidth);
+            SizeF layoutArea = new SizeF((borderRectF.Width - 4f) - this.imageWidth, (borderRectF.Height - 4f) - this.imageWidth);
+            PointF origin = new PointF((borderRectF.X + 2f) + this.imageWidth, (borderRectF.Y + 2f) + this.imageWidth);
             // upFont exists only after MyFont is set. smallFont exists only after MyForeColor
             // changes while MyFont is set. Until then both are null here.
             LHButtonPlusTextDifferentPosition.DrawText(graphics, this.displayStyle, this.upFont, this.smallFont, this.myUpText, this.myText, drawingText, origin, layoutArea, this.MyForeColor);
@@ -384,55 +384,55 @@ namespace SOLRANIX.ZM.GarviLio
                         blend.Colors = new Color[] { color1, color2, color3 };
                     }
                     brush.InterpolationColors = blend;
-                    using (GraphicsPath path2 = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, corner, corner))
+                    using (GraphicsPath path = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, corner, corner))
                     {
-                        g.FillPath(brush, path2);
+                        g.FillPath(brush, path);
                     }
                     return;
                 }
             }
             if (mode == LinearGradientMode.Vertical)
             {
-                using (LinearGradientBrush brush2 = new LinearGradientBrush(rect, color1, color3, 180f))
+                using (LinearGradientBrush brush = new LinearGradientBrush(rect, color1, color3, 180f))
                 {
-                    ColorBlend blend2;
+                    ColorBlend blend;
                     if (style == ERoundStyle.BottomHalf)
                     {
-                        blend2 = new ColorBlend();
-                        blend2.Positions = new float[] { 0f, 1f };
-                        blend2.Colors = new Color[] { color1, color3 };
+                        blend = new ColorBlend();
+                        blend.Positions = new float[] { 0f, 1f };
+                        blend.Colors = new Color[] { color1, color3 };
                     }
                     else if (style == ERoundStyle.TopHalf)
                     {
-                        blend2 = new ColorBlend();
-                        blend2.Positions = new float[] { 0f, 1f };
-                        blend2.Colors = new Color[] { color1, color3 };
+                        blend = new ColorBlend();
+                        blend.Positions = new float[] { 0f, 1f };
+                        blend.Colors = new Color[] { color1, color3 };
                     }
                     else if (style == ERoundStyle.TopCenter)
                     {
-                        blend2 = new ColorBlend();
+                        blend = new ColorBlend();
                         // In Vertical mode TopCenter reaches color3 at 77% and holds it to the
                         // end; color2 is not used.
-                        blend2.Positions = new float[] { 0f, 0.77f, 1f };
-                        blend2.Colors = new Color[] { color1, color3, color3 };
+                        blend.Positions = new float[] { 0f, 0.77f, 1f };
+                        blend.Colors = new Color[] { color1, color3, color3 };
                     }
                     else if (style == ERoundStyle.BottomCenter)
                     {
-                        blend2 = new ColorBlend();
-                        blend2.Positions = new float[] { 0f, 0.5f, 1f };
-                        blend2.Colors = new Color[] { color1, color2, color3 };
+                        blend = new ColorBlend();
+                        blend.Positions = new float[] { 0f, 0.5f, 1f };
+                        blend.Colors = new Color[] { color1, color2, color3 };
                     }
                     else if (style == ERoundStyle.Horizontal)
                     {
-                        blend2 = new ColorBlend();
-                        blend2.Positions = new float[] { 0f, 0.1f, 1f };
-                        blend2.Colors = new Color[] { color1, color3, color4 };
+                        blend = new ColorBlend();
+                        blend.Positions = new float[] { 0f, 0.1f, 1f };
+                        blend.Colors = new Color[] { color1, color3, color4 };
                     }
                     else if (style == ERoundStyle.Vertical)
                     {
-                        blend2 = new ColorBlend();
-                        blend2.Positions = new float[] { 0f, 0.49f, 0.51f, 1f };
-                        blend2.Colors = new Color[] { color1, color2, color3, color4 };
+                        blend = new ColorBlend();
+                        blend.Positions = new float[] { 0f, 0.49f, 0.51f, 1f };
+                        blend.Colors = new Color[] { color1, color2, color3, color4 };
                     }
                     else
                     {
@@ -444,54 +444,54 @@ namespace SOLRANIX.ZM.GarviLio
                                 {
                                     // The expanded path is given rect grown by half a pixel on
                                     // every side.
-                                    using (GraphicsPath path3 = GraphicsPathHelper.CreateExpandedPath(rect.X - 0.5f, rect.Y - 0.5f, rect.Height + 1, rect.Width + 1, this.Radius, corner, corner))
+                                    using (GraphicsPath path = GraphicsPathHelper.CreateExpandedPath(rect.X - 0.5f, rect.Y - 0.5f, rect.Height + 1, rect.Width + 1, this.Radius, corner, corner))
                                     {
-                                        g.FillPath(brush2, path3);
+                                        g.FillPath(brush, path);
                                     }
                                 }
                                 else
                                 {
-                                    using (GraphicsPath path4 = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, corner, corner))
+                                    using (GraphicsPath path = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, corner, corner))
                                     {
-                                        g.FillPath(brush2, path4);
+                                        g.FillPath(brush, path);
                                     }
                                 }
                             }
                             else
                             {
-                                using (GraphicsPath path5 = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, corner, corner))
+                                using (GraphicsPath path = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, corner, corner))
                                 {
-                                    g.FillPath(brush2, path5);
+                                    g.FillPath(brush, path);
                                 }
                             }
                             return;
                         }
-                        blend2 = new ColorBlend();
-                        blend2.Positions = new float[] { 0f, 0.5f, 1f };
-                        blend2.Colors = new Color[] { color1, color2, color3 };
+                        blend = new ColorBlend();
+                        blend.Positions = new float[] { 0f, 0.5f, 1f };
+                        blend.Colors = new Color[] { color1, color2, color3 };
                     }
-                    brush2.InterpolationColors = blend2;
+                    brush.InterpolationColors = blend;
                     // smooth and expand change only the path here; the brush and blend are the
                     // same either way.
                     if (smooth)
                     {
                         if (expand)
                         {
-                            using (GraphicsPath path6 = GraphicsPathHelper.CreateExpandedPath(rect.X - 0.5f, rect.Y - 0.5f, rect.Height + 1, rect.Width + 1, this.Radius, corner, corner))
+                            using (GraphicsPath path = GraphicsPathHelper.CreateExpandedPath(rect.X - 0.5f, rect.Y - 0.5f, rect.Height + 1, rect.Width + 1, this.Radius, corner, corner))
                             {
-                                g.FillPath(brush2, path6);
+                                g.FillPath(brush, path);
                             }
                             return;
                         }
-                        using (GraphicsPath path7 = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, corner, corner))
+                        using (GraphicsPath path = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, corner, corner))
                         {
-                            g.FillPath(brush2, path7);
+                            g.FillPath(brush, path);
                         }
                         return;
                     }
-                    using (GraphicsPath path8 = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, corner, corner))
+                    using (GraphicsPath path = GraphicsPathHelper.CreateRoundPath(rect.X, rect.Y, rect.Height, rect.Width, this.Radius, corner, corner))
                     {
-                        g.FillPath(brush2, path8);
+                        g.FillPath(brush, path);
                     }
                 }
             }

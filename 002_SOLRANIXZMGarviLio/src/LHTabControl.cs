@@ -66,7 +66,7 @@ namespace SOLRANIX.ZM.GarviLio
         //方法 
         protected virtual void OnPaintUpDownButton(UpDownButtonPaintEventArgs e)
         {
-            if (!((PaintUpDownButton == null)))
+            if (PaintUpDownButton != null)
             {
                 PaintUpDownButton(this, e);
             }
@@ -228,11 +228,11 @@ namespace SOLRANIX.ZM.GarviLio
 
         private void DrawBackground(Graphics g)
         {
-            using (Brush brush2 = new SolidBrush(BaseColor.ParentColor()))
+            using (Brush parentBrush = new SolidBrush(BaseColor.ParentColor()))
             {
                 using (Brush brush = new SolidBrush(BackColor))
                 {
-                    g.FillRectangle(brush2, new Rectangle(0, 0, Width, Height));
+                    g.FillRectangle(parentBrush, new Rectangle(0, 0, Width, Height));
 
                     // The 44x17 patch at the top left is filled for FormWork, or when there are 2
                     // to 6 pages.

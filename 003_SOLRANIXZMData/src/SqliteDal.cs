@@ -6,7 +6,6 @@ using System.Reflection;
 using SOLRANIX.ZM.DAO;
 using SOLRANIX.ZM.Common;
 using System.Data.SQLite;
-using System.Runtime.CompilerServices;
 
 namespace SOLRANIX.ZM.Data
 {
@@ -35,7 +34,6 @@ namespace SOLRANIX.ZM.Data
         /// </summary>
         /// <param name="itemHelper">平时数据库辅助访问对象</param>
         /// <param name="saleHelper">销售数据库辅助访问对象</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public SqliteDal(SqliteHelper itemHelper, SqliteHelper saleHelper)
         {
             // 记录日志
@@ -49,13 +47,11 @@ namespace SOLRANIX.ZM.Data
         }
 
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal SqliteHelper GetItemHelper()
         {
             return this.itemHelper;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal SqliteHelper GetSaleHelper()
         {
             return this.saleHelper;
@@ -63,7 +59,6 @@ namespace SOLRANIX.ZM.Data
 
 
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IDbTransaction BeginStaticTrans()
         {
             // 平时数据（商品库）事务
@@ -71,7 +66,6 @@ namespace SOLRANIX.ZM.Data
         }
 
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IDbTransaction BeginDynamicTrans()
         {
             // 销售数据（交易库）事务
@@ -79,7 +73,6 @@ namespace SOLRANIX.ZM.Data
         }
 
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateItemTable()
         {
             // 商品档: item_rem 助记码, item_subno 货号
@@ -87,7 +80,6 @@ namespace SOLRANIX.ZM.Data
         }
 
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateItembarcodeTable()
         {
             // 商品条码: 一个商品可有多个条码
@@ -95,21 +87,18 @@ namespace SOLRANIX.ZM.Data
         }
 
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateItembrandTable()
         {
             this.itemHelper.ExecuteNonQuery("create table if not exists t_item_brand (item_brand varchar(100) not null, item_brandname varchar(100), return_rate numeric(16,4), primary key (item_brand))");
         }
 
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateItemclsTable()
         {
             this.itemHelper.ExecuteNonQuery("create table if not exists t_itemcls (cls_parent varchar(100), comp_rate numeric(16,4), display_flag varchar(100), item_clsname varchar(100), item_clsno varchar(100), item_flag varchar(100), return_rate numeric(16,4), trans_flag varchar(100), primary key (item_clsno))");
         }
 
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateItemsizeTable()
         {
             // 小类（按类别分页读取）
@@ -117,14 +106,12 @@ namespace SOLRANIX.ZM.Data
         }
 
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateItemspluTable()
         {
             // 秤用PLU码
             this.itemHelper.ExecuteNonQuery("create table if not exists t_itemsplu (plu_no varchar(100) not null, item_no varchar(100) not null, memo varchar(100), primary key (plu_no))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateBranchPriceTable()
         {
             // 分店商品/会员价格
@@ -134,40 +121,34 @@ namespace SOLRANIX.ZM.Data
         /// <summary>
         /// 机构（BranchBLL 读取）
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateBranchTable()
         {
             this.itemHelper.ExecuteNonQuery("create table if not exists t_branch (account varchar(100), address varchar(100), area numeric(16,4), branch_email varchar(100), branch_fax varchar(100), branch_man varchar(100), branch_name varchar(100), branch_no varchar(100), branch_tel varchar(100), com_date_down datetime, com_date_up datetime, com_grant varchar(100), com_init varchar(100), com_oper_down varchar(100), com_oper_up varchar(100), dc_no varchar(100), dec_rate numeric(16,4), display_flag varchar(100), indep_bal varchar(100), init_date datetime, pi_limited numeric(16,4), price_option varchar(100), price_ratio numeric(16,4), property varchar(100), trade_type varchar(100), zip varchar(100), primary key (branch_no))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateFunctionTable()
         {
             // 功能键: type 0 销售界面, 1 付款界面
             this.itemHelper.ExecuteNonQuery("create table if not exists t_rm_function (branch_no varchar(100), func_id varchar(100) not null, func_name varchar(100), func_udname varchar(100), pos_key varchar(100), type varchar(10), flag varchar(10), memo varchar(100), other1 varchar(100))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateOperatorTable()
         {
             this.itemHelper.ExecuteNonQuery("create table if not exists t_operator (area_manager varchar(100), branch_no varchar(100), cash_grant varchar(100), charge varchar(100), confirm_pw varchar(100), contral_center varchar(100), data_grant varchar(100), grant_type varchar(100), group_id varchar(100), last_time datetime, limit_discount numeric(16,4), oper_id varchar(100), oper_name varchar(100), oper_pw varchar(100), oper_status varchar(100), oper_type varchar(100), output_rate numeric(16,4), price_grant varchar(100), role_id varchar(100), save_discount numeric(16,4), primary key (oper_id))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateSaleManTable()
         {
             // 营业员
             this.itemHelper.ExecuteNonQuery("create table if not exists saleman (sale_man_id varchar(100) not null, sale_man_name varchar(100), branch_no varchar(100), sale_duty varchar(100), sale_duty_rate numeric(16,4), return_rate numeric(16,4), sale_status varchar(10), memo varchar(100), primary key (sale_man_id, branch_no))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreatePayWayTable()
         {
             // 付款方式: pay_way RMB 为现金
             this.itemHelper.ExecuteNonQuery("create table if not exists t_payway (acc_flag varchar(100), default_amt numeric(16,4), jf_flag varchar(100), pay_flag varchar(100), pay_memo varchar(100), pay_name varchar(100), pay_way varchar(100), rate numeric(16,4), remain_amt numeric(16,4), is_display varchar(100), primary key (pay_way))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateSystemTable()
         {
             // 系统参数: branch_no 为空的是所有机构的默认值
@@ -196,96 +177,81 @@ namespace SOLRANIX.ZM.Data
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateVipInfoTable()
         {
             this.itemHelper.ExecuteNonQuery("create table if not exists vipinfo (acc_amt numeric(16,4), acc_flag varchar(100), acc_num numeric(16,4), annex_property1 varchar(100), annex_property10 varchar(100), annex_property2 varchar(100), annex_property3 varchar(100), annex_property4 varchar(100), annex_property5 varchar(100), annex_property6 varchar(100), annex_property7 varchar(100), annex_property8 varchar(100), annex_property9 varchar(100), birthday datetime, blood_type varchar(100), branch_no varchar(100), bth_flag varchar(100), card_id varchar(100), card_no varchar(100), card_status varchar(100), card_type varchar(100), characteristics varchar(100), com_flag varchar(100), company varchar(100), consum_amt numeric(16,4), consum_count integer, dec_num numeric(16,4), degree varchar(100), discount numeric(16,4), duty varchar(100), father_card varchar(100), favor varchar(100), height numeric(16,4), homeplace varchar(100), ic_type varchar(100), item_amt numeric(16,4), item_flag varchar(100), last_remain_amt numeric(16,4), limit_times numeric(16,4), live_place varchar(100), marriage varchar(100), memo varchar(100), mobile varchar(100), modify_date datetime, nation varchar(100), now_acc_num numeric(16,4), oper_date datetime, oper_date_gi datetime, oper_date_make datetime, oper_id varchar(100), oper_id_gi varchar(100), oper_id_make varchar(100), pass varchar(100), photo varchar(100), picture_type varchar(100), price_type integer, pur_hobbies varchar(100), reg_place varchar(100), remain_amt numeric(16,4), residual_amt varchar(100), salary_level varchar(100), sale_amt numeric(16,4), sale_way varchar(100), sav_end_date datetime, sav_start_date datetime, save_amt numeric(16,4), saving_flag varchar(100), social_id varchar(100), source_card_id varchar(100), type_name varchar(100), update_acc numeric(16,4), update_amt numeric(16,4), use_num integer, vip_add varchar(100), vip_add1 varchar(100), vip_add2 varchar(100), vip_credentials varchar(100), vip_email varchar(100), vip_end_date datetime, vip_intent varchar(100), vip_name varchar(100), vip_rem varchar(100), vip_sex varchar(100), vip_spec_date1 datetime, vip_spec_date2 datetime, vip_spec_date3 datetime, vip_start_date datetime, vip_tax numeric(16,4), vip_tel varchar(100), vip_trade varchar(100), vip_work varchar(100), vip_zip varchar(100), weight numeric(16,4), primary key (card_id))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateVipTypeTable()
         {
             this.itemHelper.ExecuteNonQuery("create table if not exists viptype (type_id varchar(100) not null, type_name varchar(100), discount numeric(16,4), price_type integer, acc_flag varchar(10), memo varchar(100), primary key (type_id))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateVipSetTable()
         {
             this.itemHelper.ExecuteNonQuery("create table if not exists vipset (high_amt numeric(16,4), jf_type varchar(100), low_amt numeric(16,4), memo varchar(100), vip_amt numeric(16,4), vip_item_cls varchar(100), vip_num integer, vip_type varchar(100))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreatePlanMasterTable()
         {
             // 促销方案主表: plu_flag='1' 全场商品, 否则按t_plan_detail; begin_date/end_date 为 yyyy-MM-dd
             this.itemHelper.ExecuteNonQuery("create table if not exists t_plan_master (plan_no varchar(20) not null, row_id integer not null default 0, plan_name varchar(60), rule_no varchar(10), rule_flag varchar(1), rule_condition varchar(500), rule_result varchar(500), rule_describe varchar(200), plu_flag varchar(1) default '1', range_flag varchar(1), vip_type varchar(10), branch_no varchar(10), begin_date varchar(20), end_date varchar(20), confirm_date datetime, primary key (plan_no, row_id))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreatePlanDetailTable()
         {
             // 促销方案明细: plu_type 'I'商品/'C'分类/'B'品牌, group_no 组合组号
             this.itemHelper.ExecuteNonQuery("create table if not exists t_plan_detail (plan_no varchar(20) not null, row_id integer not null default 0, plu_type varchar(1) not null default 'I', plu_no varchar(40) not null, group_no integer default 0, sale_qnty numeric(16,4) default 0, sale_price numeric(16,4) default 0)");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreatePlanBranchTable()
         {
             this.itemHelper.ExecuteNonQuery("create table if not exists t_plan_branch (plan_no varchar(20) not null, branch_no varchar(10) not null, primary key (plan_no, branch_no))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreatePlanSendBarcodeTable()
         {
             this.itemHelper.ExecuteNonQuery("create table if not exists t_plan_send_barcode (plan_no varchar(20) not null, row_id integer not null default 0, barcode varchar(40) not null, item_no varchar(40), send_qnty numeric(16,4) default 0)");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreatePlanSendBarcodeQtyTable()
         {
             this.itemHelper.ExecuteNonQuery("create table if not exists t_plan_send_barcode_qty (plan_no varchar(20) not null, row_id integer not null default 0, barcode varchar(40) not null, send_qnty numeric(16,4) default 0)");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreatePluKeyTable()
         {
             this.itemHelper.ExecuteNonQuery("create table if not exists t_plukey (branch_no varchar(100), item_name varchar(100), item_no varchar(100), memo varchar(100), plu_key varchar(100))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreatePosDisplayTable()
         {
             this.itemHelper.ExecuteNonQuery("create table if not exists t_pos_display (branch_no varchar(100), pos_id varchar(100), dev_name varchar(100), dev_model varchar(100), pc_name varchar(100), payment_no varchar(100), num_digits integer, line1 varchar(100), line2 varchar(100), bar_code1 varchar(100), bar_code2 varchar(100), float1 varchar(100), float2 varchar(100), string1 varchar(100), string2 varchar(100), popconstr varchar(100), popparams varchar(100), primary key (dev_name))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreatePosPrintTable()
         {
             this.itemHelper.ExecuteNonQuery("create table if not exists t_pos_printer (branch_no varchar(100), dev_name varchar(100), dev_std integer, port_type varchar(100), baudrate numeric(16,4), databit integer, stopbit integer, parity varchar(100), flag_dtr integer, flag_rts integer, printer_type integer, printer_delay integer, printer_init varchar(100), printer_cut varchar(100), printer_big varchar(100), printer_hz varchar(100), primary key (dev_name))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateCashBoxTable()
         {
             // 钱箱设备
             this.itemHelper.ExecuteNonQuery("create table if not exists t_cashbox (branch_no varchar(100), pos_id varchar(100), dev_name varchar(100) not null, port_name varchar(100), open_code varchar(100), primary key (dev_name))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateVipAccRuleTable()
         {
             // 会员积分规则
             this.itemHelper.ExecuteNonQuery("create table if not exists t_vip_acc_rule (vip_type varchar(100) not null, sys_var_id varchar(100) not null, branch_no varchar(100) not null default '', sys_var_value varchar(500), primary key (vip_type, sys_var_id, branch_no))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateItemPriceTable()
         {
             // 商品调价
             this.itemHelper.ExecuteNonQuery("create table if not exists t_item_price (branch_no varchar(100) not null, item_no varchar(100) not null, sale_price numeric(16,4), vip_price numeric(16,4), start_date varchar(20), end_date varchar(20), primary key (branch_no, item_no))");
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void CreateItem()
         {
             // 平时数据库（商品库）的全部表，已存在的不动
@@ -323,7 +289,6 @@ namespace SOLRANIX.ZM.Data
         }
 
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateItemsplTable()
         {
             // 商品供应商
@@ -331,7 +296,6 @@ namespace SOLRANIX.ZM.Data
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateOrderBillWeixinTable()
         {
             // 微信订单（从总部下载）：wx_money 线上已付金额，status 1 为已结算
@@ -339,7 +303,6 @@ namespace SOLRANIX.ZM.Data
         }
 
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateCurSaleFlowTable()
         {
             // 当前销售（断电恢复用）
@@ -347,13 +310,11 @@ namespace SOLRANIX.ZM.Data
         }
 
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreatePayFlowTable()
         {
             this.saleHelper.ExecuteNonQuery("create table if not exists payflow (branch_no varchar(100), card_id varchar(100), card_no varchar(100), cashier_no varchar(100), chg_amt numeric(16,4), coin_no varchar(100), coin_rate numeric(16,4), com_flag varchar(100), com_no numeric(16,4), convert_amt numeric(16,4), counter_no varchar(100), flow_id numeric(16,4), flow_no varchar(100), jf_flag varchar(100), memo varchar(100), oper_date datetime, oper_id varchar(100), pay_amount numeric(16,4), pay_name varchar(100), pay_way varchar(100), remain_amt numeric(16,4), sale_amount numeric(16,4), sale_man varchar(100), sell_way varchar(100), shift_no varchar(100), vip_name varchar(100), vip_no varchar(100), voucher_no varchar(100), kz_no varchar(100), sheet_no varchar(100), pos_id varchar(100), sale_date varchar(10), pay_trade_no varchar(100), upload_flag varchar(1) default '0')");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateSaleFlowTable()
         {
             this.saleHelper.ExecuteNonQuery("create table if not exists saleflow (unit_no varchar(100), item_size varchar(100), sale_man_name varchar(100), acc_num numeric(16,4), allow_flag varchar(100), branch_no varchar(100), card_id varchar(100), card_no varchar(100), change_price varchar(100), clss_rate numeric(16,4), com_flag varchar(100), com_no numeric(16,4), combine_sta integer, cost_price numeric(16,4), dec_rate numeric(16,4), dpfm_type varchar(100), en_dis varchar(100), flow_id numeric(16,4), flow_no varchar(100), in_price numeric(16,4), item_brand varchar(100), item_clsno varchar(100), item_name varchar(100), item_no varchar(100), item_stock varchar(100), item_subname varchar(100), item_subno varchar(100), measure_flag integer, oper_date datetime, oper_id varchar(100), plan_no varchar(100), posid varchar(100), pref_amt numeric(16,4), price numeric(16,4), pro_id integer, promote_flag varchar(100), sale_duty_rate numeric(16,4), sale_flag integer, sale_man varchar(100), sale_money numeric(16,4), sale_price numeric(16,4), sale_qnty numeric(16,4), sale_rate numeric(16,4), sell_way varchar(100), serials_no varchar(100), shift_no numeric(16,4), source_money numeric(16,4), source_price numeric(16,4), source_vip_price numeric(16,4), spec_flag varchar(100), vip_acc_flag varchar(100), vip_acc_num numeric(16,4), vip_price numeric(16,4), vip_price2 numeric(16,4), vip_price3 numeric(16,4), vip_price4 numeric(16,4), last_item_name varchar(100), vip_price5 numeric(16,4), sheet_no varchar(100), pos_id varchar(100), sale_date varchar(10), upload_flag varchar(1) default '0')");
@@ -363,58 +324,49 @@ namespace SOLRANIX.ZM.Data
             this.saleHelper.ExecuteNonQuery("create table if not exists member_score (flow_no varchar(100) not null, card_id varchar(100), score numeric(16,4), oper_date datetime, primary key (flow_no))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateHungBillTable()
         {
             this.saleHelper.ExecuteNonQuery("create table if not exists hungbill (counter_no varchar(100), flow_no varchar(100), sale_man varchar(100), vip_cardid varchar(100), vip_discount numeric(16,4), vip_mode varchar(100), vip_saleway varchar(100), oper_id varchar(100), oper_date datetime, item_count integer, total_amount numeric(16,4), primary key (flow_no))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateHungFlowTable()
         {
             this.saleHelper.ExecuteNonQuery("create table if not exists hungflow (unit_no varchar(100), item_size varchar(100), sale_man_name varchar(100), acc_num numeric(16,4), allow_flag varchar(100), branch_no varchar(100), card_id varchar(100), card_no varchar(100), change_price varchar(100), clss_rate numeric(16,4), com_flag varchar(100), com_no numeric(16,4), combine_sta integer, cost_price numeric(16,4), dec_rate numeric(16,4), dpfm_type varchar(100), en_dis varchar(100), flow_id numeric(16,4), flow_no varchar(100), in_price numeric(16,4), item_brand varchar(100), item_clsno varchar(100), item_name varchar(100), item_no varchar(100), item_stock varchar(100), item_subname varchar(100), item_subno varchar(100), measure_flag integer, oper_date datetime, oper_id varchar(100), plan_no varchar(100), posid varchar(100), pref_amt numeric(16,4), price numeric(16,4), pro_id integer, promote_flag varchar(100), sale_duty_rate numeric(16,4), sale_flag integer, sale_man varchar(100), sale_money numeric(16,4), sale_price numeric(16,4), sale_qnty numeric(16,4), sale_rate numeric(16,4), sell_way varchar(100), serials_no varchar(100), shift_no numeric(16,4), source_money numeric(16,4), source_price numeric(16,4), source_vip_price numeric(16,4), spec_flag varchar(100), vip_acc_flag varchar(100), vip_acc_num numeric(16,4), vip_price numeric(16,4), vip_price2 numeric(16,4), vip_price3 numeric(16,4), vip_price4 numeric(16,4), last_item_name varchar(100), vip_price5 numeric(16,4))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateCashierPayflowTable()
         {
             this.saleHelper.ExecuteNonQuery("create table if not exists cashier_payflow (branch_no varchar(100), card_id varchar(100), card_no varchar(100), cashier_no varchar(100), coin_no varchar(100), coin_rate numeric(16,4), com_flag varchar(100), com_no numeric(16,4), counter_no varchar(100), flow_id numeric(16,4), flow_no varchar(100), memo varchar(100), oper_date datetime, oper_id varchar(100), pay_amount numeric(16,4), pay_way varchar(100), sale_amount numeric(16,4), sale_man varchar(100), sell_way varchar(100), shift_no varchar(100), vip_no varchar(100), voucher_no varchar(100), upload_flag varchar(1) default '0')");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateVipAccListTable()
         {
             this.saleHelper.ExecuteNonQuery("create table if not exists vipacclist (acc_num numeric(16,4), branch_no varchar(100), card_id varchar(100), card_no varchar(100), card_type varchar(100), com_flag varchar(100), consum_amt numeric(16,4), flow_id numeric(16,4), flow_no varchar(100), memo varchar(100), new_cardno varchar(100), ope_date datetime, oper_des varchar(100), oper_id varchar(100), oper_type varchar(100))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateOperatorLogTable()
         {
             this.saleHelper.ExecuteNonQuery("create table if not exists operator_log (award_grant varchar(100), card_no varchar(100), cash_no varchar(100), cashier_no varchar(100), com_flag varchar(100), flow_no numeric(16,4), item_no varchar(100), memo varchar(100), money numeric(16,4), oper_date datetime, oper_type varchar(100), price numeric(16,4), process varchar(100), sheet_no varchar(100), shift varchar(100), vip_id varchar(100), upload_flag varchar(1) default '0')");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateBreakPointTable()
         {
             // 数据同步断点
             this.saleHelper.ExecuteNonQuery("create table if not exists breakpoint (table_name varchar(100) not null, break_point varchar(100), oper_date datetime, primary key (table_name))");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreatePosAccountTable()
         {
             // 交接班
             this.saleHelper.ExecuteNonQuery("create table if not exists pos_account (branch_no varchar(100), cashier_id varchar(100), pos_id varchar(100), start_time datetime, end_time datetime, sale_amt numeric(16,4), oper_date datetime, upload_flag varchar(1) default '0')");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateCashBoxLogTable()
         {
             // 开钱箱记录
             this.saleHelper.ExecuteNonQuery("create table if not exists cashbox_log (cashier_id varchar(100), open_num integer default 1, oper_date datetime)");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void CreateSale()
         {
             // 销售数据库（交易库）的全部表，已存在的不动

@@ -61,17 +61,17 @@ namespace SOLRANIX.ZM.Data
         /// <summary>
         /// This private mapper gives back null for any row, including a null one.
         /// </summary>
-        private SaleFlowInfo DataRowToSaleFlowInfo(DataRow o)
+        private SaleFlowInfo DataRowToSaleFlowInfo(DataRow aDR)
         {
             // 商品档的同名字段；售价、会员价取分店价格（有设置时）
-            SaleFlowInfo rSaleFlow = BllUtil.GetModelFromDataRow<SaleFlowInfo>(o);
-            if (o.Table.Columns.Contains("branch_sale_price") && o["branch_sale_price"] != DBNull.Value)
+            SaleFlowInfo rSaleFlow = BllUtil.GetModelFromDataRow<SaleFlowInfo>(aDR);
+            if (aDR.Table.Columns.Contains("branch_sale_price") && aDR["branch_sale_price"] != DBNull.Value)
             {
-                rSaleFlow.sale_price = Convert.ToDecimal(o["branch_sale_price"]);
+                rSaleFlow.sale_price = Convert.ToDecimal(aDR["branch_sale_price"]);
             }
-            if (o.Table.Columns.Contains("branch_vip_price") && o["branch_vip_price"] != DBNull.Value)
+            if (aDR.Table.Columns.Contains("branch_vip_price") && aDR["branch_vip_price"] != DBNull.Value)
             {
-                rSaleFlow.vip_price = Convert.ToDecimal(o["branch_vip_price"]);
+                rSaleFlow.vip_price = Convert.ToDecimal(aDR["branch_vip_price"]);
             }
             return rSaleFlow;
         }

@@ -487,9 +487,9 @@ namespace SOLRANIX.ZM.Data
         }
 
         
-        private SQLiteParameter[] HungBill_GetInsertParam(SaleFlowInfo o)
+        private SQLiteParameter[] HungBill_GetInsertParam(SaleFlowInfo aModel)
         {
-            return GetInsertParam(o);
+            return GetInsertParam(aModel);
         }
 
         
@@ -1217,12 +1217,12 @@ namespace SOLRANIX.ZM.Data
             return GetInsertSql("payflow", typeof(PayflowInfo), "sheet_no", "pos_id", "sale_date");
         }
 
-        private SQLiteParameter[] PayFlow_GetInsertParam(PayflowInfo o)
+        private SQLiteParameter[] PayFlow_GetInsertParam(PayflowInfo aModel)
         {
-            return GetInsertParam(o,
-                new SQLiteParameter("@sheet_no", o.branch_no),
-                new SQLiteParameter("@pos_id", o.counter_no),
-                new SQLiteParameter("@sale_date", o.oper_date.ToString("yyyy-MM-dd")));
+            return GetInsertParam(aModel,
+                new SQLiteParameter("@sheet_no", aModel.branch_no),
+                new SQLiteParameter("@pos_id", aModel.counter_no),
+                new SQLiteParameter("@sale_date", aModel.oper_date.ToString("yyyy-MM-dd")));
         }
 
         

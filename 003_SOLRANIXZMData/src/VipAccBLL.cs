@@ -459,12 +459,12 @@ namespace SOLRANIX.ZM.Data
         /// <summary>
         /// 计算本单的积分：消费额按会员类型的积分规则（无余额累计，jf_type=0）折算
         /// </summary>
-        private bool PrepareVipAcc(VipInfo o, IDbTransaction s)
+        private bool PrepareVipAcc(VipInfo aVipInfo, IDbTransaction aTrans)
         {
             this._totalAmt = 0;
             this._totalAcc = 0;
-            this.CardId = o.card_id;
-            this.CardType = o.card_type;
+            this.CardId = aVipInfo.card_id;
+            this.CardType = aVipInfo.card_type;
             this.sheetNo = this._flowSheetNo;
             if (this.saleFlowList != null)
             {
@@ -479,7 +479,7 @@ namespace SOLRANIX.ZM.Data
                 }
             }
 
-            VipSetInfo tVipSet = this.GetVipSetModel(o.card_type, "0", "");
+            VipSetInfo tVipSet = this.GetVipSetModel(aVipInfo.card_type, "0", "");
             if (tVipSet != null && this.BaseIntegral > 0)
             {
                 this._totalAcc = Math.Floor(this._totalAmt / this.BaseIntegral) * this.AccScore;
@@ -491,14 +491,14 @@ namespace SOLRANIX.ZM.Data
         /// <summary>
         /// 写入本单的积分记录
         /// </summary>
-        private bool FinishVipAcc(VipInfo o, IDbTransaction s)
+        private bool FinishVipAcc(VipInfo aVipInfo, IDbTransaction aTrans)
         {
             VipAccListInfo tVipAcc = new VipAccListInfo();
             tVipAcc.branch_no = this.branchNo;
             tVipAcc.flow_no = this.sheetNo;
-            tVipAcc.card_id = o.card_id;
-            tVipAcc.card_no = o.card_no;
-            tVipAcc.card_type = o.card_type;
+            tVipAcc.card_id = aVipInfo.card_id;
+            tVipAcc.card_no = aVipInfo.card_no;
+            tVipAcc.card_type = aVipInfo.card_type;
             tVipAcc.acc_num = this._totalAcc;
             tVipAcc.consum_amt = this._totalAmt;
             tVipAcc.oper_id = this.operId;
@@ -506,7 +506,7 @@ namespace SOLRANIX.ZM.Data
             tVipAcc.oper_type = "0";
             tVipAcc.oper_des = this.calcProcess;
             tVipAcc.com_flag = "0";
-            this.Add(tVipAcc, s);
+            this.Add(tVipAcc, aTrans);
             return true;
         }
 

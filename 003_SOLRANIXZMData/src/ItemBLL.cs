@@ -94,7 +94,7 @@ namespace SOLRANIX.ZM.Data
             rSaleFlow.source_vip_price = rSaleFlow.vip_price;
             rSaleFlow.sale_money = Math.Round(rSaleFlow.sale_price * aSaleQty, 2);
             rSaleFlow.source_money = rSaleFlow.sale_money;
-            rSaleFlow.sell_way = "A";
+            rSaleFlow.sell_way = ((char)PosSaleWay.Sale).ToString();
             rSaleFlow.oper_date = DateTime.Now;
             SetSaleFlowLastName(rSaleFlow, aIsFullName);
             return rSaleFlow;

@@ -50,19 +50,19 @@ namespace SOLRANIX.ZM.Data
             if (aVipModel == null) return true;
             // Statuses "1", "2", "3" and "9" set a fixed message and fall through to return false.
             // Any other status, including an empty one, goes on to the optional date check.
-            if (aVipModel.card_status == "1")
+            if (aVipModel.card_status == AppConst.VIP_CARD_STATUS_NOT_ACTIVE)
             {
                 aRetMsg = AppMessage.MSG0515;
             }
-            else if (aVipModel.card_status == "2")
+            else if (aVipModel.card_status == AppConst.VIP_CARD_STATUS_SET_LOSS)
             {
                 aRetMsg = AppMessage.MSG0516;
             }
-            else if (aVipModel.card_status == "3")
+            else if (aVipModel.card_status == AppConst.VIP_CARD_STATUS_EXPIRE)
             {
                 aRetMsg = AppMessage.MSG0517;
             }
-            else if (aVipModel.card_status == "9")
+            else if (aVipModel.card_status == AppConst.VIP_CARD_STATUS_BLACK_NAME)
             {
                 aRetMsg = AppMessage.MSG0532;
             }

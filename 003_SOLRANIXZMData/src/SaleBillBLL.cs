@@ -124,18 +124,18 @@ namespace SOLRANIX.ZM.Data
         /// 获取充值流水账数据
         /// </summary>
 		/// <param name="aBranchNo"></param>
-		/// <param name="aOperId"></param>
+		/// <param name="aPosId"></param>
 		/// <param name="aFlowNo"></param>
 		/// <returns></returns>
-        public DataTable GetPayFlowDataTable(string aBranchNo, string aOperId, string aFlowNo)
+        public DataTable GetPayFlowDataTable(string aBranchNo, string aPosId, string aFlowNo)
         {
-            // aBranchNo is matched against sheet_no and aOperId against pos_id; all three
+            // aBranchNo is matched against sheet_no and aPosId against pos_id; all three
             // conditions must hold.
             string strSql = "select * from payflow where flow_no = @flow_no and pos_id = @pos_id and sheet_no = @sheet_no";
             DataParameter[] aryParam = new DataParameter[] 
 			{ 
 				new DataParameter("@flow_no", aFlowNo), 
-				new DataParameter("@pos_id", aOperId), 
+				new DataParameter("@pos_id", aPosId), 
 				new DataParameter("@sheet_no", aBranchNo)
 			};
             return CDBHelper.Find(strSql, aryParam);
@@ -192,13 +192,13 @@ namespace SOLRANIX.ZM.Data
         /// 获取充值流水账数据
         /// </summary>
         /// <param name="aBranchNo"></param>
-        /// <param name="aOperId"></param>
+        /// <param name="aPosId"></param>
         /// <param name="aFlowNo"></param>
         /// <returns></returns>
-        public List<PayflowInfo> GetPayFlowModelList(string aBranchNo, string aOperId, string aFlowNo)
+        public List<PayflowInfo> GetPayFlowModelList(string aBranchNo, string aPosId, string aFlowNo)
         {
             // Same filter as GetPayFlowDataTable; null when no row matches.
-            DataTable dt = this.GetPayFlowDataTable(aBranchNo, aOperId, aFlowNo);
+            DataTable dt = this.GetPayFlowDataTable(aBranchNo, aPosId, aFlowNo);
             if (dt.Rows.Count > 0)
             {
                 List<PayflowInfo> listPayFlow = new List<PayflowInfo>();
@@ -360,14 +360,14 @@ namespace SOLRANIX.ZM.Data
         /// <param name="aBranchNo"></param>
         /// <param name="aFlowNo"></param>
         /// <returns></returns>
-        public DataTable GetSaleFlowDataTableMini(string aBranchNo, string aOperId, string aFlowNo)
+        public DataTable GetSaleFlowDataTableMini(string aBranchNo, string aPosId, string aFlowNo)
         {
             // Adds pos_id to the filter so only lines rung up on that till are returned.
             string strSql = "select * from saleflow where sheet_no = @sheet_no and pos_id = @pos_id and flow_no = @flow_no order by flow_no desc,item_no";
             DataParameter[] aryParam = new DataParameter[] 
 			{ 
 				new DataParameter("@sheet_no", aBranchNo), 
-				new DataParameter("@pos_id", aOperId), 
+				new DataParameter("@pos_id", aPosId), 
 				new DataParameter("@flow_no", aFlowNo)
 			};
             return CDBHelper.Find(strSql, aryParam);
@@ -377,14 +377,14 @@ namespace SOLRANIX.ZM.Data
         /// 获取购物流水账数据
         /// </summary>
         /// <param name="aBranchNo"></param>
-        /// <param name="aOperId"></param>
+        /// <param name="aPosId"></param>
         /// <param name="aFlowNo"></param>
         /// <returns></returns>
-        public List<SaleFlowInfo> GetSaleFlowModelList(string aBranchNo, string aOperId, string aSheetNo)
+        public List<SaleFlowInfo> GetSaleFlowModelList(string aBranchNo, string aPosId, string aSheetNo)
         {
             // aSheetNo is passed in the flow-number position and matched against flow_no;
-            // aBranchNo goes to sheet_no and aOperId to pos_id.
-            DataTable dt = this.GetSaleFlowDataTableMini(aBranchNo, aOperId, aSheetNo);
+            // aBranchNo goes to sheet_no and aPosId to pos_id.
+            DataTable dt = this.GetSaleFlowDataTableMini(aBranchNo, aPosId, aSheetNo);
             if (dt.Rows.Count > 0)
             {
                 List<SaleFlowInfo> listSaleFlow = new List<SaleFlowInfo>();
@@ -402,9 +402,9 @@ namespace SOLRANIX.ZM.Data
         /// 取得指定收银机上的最大流水帐号
         /// </summary>
         /// <param name="aBranchNo"></param>
-        /// <param name="aOperId"></param>
+        /// <param name="aPosId"></param>
         /// <returns></returns>
-        public string GetSaleFlowMaxFlowNo(string aBranchNo, string aOperId)
+        public string GetSaleFlowMaxFlowNo(string aBranchNo, string aPosId)
         {
             // Only today's lines count. sale_date is compared with the local clock formatted
             // yyyy-MM-dd, so it must be stored in exactly that form. On the first sale of the day
@@ -413,7 +413,7 @@ namespace SOLRANIX.ZM.Data
             DataParameter[] aryParam = new DataParameter[] 
 			{ 
 				new DataParameter("@sheet_no", aBranchNo), 
-				new DataParameter("@pos_id", aOperId),
+				new DataParameter("@pos_id", aPosId),
 				new DataParameter("@sale_date", DateTime.Now.ToString("yyyy-MM-dd")),
 			};
             object objMaxFlowNo = CDBHelper.GetSingleResult(strSql, aryParam);
@@ -431,10 +431,10 @@ namespace SOLRANIX.ZM.Data
         /// 取得某门店当天某POS中某笔流水账之前一个POS全部商品的总合信息按一笔流水账话单处理上传不加备注信息
         /// </summary>
         /// <param name="aBranchNo"></param>
-        /// <param name="aOperId"></param>
+        /// <param name="aPosId"></param>
         /// <param name="aFlowNo"></param>
         /// <returns></returns>
-        public string GetPreSaleFlowNo(string aBranchNo, string aOperId, string aFlowNo)
+        public string GetPreSaleFlowNo(string aBranchNo, string aPosId, string aFlowNo)
         {
             // sale_date is compared with the local clock formatted yyyy-MM-dd, as in
             // GetSaleFlowMaxFlowNo. It returns the greatest flow_no below aFlowNo for today, or an
@@ -452,7 +452,7 @@ namespace SOLRANIX.ZM.Data
             DataParameter[] aryParam = new DataParameter[] 
 			{ 
 				new DataParameter("@sheet_no", aBranchNo), 
-				new DataParameter("@pos_id", aOperId),
+				new DataParameter("@pos_id", aPosId),
 				new DataParameter("@flow_no", aFlowNo),
 				new DataParameter("@sale_date", DateTime.Now.ToString("yyyy-MM-dd")),
 			};
@@ -471,10 +471,10 @@ namespace SOLRANIX.ZM.Data
         /// 取得某门店当天某POS中某笔流水账之后一个POS全部商品的总合信息按一笔流水账话单处理上传不加备注信息
         /// </summary>
         /// <param name="aBranchNo"></param>
-        /// <param name="aOperId"></param>
+        /// <param name="aPosId"></param>
         /// <param name="aFlowNo"></param>
         /// <returns></returns>
-        public string GetNextSaleFlowNo(string aBranchNo, string aOperId, string aFlowNo)
+        public string GetNextSaleFlowNo(string aBranchNo, string aPosId, string aFlowNo)
         {
             // Mirror of GetPreSaleFlowNo: returns the smallest flow_no above aFlowNo for today, or
             // an empty string when aFlowNo is the last.
@@ -491,7 +491,7 @@ namespace SOLRANIX.ZM.Data
             DataParameter[] aryParam = new DataParameter[] 
 			{ 
 				new DataParameter("@sheet_no", aBranchNo), 
-				new DataParameter("@pos_id", aOperId),
+				new DataParameter("@pos_id", aPosId),
 				new DataParameter("@flow_no", aFlowNo),
 				new DataParameter("@sale_date", DateTime.Now.ToString("yyyy-MM-dd")),
 			};

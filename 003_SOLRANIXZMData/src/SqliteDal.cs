@@ -1046,9 +1046,9 @@ namespace SOLRANIX.ZM.Data
         }
 
         
-        public string SaleFlow_GetMaxFlowNo(string aBranchNo, string aOperId)
+        public string SaleFlow_GetMaxFlowNo(string aBranchNo, string aPosId)
         {
-            return this.saleHelper.GetStrValue("select max(flow_no) from saleflow where branch_no = @branch_no and posid = @posid", new SQLiteParameter[] { new SQLiteParameter("@branch_no", aBranchNo), new SQLiteParameter("@posid", aOperId) });
+            return this.saleHelper.GetStrValue("select max(flow_no) from saleflow where branch_no = @branch_no and posid = @posid", new SQLiteParameter[] { new SQLiteParameter("@branch_no", aBranchNo), new SQLiteParameter("@posid", aPosId) });
         }
 
         

@@ -10,14 +10,14 @@ namespace SOLRANIX.ZM.Data
     {
         public static void ShowError(string aClassName, string aMethodName,string aContent)
         {
-            string aTitle;
+            string tTitle;
             // The title names the place that raised the error, e.g.
             // "[CouponBranchBLL.GetDataTable]". A null class name concatenates as empty and gives
             // "[.GetDataTable]".
-            aTitle = "[" + aClassName + "." + aMethodName + "]";
+            tTitle = "[" + aClassName + "." + aMethodName + "]";
 
             // Modal: the calling thread waits here until the user presses OK.
-            MessageBox.Show(aContent,aTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            MessageBox.Show(aContent,tTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 
         }
 

@@ -590,19 +590,19 @@ namespace SOLRANIX.ZM.Data
             this.itemHelper.LoadSql(sqlName);
 
             // 参数
-            SQLiteParameter[] aParam = {
+            SQLiteParameter[] tParam = {
                 new SQLiteParameter("@Pagesize", DbType.Int32),
                 new SQLiteParameter("@PageIndex", DbType.Int32)
             };
             // The values are set by array position, so these two lines must follow the order of
             // the parameter array: page size at [0], page index at [1].
-            aParam[0].Value = aPageSize;
+            tParam[0].Value = aPageSize;
             // The page index is passed on unchanged. Whether it is zero- or one-based depends on
             // the loaded ItemCls_GetDataTableWithPage text, not on this method.
-            aParam[1].Value = aPageIndex;
+            tParam[1].Value = aPageIndex;
 
             // 执行Sql
-            DataSet ds = this.itemHelper.GetDataSet(CommandType.StoredProcedure, sqlName, aParam); ;
+            DataSet ds = this.itemHelper.GetDataSet(CommandType.StoredProcedure, sqlName, tParam); ;
 
             // A result with no tables also gives null. The caller cannot tell it apart from the
             // count-only null by the return value alone.
@@ -637,13 +637,13 @@ namespace SOLRANIX.ZM.Data
                     // count(*) always yields exactly one row, so GetObjValue has a value to return
                     // even when the class has no sizes (the count is then 0).
                     sql = "select count(*) from t_Itemsize where Itemcls_no = @Itemcls_no";
-                    SQLiteParameter[] aParam1 = {
+                    SQLiteParameter[] tParam1 = {
                         new SQLiteParameter("@Itemcls_no", DbType.String)
                     };
-                    aParam1[0].Value = aItemclsNo;
+                    tParam1[0].Value = aItemclsNo;
                     // SQLite returns count(*) as a 64-bit integer. Convert.ToInt32 narrows the
                     // boxed value, where a direct (int) cast would throw an InvalidCastException.
-                    aCount = Convert.ToInt32(this.itemHelper.GetObjValue(sql, aParam1));
+                    aCount = Convert.ToInt32(this.itemHelper.GetObjValue(sql, tParam1));
                     return null;
                 }
             }
@@ -653,23 +653,23 @@ namespace SOLRANIX.ZM.Data
             // SQLite computes the offset from the bound values, so the page index is zero-based.
             // For example, aPageIndex 2 and aPageSize 20 give limit 20 offset 40, which is rows 41
             // to 60. Page 0 starts at the first row.
-            SQLiteParameter[] aParam2 = {
+            SQLiteParameter[] tParam2 = {
                 new SQLiteParameter("@Itemcls_no", DbType.String),
                 new SQLiteParameter("@Pagesize", DbType.Int32),
                 new SQLiteParameter("@PageIndex", DbType.Int32)
             };
             // These parameters bind by name in the SQL text, so each name must match its
             // placeholder exactly. @Itemcls_no, @Pagesize and @PageIndex are each used here.
-            aParam2[0].Value = aItemclsNo;
+            tParam2[0].Value = aItemclsNo;
             // A page size of 0 gives limit 0 and an empty table, not an error. The offset is also
             // 0 whatever the page index is.
-            aParam2[1].Value = aPageSize;
+            tParam2[1].Value = aPageSize;
             // There is no ORDER BY in the query, so which rows fall on a given page follows
             // SQLite's scan order. That order is not guaranteed to stay the same between calls.
-            aParam2[2].Value = aPageIndex;
+            tParam2[2].Value = aPageIndex;
 
             // 执行SQL
-            return this.itemHelper.GetDataTable(sql, aParam2);
+            return this.itemHelper.GetDataTable(sql, tParam2);
         }
 
         

@@ -268,8 +268,8 @@ namespace SOLRANIX.ZM.Data
             {
                 rVipModel = this.GetModeFromDataRow(rVipDR);
                 //取得该会员今日消费次数
-                long aNewUseNumOfToday = this.GetVipUseNumOfToday(rVipModel.card_id);
-                rVipModel.use_num = (int)aNewUseNumOfToday;
+                long useNumOfToday = this.GetVipUseNumOfToday(rVipModel.card_id);
+                rVipModel.use_num = (int)useNumOfToday;
             }
 
             return rVipModel;

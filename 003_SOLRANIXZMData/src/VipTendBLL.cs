@@ -188,7 +188,7 @@ namespace SOLRANIX.ZM.Data
                 }
 
                 //取得用于日志记录的当前日期与时间
-                DateTime aOccurDate = aOperDate; 
+                DateTime vOccurDate = aOperDate; 
 
                 //增加属于VipTend的变更纪录
                 vTendId = Convert.ToInt64(SystemId.VIPTEND_LOG_SYSTEMID).ToString(Consts.DATETIME_FORMAT_19);
@@ -198,10 +198,10 @@ namespace SOLRANIX.ZM.Data
                 vVipTend.LogSerial = aFlowNo;
                 // The memo is appended to, not replaced, so each spend adds one more formatted
                 // entry after the existing text.
-                vVipTend.Memo = vVipTend.Memo + string.Format(Resources.VIP_HANG_LOG_ADD, Resources.LOG_TYPE_SPEND, aOccurDate);
+                vVipTend.Memo = vVipTend.Memo + string.Format(Resources.VIP_HANG_LOG_ADD, Resources.LOG_TYPE_SPEND, vOccurDate);
                 vVipTend.BranchNo = aBranchNo;
                 vVipTend.OperId = aOperId;
-                vVipTend.OccurDate = aOccurDate;
+                vVipTend.OccurDate = vOccurDate;
                 vVipTend.SaleManId = aSaleManId;
                   
                 if (_ssDAL.ss_VipTendLog_Add(vVipTend, vTendId, vVipTend.Version, null) == false)

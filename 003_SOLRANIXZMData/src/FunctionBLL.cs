@@ -40,9 +40,9 @@ namespace SOLRANIX.ZM.Data
 
         public Dictionary<string, FunctionInfo> GetFunctionDic(string branchNo, string aType)
         {
-            var ds = _ssDAL.ss_Function_GetModelList(branchNo, aType);
+            var listFunction = _ssDAL.ss_Function_GetModelList(branchNo, aType);
             Dictionary<string, FunctionInfo> dic = new Dictionary<string, FunctionInfo>();
-            foreach (var item in ds)
+            foreach (var item in listFunction)
             {
                 // The indexer lets a repeated FuncId keep the last item instead of throwing as Add
                 // would. An empty result gives an empty dictionary.

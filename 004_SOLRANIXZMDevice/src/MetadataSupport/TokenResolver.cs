@@ -1,17 +1,13 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace MetadataSupport {
 	internal class TokenResolver {
 		/// <summary>
 		/// A token that names no type in OwnModule throws.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static RuntimeTypeHandle ResolveTypeHandle(int token) => OwnModule.GetRuntimeTypeHandleFromMetadataToken(token);
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static RuntimeFieldHandle ResolveFieldHandle(int token) => OwnModule.GetRuntimeFieldHandleFromMetadataToken(token);
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TokenResolver() {
 		}
 

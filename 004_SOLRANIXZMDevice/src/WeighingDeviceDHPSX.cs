@@ -298,7 +298,7 @@ namespace SOLRANIX.ZM.Device
                     if (TryParseWeight(strTest, out getWeigth))
                     {
                         mWeight = ((getWeigth >= 0.00M)? getWeigth : 0.00M);
-                        mEventNofity(1, mWeight);
+                        mEventNofity(OSType.WEIGHING, mWeight);
                         sw = true;
                     }
                     else if ((strTest.Length >= 3) && strTest.Substring(strTest.Length - 3).Equals("RS="))
@@ -307,7 +307,7 @@ namespace SOLRANIX.ZM.Device
                         if (TryParseWeight(str2, out getWeigth))
                         {
                             mWeight = ((getWeigth >= 0.00M) ? getWeigth : 0.00M);
-                            mEventNofity(1, mWeight);
+                            mEventNofity(OSType.WEIGHING, mWeight);
                             sw = true;
                         }
                     }

@@ -255,7 +255,7 @@ namespace SOLRANIX.ZM.Device
                     if (weigth >= 0)
                     {
                         this.mWeight = weigth;
-                        mEventNofity(1, mWeight);
+                        mEventNofity(OSType.WEIGHING, mWeight);
                     }
                 }
                 catch (Exception e)
@@ -290,7 +290,7 @@ namespace SOLRANIX.ZM.Device
                         if (weigth >= 0)
                         {
                             this.mWeight = weigth;
-                            mEventNofity(1, mWeight);
+                            mEventNofity(OSType.WEIGHING, mWeight);
                         }
                     }
                 }

@@ -257,7 +257,7 @@ namespace SOLRANIX.ZM.Device
                     {
                         // Negative values are not clamped in this variant.
                         mWeight = getWeigth;
-                        mEventNofity(1, mWeight);
+                        mEventNofity(OSType.WEIGHING, mWeight);
                     }
                     else if (strTest.Length > 0)
                     {
@@ -273,7 +273,7 @@ namespace SOLRANIX.ZM.Device
                             if (TryParseWeight(str2, out getW))
                             {
                                 mWeight = getW;
-                                mEventNofity(1, mWeight);
+                                mEventNofity(OSType.WEIGHING, mWeight);
                             }
                         }
                     }

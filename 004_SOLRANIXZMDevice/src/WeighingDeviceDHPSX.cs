@@ -55,7 +55,7 @@ namespace SOLRANIX.ZM.Device
         /// <summary>
         /// 基本單位
         /// </summary>
-        private int int_base;
+        private int int_databits;
 
         /// <summary>
         /// 校驗位
@@ -99,7 +99,7 @@ namespace SOLRANIX.ZM.Device
         {
             this.COM = aPort;
             this.int_boundrate = aBaudRate;
-            this.int_base = aDataBits;
+            this.int_databits = aDataBits;
             this.COM_Stop = aStopByte;
             this.COM_Check = aCheckByte;
 
@@ -120,7 +120,7 @@ namespace SOLRANIX.ZM.Device
             loggingMessage = CLASS_NAME + " Starting DH PS-X&" +
                 " COM:" + this.COM +
                 " int_boundrate:" + this.int_boundrate.ToString() +
-                " int_base:" + this.int_base.ToString() +
+                " int_base:" + this.int_databits.ToString() +
                 " COM_Stop:" + this.COM_Stop +
                 " COM_Check:" + this.COM_Check;
             Logging.Info(loggingMessage);
@@ -130,7 +130,7 @@ namespace SOLRANIX.ZM.Device
                 //加载串口
                 mSerialPort = new SerialPort(this.COM, this.int_boundrate);
                 //设置数据位
-                mSerialPort.DataBits = this.int_base;
+                mSerialPort.DataBits = this.int_databits;
                 //设置停止位
                 switch (COM_Stop)
                 {

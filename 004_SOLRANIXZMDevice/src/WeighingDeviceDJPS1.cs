@@ -89,7 +89,7 @@ namespace SOLRANIX.ZM.Device
         /// <summary>
         /// 基本單位
         /// </summary>
-        private int int_base;
+        private int int_databits;
 
         /// <summary>
         /// 校驗位
@@ -131,7 +131,7 @@ namespace SOLRANIX.ZM.Device
         {
             this.COM = aPort;
             this.int_boundrate = aBaudRate;
-            this.int_base = aDataBits;
+            this.int_databits = aDataBits;
             this.COM_Stop = aStopByte;
             this.COM_Check = aCheckByte;
 
@@ -151,7 +151,7 @@ namespace SOLRANIX.ZM.Device
             loggingMessage = CLASS_NAME + " Starting DJ PS-1&" +
                 " COM:" + this.COM +
                 " int_boundrate:" + this.int_boundrate.ToString() +
-                " int_base:" + this.int_base.ToString() +
+                " int_base:" + this.int_databits.ToString() +
                 " COM_Stop:" + this.COM_Stop +
                 " COM_Check:" + this.COM_Check;
             Logging.Info(loggingMessage);

@@ -290,21 +290,21 @@ namespace SOLRANIX.ZM.Device
                 {
                     //等待所有数据到达
                     System.Threading.Thread.Sleep(100);
-                    string strTest = mSerialPort.ReadExisting();
+                    string strData = mSerialPort.ReadExisting();
 
                     // A frame is taken as a number followed by a 4-character suffix, for example
                     // "1.234kg\r\n" yields 1.234; a chunk ending in the 3-character "RS=" is
                     // followed by the weight in the next read.
-                    if (TryParseWeight(strTest, out getWeigth))
+                    if (TryParseWeight(strData, out getWeigth))
                     {
                         mWeight = ((getWeigth >= 0.00M)? getWeigth : 0.00M);
                         mEventNofity(OSType.WEIGHING, mWeight);
                         sw = true;
                     }
-                    else if ((strTest.Length >= 3) && strTest.Substring(strTest.Length - 3).Equals("RS="))
+                    else if ((strData.Length >= 3) && strData.Substring(strData.Length - 3).Equals("RS="))
                     {
-                        string str2 = mSerialPort.ReadExisting();
-                        if (TryParseWeight(str2, out getWeigth))
+                        string strWeight = mSerialPort.ReadExisting();
+                        if (TryParseWeight(strWeight, out getWeigth))
                         {
                             mWeight = ((getWeigth >= 0.00M) ? getWeigth : 0.00M);
                             mEventNofity(OSType.WEIGHING, mWeight);
@@ -318,7 +318,7 @@ namespace SOLRANIX.ZM.Device
                         mWeight = 0.00M;
                         sw = false;
 
-                        loggingMessage = CLASS_NAME + " Weighting not stable, the weight received is " + strTest;
+                        loggingMessage = CLASS_NAME + " Weighting not stable, the weight received is " + strData;
                         Logging.Info(loggingMessage);
                     }
                 }

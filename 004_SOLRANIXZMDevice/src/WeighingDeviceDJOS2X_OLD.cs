@@ -249,28 +249,28 @@ namespace SOLRANIX.ZM.Device
                 {
                     //等待所有数据到达
                     System.Threading.Thread.Sleep(100);
-                    string strTest = mSerialPort.ReadExisting();
+                    string strData = mSerialPort.ReadExisting();
 
                     // This variant expects the whole chunk to be a bare number, with no suffix
                     // stripped.
-                    if (TryParseWeight(strTest, out getWeigth))
+                    if (TryParseWeight(strData, out getWeigth))
                     {
                         // Negative values are not clamped in this variant.
                         mWeight = getWeigth;
                         mEventNofity(OSType.WEIGHING, mWeight);
                     }
-                    else if (strTest.Length > 0)
+                    else if (strData.Length > 0)
                     {
                         // If the chunk ends in '=', one more read is tried right away for the
                         // weight; an empty chunk (already read by the previous event) is skipped.
-                        String lastCharStr = strTest.Substring(strTest.Length - 1, 1);
+                        String lastCharStr = strData.Substring(strData.Length - 1, 1);
                         Char lastChar = Convert.ToChar(lastCharStr);
                         if (lastChar.Equals('='))
                         {
-                            string str2 = mSerialPort.ReadExisting();
+                            string strWeight = mSerialPort.ReadExisting();
                             decimal getW = 0.000M;
 
-                            if (TryParseWeight(str2, out getW))
+                            if (TryParseWeight(strWeight, out getW))
                             {
                                 mWeight = getW;
                                 mEventNofity(OSType.WEIGHING, mWeight);

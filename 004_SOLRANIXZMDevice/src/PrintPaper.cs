@@ -892,7 +892,7 @@ namespace SOLRANIX.ZM.Device
             uint sum = 0u;
             for (int i = 0; i < 6; i++)
             {
-                sum += (uint)key[i];
+                sum += key[i];
             }
             return sum;
         }

@@ -77,7 +77,7 @@ namespace SOLRANIX.ZM.Device
                 //逐行打印，跳过图片及换行标记
                 for (int i = 0; i < count; i++)
                 {
-                    t_pos_printer_out printOut = (t_pos_printer_out)listPrint[i];
+                    t_pos_printer_out printOut = listPrint[i];
                     string line = (String)printOut.line_print;
 
                     width = e.MarginBounds.Left + this.marginLeft;

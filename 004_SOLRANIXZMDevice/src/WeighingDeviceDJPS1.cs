@@ -151,7 +151,7 @@ namespace SOLRANIX.ZM.Device
             loggingMessage = CLASS_NAME + " Starting DJ PS-1&" +
                 " COM:" + this.COM +
                 " int_boundrate:" + this.int_boundrate.ToString() +
-                " int_base:" + this.int_databits.ToString() +
+                " int_databits:" + this.int_databits.ToString() +
                 " COM_Stop:" + this.COM_Stop +
                 " COM_Check:" + this.COM_Check;
             Logging.Info(loggingMessage);

@@ -50,7 +50,7 @@ namespace SOLRANIX.ZM.Device
         /// <summary>
         /// 基本單位
         /// </summary>
-        private int int_base;
+        private int int_databits;
 
         /// <summary>
         /// 校驗位
@@ -89,7 +89,7 @@ namespace SOLRANIX.ZM.Device
         {
             this.COM = aPort;
             this.int_boundrate = aBaudRate;
-            this.int_base = aDataBits;
+            this.int_databits = aDataBits;
             this.COM_Stop = aStopByte;
             this.COM_Check = aCheckByte;
 
@@ -111,7 +111,7 @@ namespace SOLRANIX.ZM.Device
             loggingMessage = CLASS_NAME + " Starting DJ OS-2X&" +
                 " COM:" + this.COM +
                 " int_boundrate:" + this.int_boundrate.ToString() +
-                " int_base:" + this.int_base.ToString() +
+                " int_databits:" + this.int_databits.ToString() +
                 " COM_Stop:" + this.COM_Stop +
                 " COM_Check:" + this.COM_Check;
             Logging.Info(loggingMessage);
@@ -119,7 +119,7 @@ namespace SOLRANIX.ZM.Device
             //加载串口
             mSerialPort = new SerialPort(this.COM, this.int_boundrate);
             //设置数据位
-            mSerialPort.DataBits = this.int_base;
+            mSerialPort.DataBits = this.int_databits;
             //设置停止位
             switch (COM_Stop)
             {
@@ -249,31 +249,31 @@ namespace SOLRANIX.ZM.Device
                 {
                     //等待所有数据到达
                     System.Threading.Thread.Sleep(100);
-                    string strTest = mSerialPort.ReadExisting();
+                    string strData = mSerialPort.ReadExisting();
 
                     // This variant expects the whole chunk to be a bare number, with no suffix
                     // stripped.
-                    if (TryParseWeight(strTest, out getWeigth))
+                    if (TryParseWeight(strData, out getWeigth))
                     {
                         // Negative values are not clamped in this variant.
                         mWeight = getWeigth;
-                        mEventNofity(1, mWeight);
+                        mEventNofity(OSType.WEIGHING, mWeight);
                     }
-                    else if (strTest.Length > 0)
+                    else if (strData.Length > 0)
                     {
                         // If the chunk ends in '=', one more read is tried right away for the
                         // weight; an empty chunk (already read by the previous event) is skipped.
-                        String lastCharStr = strTest.Substring(strTest.Length - 1, 1);
+                        String lastCharStr = strData.Substring(strData.Length - 1, 1);
                         Char lastChar = Convert.ToChar(lastCharStr);
                         if (lastChar.Equals('='))
                         {
-                            string str2 = mSerialPort.ReadExisting();
+                            string strWeight = mSerialPort.ReadExisting();
                             decimal getW = 0.000M;
 
-                            if (TryParseWeight(str2, out getW))
+                            if (TryParseWeight(strWeight, out getW))
                             {
                                 mWeight = getW;
-                                mEventNofity(1, mWeight);
+                                mEventNofity(OSType.WEIGHING, mWeight);
                             }
                         }
                     }

@@ -55,7 +55,7 @@ namespace SOLRANIX.ZM.Device
         /// <summary>
         /// 基本單位
         /// </summary>
-        private int int_base;
+        private int int_databits;
 
         /// <summary>
         /// 校驗位
@@ -99,7 +99,7 @@ namespace SOLRANIX.ZM.Device
         {
             this.COM = aPort;
             this.int_boundrate = aBaudRate;
-            this.int_base = aDataBits;
+            this.int_databits = aDataBits;
             this.COM_Stop = aStopByte;
             this.COM_Check = aCheckByte;
 
@@ -120,7 +120,7 @@ namespace SOLRANIX.ZM.Device
             loggingMessage = CLASS_NAME + " Starting DH PS-X&" +
                 " COM:" + this.COM +
                 " int_boundrate:" + this.int_boundrate.ToString() +
-                " int_base:" + this.int_base.ToString() +
+                " int_databits:" + this.int_databits.ToString() +
                 " COM_Stop:" + this.COM_Stop +
                 " COM_Check:" + this.COM_Check;
             Logging.Info(loggingMessage);
@@ -130,7 +130,7 @@ namespace SOLRANIX.ZM.Device
                 //加载串口
                 mSerialPort = new SerialPort(this.COM, this.int_boundrate);
                 //设置数据位
-                mSerialPort.DataBits = this.int_base;
+                mSerialPort.DataBits = this.int_databits;
                 //设置停止位
                 switch (COM_Stop)
                 {
@@ -290,24 +290,24 @@ namespace SOLRANIX.ZM.Device
                 {
                     //等待所有数据到达
                     System.Threading.Thread.Sleep(100);
-                    string strTest = mSerialPort.ReadExisting();
+                    string strData = mSerialPort.ReadExisting();
 
                     // A frame is taken as a number followed by a 4-character suffix, for example
                     // "1.234kg\r\n" yields 1.234; a chunk ending in the 3-character "RS=" is
                     // followed by the weight in the next read.
-                    if (TryParseWeight(strTest, out getWeigth))
+                    if (TryParseWeight(strData, out getWeigth))
                     {
                         mWeight = ((getWeigth >= 0.00M)? getWeigth : 0.00M);
-                        mEventNofity(1, mWeight);
+                        mEventNofity(OSType.WEIGHING, mWeight);
                         sw = true;
                     }
-                    else if ((strTest.Length >= 3) && strTest.Substring(strTest.Length - 3).Equals("RS="))
+                    else if ((strData.Length >= 3) && strData.Substring(strData.Length - 3).Equals("RS="))
                     {
-                        string str2 = mSerialPort.ReadExisting();
-                        if (TryParseWeight(str2, out getWeigth))
+                        string strWeight = mSerialPort.ReadExisting();
+                        if (TryParseWeight(strWeight, out getWeigth))
                         {
                             mWeight = ((getWeigth >= 0.00M) ? getWeigth : 0.00M);
-                            mEventNofity(1, mWeight);
+                            mEventNofity(OSType.WEIGHING, mWeight);
                             sw = true;
                         }
                     }
@@ -318,7 +318,7 @@ namespace SOLRANIX.ZM.Device
                         mWeight = 0.00M;
                         sw = false;
 
-                        loggingMessage = CLASS_NAME + " Weighting not stable, the weight received is " + strTest;
+                        loggingMessage = CLASS_NAME + " Weighting not stable, the weight received is " + strData;
                         Logging.Info(loggingMessage);
                     }
                 }

@@ -469,7 +469,7 @@ namespace SOLRANIX.ZM.Setting
                 this.mSysDataDT.Dispose();
                 this.mSysDataDT = null;
             }
-            DataGridView gridView = (DataGridView)this.dgv_Search;
+            DataGridView gridView = this.dgv_Search;
             if (gridView != null)
             {
                 //仅清除的话会有数据改变的错误

@@ -98,7 +98,7 @@ namespace SOLRANIX.ZM.Setting
             // order; a missing box makes Find return an empty array and [0] throws.
             for (int i = 0; i <= this.mSysDataDT.Rows.Count - 1; i++)
             {
-                Control ctrl = (Control)this.panel_Main.Controls.Find("txtControl" + i, true)[0];
+                Control ctrl = this.panel_Main.Controls.Find("txtControl" + i, true)[0];
                 // Rows whose default is DBNull or not a string keep the text currently shown.
                 if (this.mSysDataDT.Rows[i]["Parm_Default"] is string i3 )
                 {
@@ -114,7 +114,7 @@ namespace SOLRANIX.ZM.Setting
             for (int i = 0; i <= this.mSysDataDT.Rows.Count - 1; i++)
             {
 
-                Control ctrl = (Control)this.panel_Main.Controls.Find("txtControl" + i, true)[0];
+                Control ctrl = this.panel_Main.Controls.Find("txtControl" + i, true)[0];
                 System.Data.DataRow curRow = this.mSysDataDT.Rows[i];
                 string varValue=ctrl.Text.Trim();
                 // A row with an item id saves as a POS parameter; an empty or DBNull id saves

@@ -100,9 +100,9 @@ namespace SOLRANIX.ZM.Setting
             {
                 Control ctrl = this.panel_Main.Controls.Find("txtControl" + i, true)[0];
                 // Rows whose default is DBNull or not a string keep the text currently shown.
-                if (this.mSysDataDT.Rows[i]["Parm_Default"] is string i3 )
+                if (this.mSysDataDT.Rows[i]["Parm_Default"] is string tDefault)
                 {
-                    ctrl.Text = i3;
+                    ctrl.Text = tDefault;
                 }
             }
         }

@@ -305,8 +305,7 @@ namespace SOLRANIX.ZM.Setting
         /// </summary>
         protected virtual bool SaveValueForBranch(object objVarId, object objValue)
         {
-            string dic = Config.BRANCH_PARM_DIC_KEY;
-            return SaveValueForBranch(dic, objVarId, objValue);
+            return SaveValueForBranch(Config.BRANCH_PARM_DIC_KEY, objVarId, objValue);
         }
 
         /// <summary>

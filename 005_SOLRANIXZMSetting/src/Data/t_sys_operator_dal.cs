@@ -58,8 +58,7 @@ namespace SOLRANIX.ZM.Setting.Data
                 new SqlParameter("@oper_id", SqlDbType.NVarChar, 20)
                 };
             lParms[0].Value = aOperId;
-            DataTable lDt = DbHelperSQL.Query(lSql, lParms).Tables[0];
-            return lDt;
+            return DbHelperSQL.Query(lSql, lParms).Tables[0];
         }
 
         /// <summary>
@@ -112,10 +111,7 @@ namespace SOLRANIX.ZM.Setting.Data
                 };
             lParms[0].Value = aOperId;
 
-            int lResult = 0;
-            lResult = DbHelperSQL.ExecuteSql(lSql, lParms);
-
-            return lResult;
+            return DbHelperSQL.ExecuteSql(lSql, lParms);
         }
 
 		#endregion  ExtensionMethod

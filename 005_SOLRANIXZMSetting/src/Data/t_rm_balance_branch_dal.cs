@@ -214,17 +214,17 @@ namespace SOLRANIX.ZM.Setting.Data
         {
             SqlParameter[] lParms = new SqlParameter[]
                 {
-                    new SqlParameter("@"+0+"",SqlDbType.NVarChar,20),//branch_no
-                    new SqlParameter("@"+1+"",SqlDbType.NVarChar,20),//pay_no
-                    new SqlParameter("@"+2+"",SqlDbType.NVarChar,20),//pos_id
-                    new SqlParameter("@"+3+"",SqlDbType.NVarChar,20),//item_no
-                    new SqlParameter("@"+4+"",SqlDbType.NVarChar,200),//print_name
-                    new SqlParameter("@"+5+"",SqlDbType.Decimal,9),//price
-                    new SqlParameter("@"+6+"",SqlDbType.NVarChar,1),//flag_print
-                    new SqlParameter("@"+7+"",SqlDbType.DateTime,8),//bak_date
-                    new SqlParameter("@"+8+"",SqlDbType.DateTime,8),//create_date
-                    new SqlParameter("@"+9+"",SqlDbType.NVarChar,20),//create_oper_id
-                    new SqlParameter("@"+10+"",SqlDbType.NVarChar,20), // bak_oper_id
+                    new SqlParameter("@0",SqlDbType.NVarChar,20),//branch_no
+                    new SqlParameter("@1",SqlDbType.NVarChar,20),//pay_no
+                    new SqlParameter("@2",SqlDbType.NVarChar,20),//pos_id
+                    new SqlParameter("@3",SqlDbType.NVarChar,20),//item_no
+                    new SqlParameter("@4",SqlDbType.NVarChar,200),//print_name
+                    new SqlParameter("@5",SqlDbType.Decimal,9),//price
+                    new SqlParameter("@6",SqlDbType.NVarChar,1),//flag_print
+                    new SqlParameter("@7",SqlDbType.DateTime,8),//bak_date
+                    new SqlParameter("@8",SqlDbType.DateTime,8),//create_date
+                    new SqlParameter("@9",SqlDbType.NVarChar,20),//create_oper_id
+                    new SqlParameter("@10",SqlDbType.NVarChar,20), // bak_oper_id
                 };
             lParms[0].Value = model.branch_no;
             lParms[1].Value = model.pay_no;

@@ -82,9 +82,9 @@ namespace SOLRANIX.ZM.Setting
                 // The temp folder is emptied only when the simulation base URL key is absent.
                 FileHelper.DeleteDirectory(new DirectoryInfo(temRootPath), false);
             }            
-            string updateFileName = Config.Stringify(versionInfo);
+            string versionJson = Config.Stringify(versionInfo);
 
-            FileCodeUtil.saveUTF8(Application.StartupPath +   Config.DIR_TEM +  Config.UPDATE_VERSION_JSON_FILE, updateFileName);
+            FileCodeUtil.saveUTF8(Application.StartupPath +   Config.DIR_TEM +  Config.UPDATE_VERSION_JSON_FILE, versionJson);
             paramList.Add(" -p");
             paramList.Add(Application.StartupPath +   Config.DIR_TEM+Config.UPDATE_VERSION_JSON_FILE);
             string paramStr = "";

@@ -334,20 +334,15 @@ namespace BA_Update
 
         private String GetCopyToFolder()
         {
-            String folder = AppDomain.CurrentDomain.BaseDirectory;
-            return folder;
+            return AppDomain.CurrentDomain.BaseDirectory;
         }
         private String GetUpdateFile()
         {
-            String strDebug = AppDomain.CurrentDomain.BaseDirectory;
-            String path = Path.Combine(strDebug, UPDATE_FILE_NAME);
-            return path;
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, UPDATE_FILE_NAME);
         }
         private String GetUnZipPath()
         {
-            String strDebug = AppDomain.CurrentDomain.BaseDirectory;
-            String path = Path.Combine(strDebug, UNZIP_FILE_PATH);
-            return path;
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, UNZIP_FILE_PATH);
         }
         #endregion
         #region   生成文件MD5码

@@ -54,17 +54,17 @@ namespace SOLRANIX.ZM.Util
             string tSection = "";
             foreach (string tLine in File.ReadAllLines(aFilePath, Encoding.UTF8))
             {
-                string t = tLine.Trim();
-                if (t.StartsWith("[") && t.EndsWith("]"))
+                string tTrimmed = tLine.Trim();
+                if (tTrimmed.StartsWith("[") && tTrimmed.EndsWith("]"))
                 {
-                    tSection = t.Substring(1, t.Length - 2).Trim();
+                    tSection = tTrimmed.Substring(1, tTrimmed.Length - 2).Trim();
                 }
-                else if (string.Equals(tSection, aSection, StringComparison.OrdinalIgnoreCase) && t.Contains("=") && !t.StartsWith(";"))
+                else if (string.Equals(tSection, aSection, StringComparison.OrdinalIgnoreCase) && tTrimmed.Contains("=") && !tTrimmed.StartsWith(";"))
                 {
-                    int tPos = t.IndexOf('=');
-                    if (string.Equals(t.Substring(0, tPos).Trim(), aKey, StringComparison.OrdinalIgnoreCase))
+                    int tPos = tTrimmed.IndexOf('=');
+                    if (string.Equals(tTrimmed.Substring(0, tPos).Trim(), aKey, StringComparison.OrdinalIgnoreCase))
                     {
-                        tmpResult = t.Substring(tPos + 1).Trim();
+                        tmpResult = tTrimmed.Substring(tPos + 1).Trim();
                         break;
                     }
                 }
@@ -94,19 +94,19 @@ namespace SOLRANIX.ZM.Util
                 int tSectionEnd = -1;
                 for (int i = 0; i < tLines.Count; i++)
                 {
-                    string t = tLines[i].Trim();
-                    if (t.StartsWith("[") && t.EndsWith("]"))
+                    string tTrimmed = tLines[i].Trim();
+                    if (tTrimmed.StartsWith("[") && tTrimmed.EndsWith("]"))
                     {
-                        tSection = t.Substring(1, t.Length - 2).Trim();
+                        tSection = tTrimmed.Substring(1, tTrimmed.Length - 2).Trim();
                     }
-                    else if (string.Equals(tSection, aSection, StringComparison.OrdinalIgnoreCase) && t.Contains("=")
-                        && string.Equals(t.Substring(0, t.IndexOf('=')).Trim(), aKey, StringComparison.OrdinalIgnoreCase))
+                    else if (string.Equals(tSection, aSection, StringComparison.OrdinalIgnoreCase) && tTrimmed.Contains("=")
+                        && string.Equals(tTrimmed.Substring(0, tTrimmed.IndexOf('=')).Trim(), aKey, StringComparison.OrdinalIgnoreCase))
                     {
                         tLines[i] = aKey + "=" + aValue;
                         tSectionEnd = -2;
                         break;
                     }
-                    if (string.Equals(tSection, aSection, StringComparison.OrdinalIgnoreCase) && t.Length > 0)
+                    if (string.Equals(tSection, aSection, StringComparison.OrdinalIgnoreCase) && tTrimmed.Length > 0)
                     {
                         tSectionEnd = i;
                     }

@@ -77,10 +77,7 @@ namespace SOLRANIX.ZM.DataSync {
 		/// 断点字段名称
 		/// </summary>
 		public string BreakColName {
-            // Accessors are kept out of inlining so each call stays a real method call.
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get { return breakColName; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set { breakColName = value; }
 		}
 
@@ -88,9 +85,7 @@ namespace SOLRANIX.ZM.DataSync {
 		/// 如果没有设置就下载全部本地数据表为全部字段
 		/// </summary>
 		public string ColNames {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get { return colNames; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set { colNames = value; }
 		}
 		
@@ -98,9 +93,7 @@ namespace SOLRANIX.ZM.DataSync {
         /// Text shown in progress messages for this table.
         /// </summary>
         public string DispalyName {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get { return dispalyName; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set { dispalyName = value; }
 		}
 
@@ -111,9 +104,7 @@ namespace SOLRANIX.ZM.DataSync {
 		/// 如果是量大的表不建议用
 		/// </summary>
 		public bool IsAllDownload {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get { return isAllDownload; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set { isAllDownload = value; }
 		}
 		
@@ -124,9 +115,7 @@ namespace SOLRANIX.ZM.DataSync {
 		/// 如果是量大的表不建议用
 		/// </summary>
 		public bool ForceAllDownload {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get { return forceAllDownload; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set { forceAllDownload = value; }
 		}
 
@@ -137,9 +126,7 @@ namespace SOLRANIX.ZM.DataSync {
 		/// 如果是量大的表不建议用
 		/// </summary>
 		public bool IsNotCtrDownload {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get { return isNotCtrDownload; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set { isNotCtrDownload = value; }
 		}
 	
@@ -147,9 +134,7 @@ namespace SOLRANIX.ZM.DataSync {
 		/// 获取表的主键类型
 		/// </summary>
 		public List<string> ListKeyName {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get { return listKeyName; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set { listKeyName = value; }
 		}
 
@@ -157,9 +142,7 @@ namespace SOLRANIX.ZM.DataSync {
 		/// POS机号
 		/// </summary>
 		public string PosId {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get { return posId; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set { posId = value; }
 		}
 
@@ -167,9 +150,7 @@ namespace SOLRANIX.ZM.DataSync {
 		/// 下载数据的结果
 		/// </summary>
 		public DataSyncResultParam Result {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get { return result; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set { result = value; }
 		}
 	
@@ -177,9 +158,7 @@ namespace SOLRANIX.ZM.DataSync {
 		/// 表全部更新
 		/// </summary>
 		public string SelectAllSql {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get { return selectAllSql; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set { selectAllSql = value; }
 		}
 	
@@ -187,9 +166,7 @@ namespace SOLRANIX.ZM.DataSync {
 		/// 表增量SQL
 		/// </summary>
 		public string SelectIncSql {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get { return selectIncSql; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set { selectIncSql = value; }
 		}
 	
@@ -197,9 +174,7 @@ namespace SOLRANIX.ZM.DataSync {
 		/// 获取最大断点的 sql
 		/// </summary>
 		public string SelectMaxBreakSql {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get { return selectMaxBreakSql; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set { selectMaxBreakSql = value; }
 		}
 
@@ -207,9 +182,7 @@ namespace SOLRANIX.ZM.DataSync {
 		/// 获取断点的表，在这个表新增、删除数据的时候可以进行增删
 		/// </summary>
 		public string TableBreakpointName {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get { return tableBreakpointName; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set { tableBreakpointName = value; }
 		}
 	
@@ -217,9 +190,7 @@ namespace SOLRANIX.ZM.DataSync {
 		/// 获取表名
 		/// </summary>
 		public string TableName {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get { return tableName; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set { tableName = value; }
 		}
 	}

@@ -44,9 +44,7 @@ namespace SOLRANIX.ZM.DataSync {
         /// 当前记录的索引位置
         /// </summary>
         public int CurIndex {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return curIndex; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { curIndex = value; }
         }
 
@@ -54,9 +52,7 @@ namespace SOLRANIX.ZM.DataSync {
         /// 一共执行次数
         /// </summary>
         public int EverCount {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return everCount; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { everCount = value; }
         }
 
@@ -64,9 +60,7 @@ namespace SOLRANIX.ZM.DataSync {
         /// 是否是本表最后一次执行
         /// </summary>
         public bool IsLastTime {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return isLastTime; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { isLastTime = value; }
         }
 
@@ -74,9 +68,7 @@ namespace SOLRANIX.ZM.DataSync {
         /// 获取Drill上的最终批号
         /// </summary>
         public long LastBreakFlowNo {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return lastBreakFlowNo; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { lastBreakFlowNo = value; }
         }
 
@@ -84,9 +76,7 @@ namespace SOLRANIX.ZM.DataSync {
         /// 获取本地最大批号
         /// </summary>
         public long LocalBreakFlowNo {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return localBreakFlowNo; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { localBreakFlowNo = value; }
         }
 	
@@ -94,9 +84,7 @@ namespace SOLRANIX.ZM.DataSync {
         /// 下载回来的数据
         /// </summary>
         public DataTable RetData {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return retData; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { retData = value; }
         }
 
@@ -104,9 +92,7 @@ namespace SOLRANIX.ZM.DataSync {
         /// 本次执行行数
         /// </summary>
         public int RowCount {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return rowCount; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { rowCount = value; }
         }
     }

@@ -22,9 +22,7 @@ namespace SOLRANIX.ZM.DataSync
         /// 显示名称
         /// </summary>
         public string DispalyName {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return dispalyName; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { dispalyName = value; }
         }
 
@@ -32,9 +30,7 @@ namespace SOLRANIX.ZM.DataSync
         /// 结果
         /// </summary>
         public DataSyncResultParam Result {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return result; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { result = value; }
         }
 
@@ -42,9 +38,7 @@ namespace SOLRANIX.ZM.DataSync
         /// Sheet number the upload relates to.
         /// </summary>
         public string SheetNo {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return sheetNo; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { sheetNo = value; }
         }
 
@@ -52,9 +46,7 @@ namespace SOLRANIX.ZM.DataSync
         /// 表名
         /// </summary>
         public string TableName {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return tableName; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { tableName = value; }
         }
     }

@@ -62,33 +62,33 @@ namespace SOLRANIX.ZM.DataSync {
 		}
 
 		//初始化
-        private DataSyncResultParam Initial(DataDownloadParm o) {
+        private DataSyncResultParam Initial(DataDownloadParm aTransParm) {
 			DataSyncResultParam rResult = new DataSyncResultParam();
 			rResult.LocalBreakFlowNo = -1L;
-			if (!string.IsNullOrEmpty(o.BreakColName)) {
-				breakpointTable = o.TableBreakpointName;
-				object tLocal = breakHelper.GetObjValue("select break_point from " + o.TableBreakpointName
-					+ " where table_name = @table_name", new SQLiteParameter("@table_name", o.TableName));
+			if (!string.IsNullOrEmpty(aTransParm.BreakColName)) {
+				breakpointTable = aTransParm.TableBreakpointName;
+				object tLocal = breakHelper.GetObjValue("select break_point from " + aTransParm.TableBreakpointName
+					+ " where table_name = @table_name", new SQLiteParameter("@table_name", aTransParm.TableName));
 				if (tLocal != null && tLocal != DBNull.Value) {
 					rResult.LocalBreakFlowNo = Convert.ToInt64(tLocal);
 				}
-				string tMaxSql = o.SelectMaxBreakSql ?? ("select max(" + o.BreakColName + ") from " + o.TableName);
+				string tMaxSql = aTransParm.SelectMaxBreakSql ?? ("select max(" + aTransParm.BreakColName + ") from " + aTransParm.TableName);
 				rResult.LastBreakFlowNo = Convert.ToInt64(GetMaxBreakValue(tMaxSql));
 			}
-			o.Result = rResult;
+			aTransParm.Result = rResult;
 			return rResult;
 		}
 
 		/// <summary>
 		/// 本次是否按断点增量下载
 		/// </summary>
-		private bool IsIncDownload(DataDownloadParm o) {
-			return !string.IsNullOrEmpty(o.BreakColName) && !o.IsAllDownload && !o.ForceAllDownload
-				&& o.Result != null && o.Result.LocalBreakFlowNo >= 0;
+		private bool IsIncDownload(DataDownloadParm aTransParm) {
+			return !string.IsNullOrEmpty(aTransParm.BreakColName) && !aTransParm.IsAllDownload && !aTransParm.ForceAllDownload
+				&& aTransParm.Result != null && aTransParm.Result.LocalBreakFlowNo >= 0;
 		}
 		
 		//生成带增量的SQL
-        private string CreateIncSql(string o) {return " where " + o + " > @break_value";}
+        private string CreateIncSql(string aBreakColName) {return " where " + aBreakColName + " > @break_value";}
 		
         /// <summary>
         /// Entry point for downloading one table described by the parameter object; the result
@@ -104,20 +104,20 @@ namespace SOLRANIX.ZM.DataSync {
 			return rResult;
 		}
 		
-        private string GenerateInsertValueString(string o, List<string> t) {
-			return "insert or replace into " + o + " (" + GetInsertString(t) + ") values (@" + string.Join(", @", t) + ")";
+        private string GenerateInsertValueString(string aTableName, List<string> aCols) {
+			return "insert or replace into " + aTableName + " (" + GetInsertString(aCols) + ") values (@" + string.Join(", @", aCols) + ")";
 		}
 		
 		//full down data
-        private DataSyncResultParam LocalFullDownLoadData(DataDownloadParm o) {
-			DataSyncResultParam rResult = DownLoadData(o);
-			CreateSqliteOfModel(o);
-			List<string> tSqls = new List<string> { "delete from " + o.TableName };
+        private DataSyncResultParam LocalFullDownLoadData(DataDownloadParm aTransParm) {
+			DataSyncResultParam rResult = DownLoadData(aTransParm);
+			CreateSqliteOfModel(aTransParm);
+			List<string> tSqls = new List<string> { "delete from " + aTransParm.TableName };
 			List<SQLiteParameter[]> tParams = new List<SQLiteParameter[]> { null };
-			AddInsertRows(o, rResult.RetData, tSqls, tParams);
+			AddInsertRows(aTransParm, rResult.RetData, tSqls, tParams);
 			sqliteHelper.ExecuteSqlTran(tSqls, tParams);
-			if (!string.IsNullOrEmpty(o.BreakColName)) {
-				UpLoadBreakpoint(o.TableName, o.BreakColName, rResult.LastBreakFlowNo);
+			if (!string.IsNullOrEmpty(aTransParm.BreakColName)) {
+				UpLoadBreakpoint(aTransParm.TableName, aTransParm.BreakColName, rResult.LastBreakFlowNo);
 			}
 			return rResult;
 		}
@@ -125,17 +125,17 @@ namespace SOLRANIX.ZM.DataSync {
 		/// <summary>
 		/// 把下载的行加到插入语句列表（只取本地表也有的字段）
 		/// </summary>
-		private void AddInsertRows(DataDownloadParm o, DataTable aData, List<string> aSqls, List<SQLiteParameter[]> aParams) {
+		private void AddInsertRows(DataDownloadParm aTransParm, DataTable aData, List<string> aSqls, List<SQLiteParameter[]> aParams) {
 			List<string> tLocalCols = new List<string>();
 			List<string> tKeys = new List<string>();
-			foreach (DataRow tRow in sqliteHelper.GetDataTable("pragma table_info(" + o.TableName + ")").Rows) {
+			foreach (DataRow tRow in sqliteHelper.GetDataTable("pragma table_info(" + aTransParm.TableName + ")").Rows) {
 				tLocalCols.Add(tRow["name"].ToString().ToLower());
 				if (Convert.ToInt32(tRow["pk"]) > 0) {
 					tKeys.Add(tRow["name"].ToString());
 				}
 			}
-			if (o.ListKeyName != null && o.ListKeyName.Count > 0) {
-				tKeys = o.ListKeyName;
+			if (aTransParm.ListKeyName != null && aTransParm.ListKeyName.Count > 0) {
+				tKeys = aTransParm.ListKeyName;
 			}
 			List<string> tCols = new List<string>();
 			foreach (DataColumn tCol in aData.Columns) {
@@ -146,16 +146,16 @@ namespace SOLRANIX.ZM.DataSync {
 			if (tCols.Count == 0) {
 				return;
 			}
-			string tInsertSql = GenerateInsertValueString(o.TableName, tCols);
+			string tInsertSql = GenerateInsertValueString(aTransParm.TableName, tCols);
 			foreach (DataRow tRow in aData.Rows) {
-				if (IsIncDownload(o) && tKeys.Count > 0) {
+				if (IsIncDownload(aTransParm) && tKeys.Count > 0) {
 					List<SQLiteParameter> tKeyParams = new List<SQLiteParameter>();
 					List<string> tWhere = new List<string>();
 					foreach (string tKey in tKeys) {
 						tWhere.Add(tKey + " = @" + tKey);
 						tKeyParams.Add(new SQLiteParameter("@" + tKey, tRow[tKey]));
 					}
-					aSqls.Add("delete from " + o.TableName + " where " + string.Join(" and ", tWhere));
+					aSqls.Add("delete from " + aTransParm.TableName + " where " + string.Join(" and ", tWhere));
 					aParams.Add(tKeyParams.ToArray());
 				}
 				SQLiteParameter[] tRowParams = new SQLiteParameter[tCols.Count];
@@ -183,35 +183,35 @@ namespace SOLRANIX.ZM.DataSync {
 		}
 		
 		//获取下载数据的SQL
-        private string GetDownLoadSql(DataDownloadParm o) {
-			if (IsIncDownload(o)) {
-				return o.SelectIncSql ?? ("select " + (o.ColNames ?? "*") + " from " + o.TableName + CreateIncSql(o.BreakColName));
+        private string GetDownLoadSql(DataDownloadParm aTransParm) {
+			if (IsIncDownload(aTransParm)) {
+				return aTransParm.SelectIncSql ?? ("select " + (aTransParm.ColNames ?? "*") + " from " + aTransParm.TableName + CreateIncSql(aTransParm.BreakColName));
 			}
-			return o.SelectAllSql ?? ("select " + (o.ColNames ?? "*") + " from " + o.TableName);
+			return aTransParm.SelectAllSql ?? ("select " + (aTransParm.ColNames ?? "*") + " from " + aTransParm.TableName);
 		}
 		
 		//生成数据插入的SQL
-        private string GetInsertString(List<string> o) {return string.Join(", ", o);}
+        private string GetInsertString(List<string> aCols) {return string.Join(", ", aCols);}
 		
         /// <summary>
         /// Reads the highest change point value for the given table or query.
         /// </summary>
-        private string GetMaxBreakValue(string o) {
-			object tValue = DBManage.ServerDal.GetObjValue(o);
+        private string GetMaxBreakValue(string aSql) {
+			object tValue = DBManage.ServerDal.GetObjValue(aSql);
 			return tValue == null || tValue == DBNull.Value ? "0" : tValue.ToString();
 		}
 		
 		//生成Model
-        private string CreateSqliteOfModel(DataDownloadParm o) {
+        private string CreateSqliteOfModel(DataDownloadParm aTransParm) {
 			List<string> tCols = new List<string>();
-			foreach (DataColumn tCol in o.Result.RetData.Columns) {
+			foreach (DataColumn tCol in aTransParm.Result.RetData.Columns) {
 				Type tType = tCol.DataType;
 				string tSqliteType = tType == typeof(int) || tType == typeof(long) || tType == typeof(short) || tType == typeof(bool) ? "integer"
 					: tType == typeof(decimal) || tType == typeof(double) || tType == typeof(float) ? "numeric"
 					: tType == typeof(DateTime) ? "datetime" : "varchar";
 				tCols.Add(tCol.ColumnName + " " + tSqliteType);
 			}
-			string rSql = "create table if not exists " + o.TableName + " (" + string.Join(", ", tCols) + ")";
+			string rSql = "create table if not exists " + aTransParm.TableName + " (" + string.Join(", ", tCols) + ")";
 			sqliteHelper.ExecuteNonQuery(rSql);
 			return rSql;
 		}
@@ -219,32 +219,32 @@ namespace SOLRANIX.ZM.DataSync {
         /// <summary>
         /// Downloads only rows past the stored change point instead of reloading the whole table.
         /// </summary>
-        private DataSyncResultParam LocalIncDownLoadData(DataDownloadParm o) {
-			DataSyncResultParam rResult = DownLoadData(o);
+        private DataSyncResultParam LocalIncDownLoadData(DataDownloadParm aTransParm) {
+			DataSyncResultParam rResult = DownLoadData(aTransParm);
 			List<string> tSqls = new List<string>();
 			List<SQLiteParameter[]> tParams = new List<SQLiteParameter[]>();
-			AddInsertRows(o, rResult.RetData, tSqls, tParams);
+			AddInsertRows(aTransParm, rResult.RetData, tSqls, tParams);
 			sqliteHelper.ExecuteSqlTran(tSqls, tParams);
-			UpLoadBreakpoint(o.TableName, o.BreakColName, rResult.LastBreakFlowNo);
+			UpLoadBreakpoint(aTransParm.TableName, aTransParm.BreakColName, rResult.LastBreakFlowNo);
 			return rResult;
 		}
 		
-        private DataSyncResultParam LocalSwitchDownLoadData(DataDownloadParm o) {
-			DataSyncResultParam rResult = Initial(o);
-			if (!IsIncDownload(o)) {
-				return LocalFullDownLoadData(o);
+        private DataSyncResultParam LocalSwitchDownLoadData(DataDownloadParm aTransParm) {
+			DataSyncResultParam rResult = Initial(aTransParm);
+			if (!IsIncDownload(aTransParm)) {
+				return LocalFullDownLoadData(aTransParm);
 			}
 			if (rResult.LastBreakFlowNo > rResult.LocalBreakFlowNo) {
-				return LocalIncDownLoadData(o);
+				return LocalIncDownLoadData(aTransParm);
 			}
 			rResult.RowCount = 0;
 			return rResult;
 		}
 		
 		//更新断点
-        private bool UpLoadBreakpoint(string o, string t, long u) {
-			LhLog.Info(LogType.CommonLog, CLASS_NAME, "breakpoint " + o + "." + t + " = " + u);
-			return breakHelper.ExecuteNonQuery(GetBreakpointSql(breakpointTable), GetBreakpointParams(o, u)) > 0;
+        private bool UpLoadBreakpoint(string aTableName, string aBreakColName, long aBreakValue) {
+			LhLog.Info(LogType.CommonLog, CLASS_NAME, "breakpoint " + aTableName + "." + aBreakColName + " = " + aBreakValue);
+			return breakHelper.ExecuteNonQuery(GetBreakpointSql(breakpointTable), GetBreakpointParams(aTableName, aBreakValue)) > 0;
 		}
 		
 		//更新数据到本地数据库中

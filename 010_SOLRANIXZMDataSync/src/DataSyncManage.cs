@@ -64,15 +64,15 @@ namespace SOLRANIX.ZM.DataSync
         /// <summary>
         /// Decides whether a given table should be downloaded on this run.
         /// </summary>
-        private bool CheckDownLoad(DataDownloadParm o)
+        private bool CheckDownLoad(DataDownloadParm aTransParm)
         {
             long tChangeRowCount;
-            if (!new DataDownloadBLL(dataSyncModel.ItemConnectStr).CheckIncUpdate(o, out tChangeRowCount))
+            if (!new DataDownloadBLL(dataSyncModel.ItemConnectStr).CheckIncUpdate(aTransParm, out tChangeRowCount))
             {
                 return false;
             }
             // 全量下载时总部没有行也要清空本地表；增量时只在有变化时下载
-            return tChangeRowCount > 0 || o.Result.LocalBreakFlowNo < 0 || string.IsNullOrEmpty(o.BreakColName);
+            return tChangeRowCount > 0 || aTransParm.Result.LocalBreakFlowNo < 0 || string.IsNullOrEmpty(aTransParm.BreakColName);
         }
 
         /// <summary>
@@ -102,11 +102,11 @@ namespace SOLRANIX.ZM.DataSync
         /// <summary>
         /// 不显示界面执行一次同步（下载后上传），出错只记日志
         /// </summary>
-        private void DoEvent(DataSyncModel o)
+        private void DoEvent(DataSyncModel aSyncModel)
         {
-            if (!o.OnlyUpload && o.Type != DataDownloadType.NONE)
+            if (!aSyncModel.OnlyUpload && aSyncModel.Type != DataDownloadType.NONE)
             {
-                DataDownloadBLL tDownloadBLL = new DataDownloadBLL(o.ItemConnectStr);
+                DataDownloadBLL tDownloadBLL = new DataDownloadBLL(aSyncModel.ItemConnectStr);
                 foreach (DataDownloadParm tParm in GetDownLoadList())
                 {
                     try
@@ -122,7 +122,7 @@ namespace SOLRANIX.ZM.DataSync
                     }
                 }
             }
-            DataUploadBLL tUploadBLL = new DataUploadBLL(o.SaleConnectStr);
+            DataUploadBLL tUploadBLL = new DataUploadBLL(aSyncModel.SaleConnectStr);
             foreach (DataUploadParm tParm in GetUploadList())
             {
                 try

@@ -176,15 +176,15 @@ namespace SOLRANIX.ZM.DataSync
         /// <summary>
         /// Reads a decimal value from a row by column name.
         /// </summary>
-        private decimal GetGoodsValByKey(DataRow o, string t)
+        private decimal GetGoodsValByKey(DataRow aRow, string aKey)
         {
-            return o.Table.Columns.Contains(t) && o[t] != DBNull.Value ? Convert.ToDecimal(o[t]) : 0m;
+            return aRow.Table.Columns.Contains(aKey) && aRow[aKey] != DBNull.Value ? Convert.ToDecimal(aRow[aKey]) : 0m;
         }
 
         /// <summary>
         /// Negative amounts are brought up to zero; zero and positive values pass through.
         /// </summary>
-        private decimal LessThanZeroToZero(decimal o) { return o < 0m ? 0m : o; }
+        private decimal LessThanZeroToZero(decimal aValue) { return aValue < 0m ? 0m : aValue; }
 
 
         /// <summary>
@@ -260,11 +260,11 @@ namespace SOLRANIX.ZM.DataSync
         /// <summary>
         /// Turns one local sale row into a sale record for upload.
         /// </summary>
-        private SaleFlowInfo Row2SaleFlowInfo(DataRow o) { return null; }
+        private SaleFlowInfo Row2SaleFlowInfo(DataRow aRow) { return null; }
 
-        private PayflowInfo Row2PayflowInfo(DataRow o) { return null; }
+        private PayflowInfo Row2PayflowInfo(DataRow aRow) { return null; }
 
-        private VipAccListInfo Row2VipAccInfo(DataRow o) { return null; }
+        private VipAccListInfo Row2VipAccInfo(DataRow aRow) { return null; }
 
         /// <summary>
         /// Uploads sales with their payments and member account entries.

@@ -454,7 +454,7 @@ public partial class FormDataSync : FormChild {
     /// Marks the sync as running, starts the progress poller and blocks this thread until isExit is
     /// set (the sync ended or the form closed), then reports based on the last step code.
     /// </summary>
-    private void FinishUpload(DataSyncModel obj) {
+    private void FinishUpload(DataSyncModel aSyncModel) {
         try {
             isExit = false;
             new Thread(ShowProgressStatus).Start();

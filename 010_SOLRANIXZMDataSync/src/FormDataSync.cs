@@ -160,13 +160,10 @@ public partial class FormDataSync : FormChild {
                     Item.Text = aModel.item;
                 }
 
-                int obj;
                 // Zero and -1 are shown as raw numbers instead of being looked up as translation
                 // keys.
                 if (aModel.translationKey == 0 || aModel.translationKey == -1) {
-                    Label status = Status;
-                    obj = aModel.translationKey;
-                    status.Text = obj.ToString();
+                    Status.Text = aModel.translationKey.ToString();
                 }
                 else {
                     Status.Text = LocalizationLoader.Instance.GetString(aModel.translationKey.ToString(), "Downloading.. ");
@@ -190,18 +187,11 @@ public partial class FormDataSync : FormChild {
                     progressBar1.Value = aModel.progress;
                     // Truncates toward zero, e.g. progress 7 of maxValue 9 gives 77, not 78.
                     int value = (int)((float)aModel.progress / (float)aModel.maxValue * 100f);
-                    object[] args;
                     if (aModel.everyHead == "Date" && aModel.everyHead != null) {
-                        Label downResult = this.downResult;
-                        string message = LocalizationLoader.Instance.GetString("1013673", "Processing {0}%, Date: {1} Total Date: {2}");
-                        args = new object[3] { value, aModel.every, aModel.maxValue };
-                        downResult.Text = String.Format(message, args);
+                        downResult.Text = String.Format(LocalizationLoader.Instance.GetString("1013673", "Processing {0}%, Date: {1} Total Date: {2}"), value, aModel.every, aModel.maxValue);
                     }
                     else if (aModel.everyHead == "Rvc" && aModel.everyHead != null) {
-                        Label downResult2 = this.downResult;
-                        string message2 = LocalizationLoader.Instance.GetString("1013673", "Processing {0}%, Date: {1} Total Date: {2}");
-                        args = new object[3] { value, aModel.every, aModel.maxValue };
-                        downResult2.Text = String.Format(message2, args);
+                        downResult.Text = String.Format(LocalizationLoader.Instance.GetString("1013673", "Processing {0}%, Date: {1} Total Date: {2}"), value, aModel.every, aModel.maxValue);
                         // Convert.ToInt32 throws on non-numeric text; the outer catch then drops
                         // the rest of this update.
                         if (!isNet) {
@@ -210,10 +200,7 @@ public partial class FormDataSync : FormChild {
                         }
                     }
                     else if (aModel.everyHead != null && aModel.every != null) {
-                        Label downResult3 = this.downResult;
-                        string message3 = LocalizationLoader.Instance.GetString("1013673", "Processing {0}%, Date: {1} Total Date: {2}");
-                        args = new object[3] { value, aModel.every, aModel.maxValue };
-                        downResult3.Text = String.Format(message3, args);
+                        downResult.Text = String.Format(LocalizationLoader.Instance.GetString("1013673", "Processing {0}%, Date: {1} Total Date: {2}"), value, aModel.every, aModel.maxValue);
                         // Only positive everyProgress updates currentStep, which
                         // ShowProgressStatus polls and FinishUpload switches on; everyProgress
                         // carries the step code, the percentage goes only into the text.
@@ -224,10 +211,7 @@ public partial class FormDataSync : FormChild {
                         }
                     }
                     else {
-                        Label downResult4 = this.downResult;
-                        string message4 = LocalizationLoader.Instance.GetString("1013673", "Processing {0}%, Date: {1} Total Date: {2}");
-                        args = new object[3] { value, "", aModel.maxValue };
-                        downResult4.Text = String.Format(message4, args);
+                        downResult.Text = String.Format(LocalizationLoader.Instance.GetString("1013673", "Processing {0}%, Date: {1} Total Date: {2}"), value, "", aModel.maxValue);
                     }
 
                     if (aModel.statusHead != null) {
@@ -253,8 +237,7 @@ public partial class FormDataSync : FormChild {
     /// </summary>
     private void RunMergeScript(DataDownloadParm ddp) {
         if (ddp.IsAllDownload) {
-            string name = ddp.DispalyName;
-            if (name == "General Migration") {
+            if (ddp.DispalyName == "General Migration") {
                 ItemDbAccess.LoadSql("IGeneralMigrationMerge");
                 ItemDbAccess.GetDataSet(CommandType.StoredProcedure, "IGeneralMigrationMerge");
             }

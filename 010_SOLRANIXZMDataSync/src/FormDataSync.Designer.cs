@@ -9,8 +9,8 @@ namespace SOLRANIX.ZM.DataSync
         private System.Windows.Forms.Label downResult;
         private System.Windows.Forms.Label endTime;
         private System.Windows.Forms.ProgressBar progressBar1;
-        private System.Windows.Forms.ListBox listBox1;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.ListBox lstLog;
+        private System.Windows.Forms.Button btnClose;
 
         private void InitializeComponent()
         {
@@ -21,8 +21,8 @@ namespace SOLRANIX.ZM.DataSync
             this.downResult = new System.Windows.Forms.Label();
             this.endTime = new System.Windows.Forms.Label();
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
-            this.listBox1 = new System.Windows.Forms.ListBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.lstLog = new System.Windows.Forms.ListBox();
+            this.btnClose = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // syncStatus
@@ -68,20 +68,20 @@ namespace SOLRANIX.ZM.DataSync
             this.downResult.Name = "downResult";
             this.downResult.Size = new System.Drawing.Size(496, 23);
             // 
-            // listBox1
+            // lstLog
             // 
-            this.listBox1.Location = new System.Drawing.Point(12, 112);
-            this.listBox1.Name = "listBox1";
-            this.listBox1.Size = new System.Drawing.Size(496, 160);
-            this.listBox1.DoubleClick += new System.EventHandler(this.listBox1_DoubleClick);
+            this.lstLog.Location = new System.Drawing.Point(12, 112);
+            this.lstLog.Name = "lstLog";
+            this.lstLog.Size = new System.Drawing.Size(496, 160);
+            this.lstLog.DoubleClick += new System.EventHandler(this.lstLog_DoubleClick);
             // 
-            // button1
+            // btnClose
             // 
-            this.button1.Location = new System.Drawing.Point(418, 280);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(90, 30);
-            this.button1.Text = "关闭";
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnClose.Location = new System.Drawing.Point(418, 280);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(90, 30);
+            this.btnClose.Text = "关闭";
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // FormDataSync
             // 
@@ -93,8 +93,8 @@ namespace SOLRANIX.ZM.DataSync
             this.Controls.Add(this.Status);
             this.Controls.Add(this.progressBar1);
             this.Controls.Add(this.downResult);
-            this.Controls.Add(this.listBox1);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.lstLog);
+            this.Controls.Add(this.btnClose);
             this.Name = "FormDataSync";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "数据同步";

@@ -142,8 +142,8 @@ public partial class FormDataSync : FormChild {
             Invoke(new Action(delegate {
                 // Caps the log at 100 lines by clearing it outright rather than trimming the
                 // oldest entry.
-                if (listBox1.Items.Count >= 100) {
-                    listBox1.Items.Clear();
+                if (lstLog.Items.Count >= 100) {
+                    lstLog.Items.Clear();
                 }
 
                 // Only the two exact untranslated head strings switch the header label; any other
@@ -170,8 +170,8 @@ public partial class FormDataSync : FormChild {
                 }
 
                 if (aModel.message != "" && aModel.message != null) {
-                    listBox1.Items.Add(aModel.message);
-                    listBox1.ForeColor = aModel.msgColor;
+                    lstLog.Items.Add(aModel.message);
+                    lstLog.ForeColor = aModel.msgColor;
                 }
 
                 // A progress value above maxValue skips the whole block, because assigning it to
@@ -297,7 +297,7 @@ public partial class FormDataSync : FormChild {
                 progressBar1.Value = 0;
                 progressBar1.Maximum = 100;
                 errMsg += aText;
-                listBox1.BackColor = Color.Pink;
+                lstLog.BackColor = Color.Pink;
             }
             else {
                 ResetInnerLabel(aText);
@@ -305,7 +305,7 @@ public partial class FormDataSync : FormChild {
                 MessageBox.Show(LocalizationLoader.Instance.GetString("1010616", "Download successfull"), LocalizationLoader.Instance.GetString("1010629", "Message"));
                 progressBar1.Value = 0;
                 progressBar1.Maximum = 100;
-                button1.Enabled = true;
+                btnClose.Enabled = true;
             }
         }));
     }
@@ -319,7 +319,7 @@ public partial class FormDataSync : FormChild {
                 progressBar1.Value = 0;
                 progressBar1.Maximum = 100;
                 errMsg += aText;
-                listBox1.BackColor = Color.Pink;
+                lstLog.BackColor = Color.Pink;
             }
             else {
                 ResetInnerLabel("[" + LocalizationLoader.Instance.GetString("1013678", "上传") + "] " + aText);
@@ -327,7 +327,7 @@ public partial class FormDataSync : FormChild {
                 MessageBox.Show(LocalizationLoader.Instance.GetString("1010617", "Upload successfull"), LocalizationLoader.Instance.GetString("1010629", "Message"));
                 progressBar1.Value = 0;
                 progressBar1.Maximum = 100;
-                button1.Enabled = true;
+                btnClose.Enabled = true;
             }
         }));
     }
@@ -397,8 +397,8 @@ public partial class FormDataSync : FormChild {
                 endTime.Text = DateTime.Now.ToString();
                 if (finErrFlg) {
                     syncStatus.Text = LocalizationLoader.Instance.GetString("1013624", "同步") + ": " + LocalizationLoader.Instance.GetString("177", "失败") + "...";
-                    listBox1.BackColor = Color.Pink;
-                    button1.Enabled = true;
+                    lstLog.BackColor = Color.Pink;
+                    btnClose.Enabled = true;
                 }
                 else {
                     DialogResult = DialogResult.OK;
@@ -418,7 +418,7 @@ public partial class FormDataSync : FormChild {
         LhLog.Info(LogType.CommonLog, "FormDataSync", aText);
         try {
             Invoke(new Action(delegate {
-                listBox1.Items.Add(DateTime.Now.ToString("HH:mm:ss") + " " + aText);
+                lstLog.Items.Add(DateTime.Now.ToString("HH:mm:ss") + " " + aText);
             }));
         }
         catch {
@@ -449,7 +449,7 @@ public partial class FormDataSync : FormChild {
                 // Step 13 is the sales-history end state; the last upload time is stored only when
                 // records changed.
                 case 13:
-                    button1.Enabled = true;
+                    btnClose.Enabled = true;
                     if (!updatedCount.Equals(0)) {
                         ShowUploadResult(LocalizationLoader.Instance.GetString("1012457", "Records were updated on the database!"));
                         // "hh" is a 12-hour clock with no AM/PM marker, so 1 PM and 1 AM give the
@@ -462,7 +462,7 @@ public partial class FormDataSync : FormChild {
                     break;
                 // Step 33 is the payroll-history end state, handled the same way as sales.
                 case 33:
-                    button1.Enabled = true;
+                    btnClose.Enabled = true;
                     if (!updatedCount.Equals(0)) {
                         ShowUploadResult(LocalizationLoader.Instance.GetString("1012457", "Records were updated on the database!"));
                         Log("Last upload: " + DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
@@ -495,7 +495,7 @@ public partial class FormDataSync : FormChild {
     private void FormDataSync_Load(object sender, EventArgs e) {
         isExit = false;
         syncStatus.Text = LocalizationLoader.Instance.GetString("1013624", "同步") + "...";
-        button1.Enabled = false;
+        btnClose.Enabled = false;
         Thread tThread = new Thread(DataSync);
         tThread.IsBackground = true;
         tThread.Start(downloadType == DataDownloadType.All);
@@ -505,11 +505,11 @@ public partial class FormDataSync : FormChild {
         isExit = true;
     }
 
-    private void button1_Click(object sender, EventArgs e) {
+    private void btnClose_Click(object sender, EventArgs e) {
         Close();
     }
 
-    private void listBox1_DoubleClick(object sender, EventArgs e) {
+    private void lstLog_DoubleClick(object sender, EventArgs e) {
         if (errMsg != "") {
             MessageBox.Show(errMsg, LocalizationLoader.Instance.GetString("1010629", "Message"));
         }

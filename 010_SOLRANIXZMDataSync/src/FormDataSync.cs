@@ -186,7 +186,7 @@ public partial class FormDataSync : FormChild {
                     progressBar1.Maximum = aModel.maxValue;
                     progressBar1.Value = aModel.progress;
                     // Truncates toward zero, e.g. progress 7 of maxValue 9 gives 77, not 78.
-                    int value = (int)((float)aModel.progress / (float)aModel.maxValue * 100f);
+                    int value = (int)((float)aModel.progress / aModel.maxValue * 100f);
                     if (aModel.everyHead == "Date" && aModel.everyHead != null) {
                         downResult.Text = String.Format(LocalizationLoader.Instance.GetString("1013673", "Processing {0}%, Date: {1} Total Date: {2}"), value, aModel.every, aModel.maxValue);
                     }

@@ -142,8 +142,8 @@ public partial class FormDataSync : FormChild {
             Invoke(new Action(delegate {
                 // Caps the log at 100 lines by clearing it outright rather than trimming the
                 // oldest entry.
-                if (listBox1.Items.Count >= 100) {
-                    listBox1.Items.Clear();
+                if (lstLog.Items.Count >= 100) {
+                    lstLog.Items.Clear();
                 }
 
                 // Only the two exact untranslated head strings switch the header label; any other
@@ -160,21 +160,18 @@ public partial class FormDataSync : FormChild {
                     Item.Text = aModel.item;
                 }
 
-                int obj;
                 // Zero and -1 are shown as raw numbers instead of being looked up as translation
                 // keys.
                 if (aModel.translationKey == 0 || aModel.translationKey == -1) {
-                    Label status = Status;
-                    obj = aModel.translationKey;
-                    status.Text = obj.ToString();
+                    Status.Text = aModel.translationKey.ToString();
                 }
                 else {
                     Status.Text = LocalizationLoader.Instance.GetString(aModel.translationKey.ToString(), "Downloading.. ");
                 }
 
                 if (aModel.message != "" && aModel.message != null) {
-                    listBox1.Items.Add(aModel.message);
-                    listBox1.ForeColor = aModel.msgColor;
+                    lstLog.Items.Add(aModel.message);
+                    lstLog.ForeColor = aModel.msgColor;
                 }
 
                 // A progress value above maxValue skips the whole block, because assigning it to
@@ -189,19 +186,12 @@ public partial class FormDataSync : FormChild {
                     progressBar1.Maximum = aModel.maxValue;
                     progressBar1.Value = aModel.progress;
                     // Truncates toward zero, e.g. progress 7 of maxValue 9 gives 77, not 78.
-                    int value = (int)((float)aModel.progress / (float)aModel.maxValue * 100f);
-                    object[] args;
+                    int value = (int)((float)aModel.progress / aModel.maxValue * 100f);
                     if (aModel.everyHead == "Date" && aModel.everyHead != null) {
-                        Label downResult = this.downResult;
-                        string message = LocalizationLoader.Instance.GetString("1013673", "Processing {0}%, Date: {1} Total Date: {2}");
-                        args = new object[3] { value, aModel.every, aModel.maxValue };
-                        downResult.Text = String.Format(message, args);
+                        downResult.Text = String.Format(LocalizationLoader.Instance.GetString("1013673", "Processing {0}%, Date: {1} Total Date: {2}"), value, aModel.every, aModel.maxValue);
                     }
                     else if (aModel.everyHead == "Rvc" && aModel.everyHead != null) {
-                        Label downResult2 = this.downResult;
-                        string message2 = LocalizationLoader.Instance.GetString("1013673", "Processing {0}%, Date: {1} Total Date: {2}");
-                        args = new object[3] { value, aModel.every, aModel.maxValue };
-                        downResult2.Text = String.Format(message2, args);
+                        downResult.Text = String.Format(LocalizationLoader.Instance.GetString("1013673", "Processing {0}%, Date: {1} Total Date: {2}"), value, aModel.every, aModel.maxValue);
                         // Convert.ToInt32 throws on non-numeric text; the outer catch then drops
                         // the rest of this update.
                         if (!isNet) {
@@ -210,10 +200,7 @@ public partial class FormDataSync : FormChild {
                         }
                     }
                     else if (aModel.everyHead != null && aModel.every != null) {
-                        Label downResult3 = this.downResult;
-                        string message3 = LocalizationLoader.Instance.GetString("1013673", "Processing {0}%, Date: {1} Total Date: {2}");
-                        args = new object[3] { value, aModel.every, aModel.maxValue };
-                        downResult3.Text = String.Format(message3, args);
+                        downResult.Text = String.Format(LocalizationLoader.Instance.GetString("1013673", "Processing {0}%, Date: {1} Total Date: {2}"), value, aModel.every, aModel.maxValue);
                         // Only positive everyProgress updates currentStep, which
                         // ShowProgressStatus polls and FinishUpload switches on; everyProgress
                         // carries the step code, the percentage goes only into the text.
@@ -224,10 +211,7 @@ public partial class FormDataSync : FormChild {
                         }
                     }
                     else {
-                        Label downResult4 = this.downResult;
-                        string message4 = LocalizationLoader.Instance.GetString("1013673", "Processing {0}%, Date: {1} Total Date: {2}");
-                        args = new object[3] { value, "", aModel.maxValue };
-                        downResult4.Text = String.Format(message4, args);
+                        downResult.Text = String.Format(LocalizationLoader.Instance.GetString("1013673", "Processing {0}%, Date: {1} Total Date: {2}"), value, "", aModel.maxValue);
                     }
 
                     if (aModel.statusHead != null) {
@@ -253,8 +237,7 @@ public partial class FormDataSync : FormChild {
     /// </summary>
     private void RunMergeScript(DataDownloadParm ddp) {
         if (ddp.IsAllDownload) {
-            string name = ddp.DispalyName;
-            if (name == "General Migration") {
+            if (ddp.DispalyName == "General Migration") {
                 ItemDbAccess.LoadSql("IGeneralMigrationMerge");
                 ItemDbAccess.GetDataSet(CommandType.StoredProcedure, "IGeneralMigrationMerge");
             }
@@ -314,7 +297,7 @@ public partial class FormDataSync : FormChild {
                 progressBar1.Value = 0;
                 progressBar1.Maximum = 100;
                 errMsg += aText;
-                listBox1.BackColor = Color.Pink;
+                lstLog.BackColor = Color.Pink;
             }
             else {
                 ResetInnerLabel(aText);
@@ -322,7 +305,7 @@ public partial class FormDataSync : FormChild {
                 MessageBox.Show(LocalizationLoader.Instance.GetString("1010616", "Download successfull"), LocalizationLoader.Instance.GetString("1010629", "Message"));
                 progressBar1.Value = 0;
                 progressBar1.Maximum = 100;
-                button1.Enabled = true;
+                btnClose.Enabled = true;
             }
         }));
     }
@@ -336,7 +319,7 @@ public partial class FormDataSync : FormChild {
                 progressBar1.Value = 0;
                 progressBar1.Maximum = 100;
                 errMsg += aText;
-                listBox1.BackColor = Color.Pink;
+                lstLog.BackColor = Color.Pink;
             }
             else {
                 ResetInnerLabel("[" + LocalizationLoader.Instance.GetString("1013678", "上传") + "] " + aText);
@@ -344,7 +327,7 @@ public partial class FormDataSync : FormChild {
                 MessageBox.Show(LocalizationLoader.Instance.GetString("1010617", "Upload successfull"), LocalizationLoader.Instance.GetString("1010629", "Message"));
                 progressBar1.Value = 0;
                 progressBar1.Maximum = 100;
-                button1.Enabled = true;
+                btnClose.Enabled = true;
             }
         }));
     }
@@ -414,8 +397,8 @@ public partial class FormDataSync : FormChild {
                 endTime.Text = DateTime.Now.ToString();
                 if (finErrFlg) {
                     syncStatus.Text = LocalizationLoader.Instance.GetString("1013624", "同步") + ": " + LocalizationLoader.Instance.GetString("177", "失败") + "...";
-                    listBox1.BackColor = Color.Pink;
-                    button1.Enabled = true;
+                    lstLog.BackColor = Color.Pink;
+                    btnClose.Enabled = true;
                 }
                 else {
                     DialogResult = DialogResult.OK;
@@ -435,7 +418,7 @@ public partial class FormDataSync : FormChild {
         LhLog.Info(LogType.CommonLog, "FormDataSync", aText);
         try {
             Invoke(new Action(delegate {
-                listBox1.Items.Add(DateTime.Now.ToString("HH:mm:ss") + " " + aText);
+                lstLog.Items.Add(DateTime.Now.ToString("HH:mm:ss") + " " + aText);
             }));
         }
         catch {
@@ -454,7 +437,7 @@ public partial class FormDataSync : FormChild {
     /// Marks the sync as running, starts the progress poller and blocks this thread until isExit is
     /// set (the sync ended or the form closed), then reports based on the last step code.
     /// </summary>
-    private void FinishUpload(DataSyncModel obj) {
+    private void FinishUpload(DataSyncModel aSyncModel) {
         try {
             isExit = false;
             new Thread(ShowProgressStatus).Start();
@@ -466,7 +449,7 @@ public partial class FormDataSync : FormChild {
                 // Step 13 is the sales-history end state; the last upload time is stored only when
                 // records changed.
                 case 13:
-                    button1.Enabled = true;
+                    btnClose.Enabled = true;
                     if (!updatedCount.Equals(0)) {
                         ShowUploadResult(LocalizationLoader.Instance.GetString("1012457", "Records were updated on the database!"));
                         // "hh" is a 12-hour clock with no AM/PM marker, so 1 PM and 1 AM give the
@@ -479,7 +462,7 @@ public partial class FormDataSync : FormChild {
                     break;
                 // Step 33 is the payroll-history end state, handled the same way as sales.
                 case 33:
-                    button1.Enabled = true;
+                    btnClose.Enabled = true;
                     if (!updatedCount.Equals(0)) {
                         ShowUploadResult(LocalizationLoader.Instance.GetString("1012457", "Records were updated on the database!"));
                         Log("Last upload: " + DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
@@ -512,7 +495,7 @@ public partial class FormDataSync : FormChild {
     private void FormDataSync_Load(object sender, EventArgs e) {
         isExit = false;
         syncStatus.Text = LocalizationLoader.Instance.GetString("1013624", "同步") + "...";
-        button1.Enabled = false;
+        btnClose.Enabled = false;
         Thread tThread = new Thread(DataSync);
         tThread.IsBackground = true;
         tThread.Start(downloadType == DataDownloadType.All);
@@ -522,11 +505,11 @@ public partial class FormDataSync : FormChild {
         isExit = true;
     }
 
-    private void button1_Click(object sender, EventArgs e) {
+    private void btnClose_Click(object sender, EventArgs e) {
         Close();
     }
 
-    private void listBox1_DoubleClick(object sender, EventArgs e) {
+    private void lstLog_DoubleClick(object sender, EventArgs e) {
         if (errMsg != "") {
             MessageBox.Show(errMsg, LocalizationLoader.Instance.GetString("1010629", "Message"));
         }

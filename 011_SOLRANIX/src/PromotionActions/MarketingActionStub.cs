@@ -4,12 +4,10 @@ using SOLRANIX.ZM.Data;
 
 namespace PromotionActions {
     internal class MarketingActionStub {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool Action(List<SaleFlowInfo> aListSaleFlow, PlanMasterInfo aPlanMaster)
         {
             // Always returns true and reads neither argument, so every caller sees success
-            // whatever the sale lines or plan hold. NoInlining keeps this call as a distinct
-            // frame.
+            // whatever the sale lines or plan hold.
             return true;
         }
     }

@@ -18,7 +18,7 @@ namespace SOLRANIX.ZM.Marketing
         /// </summary>
         public bool Action(List<SaleFlowInfo> aListSaleFlow, SaleFlowInfo aCurSaleFlow, PlanMasterInfo aPlanMaster)
         {
-            if (!getCollectionSale(aPlanMaster))
+            if (!IsItemOnlyPlan(aPlanMaster))
             {
                 return false;
             }
@@ -42,7 +42,7 @@ namespace SOLRANIX.ZM.Marketing
         /// </summary>
         /// <param name="aModelPlanMaster"></param>
         /// <returns></returns>
-        private bool getCollectionSale(PlanMasterInfo aModelPlanMaster)
+        private bool IsItemOnlyPlan(PlanMasterInfo aModelPlanMaster)
         {
             // 只能是商品
             if (aModelPlanMaster.plu_flag == "1")

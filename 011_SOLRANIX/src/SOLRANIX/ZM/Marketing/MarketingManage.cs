@@ -175,12 +175,12 @@ namespace SOLRANIX.ZM.Marketing
         /// <param name="aSaleFlow"></param>
         /// <param name="aModelPlanMaster"></param>
         /// <returns></returns>
-        public static bool ActionCheckout(List<SaleFlowInfo> listSaleFlow, MarketingStatInfo allModel, List<MarketingStatInfo> listCls, List<MarketingStatInfo> listBrand, MarketingStatInfo listItem, PlanMasterInfo planModel)
+        public static bool ActionCheckout(List<SaleFlowInfo> listSaleFlow, MarketingStatInfo allModel, List<MarketingStatInfo> listCls, List<MarketingStatInfo> listBrand, MarketingStatInfo itemModel, PlanMasterInfo planModel)
         {
             switch (planModel.rule_no)
             {
                 case "MMJS":
-                    return new MarketingActionMMJS().Action(listSaleFlow, allModel, listCls, listBrand, listItem, planModel);
+                    return new MarketingActionMMJS().Action(listSaleFlow, allModel, listCls, listBrand, itemModel, planModel);
                 case "MMJZS":
                     return new MarketingActionMMJZS().Action(listSaleFlow, planModel);
                 case "MMZK":

@@ -1,7 +1,6 @@
 using SOLRANIX.ZM.Data;
 using SOLRANIX.ZM.GarviLio;
 using System;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace SOLRANIX.ZM.VIP
@@ -12,7 +11,6 @@ namespace SOLRANIX.ZM.VIP
     /// Returns the card number, or null with aError set when both dialogs are cancelled; with a
     /// reader attached its result is returned unchanged, untrimmed.
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static string ReadCardID(out string aError)
     {
       aError = (string) null;
@@ -48,7 +46,6 @@ namespace SOLRANIX.ZM.VIP
     /// <summary>
     /// Always returns null, whatever cardId is.
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static string ReplaceFix(string cardId)
     {
       return (string) null;

@@ -1,7 +1,6 @@
 using SOLRANIX.ZM.Data;
 using SOLRANIX.ZM.GarviLio;
 using SOLRANIX.ZM.Util;
-using System.Runtime.CompilerServices;
 
 namespace SOLRANIX.ZM.VIP
 {
@@ -12,12 +11,10 @@ namespace SOLRANIX.ZM.VIP
     /// </summary>
     public static readonly string CLASS_NAME;
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public WxVipHelper()
     {
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     static WxVipHelper()
     {
       WxVipHelper.CLASS_NAME = string.Empty;

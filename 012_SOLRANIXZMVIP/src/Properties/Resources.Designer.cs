@@ -1,7 +1,6 @@
 using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 
 namespace SOLRANIX.ZM.VIP.Properties
 {
@@ -15,7 +14,6 @@ namespace SOLRANIX.ZM.VIP.Properties
     private static global::System.Resources.ResourceManager resourceMan;
     private static global::System.Globalization.CultureInfo resourceCulture;
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     internal Resources()
     {
     }
@@ -26,7 +24,6 @@ namespace SOLRANIX.ZM.VIP.Properties
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     internal static global::System.Resources.ResourceManager ResourceLookup
     {
-      [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
         return (global::System.Resources.ResourceManager) null;
@@ -40,12 +37,10 @@ namespace SOLRANIX.ZM.VIP.Properties
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     internal static global::System.Globalization.CultureInfo Culture
     {
-      [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
         return (global::System.Globalization.CultureInfo) null;
       }
-      [MethodImpl(MethodImplOptions.NoInlining)]
       set
       {
       }

@@ -13,7 +13,7 @@ namespace SOLRANIX.ZM.VIP
     /// When set, card numbers come from this device and no swipe dialog is shown; when null,
     /// reading falls back to the dialog.
     /// </summary>
-    public static IReadWriter CardReadWirter = (IReadWriter) null;
+    public static IReadWriter CardReadWirter = null;
 
     public static string VipIcCardType = string.Empty;
 

@@ -13,7 +13,7 @@ namespace SOLRANIX.ZM.VIP
     /// </summary>
     public static string ReadCardID(out string aError)
     {
-      aError = (string) null;
+      aError = null;
       if (VipConfig.CardReadWirter != null)
       {
         string lastCardId = VipConfig.CardReadWirter.GetCardId(out aError);
@@ -34,7 +34,7 @@ namespace SOLRANIX.ZM.VIP
         {
           fmSwipeCard3.Dispose();
           aError = "\u8BFB\u5361\u5DF2\u53D6\u6D88";
-          return (string) null;
+          return null;
         }
       }
       // Trailing whitespace is dropped; leading whitespace is kept.
@@ -48,7 +48,7 @@ namespace SOLRANIX.ZM.VIP
     /// </summary>
     public static string ReplaceFix(string cardId)
     {
-      return (string) null;
+      return null;
     }
   }
 }

@@ -26,7 +26,7 @@ namespace SOLRANIX.ZM.VIP.Properties
     {
       get
       {
-        return (global::System.Resources.ResourceManager) null;
+        return null;
       }
     }
 
@@ -39,7 +39,7 @@ namespace SOLRANIX.ZM.VIP.Properties
     {
       get
       {
-        return (global::System.Globalization.CultureInfo) null;
+        return null;
       }
       set
       {

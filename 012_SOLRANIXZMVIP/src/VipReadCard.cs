@@ -16,30 +16,27 @@ namespace SOLRANIX.ZM.VIP
       aError = null;
       if (VipConfig.CardReadWirter != null)
       {
-        string lastCardId = VipConfig.CardReadWirter.GetCardId(out aError);
-        return lastCardId;
+        return VipConfig.CardReadWirter.GetCardId(out aError);
       }
-      FmSwipeCard fmSwipeCard1 = new FmSwipeCard();
-      FmSwipeCard fmSwipeCard2 = fmSwipeCard1;
-      fmSwipeCard1.Description = "\u65E2\u652F\u6301\u901A\u5E38IC\u5361\u4E5F\u652F\u6301CPUIC\u5361.\r\n\u8BF7\u9009\u81EA\u52A8\u8BC6\u522B!";
+      FmSwipeCard tSwipeCard = new FmSwipeCard();
+      tSwipeCard.Description = "\u65E2\u652F\u6301\u901A\u5E38IC\u5361\u4E5F\u652F\u6301CPUIC\u5361.\r\n\u8BF7\u9009\u81EA\u52A8\u8BC6\u522B!";
       // Cancelling the swipe dialog opens a second one in manual-entry mode instead of failing at
       // once.
-      if (fmSwipeCard2.ShowDialog() != DialogResult.OK)
+      if (tSwipeCard.ShowDialog() != DialogResult.OK)
       {
-        fmSwipeCard1.Dispose();
-        FmSwipeCard fmSwipeCard3 = new FmSwipeCard();
-        fmSwipeCard2 = fmSwipeCard3;
-        fmSwipeCard3.IsManual = true;
-        if (fmSwipeCard2.ShowDialog() != DialogResult.OK)
+        tSwipeCard.Dispose();
+        tSwipeCard = new FmSwipeCard();
+        tSwipeCard.IsManual = true;
+        if (tSwipeCard.ShowDialog() != DialogResult.OK)
         {
-          fmSwipeCard3.Dispose();
+          tSwipeCard.Dispose();
           aError = "\u8BFB\u5361\u5DF2\u53D6\u6D88";
           return null;
         }
       }
       // Trailing whitespace is dropped; leading whitespace is kept.
-      string cardId = fmSwipeCard2.CardTextBox.Text.TrimEnd();
-      fmSwipeCard2.Dispose();
+      string cardId = tSwipeCard.CardTextBox.Text.TrimEnd();
+      tSwipeCard.Dispose();
       return cardId;
     }
 

@@ -22,7 +22,7 @@ namespace SOLRANIX.ZM.VIP.Properties
     ///   返回此类使用的缓存的 ResourceManager 实例。
     /// </summary>
     [EditorBrowsable(EditorBrowsableState.Advanced)]
-    internal static global::System.Resources.ResourceManager ResourceLookup
+    internal static global::System.Resources.ResourceManager ResourceManager
     {
       get
       {

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace SOLRANIX.ZM.Data
 {
@@ -47,7 +46,6 @@ namespace SOLRANIX.ZM.Data
         /// is a string, a decimal, a DateTime or a nullable of those, so the copy shares no mutable
         /// state. Changing a property on the copy never changes the original.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public object Clone()
         {
             return this.MemberwiseClone();
@@ -55,16 +53,11 @@ namespace SOLRANIX.ZM.Data
 
         public string branch_no
         {
-            // NoInlining keeps each accessor a real call that the JIT does not fold into its
-            // caller, so it shows as its own frame in stack traces and profilers. Every accessor
-            // in this file carries the same attribute. Setters store the value as given, with no
-            // trimming, null check or validation.
-            [MethodImpl(MethodImplOptions.NoInlining)]
+            // Setters store the value as given, with no trimming, null check or validation.
             get
             {
                 return this.branchNo;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.branchNo = value;
@@ -73,12 +66,10 @@ namespace SOLRANIX.ZM.Data
 
         public string com_flag
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.comFlag;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.comFlag = value;
@@ -87,12 +78,10 @@ namespace SOLRANIX.ZM.Data
 
         public string cust_addr
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.custAddr;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.custAddr = value;
@@ -101,12 +90,10 @@ namespace SOLRANIX.ZM.Data
 
         public string cust_man
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.custMan;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.custMan = value;
@@ -115,12 +102,10 @@ namespace SOLRANIX.ZM.Data
 
         public string cust_name
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.custName;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.custName = value;
@@ -129,12 +114,10 @@ namespace SOLRANIX.ZM.Data
 
         public string cust_other1
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.custOther1;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.custOther1 = value;
@@ -143,12 +126,10 @@ namespace SOLRANIX.ZM.Data
 
         public string cust_other2
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.custOther2;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.custOther2 = value;
@@ -157,12 +138,10 @@ namespace SOLRANIX.ZM.Data
 
         public string cust_tel
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.custTel;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.custTel = value;
@@ -171,12 +150,10 @@ namespace SOLRANIX.ZM.Data
 
         public decimal flow_id
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.flowId;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.flowId = value;
@@ -185,12 +162,10 @@ namespace SOLRANIX.ZM.Data
 
         public string flow_no
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.flowNo;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.flowNo = value;
@@ -199,12 +174,10 @@ namespace SOLRANIX.ZM.Data
 
         public DateTime oper_date
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.operDate;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.operDate = value;
@@ -213,12 +186,10 @@ namespace SOLRANIX.ZM.Data
 
         public string oper_id
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.operId;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.operId = value;
@@ -227,12 +198,10 @@ namespace SOLRANIX.ZM.Data
 
         public decimal? pay_amt
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.payAmt;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.payAmt = value;
@@ -241,12 +210,10 @@ namespace SOLRANIX.ZM.Data
 
         public DateTime? pay_date
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.payDate;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.payDate = value;
@@ -255,12 +222,10 @@ namespace SOLRANIX.ZM.Data
 
         public string pay_flag
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.payFlag;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.payFlag = value;
@@ -269,12 +234,10 @@ namespace SOLRANIX.ZM.Data
 
         public string pay_no
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.payNo;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.payNo = value;
@@ -283,12 +246,10 @@ namespace SOLRANIX.ZM.Data
 
         public string pay_oper
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.payOper;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.payOper = value;
@@ -297,12 +258,10 @@ namespace SOLRANIX.ZM.Data
 
         public string pay_way
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.payWay;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.payWay = value;
@@ -311,12 +270,10 @@ namespace SOLRANIX.ZM.Data
 
         public decimal? payed_amt
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.payedAmt;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.payedAmt = value;
@@ -325,12 +282,10 @@ namespace SOLRANIX.ZM.Data
 
         public decimal sale_amt
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.saleAmt;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.saleAmt = value;
@@ -339,12 +294,10 @@ namespace SOLRANIX.ZM.Data
 
         public string temp_cust_no
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.tempCustNo;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.tempCustNo = value;
@@ -395,12 +348,10 @@ namespace SOLRANIX.ZM.Data
         /// </summary>
         public decimal Use_Money
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.useMoney;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.useMoney = value;
@@ -409,12 +360,10 @@ namespace SOLRANIX.ZM.Data
 
         public decimal Return_Rate
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.returnRate;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.returnRate = value;
@@ -423,12 +372,10 @@ namespace SOLRANIX.ZM.Data
 
         public decimal Sale_Duty_Rate
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.saleDutyRate;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.saleDutyRate = value;
@@ -437,12 +384,10 @@ namespace SOLRANIX.ZM.Data
 
         public decimal sale_price
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.salePrice;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.salePrice = value;
@@ -451,12 +396,10 @@ namespace SOLRANIX.ZM.Data
 
         public decimal use_qty
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.useQty;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.useQty = value;
@@ -465,12 +408,10 @@ namespace SOLRANIX.ZM.Data
 
         public string card_id
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.cardId;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.cardId = value;
@@ -479,12 +420,10 @@ namespace SOLRANIX.ZM.Data
 
         public string card_no
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.cardNo;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.cardNo = value;
@@ -493,12 +432,10 @@ namespace SOLRANIX.ZM.Data
 
         public string com_flag
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.comFlag;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.comFlag = value;
@@ -507,12 +444,10 @@ namespace SOLRANIX.ZM.Data
 
         public string comments
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.commentsText;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.commentsText = value;
@@ -521,12 +456,10 @@ namespace SOLRANIX.ZM.Data
 
         public bool IsNew
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.isNew;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.isNew = value;
@@ -535,12 +468,10 @@ namespace SOLRANIX.ZM.Data
 
         public string item_no
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.itemNo;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.itemNo = value;
@@ -549,12 +480,10 @@ namespace SOLRANIX.ZM.Data
 
         public decimal? limit_amt
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.limitAmt;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.limitAmt = value;
@@ -563,12 +492,10 @@ namespace SOLRANIX.ZM.Data
 
         public decimal? limit_qty
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.limitQty;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.limitQty = value;
@@ -577,12 +504,10 @@ namespace SOLRANIX.ZM.Data
 
         public DateTime? real_operdate
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.realOperdate;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.realOperdate = value;
@@ -591,12 +516,10 @@ namespace SOLRANIX.ZM.Data
 
         public decimal? real_qty
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.realQty;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.realQty = value;
@@ -605,12 +528,10 @@ namespace SOLRANIX.ZM.Data
 
         public string Sale_ID
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.saleId;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.saleId = value;
@@ -622,7 +543,6 @@ namespace SOLRANIX.ZM.Data
         /// interface. All fields are immutable or value types, so the copy is independent of the
         /// original.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public object Clone()
         {
             return this.MemberwiseClone();
@@ -668,12 +588,10 @@ namespace SOLRANIX.ZM.Data
 
         public decimal? acc_num
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.accNum;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.accNum = value;
@@ -682,12 +600,10 @@ namespace SOLRANIX.ZM.Data
 
         public string branch_no
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.branchNo;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.branchNo = value;
@@ -696,12 +612,10 @@ namespace SOLRANIX.ZM.Data
 
         public string card_id
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.cardId;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.cardId = value;
@@ -710,12 +624,10 @@ namespace SOLRANIX.ZM.Data
 
         public string card_no
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.cardNo;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.cardNo = value;
@@ -724,12 +636,10 @@ namespace SOLRANIX.ZM.Data
 
         public string card_type
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.cardType;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.cardType = value;
@@ -738,12 +648,10 @@ namespace SOLRANIX.ZM.Data
 
         public string com_flag
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.comFlag;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.comFlag = value;
@@ -752,12 +660,10 @@ namespace SOLRANIX.ZM.Data
 
         public decimal consum_amt
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.consumAmt;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.consumAmt = value;
@@ -766,12 +672,10 @@ namespace SOLRANIX.ZM.Data
 
         public decimal flow_id
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.flowId;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.flowId = value;
@@ -780,12 +684,10 @@ namespace SOLRANIX.ZM.Data
 
         public string flow_no
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.flowNo;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.flowNo = value;
@@ -794,12 +696,10 @@ namespace SOLRANIX.ZM.Data
 
         public bool IsNew
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.isNew;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.isNew = value;
@@ -808,12 +708,10 @@ namespace SOLRANIX.ZM.Data
 
         public string memo
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.memoText;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.memoText = value;
@@ -822,12 +720,10 @@ namespace SOLRANIX.ZM.Data
 
         public string new_cardno
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.newCardno;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.newCardno = value;
@@ -836,12 +732,10 @@ namespace SOLRANIX.ZM.Data
 
         public DateTime? ope_date
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.opeDate;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.opeDate = value;
@@ -850,12 +744,10 @@ namespace SOLRANIX.ZM.Data
 
         public string oper_des
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.operDes;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.operDes = value;
@@ -864,12 +756,10 @@ namespace SOLRANIX.ZM.Data
 
         public string oper_id
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.operId;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.operId = value;
@@ -878,12 +768,10 @@ namespace SOLRANIX.ZM.Data
 
         public string oper_type
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.operType;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.operType = value;
@@ -895,7 +783,6 @@ namespace SOLRANIX.ZM.Data
         /// is taken field by field and does not go through serialization. Every field is a string,
         /// decimal, bool, DateTime or nullable, so the copy shares no mutable state.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public object Clone()
         {
             return this.MemberwiseClone();

@@ -8,7 +8,7 @@ namespace SOLRANIX.ZM.DataSync
         private System.Windows.Forms.Label Status;
         private System.Windows.Forms.Label downResult;
         private System.Windows.Forms.Label endTime;
-        private System.Windows.Forms.ProgressBar progressBar1;
+        private System.Windows.Forms.ProgressBar progressBarSync;
         private System.Windows.Forms.ListBox lstLog;
         private System.Windows.Forms.Button btnClose;
 
@@ -20,7 +20,7 @@ namespace SOLRANIX.ZM.DataSync
             this.Status = new System.Windows.Forms.Label();
             this.downResult = new System.Windows.Forms.Label();
             this.endTime = new System.Windows.Forms.Label();
-            this.progressBar1 = new System.Windows.Forms.ProgressBar();
+            this.progressBarSync = new System.Windows.Forms.ProgressBar();
             this.lstLog = new System.Windows.Forms.ListBox();
             this.btnClose = new System.Windows.Forms.Button();
             this.SuspendLayout();
@@ -56,11 +56,11 @@ namespace SOLRANIX.ZM.DataSync
             this.Status.Name = "Status";
             this.Status.Size = new System.Drawing.Size(114, 23);
             // 
-            // progressBar1
+            // progressBarSync
             // 
-            this.progressBar1.Location = new System.Drawing.Point(12, 62);
-            this.progressBar1.Name = "progressBar1";
-            this.progressBar1.Size = new System.Drawing.Size(496, 20);
+            this.progressBarSync.Location = new System.Drawing.Point(12, 62);
+            this.progressBarSync.Name = "progressBarSync";
+            this.progressBarSync.Size = new System.Drawing.Size(496, 20);
             // 
             // downResult
             // 
@@ -91,7 +91,7 @@ namespace SOLRANIX.ZM.DataSync
             this.Controls.Add(this.ItemHead);
             this.Controls.Add(this.Item);
             this.Controls.Add(this.Status);
-            this.Controls.Add(this.progressBar1);
+            this.Controls.Add(this.progressBarSync);
             this.Controls.Add(this.downResult);
             this.Controls.Add(this.lstLog);
             this.Controls.Add(this.btnClose);

@@ -183,8 +183,8 @@ public partial class FormDataSync : FormChild {
                         aModel.maxValue = 1;
                     }
 
-                    progressBar1.Maximum = aModel.maxValue;
-                    progressBar1.Value = aModel.progress;
+                    progressBarSync.Maximum = aModel.maxValue;
+                    progressBarSync.Value = aModel.progress;
                     // Truncates toward zero, e.g. progress 7 of maxValue 9 gives 77, not 78.
                     int value = (int)((float)aModel.progress / aModel.maxValue * 100f);
                     if (aModel.everyHead == "Date" && aModel.everyHead != null) {
@@ -294,8 +294,8 @@ public partial class FormDataSync : FormChild {
             if (finErrFlg) {
                 syncStatus.Text = LocalizationLoader.Instance.GetString("1013624", "同步") + ": " + LocalizationLoader.Instance.GetString("177", "失败") + "...";
                 endTime.Text = DateTime.Now.ToString();
-                progressBar1.Value = 0;
-                progressBar1.Maximum = 100;
+                progressBarSync.Value = 0;
+                progressBarSync.Maximum = 100;
                 errMsg += aText;
                 lstLog.BackColor = Color.Pink;
             }
@@ -303,8 +303,8 @@ public partial class FormDataSync : FormChild {
                 ResetInnerLabel(aText);
                 syncStatus.Text = LocalizationLoader.Instance.GetString("1013624", "同步") + ": " + LocalizationLoader.Instance.GetString("1012378", "完成") + "...";
                 MessageBox.Show(LocalizationLoader.Instance.GetString("1010616", "Download successfull"), LocalizationLoader.Instance.GetString("1010629", "Message"));
-                progressBar1.Value = 0;
-                progressBar1.Maximum = 100;
+                progressBarSync.Value = 0;
+                progressBarSync.Maximum = 100;
                 btnClose.Enabled = true;
             }
         }));
@@ -316,8 +316,8 @@ public partial class FormDataSync : FormChild {
             if (finErrFlg) {
                 syncStatus.Text = LocalizationLoader.Instance.GetString("1013624", "同步") + ": " + LocalizationLoader.Instance.GetString("177", "失败") + "...";
                 endTime.Text = DateTime.Now.ToString();
-                progressBar1.Value = 0;
-                progressBar1.Maximum = 100;
+                progressBarSync.Value = 0;
+                progressBarSync.Maximum = 100;
                 errMsg += aText;
                 lstLog.BackColor = Color.Pink;
             }
@@ -325,8 +325,8 @@ public partial class FormDataSync : FormChild {
                 ResetInnerLabel("[" + LocalizationLoader.Instance.GetString("1013678", "上传") + "] " + aText);
                 syncStatus.Text = LocalizationLoader.Instance.GetString("1013624", "同步") + ": " + LocalizationLoader.Instance.GetString("1012378", "完成") + "...";
                 MessageBox.Show(LocalizationLoader.Instance.GetString("1010617", "Upload successfull"), LocalizationLoader.Instance.GetString("1010629", "Message"));
-                progressBar1.Value = 0;
-                progressBar1.Maximum = 100;
+                progressBarSync.Value = 0;
+                progressBarSync.Maximum = 100;
                 btnClose.Enabled = true;
             }
         }));
